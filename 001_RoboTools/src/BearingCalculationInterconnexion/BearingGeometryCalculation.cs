@@ -1,0 +1,158 @@
+using System.Collections.Generic;
+using RobotOM;
+using RoboTools;
+using RoboTools.Model;
+
+namespace BearingCalculationInterconnexion
+{
+    partial class BearingGeometryCalculation
+    {
+        /// <summary> 墙-出现节点重合
+        /// 墙-墙 出现节点重合
+        /// </summary>
+        /// <param name="selectObj"></param>
+        /// <param name="selectNode"></param>
+        /// <param name="effctiveDistance"></param>
+        public void FiberContourNodeY(int selectObj, ref List<int> selectNode, double effctiveDistance)
+        {
+            RobotNode pRobotNode = default(RobotNode);
+            RobotGeoPoint3D pGeoPoint3D = null;
+            // The node is moved in place for every corner within tolerance, so the last matching
+            // corner wins, and later distance checks measure from the already moved node.
+            pRobotNode = (RobotNode)this.DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Get(selectObj);
+            foreach (int num in selectNode)
+            {
+                RobotObjObject robotObjObject = (RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(num);
+                RobotGeoContour profile = (RobotGeoContour)robotObjObject.Main.GetGeometry();
+                RobotGeoSegmentCollection segments = (RobotGeoSegmentCollection)profile.Segments;
+                int num2 = segments.Count;
+                // Robot collections are 1-based, so the loop runs from 1 to Count inclusive.
+                for (int num3 = 1; num3 <= num2; num3++)
+                {
+                    RobotGeoSegment robotGeoSegment = (RobotGeoSegment)segments.Get(num3);
+                    // Only the start point P1 of each segment is tested, because in a closed
+                    // contour each segment's end is the next segment's start.
+                    pGeoPoint3D = robotGeoSegment.P1;
+                    if (GetDistance(pRobotNode, pGeoPoint3D) < effctiveDistance)
+                    {
+                        pRobotNode.X = pGeoPoint3D.X;
+                        pRobotNode.Y = pGeoPoint3D.Y;
+                        pRobotNode.Z = pGeoPoint3D.Z;
+                    }
+                }
+            }
+        }
+
+        /// <summary> 墙-搜索最近节点
+        /// 墙-墙 搜索最近节点
+        /// </summary>
+        /// <param name="selectObj"></param>
+        /// <param name="selectNode"></param>
+        /// <param name="effctiveDistance"></param>
+        public void FiberContourNodeNNearX(int selectObj, ref List<int> selectNode, double effctiveDistance)
+        {
+            SNode robotNode = new SNode();
+            SNode robotNode2 = new SNode();
+            SNode myself = new SNode();
+            SNode robotNode3 = new SNode();
+            SNode robotNode4 = new SNode();
+            SNode myself2 = new SNode();
+            SNode myself3 = null;
+
+            RobotObjObject robotObjObject = (RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(selectObj);
+            RobotGeoContour robotGeoContour = (RobotGeoContour)robotObjObject.Main.GetGeometry();
+            RobotGeoSegmentCollection robotGeoSegmentCollection = (RobotGeoSegmentCollection)robotGeoContour.Segments;
+            RobotGeoPoint3DCollection robotGeoPoint3DCollection = (RobotGeoPoint3DCollection)robotObjObject.Main.DefPoints;
+            int num = robotGeoSegmentCollection.Count;
+
+            RobotGeoPoint3D robotGeoPoint3D = (RobotGeoPoint3D)robotGeoPoint3DCollection.Get(1);
+            robotNode.X = robotGeoPoint3D.X;
+            robotNode.Y = robotGeoPoint3D.Y;
+            robotNode.Z = robotGeoPoint3D.Z;
+
+            robotGeoPoint3D = (RobotGeoPoint3D)robotGeoPoint3DCollection.Get(2);
+            robotNode2.X = robotGeoPoint3D.X;
+            robotNode2.Y = robotGeoPoint3D.Y;
+            robotNode2.Z = robotGeoPoint3D.Z;
+
+            // The reference plane is built from definition points 1, 2 and the point at the index
+            // equal to the segment count. For a four-sided panel that is points 1, 2 and 4.
+            robotGeoPoint3D = (RobotGeoPoint3D)robotGeoPoint3DCollection.Get(num);
+            myself.X = robotGeoPoint3D.X;
+            myself.Y = robotGeoPoint3D.Y;
+            myself.Z = robotGeoPoint3D.Z;
+
+            GSurface gSurface = new GSurface(robotNode, robotNode2, myself);
+            // Any C below 0.001, negative values included, is set to exactly 0.0. This keeps a
+            // near-zero coefficient from skewing the distance and projection results.
+            if (gSurface.C < 0.001)
+            {
+                gSurface.C = 0.0;
+            }
+
+            foreach (int num2 in selectNode)
+            {
+                RobotObjObject robotObjObject2 = (RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(num2);
+                RobotGeoContour robotGeoContour2 = (RobotGeoContour)robotObjObject2.Main.GetGeometry();
+                RobotGeoSegmentCollection robotGeoSegmentCollection2 = (RobotGeoSegmentCollection)robotGeoContour2.Segments;
+                int num3 = robotGeoSegmentCollection2.Count;
+
+                RobotGeoSegment robotGeoSegment = (RobotGeoSegment)robotGeoSegmentCollection2.Get(1);
+                robotGeoPoint3D = robotGeoSegment.P1;
+                robotNode3.X = robotGeoPoint3D.X;
+                robotNode3.Y = robotGeoPoint3D.Y;
+                robotNode3.Z = robotGeoPoint3D.Z;
+
+                robotGeoSegment = (RobotGeoSegment)robotGeoSegmentCollection2.Get(2);
+                robotGeoPoint3D = robotGeoSegment.P1;
+                robotNode4.X = robotGeoPoint3D.X;
+                robotNode4.Y = robotGeoPoint3D.Y;
+                robotNode4.Z = robotGeoPoint3D.Z;
+
+                robotGeoSegment = (RobotGeoSegment)robotGeoSegmentCollection2.Get(num3);
+                robotGeoPoint3D = robotGeoSegment.P1;
+                myself2.X = robotGeoPoint3D.X;
+                myself2.Y = robotGeoPoint3D.Y;
+                myself2.Z = robotGeoPoint3D.Z;
+
+                GSurface gSurface2 = new GSurface(robotNode3, robotNode4, myself2);
+                if (gSurface2.C < 0.001)
+                {
+                    gSurface2.C = 0.0;
+                }
+
+                // One SNode is reused for every contour point, and its coordinates are overwritten
+                // on each pass.
+                SNode pointNode = new SNode();
+                for (int i = 1; i <= num3; i++)
+                {
+                    robotGeoSegment = (RobotGeoSegment)robotGeoSegmentCollection2.Get(i);
+                    RobotGeoPoint3D robotGeoPoint3D2 = robotGeoSegment.P1;
+                    pointNode.X = robotGeoPoint3D2.X;
+                    pointNode.Y = robotGeoPoint3D2.Y;
+                    pointNode.Z = robotGeoPoint3D2.Z;
+                    double num4 = gSurface.GetDistance(pointNode);
+                    // Points whose distance to the reference plane is at or above the tolerance
+                    // are left where they are.
+                    if (num4 < effctiveDistance)
+                    {
+                        myself3 = gSurface.GetPoint(pointNode);
+                        // GetPoint may return null, in which case the contour point is left
+                        // unchanged.
+                        if (myself3 != null)
+                        {
+                            // This writes the projected coordinates straight into the segment of
+                            // the panel's geometry.
+                            robotGeoSegment.P1.Set(myself3.X, myself3.Y, myself3.Z);
+                        }
+                    }
+                }
+                // After the contour points are edited, the panel is re-initialized and updated so
+                // the model picks up the changed geometry. This happens once per panel, after all
+                // of its points are processed.
+                robotObjObject2.Initialize();
+                robotObjObject2.Update();
+            }
+        }
+    }
+}

@@ -1,0 +1,183 @@
+using System.Collections;
+using System.Runtime.CompilerServices;
+using StringTable = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG;
+
+#nullable disable
+namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
+{
+  internal static partial class DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO
+  {
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static void ParseFields(string text, Hashtable values)
+    {
+      // Fields are read left to right from the start of the text, and each reader advances
+      // startIndex past what it consumed.
+      int startIndex = 0;
+      while (startIndex < text.Length)
+      {
+        // The readers are tried in order on each pass; a match stores its value and restarts the
+        // pass, so a later match for the same key overwrites an earlier one.
+        string str1 = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadFirstToken(text, ref startIndex);
+        if (str1 != null)
+        {
+          values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2614)] = (object) str1;
+          continue;
+        }
+        string str2 = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadSecondToken(text, ref startIndex);
+        if (str2 != null)
+        {
+          values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2648)] = (object) str2;
+          continue;
+        }
+        string str3 = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadThirdToken(text, ref startIndex);
+        // Ends the scan when no reader matches, even before the end of the text. ReadThirdToken
+        // always returns null, so this is reached whenever the first two readers both fail.
+        if (str3 == null)
+          break;
+        values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2690)] = (object) str3;
+      }
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static string ReadFirstToken(string text, ref int position)
+    {
+      return DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.NCOAMEEDBLKHKICCGDFMLCOFHGAOKFACMAMF(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.GCALIJKOKPDMOFCPDDJLHJIAKIHGOCFCBEAM, text, ref position);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static string ReadSecondToken(string text, ref int position)
+    {
+      return DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.NCOAMEEDBLKHKICCGDFMLCOFHGAOKFACMAMF(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.NLNOOOAIHHGFNOBLJGDDAPPEKBFGNNGLBBJL, text, ref position);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static string ReadThirdToken(string text, ref int position)
+    {
+      // Always returns null, so the third key in ParseFields is never written.
+      return (string) null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static void ParseNames(string text, ref int position, Hashtable values)
+    {
+      // Starts at index 1, so entry 0 of the name list never gets a default entry; every other
+      // listed name gets the same default value before any input is read.
+      for (int index = 1; index < DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC.Length; ++index)
+        values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2726) + DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC[index]] = (object) StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2762);
+      // Defaults are set first so that names found in the text overwrite them; names not found
+      // keep the default.
+      while (position < text.Length)
+      {
+        string str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.NCOAMEEDBLKHKICCGDFMLCOFHGAOKFACMAMF(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC, text, ref position);
+        // Stops at the end of the readable names or at the terminator token; the terminator itself
+        // is not stored.
+        if (str == null || str == StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2776))
+          break;
+        values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2788) + str] = (object) StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2824);
+      }
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static void ParseFirstGroup(string text, ref int position, Hashtable values)
+    {
+      // Each group parser differs only in the token list and the key passed to the shared reader.
+      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.NCOAMEEDBLKHKICCGDFMLCOFHGAOKFACMAMF(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.AJGOGEPGAKGMAHJKLGPKAIOOCOIDCFEAPDLC, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2836));
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static void ParseSecondGroup(string text, ref int position, Hashtable values)
+    {
+      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.NCOAMEEDBLKHKICCGDFMLCOFHGAOKFACMAMF(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PHGKIANDNOEIJPPLEOCIHHMGIAKOGPPLAHIC, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2868));
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static void ParseThirdGroup(string text, ref int position, Hashtable values)
+    {
+      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.NCOAMEEDBLKHKICCGDFMLCOFHGAOKFACMAMF(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PDHHOBDKFBCFFLCKMCAIJHOOAABMJEOKJCKD, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2892));
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static void ParseFourthGroup(string text, ref int position, Hashtable values)
+    {
+      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.NCOAMEEDBLKHKICCGDFMLCOFHGAOKFACMAMF(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.FAJALFKGIMJLJCKNCIKKJEHGPHKMKDJKLEFA, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2924));
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static void ParseFifthGroup(string text, ref int position, Hashtable values)
+    {
+      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.NCOAMEEDBLKHKICCGDFMLCOFHGAOKFACMAMF(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.NMLMCCEHMLCGMJBENIPJKDOJBDGGBBHGPAOI, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2938));
+    }
+
+    /// <summary>
+    /// Picks the reader by tag: firstTag and secondTag get their own readers, and any other tag
+    /// falls back to the general reader called with true.
+    /// </summary>
+    private static string ReadValueFor(string text, ref int position, string tag, string firstTag, string secondTag)
+    {
+      if (tag == firstTag)
+        return DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.BJIOJANHKFHFAAOHICNOBKAOMAJNMAHIDCMN(text, ref position);
+      if (tag == secondTag)
+        return DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadListToken(text, ref position);
+      return DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.FIDALDKBPEJJBLGFJJDPMABOMDKHJOIBPFJK(text, ref position, true);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static bool TryReadTaggedValue(string text, ref int position, Hashtable values, string tag)
+    {
+      // The first read is the only one that decides success: a null here returns false and writes
+      // nothing, which is what ends the loop in ParseTaggedValues.
+      string str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2952), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2980));
+      if (str == null)
+        return false;
+      // The same first value is stored under four derived keys, so every key for this tag is
+      // filled even when the record carries only one value.
+      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3008)] = (object) str;
+      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3020)] = (object) str;
+      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3038)] = (object) str;
+      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3054)] = (object) str;
+      // Each later read is optional; a null stops reading further values but still reports
+      // success, leaving the keys already written in place.
+      str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3068), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3096));
+      if (str == null)
+        return true;
+      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3124)] = (object) str;
+      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3140)] = (object) str;
+      str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3154), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3182));
+      if (str == null)
+        return true;
+      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3210)] = (object) str;
+      str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3228), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3256));
+      if (str == null)
+        return true;
+      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3284)] = (object) str;
+      return true;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static void ParseTaggedValues(string text, ref int position, Hashtable values)
+    {
+      // Loops until none of the three tags yields a value; the tags are tried in fixed order each
+      // pass, so an earlier tag always wins when several could match at the current position.
+      while (DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.TryReadTaggedValue(text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3298))
+        || DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.TryReadTaggedValue(text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3326))
+        || DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.TryReadTaggedValue(text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3354)))
+      {
+      }
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static string ReadListToken(string text, ref int position)
+    {
+      return DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.NCOAMEEDBLKHKICCGDFMLCOFHGAOKFACMAMF(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.JLIKDBNBCHHDKIINPDLCFIADOGDJHEPEMKPK, text, ref position);
+    }
+
+    /// <summary>
+    /// Takes the same arguments as the other parsers but reads nothing, leaving both position and
+    /// values unchanged.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static void IgnoreSection(string text, ref int position, Hashtable values)
+    {
+    }
+  }
+}

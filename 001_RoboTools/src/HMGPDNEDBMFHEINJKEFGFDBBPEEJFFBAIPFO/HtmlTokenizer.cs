@@ -1,0 +1,681 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text;
+
+namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
+{
+    internal partial class HtmlTokenizer
+    {
+        /// <summary>
+        /// The reader is consumed through a two-character window: current is the character being
+        /// examined and next is the lookahead. Tag, end and entity tests all depend on both.
+        /// </summary>
+        private StringReader reader;
+        private int currentCode;
+        private char current;
+        private int nextCode;
+        private char next;
+        private char previous;
+        private bool lastWasSpace;
+        /// <summary>
+        /// True when current came from a character reference. A decoded '&lt;', '&gt;', '/' or
+        /// quote is then treated as ordinary text and never as markup.
+        /// </summary>
+        private bool isEntity;
+        private StringBuilder buffer;
+        private FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC tokenType;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal HtmlTokenizer(string a)
+        {
+            // The reader is primed first so that next holds the first character. Advance then
+            // shifts it into current, leaving the real second character as lookahead.
+            InitializeRuntime();
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)this);
+            reader = new StringReader(a);
+            currentCode = 0;
+            current = ' ';
+            nextCode = Read((object)reader);
+            next = (char)nextCode;
+            previous = ' ';
+            // Starting as true drops whitespace at the very start of the text, so no leading space
+            // is emitted.
+            lastWasSpace = true;
+            buffer = new StringBuilder(100);
+            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Text;
+            // Before this call current is a placeholder blank. Afterwards current holds the first
+            // input character, or -1 at end of input.
+            Advance();
+        }
+
+        internal FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC TokenType
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return tokenType; }
+        }
+
+        internal string Value
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return buffer.ToString(); }
+        }
+
+        private char Current
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return current; }
+        }
+
+        private bool IsEof
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return currentCode == -1; }
+        }
+
+        private bool IsTagStart
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return current == '<' && (next == '/' || IsNameStart(next)) && !isEntity; }
+        }
+
+        private bool IsTagEnd
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return (current == '>' || (current == '/' && next == '>')) && !isEntity; }
+        }
+
+        private bool IsDeclarationStart
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return current == '<' && next == '!' && !IsEntity; }
+        }
+
+        private bool IsEntity
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return isEntity; }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void ReadContent()
+        {
+            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(52))
+            {
+                return;
+            }
+
+            SetLength((object)buffer, 0);
+            // Checked before any Advance, because Advance throws once current is already at end of
+            // input.
+            if (IsEof)
+            {
+                tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.EndOfInput;
+                return;
+            }
+
+            if (IsTagStart)
+            {
+                // This skips the '<'. An end tag also skips the '/', so the tag name is read next
+                // through ReadTagContent.
+                Advance();
+                if (Current == '/')
+                {
+                    AppendText((object)buffer, (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8688));
+                    tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.EndTag;
+                    Advance();
+                    lastWasSpace = false;
+                }
+                else
+                {
+                    tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.StartTag;
+                    AppendText((object)buffer, (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8696));
+                    // Text right after a start tag drops its leading whitespace. Text right after
+                    // an end tag keeps one separating space.
+                    lastWasSpace = true;
+                }
+                return;
+            }
+
+            if (IsDeclarationStart)
+            {
+                // After this, current is '!', and next tells CDATA ('['), comment ('-') and any
+                // other declaration apart.
+                Advance();
+                if (next == '[')
+                {
+                    SkipCData();
+                }
+                else if (next == '-')
+                {
+                    ReadComment();
+                }
+                else
+                {
+                    SkipDeclaration();
+                }
+                return;
+            }
+
+            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Text;
+            // The text run ends before a tag or declaration. Processing instructions are skipped
+            // inside the run, so they do not split it.
+            while (!IsTagStart && !IsEof && !IsDeclarationStart)
+            {
+                if (Current == '<' && !IsEntity && next == '?')
+                {
+                    SkipProcessingInstruction();
+                    continue;
+                }
+
+                // Every control character and blank counts as whitespace here. A run of them
+                // becomes one space, e.g. "a \r\n  b" reads as "a b".
+                if (Current <= ' ')
+                {
+                    if (!lastWasSpace)
+                    {
+                        buffer.Append(' ');
+                    }
+                    lastWasSpace = true;
+                }
+                else
+                {
+                    AppendChar((object)buffer, Current);
+                    lastWasSpace = false;
+                }
+                Advance();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void ReadTagContent()
+        {
+            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(56))
+            {
+                return;
+            }
+
+            SetLength((object)buffer, 0);
+            if (IsEof)
+            {
+                tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.EndOfInput;
+                return;
+            }
+
+            // SkipSpace also discards processing instructions and declarations that appear between
+            // attributes.
+            SkipSpace();
+            if (Current == '>' && !IsEntity)
+            {
+                tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.TagEnd;
+                buffer.Append('>');
+                Advance();
+                return;
+            }
+
+            if (Current == '/' && next == '>')
+            {
+                tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.EmptyTagEnd;
+                AppendText((object)buffer, (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8702));
+                Advance();
+                Advance();
+                lastWasSpace = false;
+                return;
+            }
+
+            if (IsNameStart(Current))
+            {
+                tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Name;
+                // Names may contain '.', '-', ':' and digits after the first character. Characters
+                // from reference decoding are accepted too, because IsNameChar does not look at
+                // isEntity.
+                while (IsNameChar(Current))
+                {
+                    if (IsEof)
+                    {
+                        return;
+                    }
+                    AppendChar((object)buffer, Current);
+                    Advance();
+                }
+                return;
+            }
+
+            // Any character that cannot start a name becomes a one-character Value token. This
+            // keeps the caller moving forward on stray input.
+            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Value;
+            AppendChar((object)buffer, Current);
+            Advance();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void ReadAssign()
+        {
+            // The token is always "=", whether or not an '=' is actually present. The '=' is
+            // consumed only when it is there.
+            buffer.Length = 0;
+            AppendChar((object)buffer, '=');
+            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Assign;
+            SkipSpace();
+            if (Current == '=')
+            {
+                Advance();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void ReadAttributeValue()
+        {
+            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(60))
+            {
+                return;
+            }
+
+            SetLength((object)buffer, 0);
+            SkipSpace();
+            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Value;
+
+            if ((Current == '\'' || Current == '"') && !IsEntity)
+            {
+                char quote = Current;
+                Advance();
+                // A quote produced by a character reference does not close the value, so &quot;
+                // can appear inside a "..." value.
+                while (Current != quote || IsEntity)
+                {
+                    // An unterminated quoted value returns everything up to end of input without
+                    // raising an error.
+                    if (IsEof)
+                    {
+                        break;
+                    }
+                    AppendChar((object)buffer, Current);
+                    Advance();
+                }
+                if (Current == quote)
+                {
+                    Advance();
+                }
+                return;
+            }
+
+            // An unquoted value stops at whitespace or '>'. A '/' is kept, so a/> gives the value
+            // "a/".
+            while (!IsEof && !IsWhiteSpace(Current) && Current != '>')
+            {
+                AppendChar((object)buffer, Current);
+                Advance();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Advance()
+        {
+            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(64))
+            {
+                return;
+            }
+
+            // Moving past end of input is an error. Every loop must test IsEof before advancing.
+            if (currentCode == -1)
+            {
+                throw new InvalidOperationException(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8710));
+            }
+
+            previous = current;
+            current = next;
+            currentCode = nextCode;
+            // The flag is reset on every step and set again only when a reference decodes
+            // successfully.
+            isEntity = false;
+            ReadNext();
+            if (current != '&')
+            {
+                return;
+            }
+
+            if (next == '#')
+            {
+                int value = 0;
+                ReadNext();
+                // Only decimal references are read, up to 7 digits. For example "&#65;" yields 'A'
+                // with currentCode 65. Larger values are truncated when cast to char.
+                for (int count = 0; count < 7 && IsDigit(next); count++)
+                {
+                    value = 10 * value + (nextCode - 48);
+                    ReadNext();
+                }
+
+                // Without a closing ';' no character is produced. The digits already read are
+                // dropped and the character after them becomes current.
+                if (next == ';')
+                {
+                    ReadNext();
+                    currentCode = value;
+                    current = (char)currentCode;
+                    isEntity = true;
+                }
+                else
+                {
+                    current = next;
+                    currentCode = nextCode;
+                    ReadNext();
+                    isEntity = false;
+                }
+                return;
+            }
+
+            if (!IsLetter(next))
+            {
+                return;
+            }
+
+            string name = "";
+            // Named references are read up to 10 letters or digits. For example "&amp;" reads the
+            // name "amp" and then checks it against the known names.
+            for (int count = 0; count < 10 && (IsLetter(next) || IsDigit(next)); count++)
+            {
+                name = (string)Concat((object)name, (object)next);
+                ReadNext();
+            }
+
+            // A name that is not followed by ';' is discarded. The character after it becomes
+            // current.
+            if (next != ';')
+            {
+                current = next;
+                ReadNext();
+                isEntity = false;
+                return;
+            }
+
+            ReadNext();
+            if (IsKnownEntity((object)name))
+            {
+                current = DecodeEntity((object)name);
+                currentCode = current;
+                isEntity = true;
+            }
+            else
+            {
+                // For an unknown name such as "&foo;", the name and the ';' are both dropped, and
+                // current moves on to the following character.
+                current = next;
+                currentCode = nextCode;
+                ReadNext();
+                isEntity = false;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ReadNext()
+        {
+            // Once end of input is seen, the lookahead stays at -1 so repeated reads stay
+            // harmless.
+            if (nextCode == -1)
+            {
+                return;
+            }
+
+            nextCode = Read((object)reader);
+            next = (char)nextCode;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SkipSpace()
+        {
+            while (true)
+            {
+                if (current == '<' && (next == '?' || next == '!'))
+                {
+                    Advance();
+                    if (next == '[')
+                    {
+                        // A bracketed section ends only at "]]>". The three-character test uses
+                        // previous, current and next together.
+                        while (!IsEof && !(previous == ']' && current == ']' && next == '>'))
+                        {
+                            Advance();
+                        }
+                    }
+                    else
+                    {
+                        while (!IsEof && current != '>')
+                        {
+                            Advance();
+                        }
+                    }
+
+                    if (current == '>')
+                    {
+                        Advance();
+                    }
+                }
+
+                if (!IsWhiteSpace(Current))
+                {
+                    return;
+                }
+                Advance();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool IsNameStart(char a)
+        {
+            // Name starts are letters or '_' only, so a tag such as "<1" is read as text.
+            return a == '_' || IsLetter(a);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool IsNameChar(char a)
+        {
+            return IsNameStart(a) || a == '.' || a == '-' || a == ':' || IsDigit(a) || IsCombiningChar(a) || IsExtender(a);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool IsCombiningChar(char a)
+        {
+            return false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool IsExtender(char a)
+        {
+            return false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SkipCData()
+        {
+            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Text;
+            SetLength((object)buffer, 0);
+            // These two steps skip "![", so current is on the first character after the bracket.
+            // The skipped section yields an empty Text token.
+            Advance();
+            Advance();
+            // The section ends at the first "]>". Its content is discarded.
+            while (current != ']' || next != '>')
+            {
+                if (IsEof)
+                {
+                    return;
+                }
+                Advance();
+            }
+
+            if (IsEof)
+            {
+                return;
+            }
+            Advance();
+            Advance();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ReadComment()
+        {
+            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(68))
+            {
+                return;
+            }
+
+            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Comment;
+            SetLength((object)buffer, 0);
+            // These three steps skip "!--". The comment text starts at the following character.
+            Advance();
+            Advance();
+            Advance();
+            while (true)
+            {
+                // The scan pauses at each "--" or "!>" to decide whether it closes the comment.
+                if (!IsEof && !(current == '-' && next == '-') && !(current == '!' && next == '>'))
+                {
+                    AppendChar((object)buffer, Current);
+                    Advance();
+                    continue;
+                }
+
+                // A "--" that is not followed by '>' belongs to the comment. The '-' just passed
+                // over is appended, and scanning continues.
+                Advance();
+                if (previous == '-' && current == '-' && next == '>')
+                {
+                    Advance();
+                    break;
+                }
+
+                if (previous == '!' && current == '>')
+                {
+                    break;
+                }
+
+                AppendChar((object)buffer, previous);
+            }
+
+            if (current == '>')
+            {
+                Advance();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SkipDeclaration()
+        {
+            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Text;
+            SetLength((object)buffer, 0);
+            Advance();
+            // Declarations such as a document type are skipped up to the first '>' that did not
+            // come from a reference.
+            while ((current != '>' || isEntity) && !IsEof)
+            {
+                Advance();
+            }
+
+            if (!IsEof)
+            {
+                Advance();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SkipProcessingInstruction()
+        {
+            // These steps skip "<?". Scanning ends at "?>" or "/>", and the content is discarded.
+            Advance();
+            Advance();
+            while (!((current == '?' || current == '/') && next == '>'))
+            {
+                if (IsEof)
+                {
+                    return;
+                }
+                Advance();
+            }
+
+            if (IsEof)
+            {
+                return;
+            }
+            Advance();
+            Advance();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void InitializeRuntime()
+        {
+            PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH.OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO.SLV0fFIsptsZtjvFft17();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int Read(object a)
+        {
+            // TextReader.Read returns -1 at end of input. That value is what marks IsEof.
+            return ((TextReader)a).Read();
+        }
+
+        internal static bool AlwaysTrue()
+        {
+            return true;
+        }
+
+        internal static bool AlwaysFalse()
+        {
+            return false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetLength(object a, int b)
+        {
+            ((StringBuilder)a).Length = b;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object AppendText(object a, object b)
+        {
+            return ((StringBuilder)a).Append((string)b);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object AppendChar(object a, char b)
+        {
+            return ((StringBuilder)a).Append(b);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool IsWhiteSpace(char a)
+        {
+            return char.IsWhiteSpace(a);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool IsDigit(char a)
+        {
+            return char.IsDigit(a);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool IsLetter(char a)
+        {
+            return char.IsLetter(a);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object Concat(object a, object b)
+        {
+            return string.Concat(a, b);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool IsKnownEntity(object a)
+        {
+            return EOAPNHIOANCMBGACBKPBNIIHCJFPFGICOGGL.BJIOEPCFMLEJGFOMDOIAOGMKGBGDGPKOHLJB((string)a);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static char DecodeEntity(object a)
+        {
+            return EOAPNHIOANCMBGACBKPBNIIHCJFPFGICOGGL.ADOBKFBNBEEJJLJOCDLOACMOMFGPFNJMOFKM((string)a);
+        }
+    }
+}

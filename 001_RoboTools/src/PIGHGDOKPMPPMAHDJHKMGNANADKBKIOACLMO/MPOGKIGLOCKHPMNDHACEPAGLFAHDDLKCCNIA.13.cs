@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using RoboTools;
+using RoboTools.Model;
+
+namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+{
+    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public double GetAxisPosition()
+        {
+            double result = 0.0;
+            RobotOM.IRobotStructuralAxisGridMngr axisMngr = this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.AxisMngr;
+            // Grid and axis indices are stored zero-based here, while the Robot collections start
+            // at 1.
+            RobotOM.IRobotStructuralAxisGrid axisGrid = axisMngr.Get(this.GEFPNHAMOBMOJLLAOKNMHKAMLPMIINBJIMCF + 1);
+            RobotOM.IRobotStructuralAxisGridCartesian axisGridCartesian = (RobotOM.IRobotStructuralAxisGridCartesian)axisGrid;
+            RobotOM.IRobotStructuralAxisSequenceList sequenceList;
+            direction direction = this.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH;
+            string text;
+            // Any direction other than X, Y or Z falls back to the X sequence, as in MoveAxis.
+            if (direction == direction.X)
+            {
+                sequenceList = axisGridCartesian.X;
+            }
+            else if (direction != direction.Y)
+            {
+                if (direction != direction.Z)
+                {
+                    sequenceList = axisGridCartesian.X;
+                }
+                else
+                {
+                    sequenceList = axisGridCartesian.Z;
+                }
+            }
+            else
+            {
+                sequenceList = axisGridCartesian.Y;
+            }
+            // If GetAxis reports failure, the method returns 0.0, which cannot be told apart from
+            // an axis really at 0.
+            if (sequenceList.GetAxis(this.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB + 1, out text, out result, out bool flag))
+            {
+                return result;
+            }
+            return 0.0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool MoveAxis(double oldPosition, double newPosition)
+        {
+            RobotOM.IRobotStructuralAxisGridMngr axisMngr = this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.AxisMngr;
+            RobotOM.IRobotStructuralAxisGrid axisGrid = axisMngr.Get(this.GEFPNHAMOBMOJLLAOKNMHKAMLPMIINBJIMCF + 1);
+            RobotOM.IRobotStructuralAxisGridCartesian axisGridCartesian = (RobotOM.IRobotStructuralAxisGridCartesian)axisGrid;
+            RobotOM.IRobotStructuralAxisSequenceList sequenceList;
+            switch (this.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH)
+            {
+                case direction.X:
+                    sequenceList = axisGridCartesian.X;
+                    break;
+                case direction.Y:
+                    sequenceList = axisGridCartesian.Y;
+                    break;
+                case direction.Z:
+                    sequenceList = axisGridCartesian.Z;
+                    break;
+                default:
+                    sequenceList = axisGridCartesian.X;
+                    break;
+            }
+            double startPosition = sequenceList.StartPosition;
+            // Exact equality: the start only follows the move when oldPosition matches it to the
+            // bit.
+            if (oldPosition == startPosition)
+            {
+                startPosition = newPosition;
+            }
+            List<axis> list = new List<axis>();
+            string label = "";
+            bool flag = false;
+            double position;
+            double previous = sequenceList.StartPosition;
+            for (int i = 1; i <= acl(sequenceList); i++)
+            {
+                sequenceList.GetAxis(i, out label, out position, out flag);
+                // Exact comparison, unlike the tolerance used for nodes and contour points. A
+                // position that differs only by rounding keeps its old value.
+                if (position == oldPosition)
+                {
+                    position = newPosition;
+                }
+                // Each entry holds the spacing from the previous axis after the move. The first
+                // spacing is measured from the old start position and is never replayed. Example:
+                // axes at 0, 3, 7 with 3 moved to 5 give spacings 0, 5, 2.
+                double distance = Math.Abs(position - previous);
+                list.Add(new axis(label, distance));
+                previous = position;
+            }
+            // The sequence is cleared and rebuilt from the saved distances, since each axis is
+            // stored as a spacing from the one before it rather than as an absolute position.
+            acn(sequenceList);
+            // Uses the start value adjusted above, so moving the first axis also moves the base
+            // that every later spacing is added to.
+            sequenceList.StartPosition = startPosition;
+            // Starts at index 1 because the first axis sits at StartPosition. The remaining axes
+            // are added one per spacing, so label i+1 belongs to list[i].
+            for (int i = 1; i < list.Count; i++)
+            {
+                sequenceList.AddSequence(list[i].distance, 1);
+                sequenceList.SetAxisLabel(i + 1, list[i].name);
+            }
+            // The first axis is labelled last, once the rebuilt sequence exists.
+            sequenceList.SetAxisLabel(1, list[0].name);
+            acp(axisGrid);
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void MoveContourPoints(double x, double coord, int ObjNum)
+        {
+            // Only contour objects are edited. Any other geometry type returns without changes.
+            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(ObjNum);
+            bool flag = aci(robotObjObject.Main.GetGeometry()) == RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR;
+            if (!flag)
+            {
+                return;
+            }
+            RobotOM.RobotGeoContour robotGeoContour = (RobotOM.RobotGeoContour)robotObjObject.Main.GetGeometry();
+            RobotOM.RobotGeoSegmentCollection segmentCollection = (RobotOM.RobotGeoSegmentCollection)robotGeoContour.Segments;
+            int count = segmentCollection.Count;
+            for (int i = 1; i <= count; i++)
+            {
+                RobotOM.RobotGeoSegment robotGeoSegment = (RobotOM.RobotGeoSegment)segmentCollection.Get(i);
+                // Only the start point P1 of each segment is checked. A closed contour's other
+                // endpoints are the P1 of the next segment.
+                RobotOM.RobotGeoPoint3D point = robotGeoSegment.P1;
+                switch (this.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH)
+                {
+                    case direction.Y:
+                        // The point moves only when it lies within the tolerance field of the old
+                        // coordinate along the current direction. The other two coordinates are
+                        // kept.
+                        if (Math.Abs(point.Y - x) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+                        {
+                            robotGeoSegment.P1.Set(point.X, coord, point.Z);
+                        }
+                        break;
+                    case direction.Z:
+                        if (Math.Abs(point.Z - x) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+                        {
+                            robotGeoSegment.P1.Set(point.X, point.Y, coord);
+                        }
+                        break;
+                    case direction.X:
+                    default:
+                        if (Math.Abs(point.X - x) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+                        {
+                            robotGeoSegment.P1.Set(coord, point.Y, point.Z);
+                        }
+                        break;
+                }
+            }
+            // The geometry changes are applied to the object only after every segment has been
+            // visited.
+            abn(robotObjObject);
+            aca(robotObjObject);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void MoveNode(double y, double pos, int NodNum)
+        {
+            // The node changes only when its coordinate along the current direction is within
+            // tolerance of y. Otherwise it stays as it is.
+            RobotOM.RobotNode robotNode = (RobotOM.RobotNode)this.DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Get(NodNum);
+            direction direction = this.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH;
+            switch (direction)
+            {
+                case direction.X:
+                    {
+                        bool flag = Math.Abs(robotNode.X - y) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
+                        if (flag)
+                        {
+                            robotNode.X = pos;
+                        }
+                        break;
+                    }
+                case direction.Y:
+                    {
+                        bool flag3 = Math.Abs(robotNode.Y - y) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
+                        if (flag3)
+                        {
+                            robotNode.Y = pos;
+                        }
+                        break;
+                    }
+                case direction.Z:
+                    {
+                        bool flag5 = Math.Abs(robotNode.Z - y) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
+                        if (flag5)
+                        {
+                            robotNode.Z = pos;
+                        }
+                        break;
+                    }
+                default:
+                    {
+                        bool flag7 = Math.Abs(robotNode.X - y) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
+                        if (flag7)
+                        {
+                            robotNode.X = pos;
+                        }
+                        break;
+                    }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void GetContourPoints(int PoligonNum, List<SNode> Points)
+        {
+            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(PoligonNum);
+            RobotOM.RobotGeoPoint3D robotGeoPoint3D = new RobotOM.RobotGeoPoint3D();
+            int count = robotObjObject.Main.DefPoints.Count;
+            RobotOM.RobotGeoPoint3DCollection pointCollection = (RobotOM.RobotGeoPoint3DCollection)robotObjObject.Main.DefPoints;
+            // Definition points are numbered from 1. Results are appended, so anything already in
+            // Points is kept.
+            for (int i = 1; i <= count; i++)
+            {
+                robotGeoPoint3D = (RobotOM.RobotGeoPoint3D)pointCollection.Get(i);
+                SNode item = new SNode
+                {
+                    X = robotGeoPoint3D.X,
+                    Y = robotGeoPoint3D.Y,
+                    Z = robotGeoPoint3D.Z
+                };
+                Points.Add(item);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CreateHoleContour(List<SNode> KroskHolePoints)
+        {
+            RobotOM.RobotPointsArray robotPointsArray = (RobotOM.RobotPointsArray)this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(RobotOM.IRobotComponentType.I_CT_POINTS_ARRAY);
+            // Robot points arrays are indexed from 1, so num starts at 1 and ends at Count.
+            robotPointsArray.SetSize(KroskHolePoints.Count());
+            int num = 1;
+            foreach (SNode sNode in KroskHolePoints)
+            {
+                robotPointsArray.Set(num, sNode.X, sNode.Y, sNode.Z);
+                num++;
+            }
+            // Takes the next unused object number so the new contour does not overwrite an
+            // existing object.
+            int freeNumber = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
+            this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(freeNumber, robotPointsArray);
+            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(freeNumber);
+            // Setting Meshed to 0 leaves the contour unmeshed. Initialize then applies the
+            // attribute change to the object.
+            robotObjObject.Main.Attribs.Meshed = 0;
+            robotObjObject.Initialize();
+        }
+    }
+}

@@ -1,0 +1,149 @@
+using System.Runtime.CompilerServices;
+using RobotOM;
+using RoboTools;
+using RoboTools.Model;
+
+namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+{
+    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int GetCaseNumber(string caseName)
+        {
+            IRobotCaseServer iRobotCaseServer = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
+            IRobotCaseCollection iRobotCaseCollection = iRobotCaseServer.GetAll();
+            int num = iRobotCaseCollection.Count;
+
+            for (int num2 = 1; num2 <= num; num2++)
+            {
+                IRobotCase iRobotCase = (IRobotCase)iRobotCaseCollection.Get(num2);
+                if (iRobotCase.Type != IRobotCaseType.I_CT_SIMPLE)
+                {
+                    continue;
+                }
+
+                // The collection is read again at the same index so the simple-case cast applies
+                // only to entries already checked as simple.
+                IRobotSimpleCase iRobotSimpleCase = (IRobotSimpleCase)iRobotCaseCollection.Get(num2);
+                if (caseName == iRobotSimpleCase.Name)
+                {
+                    return iRobotSimpleCase.Number;
+                }
+            }
+            // Gives -1 when no simple case has this name; matching is exact and case-sensitive,
+            // and only the first match is returned.
+            return -1;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int CreatePanelLineLoad(int panelNumber, int caseNumber, double density)
+        {
+            GPanel gPanel = new GPanel();
+            ReadPanel(panelNumber, ref gPanel);
+            // A zero or negative density keeps the value read from the panel's material, so
+            // callers can pass 0 to mean no override.
+            if (density > 0.0)
+            {
+                gPanel.density = density;
+            }
+            gPanel.CalculateLoadLine();
+
+            RobotPointsArray robotPointsArray = new RobotPointsArray();
+            robotPointsArray.SetSize(2);
+            robotPointsArray.Set(1, gPanel.Start.X, gPanel.Start.Y, gPanel.Start.Z);
+            robotPointsArray.Set(2, gPanel.End.X, gPanel.End.Y, gPanel.End.Z);
+
+            // The panel is passed to this call before the free object number is read, so any
+            // change it makes to the model comes first.
+            EKNIHNHFJLHGCHEOBODCMAHHMCODNHHHMNFN(panelNumber);
+
+            // FreeNumber is read right before creation, so the returned number is the new
+            // polyline's own.
+            int num = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
+            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreatePolyline(num, robotPointsArray);
+
+            IRobotCaseServer iRobotCaseServer = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases;
+            IRobotSimpleCase iRobotSimpleCase = (IRobotSimpleCase)iRobotCaseServer.Get(caseNumber);
+            RobotLoadRecord robotLoadRecord = (RobotLoadRecord)iRobotSimpleCase.Records.Create(IRobotLoadRecordType.I_LRT_LINEAR_ON_EDGES);
+            robotLoadRecord.Objects.AddOne(num);
+            // Value slot 2 is given the negated load-line force, so a positive force becomes a
+            // load in the negative direction.
+            robotLoadRecord.SetValue(2, -1.0 * gPanel.loadLineForce);
+            return num;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int CreateCase(string pCaseName)
+        {
+            IRobotCaseServer iRobotCaseServer = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases;
+            int num = iRobotCaseServer.FreeNumber;
+            iRobotCaseServer.CreateSimple(num, pCaseName, IRobotCaseNature.I_CN_EXPLOATATION, IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
+            return num;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ReadPanel(int positionNumber, ref GPanel _panel)
+        {
+            RobotObjObject robotObjObject = (RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(positionNumber);
+            IRobotLabel iRobotLabel = robotObjObject.GetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS);
+
+            // Panels that are not a single contour are left unread, so the caller's panel keeps no
+            // points and its default thickness and density.
+            if (robotObjObject.Main.GetGeometry().Type != IRobotGeoObjectType.I_GOT_CONTOUR)
+            {
+                return;
+            }
+
+            RobotGeoContour robotGeoContour = (RobotGeoContour)robotObjObject.Main.GetGeometry();
+            RobotGeoSegmentCollection robotGeoSegmentCollection = (RobotGeoSegmentCollection)robotGeoContour.Segments;
+
+            for (int num = 1; num <= robotGeoSegmentCollection.Count; num++)
+            {
+                RobotGeoSegment robotGeoSegment = (RobotGeoSegment)robotGeoSegmentCollection.Get(num);
+                SNode sNode = new SNode();
+                sNode.X = robotGeoSegment.P1.X;
+                sNode.Y = robotGeoSegment.P1.Y;
+                sNode.Z = robotGeoSegment.P1.Z;
+                _panel.Points.Add(sNode);
+            }
+
+            // The first point is appended again to close the outline; a contour with four segments
+            // yields five points.
+            RobotGeoSegment robotGeoSegment2 = (RobotGeoSegment)robotGeoSegmentCollection.Get(1);
+            SNode sNode2 = new SNode();
+            sNode2.X = robotGeoSegment2.P1.X;
+            sNode2.Y = robotGeoSegment2.P1.Y;
+            sNode2.Z = robotGeoSegment2.P1.Z;
+            _panel.Points.Add(sNode2);
+            // This fallback is overwritten in both branches below once the thickness label is
+            // read.
+            _panel.th = 0.25;
+
+            IRobotThicknessData robotThicknessData = (RobotThicknessData)iRobotLabel.Data;
+            _panel.MaterialName = robotThicknessData.MaterialName;
+            if (robotThicknessData.ThicknessType == IRobotThicknessType.I_TT_HOMOGENEOUS)
+            {
+                IRobotThicknessHomoData robotThicknessHomoData = (RobotThicknessHomoData)robotThicknessData.Data;
+                _panel.th = robotThicknessHomoData.ThickConst;
+            }
+            else
+            {
+                IRobotThicknessOrthoData robotThicknessOrthoData = (RobotThicknessOrthoData)robotThicknessData.Data;
+                _panel.th = robotThicknessOrthoData.H;
+            }
+
+            RobotMaterialQuantitySurvey materials = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.QuantitySurvey.Materials;
+            // The loop does not stop at a match, so if names repeat the last one sets the density.
+            for (int num2 = 1; num2 <= materials.Count; num2++)
+            {
+                string text = materials.GetName(num2);
+                if (text == _panel.MaterialName)
+                {
+                    IRobotLabel iRobotLabel2 = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Labels.Get(IRobotLabelType.I_LT_BAR_MATERIAL, materials.GetName(num2));
+                    RobotMaterialData robotMaterialData = (RobotMaterialData)iRobotLabel2.Data;
+                    _panel.density = robotMaterialData.RO;
+                }
+            }
+        }
+    }
+}

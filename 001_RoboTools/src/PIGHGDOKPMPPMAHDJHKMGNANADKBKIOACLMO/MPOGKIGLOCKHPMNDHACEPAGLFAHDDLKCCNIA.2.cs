@@ -1,0 +1,159 @@
+using System.Runtime.CompilerServices;
+using System.Collections;
+using RobotOM;
+using System.Windows.Controls;
+using RoboTools;
+using RoboTools.Model;
+using Microsoft.CSharp;
+namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+{
+	internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void NGLGIHCMNGKBLJLOIMKPCGNIBFIHJAMILKFN(ref RichTextBox output)
+		{
+			// The number of selected items picks the report: one node, two nodes, three nodes, or
+			// a message for any other count, including zero.
+			if (IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count == 1)
+			{
+				// Selected items must be SNode, or the cast throws.
+				SNode node = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
+				output.AppendText(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44828));
+				output.AppendText(node.X.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44836)));
+				output.AppendText(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44858));
+				output.AppendText(node.Y.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44870)));
+				output.AppendText(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44892));
+				output.AppendText(node.Z.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44904)));
+			}
+			else if (IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count == 2)
+			{
+				SNode startNode = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
+				SNode endNode = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1];
+				// The distance object gives per-axis components and the total length between the
+				// two nodes in the order selected.
+				oDL distance = new oDL(startNode, endNode);
+				output.AppendText(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44926));
+				output.AppendText(distance.dLx.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44936)));
+				output.AppendText(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44958));
+				output.AppendText(distance.dLy.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44972)));
+				output.AppendText(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44994));
+				output.AppendText(distance.dLz.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45008)));
+				output.AppendText(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45030));
+				output.AppendText(distance.dL.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45054)));
+			}
+			else if (IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count == 3)
+			{
+				SNode firstNode = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
+				SNode secondNode = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1];
+				SNode thirdNode = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[2];
+				// The sides are first-second, second-third and first-third, and they are passed to
+				// VecAng in that order.
+				double firstSide = new oDL(firstNode, secondNode).dL;
+				double secondSide = new oDL(secondNode, thirdNode).dL;
+				double thirdSide = new oDL(firstNode, thirdNode).dL;
+				// For a 3-4-5 triangle, the perimeter is 12.
+				double perimeter = firstSide + secondSide + thirdSide;
+				GTriangle triangle = new GTriangle();
+				double angle = triangle.VecAng(firstSide, secondSide, thirdSide);
+				output.AppendText(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45078));
+				output.AppendText(perimeter.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45090)));
+				output.AppendText(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45112));
+				output.AppendText(angle.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45128)));
+			}
+			else
+			{
+				output.AppendText(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45150));
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void NAKCONKEOIALGABDILLBENIEDAKMHKJNKFJK(ref ArrayList bars, int caseNumber, double factor)
+		{
+			IRobotCaseServer iRobotCaseServer = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases;
+			int firstNumber = iRobotCaseServer.Count;
+			// The new case number is the case count read just before creation. The count is read
+			// again after the first case exists, so the second case gets the next number. With 5
+			// existing cases, the pair is numbered 5 and 6.
+			IRobotSimpleCase firstCase = iRobotCaseServer.CreateSimple(firstNumber, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45204) + caseNumber + OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45222), RobotOM.IRobotCaseNature.I_CN_EXPLOATATION, RobotOM.IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
+			int secondNumber = iRobotCaseServer.Count;
+			IRobotSimpleCase secondCase = iRobotCaseServer.CreateSimple(secondNumber, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45228) + caseNumber + OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45246), RobotOM.IRobotCaseNature.I_CN_EXPLOATATION, RobotOM.IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
+			double endPosition = 1.0;
+			double startPosition = 0.0;
+			double force = 0.0;
+			// The running total is reset so it covers only the bars of this call.
+			JCNEJMAGBCGMNOIANABNICIOEAEPKFNIJFBH = 0.0;
+			// Each element is cast to int, so the list must hold boxed ints.
+			foreach (int bar in bars)
+			{
+				// The axial force is read at relative position 1.0 of the given source case, not
+				// one of the two new cases.
+				IRobotBarForceData iRobotBarForceData = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Results.Bars.Forces.Value(bar, caseNumber, endPosition);
+				force = iRobotBarForceData.FX;
+				// Each bar gets factor*FX at its end and the negated value at its start, so each
+				// pair of forces on a bar sums to zero. For FX = 10 and factor 0.5, that is +5 at
+				// position 1.0 and -5 at position 0.0.
+				AddConcentratedForce(firstCase, endPosition, factor * force, bar, true);
+				// The second case gets the same values as the first, but alongX is false, so the
+				// value is written to the other slot.
+				AddConcentratedForce(secondCase, endPosition, factor * force, bar, false);
+				AddConcentratedForce(firstCase, startPosition, -1.0 * factor * force, bar, true);
+				AddConcentratedForce(secondCase, startPosition, -1.0 * factor * force, bar, false);
+				// The total adds the unscaled FX, not factor*FX.
+				JCNEJMAGBCGMNOIANABNICIOEAEPKFNIJFBH += force;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void PBKDPDADFKCPKFEDLIKEKFMCMGLEKOOKPNHA(int caseNumber, double factor)
+		{
+			// Stores the factor, source case number and both new cases so the single-bar overload
+			// can add loads later. This must run before that overload, which reads these fields.
+			HCGHGMKEOMBEMMHOANPINDJKMKFGAENKBGPL = factor;
+			KKKIHAGBDECDDGFLNCJFCEOKLIFAAIMOEJNA = caseNumber;
+			IRobotCaseServer iRobotCaseServer = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases;
+			int firstNumber = iRobotCaseServer.Count;
+			MIOFOKFKHMLFDOPHHGDNDDNNNOMIFCNADKJO = iRobotCaseServer.CreateSimple(firstNumber, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45252) + caseNumber + OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45270), RobotOM.IRobotCaseNature.I_CN_EXPLOATATION, RobotOM.IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
+			int secondNumber = iRobotCaseServer.Count;
+			BMIHLIEFNNPGMBCFHLENAHEJGJIODCHFAKMP = iRobotCaseServer.CreateSimple(secondNumber, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45276) + caseNumber + OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45294), RobotOM.IRobotCaseNature.I_CN_EXPLOATATION, RobotOM.IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public double NAKCONKEOIALGABDILLBENIEDAKMHKJNKFJK(int bar)
+		{
+			double endPosition = 1.0;
+			double startPosition = 0.0;
+			double force = 0.0;
+			// This uses the source case number stored by the method that created the pair.
+			IRobotBarForceData iRobotBarForceData = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Results.Bars.Forces.Value(bar, KKKIHAGBDECDDGFLNCJFCEOKLIFAAIMOEJNA, endPosition);
+			force = iRobotBarForceData.FX;
+			AddConcentratedForce(MIOFOKFKHMLFDOPHHGDNDDNNNOMIFCNADKJO, endPosition, HCGHGMKEOMBEMMHOANPINDJKMKFGAENKBGPL * force, bar, true);
+			AddConcentratedForce(BMIHLIEFNNPGMBCFHLENAHEJGJIODCHFAKMP, endPosition, HCGHGMKEOMBEMMHOANPINDJKMKFGAENKBGPL * force, bar, false);
+			AddConcentratedForce(MIOFOKFKHMLFDOPHHGDNDDNNNOMIFCNADKJO, startPosition, -1.0 * HCGHGMKEOMBEMMHOANPINDJKMKFGAENKBGPL * force, bar, true);
+			AddConcentratedForce(BMIHLIEFNNPGMBCFHLENAHEJGJIODCHFAKMP, startPosition, -1.0 * HCGHGMKEOMBEMMHOANPINDJKMKFGAENKBGPL * force, bar, false);
+			// This returns the unscaled FX so the caller can keep its own total.
+			return force;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void AddConcentratedForce(IRobotSimpleCase loadCase, double position, double value, int bar, bool alongX)
+		{
+			// The record is created in the given case and cast to IRobotLoadRecord2 to reach
+			// SetValue.
+			IRobotLoadRecord2 iRobotLoadRecord = (IRobotLoadRecord2)loadCase.Records.Create(RobotOM.IRobotLoadRecordType.I_LRT_BAR_FORCE_CONCENTRATED);
+			iRobotLoadRecord.SetValue(13, 1.0);
+			iRobotLoadRecord.SetValue(6, position);
+			// alongX selects which of the two value slots gets the force. Everything else about
+			// the record is the same.
+			if (alongX)
+			{
+				iRobotLoadRecord.SetValue(0, value);
+			}
+			else
+			{
+				iRobotLoadRecord.SetValue(1, value);
+			}
+			// The load applies only to this one bar.
+			iRobotLoadRecord.Objects.AddOne(bar);
+		}
+	}
+}

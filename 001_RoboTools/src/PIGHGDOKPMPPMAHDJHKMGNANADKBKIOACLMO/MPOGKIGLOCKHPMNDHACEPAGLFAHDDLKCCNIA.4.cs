@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Generic;
+using RobotOM;
+using RoboTools.Model;
+
+namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+{
+    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    {
+        /// <summary>
+        /// Функция создает плиту по данному контуру
+        /// </summary>
+        /// <param name="offsetZ">высота уступа</param>
+        /// <param name="panelId">id плиты</param>
+        /// <returns></returns>
+        public bool CreatePanelStep(double offsetZ, int panelId)
+        {
+            bool edgeFound;
+            double tolerance;
+            RoboTools.SNode firstNode;
+            RoboTools.SNode secondNode;
+            RoboTools.oDL line;
+            RoboTools.Model.GBar edge;
+            RobotObjObject panel;
+            RobotGeoPoint3D point;
+            RobotGeoPoint3D nextPoint;
+            int pointCount;
+            RobotGeoPoint3DCollection defPoints;
+            RobotPointsArray contour;
+            int addedPoints;
+            int shift;
+            double maxZ;
+            double minZ;
+
+            edgeFound = false;
+            tolerance = 0.01;
+
+            // Exactly two picked nodes are required.
+            if (IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count != 2)
+            {
+                return false;
+            }
+            firstNode = (RoboTools.SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
+            secondNode = (RoboTools.SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1];
+            line = new RoboTools.oDL(firstNode, secondNode);
+            // The pick is rejected when dLx plus dLy is under 0.01.
+            if ((line.dLx + line.dLy) < tolerance)
+            {
+                return false;
+            }
+            // Both nodes must lie within 0.01 of the panel.
+            if (GetNodeDistanceToPanel(firstNode, panelId) > tolerance)
+            {
+                return false;
+            }
+            if (GetNodeDistanceToPanel(secondNode, panelId) > tolerance)
+            {
+                return false;
+            }
+
+            edge = new RoboTools.Model.GBar();
+            panel = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(panelId);
+
+            pointCount = panel.Main.DefPoints.Count;
+            defPoints = (RobotGeoPoint3DCollection)panel.Main.DefPoints;
+            contour = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+            addedPoints = 4;
+            // The new outline holds every old corner plus the four step points.
+            contour.SetSize(pointCount + addedPoints);
+            shift = 0;
+
+            //Отметки верха и низа плиты
+            point = (RobotGeoPoint3D)defPoints.Get(1);
+            maxZ = point.Z;
+            minZ = point.Z;
+            for (int i = 1; i <= pointCount; i++)
+            {
+                point = (RobotGeoPoint3D)defPoints.Get(i);
+                if (point.Z > maxZ)
+                {
+                    maxZ = point.Z;
+                }
+                if (point.Z < minZ)
+                {
+                    minZ = point.Z;
+                }
+            }
+
+            // A pick at or above the top face is snapped to the top, and the step is forced
+            // downward. A pick below the bottom face is snapped to the bottom, and the step is
+            // forced upward. A pick between the faces keeps its Z and the sign of offsetZ as
+            // given.
+            if (firstNode.Z >= maxZ)
+            {
+                firstNode.Z = maxZ;
+                secondNode.Z = maxZ;
+                if (offsetZ > 0)
+                {
+                    offsetZ = -offsetZ;
+                }
+            }
+            else if (firstNode.Z < minZ)
+            {
+                firstNode.Z = minZ;
+                secondNode.Z = minZ;
+                if (offsetZ < 0)
+                {
+                    offsetZ = -offsetZ;
+                }
+            }
+
+            for (int i = 1; i <= pointCount; i++)
+            {
+                point = (RobotGeoPoint3D)defPoints.Get(i);
+                contour.Set(i + shift, point.X, point.Y, point.Z);
+                // Only edges whose two ends are both within tolerance of the nodes' level are
+                // tested, so the edge must be level at that height.
+                if (Math.Abs(point.Z - firstNode.Z) < tolerance)
+                {
+                    if (i != pointCount)
+                    {
+                        nextPoint = (RobotGeoPoint3D)defPoints.Get(i + 1);
+                    }
+                    else
+                    {
+                        // The last corner pairs with the first, which checks the closing edge of
+                        // the outline.
+                        nextPoint = (RobotGeoPoint3D)defPoints.Get(1);
+                    }
+                    if (Math.Abs(nextPoint.Z - firstNode.Z) < tolerance)
+                    {
+                        edge.BarStartNode.X = point.X;
+                        edge.BarStartNode.Y = point.Y;
+                        edge.BarStartNode.Z = point.Z;
+                        edge.BarEndNode.X = nextPoint.X;
+                        edge.BarEndNode.Y = nextPoint.Y;
+                        edge.BarEndNode.Z = nextPoint.Z;
+                        // Only the first node is tested against the edge. The second node was only
+                        // checked against the panel as a whole.
+                        if (edge.IsNodeOnBar(firstNode))
+                        {
+                            edgeFound = true;
+                            // Sqrt of a square is the absolute difference, so these are plan
+                            // distances from corner i.
+                            double firstDx = Math.Sqrt(Math.Pow(firstNode.X - point.X, 2));
+                            double firstDy = Math.Sqrt(Math.Pow(firstNode.Y - point.Y, 2));
+                            double secondDx = Math.Sqrt(Math.Pow(secondNode.X - point.X, 2));
+                            double secondDy = Math.Sqrt(Math.Pow(secondNode.Y - point.Y, 2));
+                            double firstDistance = Math.Sqrt(Math.Pow(firstDx, 2) + Math.Pow(firstDy, 2));
+                            double secondDistance = Math.Sqrt(Math.Pow(secondDx, 2) + Math.Pow(secondDy, 2));
+
+                            //Уступ вставляется в контур по порядку обхода ребра
+                            if (firstDistance < secondDistance)
+                            {
+                                // Points i+1 to i+4 come right after corner i: the near node at
+                                // the edge level, the near node shifted by offsetZ, the far node
+                                // shifted, then the far node at the edge level. This makes the
+                                // outline go down or up, across and back.
+                                contour.Set(i + 1, firstNode.X, firstNode.Y, firstNode.Z);
+                                contour.Set(i + 2, firstNode.X, firstNode.Y, firstNode.Z + offsetZ);
+                                contour.Set(i + 3, secondNode.X, secondNode.Y, secondNode.Z + offsetZ);
+                                contour.Set(i + 4, secondNode.X, secondNode.Y, secondNode.Z);
+                            }
+                            else
+                            {
+                                contour.Set(i + 1, secondNode.X, secondNode.Y, secondNode.Z);
+                                contour.Set(i + 2, secondNode.X, secondNode.Y, secondNode.Z + offsetZ);
+                                contour.Set(i + 3, firstNode.X, firstNode.Y, firstNode.Z + offsetZ);
+                                contour.Set(i + 4, firstNode.X, firstNode.Y, firstNode.Z);
+                            }
+                            // From here on every later corner is written four places further
+                            // along. This leaves room for the four step points inserted after
+                            // corner i.
+                            shift = addedPoints;
+                        }
+                    }
+                }
+            }
+
+            // If no edge holding the first node was found, nothing is created.
+            if (!edgeFound)
+            {
+                return false;
+            }
+
+            //Создание контура плиты
+            IRobotLabel thicknessLabel = panel.GetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS);
+            string thicknessName = thicknessLabel.Name;
+            int newPanelId = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
+            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(newPanelId, contour);
+            RobotObjObject newPanel = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(newPanelId);
+            newPanel.Main.Attribs.Meshed = 1;
+            // Thickness is copied by label name, not by value.
+            newPanel.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, thicknessName);
+            newPanel.StructuralType = panel.StructuralType;
+            newPanel.Update();
+
+            List<int> newPanels = new List<int>();
+            newPanels.Add(newPanelId);
+            // Data is moved while the old panel still exists. It is deleted only afterwards.
+            TransferPanelData(panelId, ref newPanels);
+            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Delete(panelId);
+            UpdateViews(1);
+            return true;
+        }
+    }
+}

@@ -1,0 +1,228 @@
+using System;
+using System.Collections;
+using System.Windows;
+using System.Windows.Media.Media3D;
+using RoboTools;
+using RoboTools.States;
+using RoboTools.Model;
+using System.Windows.Threading;
+using System.Collections.ObjectModel;
+using RoboTools.Views.GiVisualization;
+using RoboTools.Tools;
+using System.Windows.Controls;
+using WFormControl = System.Windows.Forms.Control;
+using RoboTools.Management;
+using RoboTools.ViewModels.Tools;
+using RoboTools.Views.Report;
+using System.Xml.Serialization;
+using Microsoft.Win32;
+using RoboTools.Locating;
+using RobotOM;
+using NTComponent1;
+using Microsoft.CSharp;
+using ExcelDataReader;
+using NTGeometry;
+using UnitWrapper;
+using System.Xaml;
+using ISDConnection;
+using RTGCcs;
+using ApplicationStatesController.Integration;
+using ApplicationStatesController;
+using RoboTools.Integration;
+
+namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+{
+    /// <summary>
+    /// Менеджер коммуникации с программой фермы Robot Structural Analysis
+    /// </summary>
+    partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    {
+        /// <summary>
+        /// Собирает нижние точки прямоугольника
+        /// </summary>
+        /// <param name="id">Номер панели</param>
+        /// <returns></returns>
+        public void KIOPJOOLPFFJBNPEPEEIDCCNFAMPGAEBNPHA(int id)
+        {
+            RobotObjObject rectangle = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(id);
+            RobotGeoPoint3D defPoint;
+            double minZ;
+            double tolerance = 0.01;
+            int pointNumber;
+            RobotGeoPoint3DCollection points;
+            SNode node;
+
+            // The list is replaced on every call. Points gathered for an earlier panel are dropped
+            // and not merged.
+            IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ = new ArrayList();
+
+            pointNumber = rectangle.Main.DefPoints.Count;
+            points = rectangle.Main.DefPoints;
+            defPoint = (RobotGeoPoint3D)points.Get(1);
+            minZ = (double)defPoint.Z;
+            // Robot collections are 1-based, so the loops run from 1 to Count inclusive.
+            for (int i = 1; i <= pointNumber; i++)
+            {
+                defPoint = (RobotGeoPoint3D)points.Get(i);
+                // A point lowers or raises minZ whenever it lies no more than 0.01 above the
+                // current value. For example, Z = 0, 0.008, 0.016 in that order leaves minZ at
+                // 0.016. The result therefore depends on point order.
+                if ((double)defPoint.Z <= minZ + tolerance)
+                {
+                    minZ = (double)defPoint.Z;
+                }
+            }
+
+            // Every corner within 0.01 of the final minZ counts as a lowest point, so two or more
+            // nodes usually come from one rectangle edge.
+            for (int i = 1; i <= pointNumber; i++)
+            {
+                defPoint = (RobotGeoPoint3D)points.Get(i);
+                if ((double)defPoint.Z <= minZ + tolerance)
+                {
+                    node = new SNode();
+                    // Rounding to 6 decimals keeps tiny floating noise out of the coordinates. For
+                    // example, 1.23456789 becomes 1.234568.
+                    node.X = Math.Round((double)defPoint.X, 6);
+                    node.Y = Math.Round((double)defPoint.Y, 6);
+                    node.Z = Math.Round((double)defPoint.Z, 6);
+                    IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(node);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Удаляет узлы на прямоугольнике
+        /// </summary>
+        /// <returns></returns>
+        public void ABHMANJOHKPLMFMBJEFOHGJNKKJGMGJCJGLF()
+        {
+            // This works only on the list filled by the gathering method. It removes each node by
+            // its nr, and an empty list deletes nothing.
+            foreach (SNode node in IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ)
+            {
+                DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Delete(node.nr);
+            }
+        }
+
+        /// <summary>
+        /// Удаляет узел по ID
+        /// </summary>
+        /// <param name="id">Номер узла</param>
+        /// <returns></returns>
+        public void MKFDHPOPOGFALLBJACOEEKMIGGFJHFGIDFGN(int id)
+        {
+            DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Delete(id);
+        }
+
+        /// <summary>
+        /// Удаляет стержень по ID
+        /// </summary>
+        /// <param name="id">Номер стержня</param>
+        /// <returns></returns>
+        public void BKMJOGLIGKAMGFJBCKHGNNJAIIEBIGFLBJKG(int id)
+        {
+            LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA.Delete(id);
+        }
+
+        /// <summary>
+        /// Удаляет вырезку по ID
+        /// </summary>
+        /// <param name="id">Номер вырезки</param>
+        /// <returns></returns>
+        public void EKNIHNHFJLHGCHEOBODCMAHHMCODNHHHMNFN(int id)
+        {
+            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Delete(id);
+        }
+
+
+        /// <summary>
+        /// Проверяет, что объект приложения не инициирован
+        /// </summary>
+        /// <returns></returns>
+        public bool AOOPHHFCHFELCIGPMHMJGJEHJMJKKNDNNBBJ()
+        {
+            // True means the application object is missing, so callers should not use the other
+            // members.
+            return OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO == null;
+        }
+
+        /// <summary>
+        /// Подгружает список толщин панели
+        /// </summary>
+        /// <param name="labels">Список для пополнения</param>
+        /// <returns></returns>
+        public bool AJDFLGCOLHFMKPPBMJIPFMPCCHBAHFCEJAAO(ref ObservableCollection<string> labels)
+        {
+            IRobotNamesArray availableThicknesses;
+            int thicknessNumber;
+
+            // Only names the model reports as available for panel thickness labels are read.
+            availableThicknesses = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Labels.GetAvailableNames(IRobotLabelType.I_LT_PANEL_THICKNESS);
+            for (thicknessNumber = 1; thicknessNumber <= availableThicknesses.Count; thicknessNumber++)
+            {
+                // Names are appended to the caller's collection, and existing entries stay in
+                // place.
+                labels.Add(availableThicknesses.Get(thicknessNumber));
+            }
+
+            // This always returns true. It reports no failure and no empty result.
+            return true;
+        }
+
+        /// <summary>
+        /// Заполняет список вариантов загружения
+        /// </summary>
+        /// <param name="loadCases">Список для пополнения</param>
+        /// <param name="addCombinations">Опция на добавление комбинаций нагружений</param>
+        /// <returns></returns>
+        public bool MCPOBDDHPJIAGIMNAKPAAEKEJLPCIDFCBBAO(ref ObservableCollection<LoadCase> loadCases, bool addCombinations)
+        {
+            IRobotCaseServer project;
+            IRobotCaseCollection loadCasesR;
+            int loadCasesNumber;
+            int i;
+            IRobotCase lCase;
+            LoadCase loadCase;
+            IRobotSimpleCase simpleLoadCase;
+            IRobotCaseCombination constantLoadCase;
+
+
+            project = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
+            loadCasesR = project.GetAll();
+            loadCasesNumber = loadCasesR.Count;
+            for (i = 1; i <= loadCasesNumber; i++)
+            {
+                lCase = (IRobotCase)loadCasesR.Get(i);
+                loadCase = new LoadCase();
+                // Case types other than simple and combination are skipped without notice.
+                if (lCase.Type == IRobotCaseType.I_CT_SIMPLE)
+                {
+                    simpleLoadCase = (IRobotSimpleCase)lCase;
+                    loadCase.ID = simpleLoadCase.Number;
+                    loadCase.Name = simpleLoadCase.Name;
+                    loadCase.IsSimple = true;
+                    // sgn marks the kind of case. It is false for simple cases and true for
+                    // combinations.
+                    loadCase.sgn = false;
+                    loadCases.Add(loadCase);
+                }
+                else if (lCase.Type == IRobotCaseType.I_CT_COMBINATION)
+                {
+                    // When combinations are not requested, they are left out entirely rather than
+                    // added unmarked.
+                    if (!addCombinations)
+                        continue;
+                    constantLoadCase = (IRobotCaseCombination)lCase;
+                    loadCase.ID = constantLoadCase.Number;
+                    loadCase.Name = constantLoadCase.Name;
+                    // IsSimple is not set here, so it keeps the LoadCase default.
+                    loadCase.sgn = true;
+                    loadCases.Add(loadCase);
+                }
+            }
+            // The result is true even when the model has no cases and nothing was added.
+            return true;
+        }
+    }
+}

@@ -1,0 +1,250 @@
+using System;
+using RobotOM;
+using RoboTools;
+using RoboTools.Model;
+
+namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+{
+    partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    {
+        /// <summary>
+        /// Formats the distance between the first two entries of the shared node list as text. At
+        /// least two entries must be present, and both must be SNode, or the indexing or the cast
+        /// throws.
+        /// </summary>
+        public String LMEDLKAFEGFLLIBFNMPGFFACOHLKKMIJENMC()
+        {
+            SNode nodeA, nodeB;
+            oDL distance;
+            string result;
+            string[] strMyString = new string[8];
+
+            nodeA = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
+            nodeB = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1];
+
+            distance = new oDL(nodeA, nodeB);
+
+            strMyString[0] = "LimitConditionsGeometry ";
+            // "{1:F2}" is used as a custom numeric format string, not as a composite one, so its
+            // braces and digits are copied as literals around the value. It does not act like
+            // "F2".
+            strMyString[1] = distance.dLx.ToString("{1:F2}");
+            strMyString[2] = "m, ";
+            strMyString[3] = distance.dLy.ToString("{1:F2}");
+            strMyString[4] = "m, ";
+            strMyString[5] = distance.dLz.ToString("{1:F2}");
+            strMyString[6] = "m X=";
+            strMyString[7] = distance.dL.ToString("{1:F2}");
+            result = (string)aaz(strMyString);
+
+            return result;
+        }
+        /// <summary>
+        /// Reports the extents of the object's definition points. Robot collections are 1-based, so
+        /// the loop starts from point 1 and then runs over points 2 to pointCount. With only one
+        /// point, min and max stay equal.
+        /// </summary>
+        public String MKGCFMPAFLIMCGGIJIHBCIFIPGNDOCFOLKHM(int nObject)
+        {
+            SNode maxNode;
+            maxNode = new SNode();
+
+            SNode minNode;
+            minNode = new SNode();
+
+            RobotObjObject robotObject;
+            // The cast throws if the object number does not resolve to a RobotObjObject.
+            robotObject = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(nObject);
+
+            int pointCount;
+            pointCount = aba(robotObject.Main.DefPoints);
+
+            RobotGeoPoint3DCollection points;
+            points = (RobotGeoPoint3DCollection)robotObject.Main.DefPoints;
+
+            RobotGeoPoint3D point;
+            point = new RobotGeoPoint3D();
+
+            // The point built just above is replaced here, so only the collection entries ever
+            // feed min and max.
+            point = (RobotGeoPoint3D)points.Get(1);
+
+            maxNode.X = abb(point);
+            maxNode.Y = abc(point);
+            maxNode.Z = abd(point);
+
+            minNode.X = abb(point);
+            minNode.Y = abc(point);
+            minNode.Z = abd(point);
+
+            for (int i = 2; i <= pointCount; i++)
+            {
+                point = (RobotGeoPoint3D)points.Get(i);
+
+                if (maxNode.X < abb(point))
+                    maxNode.X = abb(point);
+                if (maxNode.Y < abc(point))
+                    maxNode.Y = abc(point);
+                if (maxNode.Z < abd(point))
+                    maxNode.Z = abd(point);
+
+                if (minNode.X > abb(point))
+                    minNode.X = abb(point);
+                // Unlike the other axes, this test reads point.Y directly, while the assignment
+                // uses abc.
+                if (minNode.Y > point.Y)
+                    minNode.Y = abc(point);
+                if (minNode.Z > abd(point))
+                    minNode.Z = abd(point);
+            }
+
+            oDL distance;
+            // The labels below are filled from the components of the max-to-min offset, not from
+            // the min and max coordinates themselves.
+            distance = new oDL(maxNode, minNode);
+
+            string[] strMyString = new string[8];
+
+            strMyString[0] = "Xmin:";
+            strMyString[1] = distance.dLx.ToString("F2");
+            strMyString[2] = "\r\nYmin:";
+            strMyString[3] = distance.dLy.ToString("F2");
+            strMyString[4] = "\r\nZmin:";
+            strMyString[5] = distance.dLz.ToString("F2");
+            strMyString[6] = "\r\nXmax:";
+            strMyString[7] = distance.dLxy.ToString("F2");
+            string result = (string)aaz(strMyString);
+
+            return result;
+        }
+        /// <summary>
+        /// The shared node list is passed to AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL before the two
+        /// numbered nodes are added to it. Both SNode objects then go through adj and
+        /// FHHJJPICLJGDKAPFIKHHGDJNHHGMPKIMPMHH before any distance is read from them.
+        /// </summary>
+        public Double FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(int nNumberNode1, int nNumberNode2)
+        {
+            SNode node1, node2;
+            oDL distance;
+
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ);
+
+            node1 = new SNode();
+            node1.nr = nNumberNode1;
+
+            node2 = new SNode();
+            node2.nr = nNumberNode2;
+
+            adj(IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ, node1);
+            adj(IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ, node2);
+
+            FHHJJPICLJGDKAPFIKHHGDJNHHGMPKIMPMHH();
+
+            distance = new oDL(node1, node2);
+
+
+            return distance.dL;
+        }
+        public Double FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(RobotGeoPoint3D robotNodeA, RobotGeoPoint3D robotNodeB)
+        {
+            SNode nodeA, nodeB;
+            oDL distance;
+
+            nodeA = new SNode();
+            nodeB = new SNode();
+
+            nodeA.X = abb(robotNodeA);
+            nodeA.Y = abc(robotNodeA);
+            nodeA.Z = abd(robotNodeA);
+
+            nodeB.X = abb(robotNodeB);
+            // The Y coordinate is read directly here, where the other coordinates go through abc.
+            nodeB.Y = robotNodeB.Y;
+            nodeB.Z = abd(robotNodeB);
+
+            distance = new oDL(nodeA, nodeB); //passa os dois pontos
+
+
+            return distance.dL;
+        }
+        public Double FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(RobotNode robotNodeA, RobotGeoPoint3D robotNodeB)
+        {
+
+            SNode nodeA, nodeB;
+            oDL distance;
+
+            nodeA = new SNode();
+            nodeB = new SNode();
+
+            nodeA.X = abe(robotNodeA);
+            nodeA.Y = abf(robotNodeA);
+            nodeA.Z = abg(robotNodeA);
+
+            nodeB.X = abb(robotNodeB);
+            nodeB.Y = abc(robotNodeB);
+            nodeB.Z = abd(robotNodeB);
+
+            distance = new oDL(nodeA, nodeB);
+
+
+            return distance.dL;
+        }
+        public Double FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(RobotNode robotNodeA, RobotNode robotNodeB)
+        {
+            SNode nodeA, nodeB;
+            oDL distance;
+
+            nodeA = new SNode();
+            nodeB = new SNode();
+
+            nodeA.X = abe(robotNodeA);
+            nodeA.Y = abf(robotNodeA);
+            nodeA.Z = abg(robotNodeA);
+
+            nodeB.X = abe(robotNodeB);
+            nodeB.Y = abf(robotNodeB);
+            nodeB.Z = abg(robotNodeB);
+
+            distance = new oDL(nodeA, nodeB);
+
+
+            return distance.dL;
+        }
+        /// <summary>
+        /// The first three entries of the shared node list are taken as triangle corners. At least
+        /// three must be present. strVerticalForce receives the perimeter, for example sides 3, 4
+        /// and 5 give 12. strHorizontalForce receives the result of the triangle call.
+        /// </summary>
+        public void COIDJMIAMFPPHINBCNLBCJNMAPHCPKHNGNJD(ref string strHorizontalForce, ref string strVerticalForce)
+        {
+            SNode nodeA, nodeB, nodeC;
+            oDL distance;
+            Double sideAB, sideBC, sideAC, perimeter;
+            GTriangle triangle;
+            double triangleResult;
+
+            nodeA = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
+            nodeB = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1];
+            nodeC = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[2];
+
+            distance = new oDL(nodeA, nodeB);
+            sideAB = distance.dL;
+
+            distance = new oDL(nodeB, nodeC);
+            sideBC = distance.dL;
+
+            distance = new oDL(nodeA, nodeC);
+            sideAC = distance.dL;
+
+            perimeter = sideAB + sideBC + sideAC;
+
+            triangle = new GTriangle();
+            triangleResult = AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(triangle, sideAB, sideBC, sideAC);
+
+            // "{0:F2}" is also a custom format string, so the braces are written out as literal
+            // text.
+            strVerticalForce = perimeter.ToString("{0:F2}");
+            strHorizontalForce = triangleResult.ToString("{0:F2}");
+        }
+    }
+}

@@ -1,0 +1,189 @@
+using RoboTools.Model;
+using System.Collections.Generic;
+
+namespace RoboTools.Controllers {
+    internal partial class RobotClass
+    {
+        /// <summary>
+        /// Returns false and leaves numbers unchanged when the text is empty, numbers is null or
+        /// nothing matches. Otherwise the matching numbers are appended to the existing list.
+        /// </summary>
+        public bool GetObjectNumbers(string selectionText, ref List<int> numbers)
+		{
+			RobotOM.IRobotCollection specific;
+			RobotOM.RobotSelection selection;
+
+		    int j;
+			if (selectionText.Length >= 1)
+			{
+				if (numbers != null)
+				{
+					selection = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(RobotOM.IRobotObjectType.I_OT_OBJECT); 
+					selection.AddText(selectionText);
+					specific = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.GetMany(selection);
+					if (specific.Count >= 1)
+					{
+						// Robot collections are 1-based, so the loop runs from 1 up to and
+						// including Count.
+						for (j = 1; j <= specific.Count; j++)
+						{
+							RobotOM.RobotObjObject theobj = (RobotOM.RobotObjObject)specific.Get(j);
+							numbers.Add(acj(theobj));
+						}
+						return true;
+					}
+				}
+			}
+			return false;
+		}
+
+		public bool GetNodeNumbers(string selectionText, ref List<int> numbers)
+		{
+            RobotOM.IRobotCollection specific;
+			RobotOM.RobotSelection selection;
+
+			int i;
+			if (selectionText.Length >= 1)
+			{
+				if (numbers != null)
+				{
+					selection = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(RobotOM.IRobotObjectType.I_OT_NODE);
+					selection.AddText(selectionText);
+                    specific = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Nodes.GetMany(selection);
+					if (specific.Count >= 1)
+					{
+		                for (i = 1; i <= specific.Count; i++)
+						{
+                            RobotOM.RobotNode theobj = (RobotOM.RobotNode)specific.Get(i);
+							numbers.Add(acv(theobj));
+						}
+						return true;
+					}
+				}
+			}
+			return false;
+		}
+
+		public bool GetCaseNumbers(string selectionText, ref List<int> numbers)
+        {
+            RobotOM.IRobotCaseCollection specific;
+			RobotOM.RobotSelection selection;
+			int i;
+			if (selectionText.Length >= 1)
+			{
+				if (numbers != null)
+				{
+					selection = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(RobotOM.IRobotObjectType.I_OT_CASE);
+					selection.AddText(selectionText);
+					specific = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases.GetMany(selection);
+					if (specific.Count >= 1)
+					{
+						for (i = 1; i <= specific.Count; i++)
+						{
+							RobotOM.IRobotCase robobj = (RobotOM.IRobotCase)specific.Get(i);
+							numbers.Add(acb(robobj));
+						}
+						return true;
+					}
+				}
+			}
+			return false;
+		}
+
+		public void CreateNodeLoads(ref List<GCLoad> groupLoads)
+		{
+            GCLoad groupLoad;
+			RobotOM.IRobotCaseServer objRobotCases;
+
+			// The same case server is fetched once for every group load.
+			foreach (GCLoad tempLoop_groupLoad in groupLoads)
+			{
+				groupLoad = tempLoop_groupLoad;
+				objRobotCases = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases;
+				foreach (PointLoads pointLoad in groupLoad.Loads)
+				{
+					// The case is looked up by its number and cast to a simple case. A case number
+					// that does not exist or is not a simple case fails here.
+					RobotOM.IRobotSimpleCase ccase = (RobotOM.IRobotSimpleCase)objRobotCases.Get(pointLoad.lcnr);
+					RobotOM.RobotLoadRecord loadd = (RobotOM.RobotLoadRecord)ccase.Records.Create(RobotOM.IRobotLoadRecordType.I_LRT_NODE_FORCE);
+					loadd.Objects.AddOne(groupLoad.NodeNr);
+					// Only the Z component is always written. When
+					// MMEKIEPJPFCIALJBIJIKPBGLNAPMOKIEKFPM is true, the record keeps just this
+					// value and the other five components are left unset.
+					loadd.SetValue(2, pointLoad.fz * -1000);
+					if (MMEKIEPJPFCIALJBIJIKPBGLNAPMOKIEKFPM)
+					{
+						continue;
+					}
+					loadd.SetValue(0, pointLoad.fx * -1000);
+					loadd.SetValue(1, pointLoad.fy * -1000);
+					loadd.SetValue(3, pointLoad.mx * -1000);
+					loadd.SetValue(4, pointLoad.my * -1000);
+					loadd.SetValue(5, pointLoad.mz * -1000);
+				}
+			}
+		}
+
+		public void DeleteMembers(string elementO, string newMember)
+		{
+			string oldMember = elementO;
+            RobotOM.RobotSelection selectionMembers;
+            RobotOM.RobotSelection selectionNewMembers;
+
+			if (ads(oldMember, ""))
+			{
+				selectionMembers = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(RobotOM.IRobotObjectType.I_OT_OBJECT);
+				selectionMembers.AddText(oldMember);
+				this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.DeleteMany(selectionMembers);
+			}
+            if (ads(newMember, ""))
+            {
+                // New members are picked with a bar selection, while old members use an object
+                // selection.
+                selectionNewMembers = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(RobotOM.IRobotObjectType.I_OT_BAR);
+                selectionNewMembers.AddText(newMember);
+                this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.DeleteMany(selectionNewMembers);
+            }
+		}
+		
+		public void DeleteNodes(string removeNode)
+		{
+			string oldNode = removeNode;
+			RobotOM.RobotSelection Selectiontodelete;
+			if (ads(oldNode, ""))
+			{
+				Selectiontodelete = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(RobotOM.IRobotObjectType.I_OT_NODE);
+
+				Selectiontodelete.AddText(oldNode);
+				this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Nodes.DeleteMany(Selectiontodelete);
+			}
+		}
+
+		public void CreateLoadBars(ref List<GWLoad> groupLoads)
+        {
+            string text = "";
+
+			foreach (GWLoad tempLoop_groupLoad in groupLoads)
+			{
+                GWLoad groupLoad = tempLoop_groupLoad;
+                RobotOM.RobotPointsArray polyPoints = (RobotOM.RobotPointsArray)this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(RobotOM.IRobotComponentType.I_CT_POINTS_ARRAY);
+				polyPoints.SetSize(2);
+				polyPoints.Set(1, groupLoad.Start.X, groupLoad.Start.Y, groupLoad.Start.Z);
+				polyPoints.Set(2, groupLoad.End.X, groupLoad.End.Y, groupLoad.End.Z);
+                // The bar number is taken from abo before the bar is created, and the same number
+                // is stored back on the load in elementNr.
+                int barNumber = abo(this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects);
+				this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreatePolyline(barNumber, polyPoints);
+				groupLoad.elementNr = barNumber;
+                // Each new bar number is appended to the running text, so after the loop it lists
+                // every bar this call created.
+                text = (string)adi(text, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(50194), barNumber);
+			}
+			
+			// The collected text is added to the geometry selection so the new bars end up
+			// selected. Nothing is added to it when the list is empty.
+			RobotOM.RobotSelection s = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(RobotOM.IRobotObjectType.I_OT_GEOMETRY);
+			s.AddText(text);
+		}
+	}
+}

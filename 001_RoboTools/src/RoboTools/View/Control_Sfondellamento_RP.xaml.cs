@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+namespace RoboTools.View
+{
+	public partial class SurfacePunchControl : System.Windows.Controls.UserControl
+	{
+		/// <summary>
+		/// Loads the companion XAML markup; named elements exist only after this call.
+		/// </summary>
+		public SurfacePunchControl()
+		{
+			this.InitializeComponent();
+		}
+	}
+}

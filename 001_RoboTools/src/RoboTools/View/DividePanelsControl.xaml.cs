@@ -1,0 +1,20 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace RoboTools.View
+{
+    /// <summary>
+    /// Interaction logic for DividePanelsControl.xaml
+    /// </summary>
+    public partial class DividePanelsControl : UserControl
+    {
+        /// <summary>
+        /// Only a fixed picture panel, so changing what it shows means editing the XAML, not this
+        /// class.
+        /// </summary>
+        public DividePanelsControl()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

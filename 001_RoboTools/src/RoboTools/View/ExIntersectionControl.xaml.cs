@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+
+namespace RoboTools.View
+{
+    /// <summary>
+    /// Interaction logic for ExIntersectionControl.xaml
+    /// </summary>
+    public partial class ExIntersectionControl : UserControl
+    {
+        public ExIntersectionControl()
+        {
+            // PrepareInstance is handed this control before InitializeComponent, so the XAML
+            // layout is not yet loaded.
+            PrepareInstance(this);
+            this.InitializeComponent();
+        }
+    }
+}

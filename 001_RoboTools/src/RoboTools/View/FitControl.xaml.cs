@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+
+namespace RoboTools.View
+{
+    /// <summary>
+    /// Interaction logic for FitControl.xaml
+    /// </summary>
+    public partial class FitControl : UserControl
+    {
+        public FitControl()
+        {
+            // FitSlider is still null here; InitializeComponent assigns it only after
+            // PrepareInstance returns.
+            PrepareInstance(this);
+            this.InitializeComponent();
+        }
+    }
+}

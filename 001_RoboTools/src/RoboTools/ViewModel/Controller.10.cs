@@ -1,0 +1,302 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+
+namespace RoboTools.ViewModel
+{
+    public partial class Controller : ObservableObject
+    {
+        /// <summary>
+        /// Runs the drops command: reads the node selection, picks the first selected panel as the
+        /// reference, then hands off to a background job. Each failed check shows an error box and
+        /// returns before any job state is set.
+        /// </summary>
+        private void RunDropsCommand()
+        {
+            // The guard must pass before anything runs; if it fails the method does nothing, with
+            // no message and no status change.
+            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(300))
+            {
+                try
+                {
+                    StatusLeft = (string)vn();
+
+                    PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
+
+                    HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+
+                    if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                    { //Info
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                            (
+                                vc(),
+                                OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40486)
+                                ,
+                                MessageBoxButton.OK
+                                ,
+                                MessageBoxImage.Error
+                            );
+
+                        return;
+                    }
+
+                    // Node selection is read in node mode first, because the check below validates
+                    // exactly this list.
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE, RoboTools.Model.roboSelectionMode.wezly);
+
+                    // An empty or unreadable node selection stops the command here, so the job
+                    // never starts without nodes.
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BPICGPMCJHMGOIOGAMLOMHNIJOMBPDIEOIEH(GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                    { //Info
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                            (
+                                ve(),
+                                OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40508)
+                                ,
+                                MessageBoxButton.OK
+                                ,
+                                MessageBoxImage.Error
+                            );
+
+                        return;
+                    }
+
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GFPBADEFEAJDNJEPCNLDGLAPCAIFIKBDAFGK(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+
+                    xa(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+
+                    // Panels are read in panel mode into a separate buffer so the node list kept
+                    // above is not overwritten.
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA, RoboTools.Model.roboSelectionMode.panele);
+
+                    // Only the first selected panel is used. When no panel can be read the value
+                    // falls back to 0 instead of aborting, so the job runs with 0 in place of a
+                    // panel.
+                    if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                    {
+                        NOIAODGOJJFNNHMEDPKABBJNCLIBAHIPJLCI = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
+                    }
+                    else
+                    {
+                        NOIAODGOJJFNNHMEDPKABBJNCLIBAHIPJLCI = 0;
+                    }
+
+                    // These steps and the command tag are set before the job is launched, so the
+                    // job sees the drops command and the prepared state when it starts.
+                    FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
+
+                    BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
+
+                    KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM = GCommand.drops;
+
+                    xe(PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ);
+                }
+                catch (Exception t)
+                {
+                    // Any exception during setup is reported here and is not rethrown, so the
+                    // caller never sees it.
+                    yy(wy(t), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40530));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Applies the chosen load case, or the linked operation, from one source item to a set of
+        /// target items. The source must be exactly one node or element, and the targets must be
+        /// readable as well.
+        /// </summary>
+        private void ApplyToSelectedItems()
+        {
+            // Note the inverted test compared with the drops command: the body runs only when this
+            // guard returns false.
+            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(304))
+            {
+                try
+                {
+                    StatusLeft = (string)vn();
+
+                    PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
+
+                    // Both the source field and the target field must yield at least one item
+                    // before any model access is attempted.
+                    if (wz(HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO) < 1 || wz(PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO) < 1)
+                    { //Info
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                            (
+                                vf(),
+                                OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40560)
+                                ,
+                                MessageBoxButton.OK
+                                ,
+                                MessageBoxImage.Error
+                            );
+
+                        StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40590);
+
+                        return;
+                    }
+
+                    HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+
+                    int sourceItem = 0;
+
+                    List<int> targetItems = new List<int>();
+
+                    // This flag chooses whether source and targets are read through the node-style
+                    // reader or through the element-style reader. Both readers are used the same
+                    // way in each branch.
+                    if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN)
+                    {
+                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BPICGPMCJHMGOIOGAMLOMHNIJOMBPDIEOIEH(HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                        { //Info
+                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                                (
+                                    vf(),
+                                    OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40596)
+                                    ,
+                                    MessageBoxButton.OK
+                                    ,
+                                    MessageBoxImage.Error
+                                );
+
+                            StatusLeft = (string)vf();
+
+                            return;
+                        }
+
+                        // More than one source item is rejected rather than silently taking the
+                        // first, so the operation is never applied from an ambiguous source.
+                        if (xb(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI) > 1)
+                        { //Info
+                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                                (
+                                    vh(),
+                                    OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40626)
+                                    ,
+                                    MessageBoxButton.OK
+                                    ,
+                                    MessageBoxImage.Error
+                                );
+
+                            StatusLeft = (string)vf();
+
+                            return;
+                        }
+
+                        // Index 0 is valid here: the read succeeded and the count was checked to
+                        // be exactly one.
+                        sourceItem = KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI[0];
+
+                        // This is called on the source list before the targets are read into their
+                        // own list, so the two lists stay separate.
+                        wt(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+
+                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BPICGPMCJHMGOIOGAMLOMHNIJOMBPDIEOIEH(PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO, ref targetItems))
+                        { //Info
+                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                                (
+                                    vf(),
+                                    OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40656)
+                                    ,
+                                    MessageBoxButton.OK
+                                    ,
+                                    MessageBoxImage.Error
+                                );
+
+                            StatusLeft = (string)vf();
+
+                            return;
+                        }
+                    }
+                    else
+                    {
+                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                        { //Info
+                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                                (
+                                    vf(),
+                                    OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40686)
+                                    ,
+                                    MessageBoxButton.OK
+                                    ,
+                                    MessageBoxImage.Error
+                                );
+
+                            StatusLeft = (string)vf();
+
+                            return;
+                        }
+
+                        // The same single-source rule applies in the element branch. In this
+                        // branch the status shows the same message as the box.
+                        if (xb(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI) > 1)
+                        { //Info
+                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                                (
+                                    vh(),
+                                    OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40716)
+                                    ,
+                                    MessageBoxButton.OK
+                                    ,
+                                    MessageBoxImage.Error
+                                );
+
+                            StatusLeft = (string)vh();
+
+                            return;
+                        }
+
+                        sourceItem = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
+
+                        wt(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+
+                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO, ref targetItems))
+                        { //Info
+                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                                (
+                                    vf(),
+                                    OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40746)
+                                    ,
+                                    MessageBoxButton.OK
+                                    ,
+                                    MessageBoxImage.Error
+                                );
+
+                            StatusLeft = (string)vf();
+
+                            return;
+                        }
+                    }
+
+                    wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+
+                    // The flag chooses between the linked operation and applying the selected load
+                    // case. The load case is looked up by the current index into the case
+                    // collection, so that index must be within range when this runs.
+                    if (MONMNGMLHJOPAMBFHMMCAFKIIHBJFAHGAKMA)
+                    {
+                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ACCIEJBHCIFBFFMGOCOOOPFAJDJIIJBIKNPO(sourceItem, ref targetItems);
+                    }
+                    else
+                    {
+                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ECOJIACEKLAMFHIMINNPFGBPLNMBKIPHELKC(sourceItem, ref targetItems, xf(EKFOKLCBNIDKKLLHAFKFODIGBOIFKNCDGOOD[KICIBMBANCDIJDOCANLOLKGGFKBHEPPCLDBO]));
+                    }
+
+                    // The success status is set only after the operation has returned without an
+                    // exception.
+                    StatusLeft = (string)uv();
+
+                    wx(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                }
+                catch (Exception x)
+                {
+                    // Failures are reported and a fallback status text is set, so the status line
+                    // does not keep showing the in-progress text.
+                    yy(wy(x), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40776));
+
+                    StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40806);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,220 @@
+using System;
+using System.Windows;
+using RoboTools.Model;
+using RoboTools.Languages;
+
+namespace RoboTools.ViewModel
+{
+    public partial class Controller : ObservableObject
+    {
+        #region Methods
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void StartCorrectionCommand()
+        {
+            // This method stops when the check with 332 is true. The bar and wall commands run
+            // only when their own checks are true.
+            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(332))
+            {
+                return;
+            }
+
+            OONOEDIEMIAAPOEOKFNLEKCFPPCCILHDAAPE = wz(HODAADAHHKDNNEJMLJLFGANNGEKPOEJKFPGB) - 2;
+            StatusLeft = (string)vn();
+            PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
+            HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+
+            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            {
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41750), MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41772);
+                return;
+            }
+
+            // When this flag is set, one call fills both the node list and the contour list. The
+            // else branch rebuilds both lists from the current model selection.
+            if (OLJHIALAKBGLKGPKNKAJFBJCEKANBIHCPLNL)
+            {
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.NEHCMPPKNIMPKGOCLILAMFADDHFOPIDELKIB(ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+            }
+            else
+            {
+                // Each stored selection text is cleared when this comparison with va() returns
+                // true. The later reads then start from an empty string.
+                if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG, va()))
+                {
+                    HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG = "";
+                }
+                if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, va()))
+                {
+                    EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA = "";
+                }
+
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG, RoboTools.Model.roboSelectionMode.wezly);
+
+                string barsSelection = "";
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref barsSelection, RoboTools.Model.roboSelectionMode.prety);
+
+                // wz is tested first, so an empty bar selection is never parsed. In that case the
+                // node text from the selection is used unchanged.
+                if (wz(barsSelection) > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(barsSelection, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
+                {
+                    // The node list is passed to wt before the bar-to-node call refills it.
+                    wt(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
+                    // Each node from the selected bars is appended to the node text with the same
+                    // separator string. With two nodes this adds two entries, so the node text
+                    // grows by two pieces.
+                    foreach (int node in KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI)
+                    {
+                        HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG = (string)yu(HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41778), node);
+                    }
+                }
+
+                // The node list is rebuilt from the combined text. This replaces whatever the bar
+                // step left in it.
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BPICGPMCJHMGOIOGAMLOMHNIJOMBPDIEOIEH(HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, RoboTools.Model.roboSelectionMode.kontury);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+                // Both notifications are raised only on the selection-reading path, so bound views
+                // refresh after the texts change.
+                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41784));
+                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41808));
+            }
+
+            // The job needs at least one node or one contour. If both counts are zero, it warns
+            // and returns before anything is started.
+            if (xb(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI) + xb(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI) == 0)
+            {
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41834), MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = (string)vf();
+                return;
+            }
+
+            // All three commands end with the same order. The command kind is assigned before xe,
+            // so the assignment comes before the job is handed on.
+            FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
+            BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
+            KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM = GCommand.correction;
+            xe(PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void StartBarCommand()
+        {
+            // The whole bar command runs only when this check is true. Otherwise the method does
+            // nothing and shows no message.
+            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(336))
+            {
+                try
+                {
+                    HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+                    StatusLeft = (string)vd();
+                    PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
+
+                    if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                    {
+                        MessageBox.Show((string)vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41856), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41878);
+                        return;
+                    }
+
+                    // Checks the model against the entry chosen by the current index before any
+                    // selection is read.
+                    if (!zo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE, xf(PJGHHHLEAEIAOHBDLGAIKMKMPGHHHKBBIIFB[DGFJFBLCPNMNJJNAGCLIAKJBIPOICNKGKANL])))
+                    {
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(wa(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41884), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41906);
+                        return;
+                    }
+
+                    StatusLeft = (string)vl();
+
+                    // The warning appears only when the read reports failure and the text is also
+                    // empty. A failed read that still leaves text, or a successful read with empty
+                    // text, goes on to parsing. A null string would throw here and land in the
+                    // catch below. This early return leaves StatusLeft unchanged.
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK, RoboTools.Model.roboSelectionMode.prety)
+                        && BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK.Length < 1)
+                    {
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41912), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        return;
+                    }
+
+                    StatusLeft = (string)wc();
+
+                    // Converts the bar selection text into the shared list that the corrections
+                    // path also uses for contours.
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                    {
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vi(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41934), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41956);
+                        return;
+                    }
+
+                    FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
+                    BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
+                    KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM = GCommand.stab;
+                    xe(PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ);
+                }
+                catch (Exception exception1)
+                {
+                    MessageBox.Show((string)wy(exception1), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41962));
+                    StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41992);
+                }
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void StartWallCommand()
+        {
+            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(340))
+            {
+                try
+                {
+                    HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+
+                    // This test runs before any panel selection is read, so a failure here leaves
+                    // the panel text untouched.
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFLGLJKPPMOLDLHHMJEKKICLFIKIKBCAEKMI())
+                    {
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(Lang.sNoOpenRobot, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41998), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42020);
+                        return;
+                    }
+
+                    // Same combined test as for bars. Here the length comes from wz rather than
+                    // Length. Only a failed read with wz below 1 stops the command.
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK, RoboTools.Model.roboSelectionMode.panele)
+                        && wz(KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK) < 1)
+                    {
+                        MessageBox.Show((string)vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42026), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        StatusLeft = (string)vf();
+                        return;
+                    }
+
+                    // Panels are parsed into the same list that holds contours and bars, so the
+                    // last command run decides its contents.
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                    {
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vg(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42048), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42070);
+                        return;
+                    }
+
+                    FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
+                    BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
+                    KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM = GCommand.wall;
+                    xe(PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ);
+                }
+                catch (Exception exception1)
+                {
+                    yy(wy(exception1), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42076));
+                    StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42106);
+                }
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,195 @@
+using System;
+using System.Windows;
+using RoboTools.Model;
+
+namespace RoboTools.ViewModel
+{
+    public partial class Controller : ObservableObject
+    {
+        #region EventHandlers
+
+        private void SelectContour()
+        {
+            // The connection is refreshed before the check so availability reflects the program's
+            // current state.
+            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Refresh();
+            if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            {
+                MessageBox.Show(RobotUnavailableText(), Strings.Get(42494), MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = Strings.Get(42516);
+                return;
+            }
+            // Change is announced only when the contour read succeeds; on failure the view keeps
+            // showing the previous contour text.
+            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref CKHJIOFBJDLNNKNPCLDIOHCPCKINCEKKODPL, roboSelectionMode.kontury))
+            {
+                RaisePropertyChangedEvent(Strings.Get(42522));
+            }
+        }
+
+        private void ReadSelection()
+        {
+            RefreshRobot(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+            // Both selection strings are emptied before the availability check, so an unavailable
+            // program leaves them empty rather than stale.
+            ANNBBBKJAHMNKKHJJBDCJEDDMNPGMEGJNGPE = "";
+            PNJLHPOJLAEGJPNANFKBOHMBJDPCAJKHLEKA = "";
+            if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            {
+                MessageBox.Show(RobotUnavailableText(), Strings.Get(42550), MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = Strings.Get(42572);
+                return;
+            }
+            // The results of the contour and node reads are not checked here; whatever
+            // GetSelection leaves in the strings is shown.
+            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref PNJLHPOJLAEGJPNANFKBOHMBJDPCAJKHLEKA, roboSelectionMode.kontury);
+            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref ANNBBBKJAHMNKKHJJBDCJEDDMNPGMEGJNGPE, roboSelectionMode.wezly);
+            string bars = "";
+            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref bars, roboSelectionMode.prety);
+            // Bars are turned into their nodes only when some bars are selected and the list
+            // parses; otherwise the node string keeps only the directly selected nodes.
+            if (bars.Length > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.TryParseList(bars, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
+            {
+                // The node list is reused between calls, so it is cleared before GetNodesOfBars
+                // fills it; otherwise nodes from an earlier read would be appended again.
+                KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI.Clear();
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodesOfBars(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
+                foreach (int node in KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI)
+                {
+                    // Each bar node is appended after a separator, so the nodes of a bar also
+                    // selected as a node appear twice. For example, nodes "1" and bar nodes 1 and
+                    // 2 give "1", separator, "1", separator, "2".
+                    ANNBBBKJAHMNKKHJJBDCJEDDMNPGMEGJNGPE = ANNBBBKJAHMNKKHJJBDCJEDDMNPGMEGJNGPE + Strings.Get(42578) + node;
+                }
+            }
+            // Both change notifications are raised even when the reads return nothing, so the view
+            // shows the emptied strings.
+            RaisePropertyChangedEvent(Strings.Get(42584));
+            RaisePropertyChangedEvent(Strings.Get(42606));
+        }
+
+        private void Send()
+        {
+            try
+            {
+                Transfer(false);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Strings.Get(42626));
+            }
+        }
+
+        /// <summary>
+        /// Only SendAll also updates the status line after a failed transfer; Send only shows the
+        /// message.
+        /// </summary>
+        private void SendAll()
+        {
+            try
+            {
+                Transfer(true);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Strings.Get(42656));
+                StatusLeft = Strings.Get(42686);
+            }
+        }
+
+        /// <summary>
+        /// Each Select*Nodes handler reads the current node selection into its own string and
+        /// leaves it empty when the read fails, so a failed read never keeps an older selection.
+        /// </summary>
+        private void SelectFirstNodes()
+        {
+            if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            {
+                MessageBox.Show(RobotUnavailableText(), Strings.Get(42692), MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = Strings.Get(42714);
+                return;
+            }
+            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC, roboSelectionMode.wezly))
+            {
+                DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC = "";
+            }
+            RaisePropertyChangedEvent(Strings.Get(42720));
+        }
+
+        private void SelectSecondNodes()
+        {
+            if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            {
+                MessageBox.Show(RobotUnavailableText(), Strings.Get(42756), MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = Strings.Get(42778);
+                return;
+            }
+            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH, roboSelectionMode.wezly))
+            {
+                GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH = "";
+            }
+            RaisePropertyChangedEvent(Strings.Get(42784));
+        }
+
+        private void SelectThirdNodes()
+        {
+            // This branch leaves StatusLeft unchanged, while the other unavailable branches set
+            // it.
+            if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            {
+                MessageBox.Show(RobotUnavailableText(), Strings.Get(42816), MessageBoxButton.OK, MessageBoxImage.Hand);
+                return;
+            }
+            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE, roboSelectionMode.wezly))
+            {
+                GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE = "";
+            }
+            RaisePropertyChangedEvent(Strings.Get(42838));
+        }
+
+        private void SelectFourthNodes()
+        {
+            // Unlike the other handlers, this one checks IsReady directly and calls neither
+            // IsRobotAvailable nor Refresh, so whatever those add is skipped here.
+            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IsReady())
+            {
+                MessageBox.Show(RobotUnavailableText(), Strings.Get(42868), MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = Strings.Get(42890);
+                return;
+            }
+            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref FKFADGCALGPDNJKNEEOGBHKBBJJFBNNKMIGB, roboSelectionMode.wezly))
+            {
+                FKFADGCALGPDNJKNEEOGBHKBBJJFBNNKMIGB = "";
+            }
+            RaisePropertyChangedEvent(Strings.Get(42896));
+        }
+
+        private void SelectNodesWithBars()
+        {
+            if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            {
+                MessageBox.Show(RobotUnavailableText(), Strings.Get(42918), MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = Strings.Get(42940);
+                return;
+            }
+            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG, roboSelectionMode.wezly))
+            {
+                HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG = "";
+            }
+            string bars = "";
+            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref bars, roboSelectionMode.prety);
+            if (bars.Length > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.TryParseList(bars, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
+            {
+                KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI.Clear();
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodesOfBars(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
+                foreach (int node in KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI)
+                {
+                    HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG = HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG + Strings.Get(42946) + node;
+                }
+            }
+            RaisePropertyChangedEvent(Strings.Get(42952));
+        }
+
+        #endregion
+    }
+}

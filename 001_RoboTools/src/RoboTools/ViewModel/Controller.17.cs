@@ -1,0 +1,281 @@
+using System.Windows;
+using System.Windows.Controls;
+using GraitecInfo.OAMSegment.HKKMNFLLIMKPJIELLNBDLOKPBMLEGLEBEIBA;
+using GraitecInfo.BIMCommonUtils;
+using BIM.AMS.Commons.File;
+using BIM.AMS.Commons.System.Windows.Controls.Ribbon;
+using BIM.AMS.Commons;
+using BIM.AMS.Commons.Help;
+using BIM.AMS.Commons.Side;
+using BIM.AMS.RobINL.ViewModel;
+using BIM.AMS.Commons.Icons;
+using BIM.AMS.Commons.Dialog;
+using RoboTools.Languages;
+using RoboTools.Model;
+
+namespace RoboTools.ViewModel
+{
+    public partial class Controller : ObservableObject
+    {
+        /// <summary>
+        /// Inlining is disabled on each selection method, so each stays a separate method frame.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SelectNodes()
+        {
+            if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            {
+                // A failed read leaves the selection as an empty string rather than partial text,
+                // so the bound view shows no selection.
+                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF, roboSelectionMode.wezly))
+                    DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF = "";
+                // Notifies the view of the changed selection; the early return skips the warning
+                // and status line.
+                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43004));
+                return;
+            }
+
+            this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+            // The warning is shown only when this helper returns true; the status line is then set
+            // regardless.
+            if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42976), MessageBoxButton.OK, MessageBoxImage.Hand);
+            StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42998);
+            // Called again for its effect after the status line is updated; the result is not
+            // used.
+            this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SelectBars()
+        {
+            if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            {
+                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB, roboSelectionMode.prety))
+                    HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB = "";
+                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43066));
+                return;
+            }
+
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43038), MessageBoxButton.OK, MessageBoxImage.Hand);
+            StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43060);
+            // The selection string is cleared unless the first helper returns false and the second
+            // true; the warning and status line are always set first.
+            if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL() && this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
+                return;
+
+            HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB = "";
+            RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43066));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SelectBarsFromRobot()
+        {
+            if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            {
+                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ, roboSelectionMode.prety))
+                    HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ = "";
+                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43114));
+                return;
+            }
+
+            // Warns that the analysis program is not open only when the helper returns false; the
+            // status line is set in every case after the field check fails.
+            if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL())
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(RoboTools.Languages.Lang.sNoOpenRobot, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43086), MessageBoxButton.OK, MessageBoxImage.Hand);
+            StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43108);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SelectBarsChecked()
+        {
+            // The helper result is read before the field check; when it is true the warning is
+            // shown without attempting any selection.
+            bool showMessage = this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+            if (!showMessage)
+            {
+                if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                {
+                    if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK, roboSelectionMode.prety))
+                        BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK = "";
+                    RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43160));
+                    return;
+                }
+
+                // Reached only when the field check failed; the warning is shown if a second
+                // helper call now returns false.
+                showMessage = !this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+            }
+
+            if (showMessage)
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43132), MessageBoxButton.OK, MessageBoxImage.Hand);
+            StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43154);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SelectContours()
+        {
+            // Called first for its effect; its return value is discarded here.
+            this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM();
+            if (this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL())
+            {
+                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43202));
+                return;
+            }
+
+            // The repeated helper call is evaluated again rather than reused, so its second result
+            // decides this branch; the readiness check on the field is reached only when it
+            // returns false.
+            if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL() && this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFLGLJKPPMOLDLHHMJEKKICLFIKIKBCAEKMI())
+            {
+                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, roboSelectionMode.kontury))
+                    EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA = "";
+                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43202));
+                return;
+            }
+
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43180), MessageBoxButton.OK, MessageBoxImage.Hand);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SelectPanels()
+        {
+            if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            {
+                // A successful field check goes straight to the notification loop with no warning.
+                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA, roboSelectionMode.panele))
+                    KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA = "";
+            }
+            else
+            {
+                // The warning comes first; the notification loop below runs only if the helper
+                // returns true.
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43228), MessageBoxButton.OK, MessageBoxImage.Hand);
+                if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL())
+                    return;
+            }
+
+            // The change notification is raised at least once and repeats for as long as the
+            // helper returns false, so the loop ends only when that helper reports true.
+            do
+            {
+                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43250));
+            }
+            while (!this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM());
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SelectPanelsChecked()
+        {
+            this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+            // On a failed field check the warning is shown and no selection is attempted.
+            if (!this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            {
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43280), MessageBoxButton.OK, MessageBoxImage.Hand);
+                return;
+            }
+
+            // When the read fails, the selection is cleared only if the second helper returns
+            // true; otherwise the field keeps what the call left.
+            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL, roboSelectionMode.panele))
+            {
+                this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+                if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
+                    MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL = "";
+            }
+
+            // The notification is raised whether or not the read succeeded.
+            RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43302));
+            this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SelectPanelsIfReady()
+        {
+            // This path uses the readiness check on the field instead of the field check used by
+            // the other panel methods.
+            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFLGLJKPPMOLDLHHMJEKKICLFIKIKBCAEKMI())
+            {
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43334), MessageBoxButton.OK, MessageBoxImage.Hand);
+                return;
+            }
+
+            // Same clearing rule as above: a failed read empties the string only when the second
+            // helper returns true.
+            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL, roboSelectionMode.panele))
+            {
+                this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+                if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
+                    MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL = "";
+            }
+
+            RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43356));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SelectPanelsFromRobot()
+        {
+            // When ready, a failed read clears the selection and the view is notified before
+            // returning.
+            if (this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFLGLJKPPMOLDLHHMJEKKICLFIKIKBCAEKMI())
+            {
+                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref this.KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK, roboSelectionMode.panele))
+                    this.KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK = "";
+                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43416));
+                return;
+            }
+
+            // The warning is shown at least once; it repeats while the helper returns false and
+            // the other check still returns true.
+            bool done;
+            do
+            {
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(RoboTools.Languages.Lang.sNoOpenRobot, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43388), MessageBoxButton.OK, MessageBoxImage.Hand);
+                done = this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM();
+            }
+            while (!done && this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL());
+
+            // The status line is set only when the loop ended by the helper returning true and a
+            // further call also returns true.
+            if (done && this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
+                StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43410);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SelectAll()
+        {
+            // The flag check with 368 picks the branch; when set, only the two helper calls run
+            // and the bar and node reads below are reached only if the second returns false.
+            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(368))
+            {
+                this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+                if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
+                    return;
+            }
+            else
+            {
+                if (!this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                {
+                    MessageBox.Show((string)this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43442), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43464);
+                    return;
+                }
+
+                // Panels and contours are read into separate fields; the contour read ignores its
+                // result, so its field keeps whatever the call left in it.
+                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD, roboSelectionMode.panele))
+                    KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD = "";
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM, roboSelectionMode.kontury);
+                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43470));
+            }
+
+            // Bars are read on both branches, so this runs whenever the method does not return
+            // early above.
+            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD, roboSelectionMode.prety))
+                PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD = "";
+            RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43506));
+            // The node read also ignores its result and raises no change notification after it.
+            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE, roboSelectionMode.wezly);
+        }
+    }
+}

@@ -1,0 +1,184 @@
+using RoboIntegratedClasses;
+using RoboTools.Interfaces;
+using RoboTools.Languages;
+using RoboTools.Model;
+using RoboTools.Utilities;
+using System;
+using System.Windows;
+
+namespace RoboTools.ViewModel
+{
+    public partial class Controller : ObservableObject
+    {
+        #region Plugin-related stuff
+
+        /// <summary>
+        /// Connects both programs, turns the two-element selection into a line between nodes on the
+        /// two selected bars, and reports both nodes' coordinates in the status bar. Any exception
+        /// ends up in a message box and the status shows the model as unreachable.
+        /// </summary>
+        private void ArchiReconnect()
+        {
+            try
+            {
+                ConnectArchicad();
+                StatusLeft = Lang.archicadConnected;
+                RefreshStatus();
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ConnectRobot())
+                {
+                    MessageBox.Show(Lang.sNoOpenRobot, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = Lang.noRobot;
+                    return;
+                }
+                StatusLeft = Lang.robotConnected;
+                RefreshStatus();
+                PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Clear();
+                // Aborts only when the selection call fails and also returns nothing; a failed
+                // call that still filled the selection carries on.
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelectionFile(ref HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ, roboSelectionMode.prety)
+                    && HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ.Length < 1)
+                {
+                    MessageBox.Show(Lang.emptySelection, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = Lang.noSelection;
+                    return;
+                }
+                if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetRoboStructureSpace(HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI) == false)
+                {
+                    MessageBox.Show(Lang.wrongSelection, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    return;
+                }
+                // Indexes 0 and 1 are read with no count check, so a selection that yields fewer
+                // than two entries throws and is reported through the catch below.
+                GCCFGOFEDKIHBCOOCNDJLPJBJDIPINENNKOC = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
+                GMMJGOAFJGBOHDGGAMANLEMCKBDDEELLDKCM = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[1];
+                DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL = new IntersectionLine();
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CreateNewSpace(ref DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL, GCCFGOFEDKIHBCOOCNDJLPJBJDIPINENNKOC, GMMJGOAFJGBOHDGGAMANLEMCKBDDEELLDKCM);
+                // The direction must be set before CalculateIntersection, which runs on the next
+                // line.
+                DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.dir = NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD;
+                if (!DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.CalculateIntersection())
+                {
+                    StatusLeft = Lang.noIntersection;
+                }
+                else
+                {
+                    // Both nodes are lifted before the distance check, so the distance and the
+                    // reported coordinates refer to the lifted nodes.
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.LiftNodeFromIndexingPoint(ref DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1);
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.LiftNodeFromIndexingPoint(ref DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2);
+                    // A line is added only when the flag is set and the nodes are more than 0.01
+                    // apart, so coincident nodes never get a zero-length line. With no line added,
+                    // LineNr keeps whatever value it already had.
+                    if (LFIDMEPENAPDIIIGCFKEDJJICODBIJPNKDHN
+                        && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetDistance(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.nr, DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.nr) > 0.01)
+                    {
+                        DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.LineNr = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AddNewLine(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.nr, DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.nr);
+                    }
+                    #region Status bar
+                    // Coordinates are printed with three decimals, so 1.23456 shows as 1.235.
+                    StatusLeft = Lang.nullNode + DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.nr
+                        + " (X=" + string.Format("{0:F3}", DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.X) + "," +
+                        " Y=" + string.Format("{0:F3}", DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.Y) + "," +
+                        " Z=" + string.Format("{0:F3}", DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.Z) + ")" + " " +
+                        Lang.nullNode + DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.nr +
+                        " (X=" + string.Format("{0:F3}", DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.X) + ","
+                        + " Y=" + string.Format("{0:F3}", DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.Y) + "," +
+                        " Z=" + string.Format("{0:F3}", DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.Z);
+
+                    #endregion
+                }
+                // Reached on the no-intersection path as well, but not after the early returns
+                // above.
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ReleaseRobot();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Lang.contractOuter);
+                StatusLeft = Lang.outOfArchicad;
+            }
+        }
+
+        /// <summary>
+        /// Undoes ArchiReconnect using the line and nodes kept from its last run, so it depends on
+        /// that run having stored them.
+        /// </summary>
+        private void DeleteIntersectionLine()
+        {
+            try
+            {
+                // The result of ConnectRobot is ignored here, so a failed connection shows up only
+                // as an exception in the later calls.
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ConnectRobot();
+                // A LineNr of zero or below means no line was added, so only the nodes are
+                // restored.
+                if (DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.LineNr > 0)
+                {
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DeleteArchiLine(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.LineNr);
+                }
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetLiftedNodeFromIndexingPoint(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.nr);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetLiftedNodeFromIndexingPoint(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.nr);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ReleaseRobot();
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message, Lang.progressHasBeenStopped);
+                StatusLeft = Lang.propably;
+            }
+        }
+
+        /// <summary>
+        /// Applies loads to one selected contour, using the six load values held by this
+        /// controller.
+        /// </summary>
+        private void CreateContourLoads()
+        {
+            try
+            {
+                int group = 0;
+                StatusLeft = Lang.loadsStarted;
+                RefreshStatus();
+                ConnectArchicad();
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ConnectRobot())
+                {
+                    MessageBox.Show(Lang.noRobotOpened, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    return;
+                }
+                PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Clear();
+                // As in ArchiReconnect, the method stops only when the call fails and the
+                // selection is also empty.
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelectionFile(ref LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG, roboSelectionMode.kontury)
+                    && LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG.Length < 1)
+                {
+                    MessageBox.Show(Lang.wrongSelection, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    return;
+                }
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetRoboStructureSpace(LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                {
+                    MessageBox.Show(Lang.wrongSelection, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    return;
+                }
+                // Loads go on exactly one group, so a selection that yields more than one is
+                // refused.
+                if (PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Count > 1)
+                {
+                    MessageBox.Show(Lang.tooManyElements, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    return;
+                }
+                group = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CreateLoads(group, BKIOJLHOKAAMIBCFLDHNMDPCDBFGEMHCGKJJ, EOJMIPGHHOMLIHKKCAPNLFEGDDJFGPFKJFDC, GPAKMIMBIHMONLIDFKJLKDHDGADLNKDPODEG, FPGIAOKHOCIBAAICDALDOFCCMOCPBIGOOMKI, ANJDPIFMKGOECGMDLKANCJEOKOFODMDBCFLI, IJBNBCLCFCNOCAOMPFLENDOEJPLJHGMLPKMH))
+                {
+                    MessageBox.Show(Lang.loadsNotCreated, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                }
+                // Runs even when CreateLoads fails, so the finished status appears after the error
+                // box as well.
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ReleaseRobot();
+                StatusLeft = Lang.loadsFinished;
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message, Lang.detailsOnCommand);
+            }
+        }
+        #endregion
+    }
+}

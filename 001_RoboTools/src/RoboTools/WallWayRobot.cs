@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using RobotOM;
+using RoboTools.Model;
+
+namespace RoboTools
+{
+    partial class WallWayRobot
+    {
+        #region Public methods
+        /// <summary>
+        /// Both numbers are stored as the bar numbers of Bar1 and Bar2. Each bar then reads its end
+        /// nodes and their coordinates before CalcAB runs.
+        /// </summary>
+        public void createBarsBetweenNodes(ref IntersectionLine wayLine, int nodeStrartNr, int nodeEndNr)
+        {
+            wayLine.Bar1.nr = nodeStrartNr;
+            wayLine.Bar2.nr = nodeEndNr;
+            wayLine.Bar1.GetBarNodes(ref LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA);
+            wayLine.Bar2.GetBarNodes(ref LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA);
+            wayLine.Bar1.BarStartNode.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
+            wayLine.Bar1.BarEndNode.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
+            wayLine.Bar2.BarStartNode.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
+            wayLine.Bar2.BarEndNode.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
+            wayLine.Bar1.CalcAB();
+            wayLine.Bar2.CalcAB();
+        }
+
+        public void createBar(ref GBar bar, int barNumber)
+        {
+            bar.nr = barNumber;
+            bar.GetBarNodes(ref LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA);
+            bar.BarStartNode.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
+            bar.BarEndNode.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
+            bar.CalcAB();
+        }
+
+        public void setBarLabel(int barNumber, int targetBarNumber)
+        {
+            string szna40 = "";
+            RobotSelection pNewSelection = default(RobotSelection);
+            HGINFHEABAMPHPPGGBLFJHHDOKLKOLEHBFJL = (IRobotBar)LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA.Get(barNumber);
+            LMNIEFODADCPDPFEBKCIOPDGKJLPBPKGKIHG = HGINFHEABAMPHPPGGBLFJHHDOKLKOLEHBFJL.GetLabel(IRobotLabelType.I_LT_BAR_SECTION);
+            szna40 = LMNIEFODADCPDPFEBKCIOPDGKJLPBPKGKIHG.Name;
+            // A one-bar selection is needed because SetLabel applies the label to a selection.
+            pNewSelection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(IRobotObjectType.I_OT_BAR);
+            pNewSelection.AddOne(targetBarNumber);
+            LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA.SetLabel(pNewSelection, IRobotLabelType.I_LT_BAR_SECTION, szna40);
+        }
+
+        public void getNode(ref SNode node)
+        {
+            // The first free node number is taken and written back into the caller's node.
+            int nr = DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.FreeNumber;
+            DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Create(nr, node.X, node.Y, node.Z);
+            node.nr = nr;
+        }
+
+        public int createBarBetweenNodes(int nodeStartNr, int nodeEndNr)
+        {
+            int num = LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA.FreeNumber;
+            LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA.Create(num, nodeStartNr, nodeEndNr);
+            return num;
+        }
+
+        /// <summary>
+        /// Nodes are paired in list order, the first with the second, the third with the fourth and
+        /// so on. There must be at least two and an even count, or it returns false.
+        /// </summary>
+        public bool createWallWindow(double width, double height)
+        {
+            if (IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count < 2)
+            {
+                return false;
+            }
+            if (!isEven(IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count))
+            {
+                return false;
+            }
+            // The list is cleared first. If a later pair fails, the windows added before it stay
+            // in the list.
+            DCPIAFMHAELHINCOLNCPKLNJCHLIOHLLBGPO.Clear();
+            SNode startNode = new SNode();
+            SNode endNode = new SNode();
+            bool hasStartNode = false;
+            foreach (SNode node in IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ)
+            {
+                if (!hasStartNode)
+                {
+                    startNode = node;
+                    hasStartNode = true;
+                }
+                else
+                {
+                    endNode = node;
+                    oDL line = new oDL(startNode, endNode);
+                    // A pair is rejected when dLx plus dLy falls below this limit. Only the sum is
+                    // checked, not each part.
+                    if (line.dLx + line.dLy < HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+                    {
+                        return false;
+                    }
+                    WallWindow ww = new WallWindow(startNode, endNode, width, height);
+                    DCPIAFMHAELHINCOLNCPKLNJCHLIOHLLBGPO.Add(ww);
+                    hasStartNode = false;
+                }
+            }
+            return true;
+        }
+
+        public void createWindowGuide()
+        {
+            foreach (WallWindow item in DCPIAFMHAELHINCOLNCPKLNJCHLIOHLLBGPO)
+            {
+                setWindowObjects(item);
+            }
+        }
+        #endregion
+
+        #region Private methods
+
+        private void setWindowObjects(WallWindow item)
+        {
+            RobotPointsArray pointsArray = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+            pointsArray.SetSize(4);
+            // The corners go n1 bottom, n1 top, n2 top, n2 bottom, so the contour runs round a
+            // vertical rectangle between the two nodes. It spans from Z + level up to Z + level +
+            // height.
+            pointsArray.Set(1, item.n1.X, item.n1.Y, item.n1.Z + item.level);
+            pointsArray.Set(2, item.n1.X, item.n1.Y, item.n1.Z + item.level + item.height);
+            pointsArray.Set(3, item.n2.X, item.n2.Y, item.n2.Z + item.level + item.height);
+            pointsArray.Set(4, item.n2.X, item.n2.Y, item.n2.Z + item.level);
+            int objectTypeNumber = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
+            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(objectTypeNumber, pointsArray);
+            RobotObjObject robotObjObject = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(objectTypeNumber);
+            // The contour is set unmeshed, and Update applies that attribute to the object.
+            robotObjObject.Main.Attribs.Meshed = 0;
+            robotObjObject.Update();
+        }
+
+        private bool isEven(int A_0)
+        {
+            return A_0 % 2 == 0;
+        }
+
+        public void createWindowBarsBetweenNodes(double barWidth, double barHeight, string szna40, int windowColumnNr)
+        {
+            List<int> listOfBarNumbers = new List<int>();
+            foreach (SNode node in IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ)
+            {
+                createNodes(node, barWidth, barHeight);
+                listOfBarNumbers.Add(createWindowBar(node, barWidth, barHeight, szna40));
+            }
+            // Bar numbers are collected in node order and are only used when windowColumnNr is
+            // positive.
+            if (windowColumnNr > 0)
+            {
+                createWallWindowColumn(windowColumnNr, ref listOfBarNumbers);
+            }
+        }
+
+        /// <summary>
+        /// This creates no model nodes. It draws a horizontal rectangle centred on the node at its
+        /// Z. For example, barWidth 0.4 spans X from node.X - 0.2 to node.X + 0.2.
+        /// </summary>
+        public void createNodes(SNode node, double barWidth, double barHeight)
+        {
+            RobotPointsArray p = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+            p.SetSize(4);
+            p.Set(1, node.X - 0.5 * barWidth, node.Y - 0.5 * barHeight, node.Z);
+            p.Set(2, node.X - 0.5 * barWidth, node.Y + 0.5 * barHeight, node.Z);
+            p.Set(3, node.X + 0.5 * barWidth, node.Y + 0.5 * barHeight, node.Z);
+            p.Set(4, node.X + 0.5 * barWidth, node.Y - 0.5 * barHeight, node.Z);
+            int objectTypeNumber = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
+            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(objectTypeNumber, p);
+            RobotObjObject robotObjObject = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(objectTypeNumber);
+            robotObjObject.Main.Attribs.Meshed = 0;
+            robotObjObject.Update();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,234 @@
+using System;
+using System.Runtime.CompilerServices;
+using RobotOM;
+
+namespace RoboTools
+{
+	internal partial class _clash
+	{
+		/// <summary>
+		/// Returns false without drawing when the object's definition does not have exactly four
+		/// points or its edges are not axis-aligned. Returns true after drawing a label and two
+		/// lines along the shorter side.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool LookForClash(int locObj, double textHeight, double textTopOffset, double addSurcharge, double addClashSize, string scale, bool isHorz)
+		{
+			RobotObjObject pa2objObject = (RobotObjObject)robotStructure.Objects.Get(locObj);
+			RobotGeoPoint3D topLeft = new RobotGeoPoint3D();
+			RobotGeoPoint3D topRight = new RobotGeoPoint3D();
+			RobotGeoPoint3D bottomRight = new RobotGeoPoint3D();
+			RobotGeoPoint3D p1 = new RobotGeoPoint3D();
+			RobotGeoPoint3D p2 = new RobotGeoPoint3D();
+			RobotGeoPoint3D p3 = new RobotGeoPoint3D();
+			RobotGeoPoint3D p4 = new RobotGeoPoint3D();
+			// Only four-cornered objects are handled. Any other point count returns false before
+			// the points are read.
+			int num = this.GetCount(pa2objObject.Main.DefPoints);
+			if (num != 4)
+			{
+				return false;
+			}
+			RobotGeoPoint3DCollection punktyElementu = (RobotGeoPoint3DCollection)pa2objObject.Main.DefPoints;
+			// The point collection is 1-based, so indices 1 to 4 cover all four corners.
+			p1 = (RobotGeoPoint3D)punktyElementu.Get(1);
+			p2 = (RobotGeoPoint3D)punktyElementu.Get(2);
+			p3 = (RobotGeoPoint3D)punktyElementu.Get(3);
+			p4 = (RobotGeoPoint3D)punktyElementu.Get(4);
+
+			// Corner with the smallest X and the largest Y
+			if (GetX(p1) <= GetX(p2) + Eps && GetX(p1) <= GetX(p3) + Eps && GetX(p1) <= p4.X + Eps
+				&& GetY(p1) + Eps >= GetY(p2) && GetY(p1) + Eps >= GetY(p3) && GetY(p1) + Eps >= GetY(p4))
+			{
+				topLeft = (RobotGeoPoint3D)punktyElementu.Get(1);
+			}
+			else if (GetX(p2) <= GetX(p1) + Eps && GetX(p2) <= GetX(p3) + Eps && GetX(p2) <= GetX(p4) + Eps
+				&& p2.Y + Eps >= GetY(p1) && GetY(p2) + Eps >= GetY(p3) && GetY(p2) + Eps >= GetY(p4))
+			{
+				topLeft = (RobotGeoPoint3D)punktyElementu.Get(2);
+			}
+			else if (GetX(p3) <= GetX(p1) + Eps && GetX(p3) <= GetX(p2) + Eps && GetX(p3) <= p4.X + Eps
+				&& GetY(p3) + Eps >= GetY(p1) && GetY(p3) + Eps >= GetY(p2) && GetY(p3) + Eps >= GetY(p4))
+			{
+				topLeft = (RobotGeoPoint3D)punktyElementu.Get(3);
+			}
+			else if (GetX(p4) <= GetX(p1) + Eps && GetX(p4) <= GetX(p2) + Eps && GetX(p4) <= GetX(p3) + Eps
+				&& GetY(p4) + Eps >= GetY(p1) && GetY(p4) + Eps >= GetY(p2) && GetY(p4) + Eps >= GetY(p3))
+			{
+				topLeft = (RobotGeoPoint3D)punktyElementu.Get(4);
+			}
+
+			// Corner with the largest X and the largest Y
+			if (GetX(p1) + Eps >= GetX(p2) && GetX(p1) + Eps >= GetX(p3) && p1.X + Eps >= p4.X
+				&& GetY(p1) + Eps >= GetY(p2) && GetY(p1) + Eps >= GetY(p3) && GetY(p1) + Eps >= GetY(p4))
+			{
+				topRight = (RobotGeoPoint3D)punktyElementu.Get(1);
+			}
+			else if (GetX(p2) + Eps >= GetX(p1) && GetX(p2) + Eps >= p3.X && GetX(p2) + Eps >= GetX(p4)
+				&& p2.Y + Eps >= GetY(p1) && p2.Y + Eps >= GetY(p3) && GetY(p2) + Eps >= p4.Y)
+			{
+				topRight = (RobotGeoPoint3D)punktyElementu.Get(2);
+			}
+			else if (GetX(p3) + Eps >= GetX(p1) && GetX(p3) + Eps >= GetX(p2) && GetX(p3) + Eps >= GetX(p4)
+				&& GetY(p3) + Eps >= GetY(p1) && p3.Y + Eps >= GetY(p2) && GetY(p3) + Eps >= GetY(p4))
+			{
+				topRight = (RobotGeoPoint3D)punktyElementu.Get(3);
+			}
+			else if (GetX(p4) + Eps >= p1.X && GetX(p4) + Eps >= GetX(p2) && GetX(p4) + Eps >= GetX(p3)
+				&& GetY(p4) + Eps >= p1.Y && GetY(p4) + Eps >= GetY(p2) && GetY(p4) + Eps >= p3.Y)
+			{
+				topRight = (RobotGeoPoint3D)punktyElementu.Get(4);
+			}
+
+			// Corner with the largest X and the smallest Y
+			if (p1.X + Eps >= p2.X && GetX(p1) + Eps >= GetX(p3) && GetX(p1) + Eps >= GetX(p4)
+				&& GetY(p1) <= GetY(p2) + Eps && GetY(p1) <= GetY(p3) + Eps && GetY(p1) <= GetY(p4) + Eps)
+			{
+				bottomRight = (RobotGeoPoint3D)punktyElementu.Get(1);
+			}
+			else if (GetX(p2) + Eps >= GetX(p1) && GetX(p2) + Eps >= p3.X && GetX(p2) + Eps >= GetX(p4)
+				&& GetY(p2) <= GetY(p1) + Eps && GetY(p2) <= GetY(p3) + Eps && GetY(p2) <= GetY(p4) + Eps)
+			{
+				bottomRight = (RobotGeoPoint3D)punktyElementu.Get(2);
+			}
+			else if (GetX(p3) + Eps >= GetX(p1) && GetX(p3) + Eps >= GetX(p2) && GetX(p3) + Eps >= GetX(p4)
+				&& GetY(p3) <= GetY(p1) + Eps && GetY(p3) <= GetY(p2) + Eps && GetY(p3) <= GetY(p4) + Eps)
+			{
+				bottomRight = (RobotGeoPoint3D)punktyElementu.Get(3);
+			}
+			else if (GetX(p4) + Eps >= GetX(p1) && GetX(p4) + Eps >= p2.X && GetX(p4) + Eps >= p3.X
+				&& GetY(p4) <= GetY(p1) + Eps && GetY(p4) <= GetY(p2) + Eps && GetY(p4) <= p3.Y + Eps)
+			{
+				bottomRight = (RobotGeoPoint3D)punktyElementu.Get(4);
+			}
+
+			// From here on p1, p2 and p3 hold the top-left, top-right and bottom-right corners
+			// rather than the raw definition points.
+			p1 = topLeft;
+			p2 = topRight;
+			p3 = bottomRight;
+			// Rectangle check: the two top corners must share Y and the two right corners must
+			// share X, each within Eps. A rotated or skewed quad fails here and nothing is drawn.
+			if (Math.Abs(GetY(p1) - GetY(p2)) > Eps)
+			{
+				return false;
+			}
+			if (Math.Abs(p2.X - GetX(p3)) > Eps)
+			{
+				return false;
+			}
+
+			// Width runs top-left to top-right and height runs top-right to bottom-right. For
+			// corners (0,5), (4,5), (4,0) that gives width 4 and height 5, so the width branch is
+			// taken.
+			double width = this.distXY(p1, p2);
+			double height = this.distXY(p2, p3);
+			SNode textPoint = new SNode();
+			SNode start1 = new SNode();
+			SNode end1 = new SNode();
+			SNode start2 = new SNode();
+			SNode end2 = new SNode();
+			double size;
+			// The label and markers follow the shorter side. On a tie the height branch runs.
+			if (width < height)
+			{
+				size = width;
+				if (isHorz)
+				{
+					textPoint.X = p3.X;
+					textPoint.Y = GetY(p3);
+					// The label sits textTopOffset below the corner in Z, and the marker ends are
+					// offset in Z by textHeight or textTopOffset.
+					textPoint.Z = GetZ(p3) - textTopOffset;
+					start1.X = GetX(p3) - addClashSize;
+					start1.Y = GetY(p3) + addSurcharge;
+					start1.Z = GetZ(p1) - textTopOffset;
+					end1.X = GetX(p1) + 0.5 * width;
+					end1.Y = p1.Y;
+					end1.Z = GetZ(p1) - textHeight;
+					start2.X = GetX(p1) + addClashSize;
+					start2.Y = GetY(p3) + addSurcharge;
+					start2.Z = GetZ(p1) - textTopOffset;
+					end2.X = GetX(p2) - 0.5 * width;
+					end2.Y = GetY(p1);
+					end2.Z = GetZ(p1);
+					// In horizontal layout the size and surcharge passed to the label are negated,
+					// which reverses their direction. addSurcharge is a by-value parameter, so the
+					// caller's value stays unchanged.
+					size = -size;
+					addSurcharge = -addSurcharge;
+				}
+				else
+				{
+					textPoint.X = GetX(p1);
+					textPoint.Y = GetY(p1);
+					textPoint.Z = GetZ(p1) - textTopOffset;
+					start1.X = p1.X + addClashSize;
+					start1.Y = GetY(p3);
+					start1.Z = GetZ(p1) - textHeight;
+					end1.X = GetX(p1) + 0.5 * width;
+					end1.Y = GetY(p1) - addSurcharge;
+					end1.Z = GetZ(p1) - textTopOffset;
+					start2.X = GetX(p1) + 0.5 * width;
+					start2.Y = GetY(p1) - addSurcharge;
+					start2.Z = p1.Z - textTopOffset;
+					end2.X = GetX(p2) - addClashSize;
+					end2.Y = GetY(p3);
+					end2.Z = GetZ(p1);
+				}
+				// In this branch the label takes size before surcharge. The height branch passes
+				// them in the opposite order, and its lines are drawn with _mi instead of _d.
+				this._text(textPoint, size, addSurcharge, scale);
+				this._d(start1, end1, scale);
+				this._d(start2, end2, scale);
+				return true;
+			}
+
+			size = height;
+			if (isHorz)
+			{
+				textPoint.X = p3.X;
+				textPoint.Y = GetY(p3);
+				textPoint.Z = p3.Z - textTopOffset;
+				start1.X = GetX(p2) - addSurcharge;
+				start1.Y = GetY(p2) - addClashSize;
+				start1.Z = GetZ(p2) - textTopOffset;
+				end1.X = GetX(p1);
+				end1.Y = GetY(p1) - 0.5 * height;
+				end1.Z = p2.Z - textHeight;
+				start2.X = GetX(p3) - addSurcharge;
+				start2.Y = p3.Y + 0.5 * height;
+				start2.Z = GetZ(p1) - textTopOffset;
+				end2.X = GetX(p1);
+				end2.Y = GetY(p3) + addClashSize;
+				end2.Z = GetZ(p1);
+				// The same negation happens in the height branch, so horizontal layout always
+				// hands the label negated values.
+				size = -size;
+				addSurcharge = -addSurcharge;
+			}
+			else
+			{
+				textPoint.X = p1.X;
+				textPoint.Y = p1.Y;
+				textPoint.Z = GetZ(p1) - textTopOffset;
+				start1.X = GetX(p1) + addSurcharge;
+				start1.Y = GetY(p1) - addClashSize;
+				start1.Z = GetZ(p1) - textTopOffset;
+				end1.X = GetX(p2);
+				end1.Y = GetY(p2) - 0.5 * height;
+				end1.Z = p2.Z - textHeight;
+				start2.X = p1.X + addSurcharge;
+				start2.Y = GetY(p1) - 0.5 * height;
+				start2.Z = GetZ(p1) - textTopOffset;
+				end2.X = GetX(p3);
+				end2.Y = GetY(p3) + addClashSize;
+				end2.Z = p1.Z;
+			}
+			this._text(textPoint, addSurcharge, size, scale);
+			this._mi(start1, end1, scale);
+			this._mi(start2, end2, scale);
+			return true;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace CommonControls.Configuration
+{
+	/// <summary>
+	/// Summary description for ConfigurationNotImplementedException.
+	/// </summary>
+	public class ConfigurationNotImplementedException : Exception
+	{
+	}
+}
