@@ -74,7 +74,7 @@ namespace CommonControls
             // does the loading with a URI built from this assembly's own name and version.
             this._contentLoaded = true;
             var shellVersion = this.GetType().Assembly.GetName();
-            var positionAddress = String.Format("/{0};v{1};component/{2}.xaml",
+            var positionAddress = String.Format("/{0};v{1};component{2}.xaml",
                                               shellVersion.Name,
                                               shellVersion.Version,
                                               this.GetType().FullName.Replace(shellVersion.Name, null).Replace('.', '/'));

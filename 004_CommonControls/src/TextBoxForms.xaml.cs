@@ -10,6 +10,11 @@ namespace CommonControls
     {
         private System.Windows.Forms.TextBox textBox;
 
+        /// <summary>
+        /// The obfuscator's per-instance hook; it does nothing.
+        /// </summary>
+        partial void OnInitializing(TextBoxForms control);
+
         public TextBoxForms()
         {
             this.textBox = new System.Windows.Forms.TextBox();
@@ -22,7 +27,7 @@ namespace CommonControls
             var typePath = GetType().FullName.Replace(assemblyName.Name, null).Replace('.', '/');
             // The version in the URI makes the XAML resolve from this exact assembly version when
             // several are loaded side by side.
-            var uriString = string.Format("/{0};v{1};component/CommonControls/TextBoxForms.xaml", assemblyName.Name, assemblyName.Version, typePath);
+            var uriString = string.Format("/{0};v{1};component{2}.xaml", assemblyName.Name, assemblyName.Version, typePath);
             Uri uri = new Uri(uriString, UriKind.Relative);
             System.Windows.Application.LoadComponent(this, uri);
 

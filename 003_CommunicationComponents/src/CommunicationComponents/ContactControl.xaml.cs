@@ -9,6 +9,7 @@ namespace CommunicationComponents
     public partial class ContactControl : System.Windows.Controls.UserControl
     {
         CommonControls.Configuration.ICommonAppSettings appSettings;
+        public delegate string GetAddressDelegate();
         public event GetAddressDelegate GetAddress;
 
         public ContactControl(CommonControls.Configuration.ICommonAppSettings _settings)

@@ -7,5 +7,8 @@ namespace CommonControls.Configuration
 	/// </summary>
 	public class ConfigurationNotImplementedException : Exception
 	{
+		public ConfigurationNotImplementedException(string message) : base(message)
+		{
+		}
 	}
 }

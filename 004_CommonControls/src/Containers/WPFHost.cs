@@ -11,6 +11,11 @@ namespace CommonControls.Containers
 	/// </summary>
 	public class WPFHost<T> : WPFHostBase where T : System.Windows.Controls.Control
 	{
+		public WPFHost(T control, string title, System.Drawing.Icon icon)
+		{
+			SetFormText(control, title, icon);
+		}
+
 		private void SetFormText(System.Windows.Controls.Control e, string formText, System.Drawing.Icon formIcon)
 		{
 			this.Text = formText;

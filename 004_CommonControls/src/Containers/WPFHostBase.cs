@@ -15,6 +15,11 @@ namespace CommonControls.Containers
 		private Panel _hostPanel;
 		private ElementHost _elementHost;
 
+		/// <summary>
+		/// The obfuscator's per-instance hook; it does nothing.
+		/// </summary>
+		partial void PrepareForm(Form form);
+
 		public WPFHostBase()
 		{
 			PrepareForm(this);

@@ -212,7 +212,7 @@ namespace CommonControls.ODBMS
         {
             Type rt = typeof(DynamicType);
 
-            XmlNodeList nl = Database.SelectNodes(string.Format("//{0}[../@Type = '{1}']", rt.FullName, rt.Name));
+            XmlNodeList nl = Database.SelectNodes(string.Format("//{0}/{1}", rt.FullName, rt.Name));
             List<DynamicType> lstRet = SearchNodes<DynamicType>(nl);
             return lstRet.FindAll(searchFunction);
         }
@@ -222,8 +222,7 @@ namespace CommonControls.ODBMS
             Type rt = typeof(DynamicType);
             List<DynamicType> lstRet = new List<DynamicType>();
 
-            query = query.Replace("'", "''");
-            string select = "//" + rt.FullName + "[../@Type = '" + rt.Name + "' and " + query + "]";
+            string select = "//" + rt.FullName + "/" + rt.Name + "[" + query + "]";
             try
             {
                 XmlNodeList nl = Database.SelectNodes(select);

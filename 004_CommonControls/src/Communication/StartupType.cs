@@ -1,0 +1,7 @@
+namespace CommonControls.Communication
+{
+    public enum StartupType
+    {
+        Standalone
+    }
+}
