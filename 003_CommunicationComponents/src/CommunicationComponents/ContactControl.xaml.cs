@@ -49,7 +49,7 @@ namespace CommunicationComponents
             }
             ServerBrowser browser = null;
             CommonControls.Configuration.ICommonAppSettings browserSettings = (CommonControls.Configuration.ICommonAppSettings)GetCommonCommunicationSettings();
-            if (contactAddress.Contains(""))
+            if (!contactAddress.Contains("{0}"))
                 browser = new ServerBrowser(browserSettings, String.Concat(new String[] { contactAddress, "", CommunicationComponentsHelper.GetCultureInfoQueryString(), "", randomizer, "", EncodeTo64(CommonControls.Configuration.CommonAppSettings.ParsedVersionString(browserSettings.VersionInfo)) }));
             else
                 browser = new ServerBrowser(browserSettings, String.Format(contactAddress, CommonControls.Configuration.CommonAppSettings.ParsedVersionString(browserSettings.VersionInfo), CommunicationComponentsHelper.GetCurrentCultureUI().ToString()));

@@ -13,7 +13,10 @@ namespace CommunicationComponents
 {
 	public class UpdatesHelper
 	{
-		private static WPFHost<ContactControl> updatesHost;
+		/// <summary>
+		/// A WPFHost&lt;ContactControl&gt;, held as a Form so that the update check loads without WPF.
+		/// </summary>
+		private static Form updatesHost;
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void ShowUpdatesControl(IWin32Window owner, ICommonAppSettings settings)
@@ -48,9 +51,9 @@ namespace CommunicationComponents
 				};
 
 				updatesHost = new WPFHost<ContactControl>(contactControl, Resources.UpdatesFormTitle, ico);
-				if (updatesHost.HostedControl != null)
+				if (((WPFHost<ContactControl>)updatesHost).HostedControl != null)
 				{
-					updatesHost.HostedControl.GetAddress += del;
+					((WPFHost<ContactControl>)updatesHost).HostedControl.GetAddress += del;
 				}
 
 				updatesHost.Padding = new Padding(0);

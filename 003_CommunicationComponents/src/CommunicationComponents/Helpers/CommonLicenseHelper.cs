@@ -18,9 +18,10 @@ namespace CommunicationComponents.Helpers
     {
         /// <summary>
         /// Static, so one hosted license window is shared by all helper instances.
-        /// ShowLicenseModeHost disposes any previous one before building a new host.
+        /// ShowLicenseModeHost disposes any previous one before building a new host. It is a
+        /// WPFHost&lt;LicenseMode&gt;, held as a Form so that the licence writing loads without WPF.
         /// </summary>
-        private static WPFHost<LicenseMode> _licenseModeWindow;
+        private static Form _licenseModeWindow;
         /// <summary>
         /// Must also implement ICommonLicenseSettings for the license path properties to work. See
         /// GetCommonLicenseSettings.
