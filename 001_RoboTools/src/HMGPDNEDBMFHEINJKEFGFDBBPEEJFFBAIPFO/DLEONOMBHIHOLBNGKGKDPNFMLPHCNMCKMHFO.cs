@@ -286,5 +286,61 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)properties, (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2588), (object)family);
             }
         }
+
+        /// <summary>
+        /// The keyword tables the readers search. Their words come from the string table and the
+        /// indices are not in these sources, so the tables stay empty and no keyword matches.
+        /// </summary>
+        private static readonly string[] BONFPHKBHNLABECMFILNINJEDFKIEBBOMKII = { }, CMAEGALCAGJOHMBODADGCCIHBLACDAHKJFIA = { }, FCJCBHCABEPAIDAAHHPCIEPFFOFPCKOPNJHP = { },
+            LICPBHCKLIKNKPABLCGHEGMAFAKPALNFMBGP = { }, DGBLHHBIDEDMKLNMNCEGHENBKBHDOGJAFNKG = { }, NBJIIMMOLHBEHHBNDKFELIPBNDOHHHKFKEBL = { }, HAEKMKJHGDIBKCAOEALLBMOEFBOIFLKFOBIH = { },
+            GCALIJKOKPDMOFCPDDJLHJIAKIHGOCFCBEAM = { }, NLNOOOAIHHGFNOBLJGDDAPPEKBFGNNGLBBJL = { }, PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC = { }, AJGOGEPGAKGMAHJKLGPKAIOOCOIDCFEAPDLC = { },
+            PHGKIANDNOEIJPPLEOCIHHMGIAKOGPPLAHIC = { }, PDHHOBDKFBCFFLCKMCAIJHOOAABMJEOKJCKD = { }, FAJALFKGIMJLJCKNCIKKJEHGPHKMKDJKLEFA = { }, NMLMCCEHMLCGMJBENIPJKDOJBDGGBBHGPAOI = { },
+            JLIKDBNBCHHDKIINPDLCFIADOGDJHEPEMKPK = { };
+
+        /// <summary>
+        /// Skips whitespace from the position on.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void MFGEBBGJFPIPCGADEEEMAILGIOCDEPPIOJCG(string text, ref int position)
+        {
+            while (position < AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text) && RoboTools.StringHelpers.IsWhiteSpace(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position)))
+            {
+                position++;
+            }
+        }
+
+        /// <summary>
+        /// The matcher: after whitespace, accepts the keyword when it stands at the position as a
+        /// whole word (no letter or digit follows) and moves past it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool FMEKDMFIAOMOMAGINOBNMBILEHCIOJCMEKFO(string keyword, string text, ref int position)
+        {
+            MFGEBBGJFPIPCGADEEEMAILGIOCDEPPIOJCG(text, ref position);
+            int end = position + AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)keyword);
+            if (end > AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text) || !mu(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position, end - position), (object)keyword))
+            {
+                return false;
+            }
+            if (end < AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text) && RoboTools.StringHelpers.IsLetterOrDigit(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, end)))
+            {
+                return false;
+            }
+            position = end;
+            return true;
+        }
+
+        // The string helpers called by these names stand in RoboTools.StringHelpers.
+        private static int AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a) { return RoboTools.StringHelpers.GetLength(a); }
+        private static char AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a, int b) { return RoboTools.StringHelpers.CharAt(a, b); }
+        private static object AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a, int b, int c) { return RoboTools.StringHelpers.Substring(a, b, c); }
+        private static object AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a, object b) { return RoboTools.StringHelpers.Concat(a, b); }
+        private static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a, object b, object c) { RoboTools.StringHelpers.SetTableItem(a, b, c); }
+        private static bool mr(char a) { return RoboTools.StringHelpers.IsDigit(a); }
+        private static char ms(char a) { return RoboTools.StringHelpers.ToUpper(a); }
+        private static object mo(object a) { return RoboTools.StringHelpers.ToLower(a); }
+        private static bool mu(object a, object b) { return RoboTools.StringHelpers.AreEqual(a, b); }
+        private static object mt(object a, object b, object c) { return RoboTools.StringHelpers.Concat3(a, b, c); }
+        private static object mp(object a) { return RoboTools.StringHelpers.Trim(a); }
     }
 }

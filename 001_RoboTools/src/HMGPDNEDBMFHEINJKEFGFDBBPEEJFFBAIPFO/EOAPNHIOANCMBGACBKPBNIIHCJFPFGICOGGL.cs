@@ -33,7 +33,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         static EOAPNHIOANCMBGACBKPBNIIHCJFPFGICOGGL()
         {
             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL();
-            ns();
+            InitializeDefaultEntries();
             NBLMEMBMFPKGAEHNLIGONOMLIKGLPLHAOPNH();
             nt();
             nu();
@@ -223,5 +223,46 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9242));
             ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9248));
         }
+
+        /// <summary>
+        /// The fillers of the other lists. Their entries come from the string table and the indices
+        /// are not in these sources, so the lists stay empty.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void NBLMEMBMFPKGAEHNLIGONOMLIKGLPLHAOPNH() { extendedEntries = new ArrayList(); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void nt() { plainEntries = new ArrayList(); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void nu() { keyedEntries = new ArrayList(); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void nv() { alternateKeyedEntries = new ArrayList(); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void nw()
+        {
+            category0Entries = new ArrayList(); category1Entries = new ArrayList(); category2Entries = new ArrayList();
+            category3Entries = new ArrayList(); category5Entries = new ArrayList(); category6Entries = new ArrayList();
+            category7Entries = new ArrayList(); category8Entries = new ArrayList(); category9Entries = new ArrayList();
+            category10Entries = new ArrayList();
+        }
+
+        /// <summary>
+        /// The character map is the table RoboTools.Text.HtmlEntities builds.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void nx()
+        {
+            RoboTools.Text.HtmlEntities.InitializeEntities();
+            characterMap = RoboTools.Text.HtmlEntities.Entities;
+        }
+
+        // Like category 2, categories 0, 1 and 4 test the value against extendedEntries.
+        private static bool ny(string a) { return ContainsExtendedEntry(a); }
+
+        // The obfuscator's type hook; it does nothing.
+        private static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL() { }
+        private static string AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(string a) { return (string)RoboTools.StringHelpers.ToLower(a); }
+        private static bool AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(ArrayList a, string b) { return a.Contains(b); }
+        private static bool oa(Hashtable a, string b) { return a.ContainsKey(b); }
+        private static void ob(ArrayList a, string b) { a.Add(b); }
     }
 }

@@ -614,6 +614,12 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             return ((TextReader)a).Read();
         }
 
+        // The obfuscator's per-instance hook; it does nothing.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a)
+        {
+        }
+
         internal static bool AlwaysTrue()
         {
             return true;
@@ -669,13 +675,13 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsKnownEntity(object a)
         {
-            return EOAPNHIOANCMBGACBKPBNIIHCJFPFGICOGGL.BJIOEPCFMLEJGFOMDOIAOGMKGBGDGPKOHLJB((string)a);
+            return EOAPNHIOANCMBGACBKPBNIIHCJFPFGICOGGL.HasCharacter((string)a);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static char DecodeEntity(object a)
         {
-            return EOAPNHIOANCMBGACBKPBNIIHCJFPFGICOGGL.ADOBKFBNBEEJJLJOCDLOACMOMFGPFNJMOFKM((string)a);
+            return EOAPNHIOANCMBGACBKPBNIIHCJFPFGICOGGL.GetCharacter((string)a);
         }
     }
 }

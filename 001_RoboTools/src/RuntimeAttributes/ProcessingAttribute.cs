@@ -63,6 +63,9 @@ namespace RuntimeAttributes
             // its defaults.
             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this);
         }
+        // The obfuscator's per-instance hook; it does nothing.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a) { }
         internal static bool AlwaysTrue()
         {
             return true;

@@ -19,8 +19,21 @@ namespace RuntimeHooks
             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this);
         }
 
+        // The obfuscator's per-instance hook; it does nothing.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a) { }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static InitHooks()
         { }
+    }
+}
+
+namespace PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH
+{
+    internal static class OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO
+    {
+        // The obfuscator's runtime set-up hook (InitializeRuntime, RunInitializer); it does nothing.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SLV0fFIsptsZtjvFft17() { }
     }
 }

@@ -36,6 +36,9 @@ namespace RuntimeTokens
         /// <summary>
         /// Returns a constant, so a caller branching on it always goes the same way.
         /// </summary>
+        // The obfuscator's per-instance hook; it does nothing.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a) { }
         internal static bool AlwaysTrue()
         {
             return true;

@@ -7,11 +7,19 @@ namespace RoboTools.Text
     internal partial class HtmlEntities
     {
         /// <summary>
+        /// Entity name to character; the HTML tokenizer's character map.
+        /// </summary>
+        internal static Hashtable Entities;
+
+        // Hashtable.Add throws on a name already present, unlike the indexer lines below.
+        private static void AddEntity(Hashtable table, string name, char value) { table.Add(name, value); }
+
+        /// <summary>
         /// NoInlining keeps this method as its own stack frame rather than having the JIT fold it
         /// into callers.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void InitializeEntities()
+        internal static void InitializeEntities()
         {
             // The table is built only when this check passes. On failure the method returns
             // without assigning Entities, so any earlier value stays in place.
@@ -289,5 +297,17 @@ namespace RoboTools.Text
             AddEntity(Entities, StringPool.Get(13882), '\u200D');
             AddEntity(Entities, StringPool.Get(13892), '\u200C');
         }
+    }
+}
+
+namespace Protection
+{
+    /// <summary>
+    /// The obfuscator's string table under this name: forwards to it.
+    /// </summary>
+    internal static class StringPool
+    {
+        internal static string Get(int index) { return OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(index); }
+        internal static bool Check(int index) { return OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(index); }
     }
 }
