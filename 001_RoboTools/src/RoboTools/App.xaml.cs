@@ -81,6 +81,24 @@ namespace RoboTools
 		{
 		}
 
+		/// <summary>
+		/// Closes the host application's processes that are running before this program starts.
+		/// </summary>
+		private static void CloseAllRobotProcess()
+		{
+			foreach (System.Diagnostics.Process process in System.Diagnostics.Process.GetProcessesByName("robot"))
+			{
+				// Asks the host to close as its user would, so it can still offer to save its model.
+				process.CloseMainWindow();
+				process.Dispose();
+			}
+		}
+
+		internal void TabClear()
+		{
+			// The Controller step fills this: it clears the Controller's state of the tab left.
+		}
+
 		public System.Windows.Forms.IWin32Window GetParentWindow()
 		{
 			// This is the application's main window, not the mainWindow field.

@@ -41,5 +41,13 @@ namespace RoboTools.Properties
                 Resources.resourceCulture = value;
             }
 		}
+
+		internal static string GElement_CompareTo_Object_is_not_a_Grid_
+		{
+            get
+            {
+                return ResourceManager.GetString("GElement_CompareTo_Object_is_not_a_Grid_", Resources.resourceCulture);
+            }
+		}
     }
 }

@@ -9,6 +9,8 @@ using RoboTools.Properties;
 namespace RoboTools.Rbt {
 	internal partial class WindowAbout : Form {
 
+		partial void ApplyWindowSettings(WindowAbout form); // the obfuscator's per-instance hook; it does nothing
+
 		public WindowAbout()
 		{
 			ApplyWindowSettings(this);

@@ -7,6 +7,8 @@ namespace RoboTools.View
     /// </summary>
     public partial class CoordsCorrectionControl : UserControl
     {
+        partial void PrepareInstance(CoordsCorrectionControl control); // the obfuscator's per-instance hook; it does nothing
+
         public CoordsCorrectionControl()
         {
             // PrepareInstance runs before InitializeComponent, so it sees this control before its

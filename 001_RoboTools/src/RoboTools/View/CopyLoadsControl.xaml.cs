@@ -7,6 +7,8 @@ namespace RoboTools.View
     /// </summary>
     public partial class CopyLoadsControl : UserControl
     {
+        partial void PrepareInstance(CopyLoadsControl control); // the obfuscator's per-instance hook; it does nothing
+
         public CopyLoadsControl()
         {
             // PrepareInstance gets this control before InitializeComponent loads the XAML, so it

@@ -7,6 +7,8 @@ namespace RoboTools.View
     /// </summary>
     public partial class DropCapsControl : UserControl
     {
+        partial void PrepareInstance(DropCapsControl control); // the obfuscator's per-instance hook; it does nothing
+
         public DropCapsControl()
         {
             // Keep this call above InitializeComponent; it receives the control before its XAML

@@ -7,6 +7,8 @@ namespace RoboTools.View
     /// </summary>
     public partial class ExIntersectionControl : UserControl
     {
+        partial void PrepareInstance(ExIntersectionControl control); // the obfuscator's per-instance hook; it does nothing
+
         public ExIntersectionControl()
         {
             // PrepareInstance is handed this control before InitializeComponent, so the XAML

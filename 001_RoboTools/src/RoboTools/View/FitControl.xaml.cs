@@ -7,6 +7,8 @@ namespace RoboTools.View
     /// </summary>
     public partial class FitControl : UserControl
     {
+        partial void PrepareInstance(FitControl control); // the obfuscator's per-instance hook; it does nothing
+
         public FitControl()
         {
             // FitSlider is still null here; InitializeComponent assigns it only after

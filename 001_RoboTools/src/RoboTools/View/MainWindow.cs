@@ -1,10 +1,6 @@
-using RoboTools.Common;
-using RoboTools.Model;
-using RoboTools.Resource;
 using System.Drawing;
 using System.Windows;
 using System.Windows.Controls;
-using Application = GraitecInfo.FolderProject.AppData.Application;
 using MessageBox = System.Windows.MessageBox;
 using Point = System.Windows.Point;
 

@@ -1,0 +1,2 @@
+// Controller.18.cs reads the Lang resources under this name.
+global using LanguageForm = RoboTools.Languages.Lang;
