@@ -10,7 +10,7 @@ namespace BIMCommonUtils
         /// <summary>
         /// Returns whether the program may go on; only a forced update from the message source stops it.
         /// </summary>
-        public static bool ParseMessageForUpdate(string version, string program, bool showAll, string context)
+        public static bool ParseMessageForUpdate(string version, string program, bool onRequest, string context)
         {
             return true;
         }
