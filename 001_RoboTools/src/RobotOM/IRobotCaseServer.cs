@@ -29,5 +29,7 @@ namespace RobotOM
 
         [DispId(1610743816)]
         int FreeNumber { get; }
+
+        int Count { get; }
     }
 }

@@ -40,6 +40,8 @@ namespace RobotOM
             get;
 
         }
+
+        int Count { get; }
         
         /// <summary>
         /// Unlike Create, these return nothing, so get the object by _number afterwards.

@@ -63,5 +63,7 @@ namespace RobotOM
 
         }
 
+        void Refresh();
+
     }
 }

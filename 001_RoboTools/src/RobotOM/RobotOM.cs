@@ -179,6 +179,9 @@ namespace RobotOM {
 
         [DispId(0x6002000B)]
         void Clear();
+
+        // Called as sequence.Count; the same number as AxisCount.
+        int Count { get; }
     }
 	
 	[ComImport()]
