@@ -2,11 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace RobotOM
 {
-    /// <summary>
-    /// TypeIdentifier lets this local COM type stand in for the embedded interop type of the same
-    /// GUID.
-    /// </summary>
-    [ComImport, TypeIdentifier, Guid("F787078F-CDE5-11D1-8FF1-00A02447BAAE")]
+    [ComImport, Guid("F787078F-CDE5-11D1-8FF1-00A02447BAAE")]
     public interface IRobotApplication
     {
         [DispId(1)]

@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace RobotOM
 {
-    [ComImport, Guid("97185C20-BC4A-11D2-9854-0080C86BE4DF"), TypeIdentifier]
+    [ComImport, Guid("97185C20-BC4A-11D2-9854-0080C86BE4DF")]
     public interface IRobotBar : IRobotDataObject
     {
         [DispId(1610743813)]
@@ -36,7 +36,7 @@ namespace RobotOM
         void GetLocalMtx(out double _m00, out double _m01, out double _m02, out double _m10, out double _m11, out double _m12, out double _m20, out double _m21, out double _m22);
     }
 
-    [ComImport, TypeIdentifier, Guid("1B0E6EE2-D30F-11D2-9871-0080C86BE4DF")]
+    [ComImport, Guid("1B0E6EE2-D30F-11D2-9871-0080C86BE4DF")]
     public interface IRobotBarForceData
     {
         /// <summary>

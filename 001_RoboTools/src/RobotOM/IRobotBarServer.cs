@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace RobotOM
 {
-    [ComImport, Guid("97185C21-BC4A-11D2-9854-0080C86BE4DF"), TypeIdentifier]
+    [ComImport, Guid("97185C21-BC4A-11D2-9854-0080C86BE4DF")]
     public interface IRobotBarServer : IRobotDataObjectServer
     {
         [DispId(1610743809)]

@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace RobotOM
 {
-    [ComImport, TypeIdentifier, Guid("2D556A40-CD92-11D2-986B-0080C86BE4DF")]
+    [ComImport, Guid("2D556A40-CD92-11D2-986B-0080C86BE4DF")]
     public interface IRobotCase
     {
         [DispId(1610743808)]
@@ -23,7 +23,6 @@ namespace RobotOM
     /// Several names share a value: FLAMBEMENT and BUCKLING are both 4, NONLINEAR_FLAMBEMENT and
     /// NONLINEAR_BUCKLING are both 7, TEMPORAR and TIME_HISTORY are both 20.
     /// </summary>
-    [TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotCaseAnalizeType")]
     public enum IRobotCaseAnalizeType
     {
         I_CAT_COMB_NONLINEAR_INCREMENTAL = -5,

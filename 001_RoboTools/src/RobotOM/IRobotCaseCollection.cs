@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace RobotOM
 {
-    [ComImport, TypeIdentifier, Guid("2D556A44-CD92-11D2-986B-0080C86BE4DF")]
+    [ComImport, Guid("2D556A44-CD92-11D2-986B-0080C86BE4DF")]
     public interface IRobotCaseCollection : IRobotCollection
     {
         [DispId(1)]

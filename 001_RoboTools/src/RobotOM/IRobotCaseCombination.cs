@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace RobotOM
 {
-    [ComImport, Guid("2D556A43-CD92-11D2-986B-0080C86BE4DF"), TypeIdentifier]
+    [ComImport, Guid("2D556A43-CD92-11D2-986B-0080C86BE4DF")]
     public interface IRobotCaseCombination : IRobotCase
     {
         /// <summary>

@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace RobotOM
 {
-    [ComImport, TypeIdentifier, Guid("93ED3020-A634-11D2-9840-0080C86BE4DF")]
+    [ComImport, Guid("93ED3020-A634-11D2-9840-0080C86BE4DF")]
     public interface IRobotCollection
     {
         [DispId(1)]

@@ -2,7 +2,6 @@ using System.Runtime.InteropServices;
 
 namespace RobotOM
 {
-    [TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotComponentType")]
     public enum IRobotComponentType
     {
         /// <summary>

@@ -2,11 +2,11 @@ using System.Runtime.InteropServices;
 
 namespace RobotOM
 {
-    [ComImport, Guid("3E306736-C804-11D3-B7B9-0050DA76755E"), TypeIdentifier]
+    [ComImport, Guid("3E306736-C804-11D3-B7B9-0050DA76755E")]
     public interface IRobotGeoContour : IRobotGeoObject
     {
         /// <summary>
-        /// Call this before adding segments, so the contour starts from an empty state.
+        /// The callers call this once the segments are added; the segments stay.
         /// </summary>
         [DispId(1610743809)]
         void Initialize();
@@ -25,7 +25,7 @@ namespace RobotOM
         void Add([In][MarshalAs(UnmanagedType.Interface)] RobotGeoSegment segment);
     }
 
-    [ComImport, Guid("3E306734-C804-11D3-B7B9-0050DA76755E"), TypeIdentifier]
+    [ComImport, Guid("3E306734-C804-11D3-B7B9-0050DA76755E")]
     public interface IRobotGeoObject
     {
         IRobotGeoObjectType Type

@@ -7,7 +7,6 @@ namespace RobotOM
     /// Values are fixed by the COM type library and are not contiguous, so never renumber or fill
     /// the gaps.
     /// </summary>
-    [System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotGeoObjectType")]
     public enum IRobotGeoObjectType
     {
         

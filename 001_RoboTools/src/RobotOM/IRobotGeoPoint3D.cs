@@ -5,11 +5,10 @@ using System.Security;
 namespace RobotOM
 {
     /// <summary>
-    /// Embedded interop type: the GUID must match the server's interface exactly or the cast from
+    /// The GUID must match the server's interface exactly or the cast from
     /// the COM object fails.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeIdentifier]
     [System.Runtime.InteropServices.Guid("5A3594B2-B23D-11D3-9975-0080C86BE4DF")]
     public interface IRobotGeoPoint3D
     {

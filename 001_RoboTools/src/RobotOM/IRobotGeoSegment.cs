@@ -9,7 +9,6 @@ namespace RobotOM
     /// member.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeIdentifier]
     [System.Runtime.InteropServices.Guid("3E306731-C804-11D3-B7B9-0050DA76755E")]
     public interface IRobotGeoSegment
     {

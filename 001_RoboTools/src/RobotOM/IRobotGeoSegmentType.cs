@@ -7,7 +7,6 @@ namespace RobotOM
     /// Values come from the COM type library; a segment of type I_GST_NONE carries no geometry
     /// kind.
     /// </summary>
-    [System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotGeoSegmentType")]
     public enum IRobotGeoSegmentType
     {
         

@@ -8,7 +8,6 @@ namespace RobotOM
     /// Read-only view of a named label; Name comes back as a BSTR string.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeIdentifier]
     [System.Runtime.InteropServices.Guid("B9E29FE1-AB0D-11D2-9845-0080C86BE4DF")]
     public interface IRobotLabel
     {

@@ -7,7 +7,6 @@ namespace RobotOM
     /// Several names share a value (SUPPORT with NODE_SUPPORT at 0, MATERIAL with BAR_MATERIAL at
     /// 8), so a switch cannot have a case for both.
     /// </summary>
-    [System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotLabelType")]
     public enum IRobotLabelType
     {
         

@@ -9,7 +9,6 @@ namespace RobotOM
     /// member.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeIdentifier]
     [System.Runtime.InteropServices.Guid("2D556A4A-CD92-11D2-986B-0080C86BE4DF")]
     public interface IRobotLoadRecord
     {

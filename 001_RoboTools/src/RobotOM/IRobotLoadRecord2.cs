@@ -10,7 +10,6 @@ namespace RobotOM
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("DDA889F0-FF33-11D3-B7E6-0050DA76755E")]
-    [System.Runtime.InteropServices.TypeIdentifier]
     public interface IRobotLoadRecord2 : IRobotLoadRecord
     {
         

@@ -9,7 +9,6 @@ namespace RobotOM
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("2D556A4B-CD92-11D2-986B-0080C86BE4DF")]
-    [System.Runtime.InteropServices.TypeIdentifier]
     public interface IRobotLoadRecordMngr
     {
         

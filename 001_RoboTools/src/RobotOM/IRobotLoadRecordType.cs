@@ -8,7 +8,6 @@ namespace RobotOM
     /// NODE_FORCE_IN_POINT with POINT_AUXILIARY at 23), so a switch over this enum cannot list both
     /// names.
     /// </summary>
-    [System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotLoadRecordType")]
     public enum IRobotLoadRecordType
     {
         

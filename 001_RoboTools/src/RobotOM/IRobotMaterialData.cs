@@ -8,7 +8,6 @@ namespace RobotOM
     /// Only the RO property is declared; its DispId has to match the server's member.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeIdentifier]
     [System.Runtime.InteropServices.Guid("5BCE6340-F7F8-11D2-98AB-0080C86BE4DF")]
     public interface IRobotMaterialData
     {

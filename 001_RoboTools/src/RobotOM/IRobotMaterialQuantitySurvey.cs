@@ -9,7 +9,6 @@ namespace RobotOM
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("6728D546-E5C1-4020-878A-C8610F67205D")]
-    [System.Runtime.InteropServices.TypeIdentifier]
     public interface IRobotMaterialQuantitySurvey
     {
         

@@ -8,7 +8,6 @@ namespace RobotOM
     /// Read-only list of names: Count gives its length and Get reads one entry.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeIdentifier]
     [System.Runtime.InteropServices.Guid("419B03C1-B850-11D3-B7AB-0050DA76755E")]
     public interface IRobotNamesArray
     {

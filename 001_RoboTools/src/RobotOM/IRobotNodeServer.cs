@@ -10,7 +10,6 @@ namespace RobotOM
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("BC4268D1-B46D-11D2-984A-0080C86BE4DF")]
-    [System.Runtime.InteropServices.TypeIdentifier]
     public interface IRobotNodeServer : IRobotDataObjectServer
     {
         

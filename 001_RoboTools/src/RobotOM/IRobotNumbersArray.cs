@@ -9,7 +9,6 @@ namespace RobotOM
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("419B03C4-B850-11D3-B7AB-0050DA76755E")]
-    [System.Runtime.InteropServices.TypeIdentifier]
     public interface IRobotNumbersArray
     {
         

@@ -9,7 +9,6 @@ namespace RobotOM
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("8BCE3160-C81D-11D3-B7B9-0050DA76755E")]
-    [System.Runtime.InteropServices.TypeIdentifier]
     public interface IRobotObjAttributes
     {
         

@@ -8,7 +8,6 @@ namespace RobotOM
     /// Inherits IRobotDataObject; its own members use DispIds from 1610809344 upward.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeIdentifier]
     [System.Runtime.InteropServices.Guid("8BCE3162-C81D-11D3-B7B9-0050DA76755E")]
     public interface IRobotObjObject : IRobotDataObject
     {

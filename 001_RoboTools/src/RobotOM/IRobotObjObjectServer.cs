@@ -8,7 +8,6 @@ namespace RobotOM
     /// Delete and DeleteMany are redeclared with `new` to keep the base DispIds.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeIdentifier]
     [System.Runtime.InteropServices.Guid("EE241050-CA62-11D3-B7BC-0050DA76755E")]
     public interface IRobotObjObjectServer : IRobotDataObjectServer
     {

@@ -6,7 +6,6 @@ namespace RobotOM
     /// <summary>
     /// Values are not contiguous (3 is absent), so do not assume a dense range.
     /// </summary>
-    [System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotObjectStructuralType")]
     public enum IRobotObjectStructuralType
     {
         

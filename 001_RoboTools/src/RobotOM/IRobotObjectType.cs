@@ -7,7 +7,6 @@ namespace RobotOM
     /// Declaration order differs from numeric order, and I_OT_OBJECT and I_OT_UNDEFINED are
     /// negative.
     /// </summary>
-    [System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotObjectType")]
     public enum IRobotObjectType
     {
         

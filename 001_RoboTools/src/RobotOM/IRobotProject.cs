@@ -8,7 +8,6 @@ namespace RobotOM
     /// Project root object that gives access to the structure, views, preferences and axis grids.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeIdentifier]
     [System.Runtime.InteropServices.Guid("6D348833-EFBF-11D1-9783-0080C86BE4DF")]
     public interface IRobotProject
     {

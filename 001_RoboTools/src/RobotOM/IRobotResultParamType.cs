@@ -7,7 +7,6 @@ namespace RobotOM
     /// Values run from 1 to 33 without gaps; each one is a key for
     /// IRobotResultQueryParams.SetParam.
     /// </summary>
-    [System.Runtime.InteropServices.TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotResultParamType")]
     public enum IRobotResultParamType
     {
         

@@ -8,7 +8,6 @@ namespace RobotOM
     /// Selection picks the objects, ResultIds picks the values, and SetParam adds any further keys.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeIdentifier]
     [System.Runtime.InteropServices.Guid("67F19EF2-BD15-4485-BA2C-2ADEDCBCDE1A")]
     public interface IRobotResultQueryParams
     {

@@ -10,7 +10,6 @@ namespace RobotOM
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("0EA557D8-86C1-4827-B0F4-84300FDF9A8F")]
-    [System.Runtime.InteropServices.TypeIdentifier]
     public interface IRobotResultRowSet
     {
         

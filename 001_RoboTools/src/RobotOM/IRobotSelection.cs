@@ -8,7 +8,6 @@ namespace RobotOM
     /// Selection of object numbers that can be built from text or added to one number at a time.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeIdentifier]
     [System.Runtime.InteropServices.Guid("B9E29FE3-AB0D-11D2-9845-0080C86BE4DF")]
     public interface IRobotSelection
     {

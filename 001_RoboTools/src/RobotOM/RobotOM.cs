@@ -5,13 +5,12 @@ namespace RobotOM {
 	
 	
 	/// <summary>
-	/// This is an embedded interop type. It is matched to the application's interface by this GUID,
+	/// This interface is matched to the application's interface by this GUID,
 	/// so the GUID and every DispId must stay as the type library defines them.
 	/// </summary>
 	[ComImport()]
 	[Guid("2D556A42-CD92-11D2-986B-0080C86BE4DF")]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[TypeIdentifier()]
 	public interface IRobotSimpleCase : IRobotCase {
 		
 		// Id
@@ -50,7 +49,6 @@ namespace RobotOM {
 	[ComImport()]
 	[Guid("28862C54-A723-45E0-AAB7-C97876FBD619")]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[TypeIdentifier()]
 	public interface IRobotStructuralAxisGrid {
 		
 		// Label
@@ -74,7 +72,6 @@ namespace RobotOM {
     [ComImport()]
     [Guid("85FFB964-BA73-43A9-9063-47318C0CC06B")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
     public interface IRobotStructuralAxisGridCartesian : IRobotStructuralAxisGrid {
         
         // Sequence représentant la grille selon l'axe X
@@ -103,7 +100,6 @@ namespace RobotOM {
 	[ComImport()]
 	[Guid("F2893C2A-7E5E-4DAF-A9AA-766A907D99DA")]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[TypeIdentifier()]
 	public interface IRobotStructuralAxisGridMngr {
 		
 		// Nombre d'éléments dans la collection
@@ -126,7 +122,6 @@ namespace RobotOM {
     [ComImport()]
     [Guid("064F321D-11E5-4EFA-985A-D30BF84480E9")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
     public interface IRobotStructuralAxisSequenceList {
         
         // Nombre d'axes
@@ -187,7 +182,6 @@ namespace RobotOM {
 	[ComImport()]
 	[Guid("2502E052-2B28-11D4-B80B-0050DA76755E")]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[TypeIdentifier()]
 	public interface IRobotThicknessData {
 		
 		// Type thickness
@@ -223,7 +217,6 @@ namespace RobotOM {
 	[ComImport()]
 	[Guid("21C4B122-2B3C-11D4-B80B-0050DA76755E")]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[TypeIdentifier()]
 	public interface IRobotThicknessHomoData {
 		
 		// thickness constant
@@ -239,7 +232,6 @@ namespace RobotOM {
 	[ComImport()]
 	[Guid("AD8D51E4-2CA8-11D4-B80E-0050DA76755E")]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[TypeIdentifier()]
 	public interface IRobotThicknessOrthoData {
 		
 		// thickness in Z
@@ -253,10 +245,8 @@ namespace RobotOM {
 	}
 	
 	/// <summary>
-	/// An embedded enum is matched by this scope GUID and full name. Its numeric values are passed
-	/// to the application as is, so they must not be renumbered.
+	/// Its numeric values are passed to the application as is, so they must not be renumbered.
 	/// </summary>
-	[TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotThicknessType")]
 	public enum IRobotThicknessType : int {
 		
 		// Homogeneous
@@ -269,7 +259,6 @@ namespace RobotOM {
 	[ComImport()]
 	[Guid("7E151B9A-FFB8-40AE-9A09-20EFDC3D0596")]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[TypeIdentifier()]
 	public interface IRobotUnitMngr {
 		
 		/// <summary>
@@ -286,7 +275,6 @@ namespace RobotOM {
 	/// The values start at 1 and there is no zero member. A default(IRobotUnitType) therefore names
 	/// no unit kind.
 	/// </summary>
-	[TypeIdentifier("f3a37bd0-aa2d-11d2-9844-0080c86be4df", "RobotOM.IRobotUnitType")]
 	public enum IRobotUnitType : int {
 		
 		// Structure dimension
@@ -344,7 +332,6 @@ namespace RobotOM {
     [ComImport()]
     [Guid("0478BD22-063F-11D4-B7EE-0050DA76755E")]
     [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    [TypeIdentifier()]
     public interface IRobotWindow {
         
         // ACTIVATE
@@ -355,7 +342,6 @@ namespace RobotOM {
 	[ComImport()]
 	[Guid("95582DE3-004C-11D2-9795-0080C86BE4DF")]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[TypeIdentifier()]
 	public interface IRobotViewMngr {
 		
 		[DispId(0x60020002)]

@@ -6,94 +6,94 @@ namespace RobotOM
     // its default interface. The creatable ones name the Robot host stand-in class
     // (stubs/RobotHost) as CoClass, so `new` on them gives a stand-in object; the link's own start
     // by CLSID (RobotLink.Connect) still reaches the real application.
-    [ComImport, TypeIdentifier, Guid("F787078F-CDE5-11D1-8FF1-00A02447BAAE")]
+    [ComImport, Guid("F787078F-CDE5-11D1-8FF1-00A02447BAAE"), CoClass(typeof(RobotHost.RobotApplicationClass))]
     public interface RobotApplication : IRobotApplication { }
 
-    [ComImport, TypeIdentifier, Guid("6D348833-EFBF-11D1-9783-0080C86BE4DF")]
+    [ComImport, Guid("6D348833-EFBF-11D1-9783-0080C86BE4DF")]
     public interface RobotProject : IRobotProject { }
 
-    [ComImport, TypeIdentifier, Guid("0478BD22-063F-11D4-B7EE-0050DA76755E")]
+    [ComImport, Guid("0478BD22-063F-11D4-B7EE-0050DA76755E")]
     public interface RobotWindow : IRobotWindow { }
 
-    [ComImport, TypeIdentifier, Guid("95582DE3-004C-11D2-9795-0080C86BE4DF")]
+    [ComImport, Guid("95582DE3-004C-11D2-9795-0080C86BE4DF")]
     public interface RobotViewMngr : IRobotViewMngr { }
 
-    [ComImport, TypeIdentifier, Guid("BC4268D0-B46D-11D2-984A-0080C86BE4DF")]
+    [ComImport, Guid("BC4268D0-B46D-11D2-984A-0080C86BE4DF")]
     public interface RobotNode : IRobotNode { }
 
-    [ComImport, TypeIdentifier, Guid("BC4268D1-B46D-11D2-984A-0080C86BE4DF")]
+    [ComImport, Guid("BC4268D1-B46D-11D2-984A-0080C86BE4DF")]
     public interface RobotNodeServer : IRobotNodeServer { }
 
-    [ComImport, TypeIdentifier, Guid("B9E29FE3-AB0D-11D2-9845-0080C86BE4DF")]
+    [ComImport, Guid("B9E29FE3-AB0D-11D2-9845-0080C86BE4DF")]
     public interface RobotSelection : IRobotSelection { }
 
-    [ComImport, TypeIdentifier, Guid("2D556A42-CD92-11D2-986B-0080C86BE4DF")]
+    [ComImport, Guid("2D556A42-CD92-11D2-986B-0080C86BE4DF")]
     public interface RobotSimpleCase : IRobotSimpleCase { }
 
-    [ComImport, TypeIdentifier, Guid("2D556A44-CD92-11D2-986B-0080C86BE4DF")]
+    [ComImport, Guid("2D556A44-CD92-11D2-986B-0080C86BE4DF")]
     public interface RobotCaseCollection : IRobotCaseCollection { }
 
-    [ComImport, TypeIdentifier, Guid("2D556A4B-CD92-11D2-986B-0080C86BE4DF")]
+    [ComImport, Guid("2D556A4B-CD92-11D2-986B-0080C86BE4DF")]
     public interface RobotLoadRecordMngr : IRobotLoadRecordMngr { }
 
     // Records.Create's result is used both as RobotLoadRecord and as IRobotLoadRecord2 (SetValue).
-    [ComImport, TypeIdentifier, Guid("2D556A4A-CD92-11D2-986B-0080C86BE4DF")]
+    [ComImport, Guid("2D556A4A-CD92-11D2-986B-0080C86BE4DF")]
     public interface RobotLoadRecord : IRobotLoadRecord2 { }
 
-    [ComImport, TypeIdentifier, Guid("8BCE3162-C81D-11D3-B7B9-0050DA76755E")]
+    [ComImport, Guid("8BCE3162-C81D-11D3-B7B9-0050DA76755E")]
     public interface RobotObjObject : IRobotObjObject { }
 
-    [ComImport, TypeIdentifier, Guid("3E306734-C804-11D3-B7B9-0050DA76755E")]
+    [ComImport, Guid("3E306734-C804-11D3-B7B9-0050DA76755E")]
     public interface RobotGeoObject : IRobotGeoObject { }
 
-    [ComImport, TypeIdentifier, Guid("3E306736-C804-11D3-B7B9-0050DA76755E")]
+    [ComImport, Guid("3E306736-C804-11D3-B7B9-0050DA76755E"), CoClass(typeof(RobotHost.RobotGeoContourClass))]
     public interface RobotGeoContour : IRobotGeoContour { }
 
-    [ComImport, TypeIdentifier, Guid("3E306731-C804-11D3-B7B9-0050DA76755E")]
+    [ComImport, Guid("3E306731-C804-11D3-B7B9-0050DA76755E")]
     public interface RobotGeoSegment : IRobotGeoSegment { }
 
-    [ComImport, TypeIdentifier, Guid("5A3594B2-B23D-11D3-9975-0080C86BE4DF")]
+    [ComImport, Guid("5A3594B2-B23D-11D3-9975-0080C86BE4DF"), CoClass(typeof(RobotHost.RobotGeoPoint3DClass))]
     public interface RobotGeoPoint3D : IRobotGeoPoint3D { }
 
-    [ComImport, TypeIdentifier, Guid("5BCE6340-F7F8-11D2-98AB-0080C86BE4DF")]
+    [ComImport, Guid("5BCE6340-F7F8-11D2-98AB-0080C86BE4DF")]
     public interface RobotMaterialData : IRobotMaterialData { }
 
-    [ComImport, TypeIdentifier, Guid("6728D546-E5C1-4020-878A-C8610F67205D")]
+    [ComImport, Guid("6728D546-E5C1-4020-878A-C8610F67205D")]
     public interface RobotMaterialQuantitySurvey : IRobotMaterialQuantitySurvey { }
 
-    [ComImport, TypeIdentifier, Guid("2502E052-2B28-11D4-B80B-0050DA76755E")]
+    [ComImport, Guid("2502E052-2B28-11D4-B80B-0050DA76755E")]
     public interface RobotThicknessData : IRobotThicknessData { }
 
-    [ComImport, TypeIdentifier, Guid("21C4B122-2B3C-11D4-B80B-0050DA76755E")]
+    [ComImport, Guid("21C4B122-2B3C-11D4-B80B-0050DA76755E")]
     public interface RobotThicknessHomoData : IRobotThicknessHomoData { }
 
-    [ComImport, TypeIdentifier, Guid("AD8D51E4-2CA8-11D4-B80E-0050DA76755E")]
+    [ComImport, Guid("AD8D51E4-2CA8-11D4-B80E-0050DA76755E")]
     public interface RobotThicknessOrthoData : IRobotThicknessOrthoData { }
 
-    [ComImport, TypeIdentifier, Guid("F2893C2A-7E5E-4DAF-A9AA-766A907D99DA")]
+    [ComImport, Guid("F2893C2A-7E5E-4DAF-A9AA-766A907D99DA")]
     public interface RobotStructuralAxisGridMngr : IRobotStructuralAxisGridMngr { }
 
-    [ComImport, TypeIdentifier, Guid("064F321D-11E5-4EFA-985A-D30BF84480E9")]
+    [ComImport, Guid("064F321D-11E5-4EFA-985A-D30BF84480E9")]
     public interface RobotStructuralAxisSequenceList : IRobotStructuralAxisSequenceList { }
 
     // The interfaces below have no GUID in this repository, so they are declared as plain
     // interfaces with only the members the program calls. The three creatable ones need a GUID
     // for `new`; theirs is local to this declaration, not the application's.
-    [ComImport, Guid("7C3E1F60-5B2A-4D8E-9A41-2F6B8C0D1E01")]
+    [ComImport, Guid("46687B83-8AB9-4428-B48D-AC9218724A7D"), CoClass(typeof(RobotHost.RobotPointsArrayClass))]
     public interface RobotPointsArray
     {
         void SetSize(int size);
         void Set(int idx, double x, double y, double z);
     }
 
-    [ComImport, Guid("7C3E1F60-5B2A-4D8E-9A41-2F6B8C0D1E02")]
+    [ComImport, Guid("29A297E9-5FCA-40A2-9436-284627669A11"), CoClass(typeof(RobotHost.RobotGeoSegmentLineClass))]
     public interface RobotGeoSegmentLine : RobotGeoSegment { }
 
-    [ComImport, Guid("7C3E1F60-5B2A-4D8E-9A41-2F6B8C0D1E03")]
+    [ComImport, Guid("59864388-40AB-459D-A9BE-0EDD35A3CBD2"), CoClass(typeof(RobotHost.RobotGeoSegmentArcClass))]
     public interface RobotGeoSegmentArc : RobotGeoSegment
     {
         RobotGeoPoint3D P2 { get; }
-        void Set(RobotGeoPoint3D p2, RobotGeoPoint3D p3);
+        void Set(RobotGeoPoint3D _pt1, RobotGeoPoint3D _pt2);
     }
 
     public interface IRobotDataObject { }

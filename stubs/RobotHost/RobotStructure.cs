@@ -1,0 +1,261 @@
+// Robot host stand-in: a plain in-memory model in place of the Robot application that the
+// program reaches over COM through RobotOM. This file: the structure with its nodes, bars,
+// objects (panels and geometry), cases and load records, labels, selections and bar results.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using RobotOM;
+
+namespace RobotHost
+{
+    public class RobotStructureClass : RobotStructure, RobotSelectionFactory, IRobotStructureQuantitySurvey
+    {
+        readonly Dictionary<IRobotObjectType, RobotSelection> current = new Dictionary<IRobotObjectType, RobotSelection>();
+
+        public RobotStructureClass()
+        {
+            var labels = new RobotLabelServerClass();
+            Labels = labels;
+            Bars = new RobotBarServerClass { LabelServer = labels };
+            Objects = new RobotObjServerClass { LabelServer = labels };
+        }
+
+        public RobotNodeServer Nodes { get; } = new RobotNodeServerClass();
+        public IRobotBarServer Bars { get; }
+        public IRobotObjObjectServer Objects { get; }
+        public IRobotCaseServer Cases { get; } = new RobotCaseServerClass();
+        public RobotSelectionFactory Selections => this;
+        public IRobotLabelServer Labels { get; }
+        public IRobotResultServer Results { get; } = new RobotResultsClass();
+        public IRobotStructureQuantitySurvey QuantitySurvey => this;
+
+        // The materials of the survey are the defined material labels.
+        public RobotMaterialQuantitySurvey Materials => (RobotNamesClass)Labels.GetAvailableNames(IRobotLabelType.I_LT_BAR_MATERIAL);
+
+        // The current (user's) selection of a kind; it is live, AddText on it selects more.
+        public RobotSelection Get(IRobotObjectType type) => current.TryGetValue(type, out var s) ? s : current[type] = new RobotSelectionClass();
+
+        public RobotSelection Create(IRobotObjectType type) => new RobotSelectionClass();
+
+        // Panels are the meshed objects, geometry the others.
+        public RobotSelection CreateFull(IRobotObjectType type)
+        {
+            var objects = ((RobotObjServerClass)Objects).Items;
+            IEnumerable<int> all = type == IRobotObjectType.I_OT_NODE ? ((RobotNodeServerClass)Nodes).Items.Keys
+                : type == IRobotObjectType.I_OT_BAR ? ((RobotBarServerClass)Bars).Items.Keys
+                : type == IRobotObjectType.I_OT_CASE ? ((RobotCaseServerClass)Cases).Items.Keys
+                : objects.Keys.Where(n => type == IRobotObjectType.I_OT_OBJECT
+                    || type == (objects[n].Meshed == 1 ? IRobotObjectType.I_OT_PANEL : IRobotObjectType.I_OT_GEOMETRY));
+            var selection = new RobotSelectionClass();
+            foreach (int n in all) selection.AddOne(n);
+            return selection;
+        }
+    }
+
+    // Items by number; collections come back in number order; FreeNumber is the next unused number.
+    public class RobotServerBase<T> where T : class
+    {
+        public readonly SortedDictionary<int, T> Items = new SortedDictionary<int, T>();
+        public int FreeNumber => Items.Count == 0 ? 1 : Items.Keys.Max() + 1;
+        public int Count => Items.Count;
+        protected T Find(int num) => Items.TryGetValue(num, out T item) ? item : null;
+        protected RobotCollectionClass Many(RobotSelection sel) => new RobotCollectionClass(Items.Where(kv => sel.Contains(kv.Key)).Select(kv => (object)kv.Value));
+        protected RobotCollectionClass All() => new RobotCollectionClass(Items.Values);
+        public void Delete(int num) => Items.Remove(num);
+        public void DeleteMany(RobotSelection sel) { foreach (int num in Items.Keys.Where(sel.Contains).ToList()) Items.Remove(num); }
+    }
+
+    public class RobotDataServer<T> : RobotServerBase<T>, IRobotDataObjectServer where T : class, IRobotDataObject
+    {
+        internal RobotLabelServerClass LabelServer;
+        public IRobotDataObject Get(int num) => Find(num);
+        public IRobotCollection GetMany(RobotSelection sel) => Many(sel);
+        public IRobotCollection GetAll() => All();
+    }
+
+    public class RobotNodeServerClass : RobotDataServer<RobotNodeClass>, RobotNodeServer
+    {
+        public void Create(int num, double x, double y, double z) => Items[num] = new RobotNodeClass { Number = num, X = x, Y = y, Z = z };
+    }
+
+    public class RobotNodeClass : RobotNode
+    {
+        public int Number { get; set; }
+        public double X { get; set; }
+        public double Y { get; set; }
+        public double Z { get; set; }
+    }
+
+    public class RobotBarServerClass : RobotDataServer<RobotBarClass>, IRobotBarServer
+    {
+        public void Create(int num, int start_node, int end_node) => Items[num] = new RobotBarClass { StartNode = start_node, EndNode = end_node, LabelServer = LabelServer };
+
+        public void SetLabel(RobotSelection sel, IRobotLabelType type, string name)
+        {
+            foreach (var bar in Items) if (sel.Contains(bar.Key)) bar.Value.SetLabel(type, name);
+        }
+    }
+
+    // Labels refer to labels defined in the label server; an undefined name leaves no label.
+    public class RobotLabelled
+    {
+        internal RobotLabelServerClass LabelServer;
+        readonly Dictionary<IRobotLabelType, IRobotLabel> labels = new Dictionary<IRobotLabelType, IRobotLabel>();
+        public void SetLabel(IRobotLabelType type, string name) => labels[type] = LabelServer.Get(type, name);
+        public IRobotLabel GetLabel(IRobotLabelType type) => labels.TryGetValue(type, out var label) ? label : null;
+    }
+
+    public class RobotBarClass : RobotLabelled, IRobotBar
+    {
+        public int StartNode { get; set; }
+        public int EndNode { get; set; }
+        public void GetLocalMtx(out double m00, out double m01, out double m02, out double m10, out double m11, out double m12, out double m20, out double m21, out double m22) => throw new NotSupportedException();
+    }
+
+    public class RobotObjServerClass : RobotDataServer<RobotObjObjectClass>, IRobotObjObjectServer
+    {
+        public RobotObjObject Create(int num) => Items[num] = new RobotObjObjectClass { Number = num, LabelServer = LabelServer };
+        public void CreatePolyline(int num, RobotPointsArray points) => Create(num, points, IRobotGeoObjectType.I_GOT_POLYLINE);
+        public void CreateContour(int num, RobotPointsArray points) => Create(num, points, IRobotGeoObjectType.I_GOT_CONTOUR);
+
+        void Create(int num, RobotPointsArray points, IRobotGeoObjectType type)
+        {
+            var geometry = new RobotGeoContourClass { Type = type };
+            foreach (var p in ((RobotPointsArrayClass)points).Points)
+            {
+                var start = new RobotGeoPoint3DClass();
+                start.Set(p.X, p.Y, p.Z);
+                geometry.Add(new RobotGeoSegmentLineClass { P1 = start });
+            }
+            Create(num).Main.Geometry = geometry;
+        }
+    }
+
+    // The object is its own main part and attributes; its geometry is live, so Initialize and
+    // Update have nothing left to apply.
+    public class RobotObjObjectClass : RobotLabelled, RobotObjObject, RobotObjPartMain, IRobotObjAttributes
+    {
+        public int Number { get; set; }
+        public RobotObjPartMain Main => this;
+        public void Initialize() { }
+        public void Update() { }
+        public string FiniteElems => throw new NotSupportedException();
+        public IRobotObjectStructuralType StructuralType { get; set; }
+        public RobotGeoObject Geometry { get; set; } = new RobotGeoContourClass();
+        public RobotGeoObject GetGeometry() => Geometry;
+        public IRobotObjAttributes Attribs => this;
+        public int Meshed { get; set; }
+        public int DirZ { get; set; }
+        public void SetDirX(IRobotObjLocalXDirDefinitionType def_type, double x, double y, double z) => throw new NotSupportedException();
+        public IRobotObjLocalXDirDefinitionType GetDirX(out double x, out double y, out double z) => throw new NotSupportedException();
+
+        public RobotGeoPoint3DCollection DefPoints => new RobotCollectionClass(Geometry is RobotGeoCircle circle
+            ? new List<object> { circle.P1, circle.P2, circle.P3 }
+            : ((RobotGeoContourClass)Geometry).Segs.ConvertAll(s => (object)((IRobotGeoSegment)s).P1));
+    }
+
+    public class RobotCaseServerClass : RobotServerBase<IRobotCase>, IRobotCaseServer
+    {
+        public RobotSimpleCase CreateSimple(int num, string name, IRobotCaseNature nature, IRobotCaseAnalizeType analize)
+        {
+            var simple = new RobotSimpleCaseClass { Number = num, Name = name };
+            Items[num] = simple;
+            return simple;
+        }
+
+        public IRobotCaseCombination CreateCombination(int num, string name)
+        {
+            var combination = new RobotCombinationClass { Number = num, Name = name };
+            Items[num] = combination;
+            return combination;
+        }
+
+        public IRobotCase Get(int num) => Find(num);
+        public RobotCaseCollection GetMany(RobotSelection case_sel) => Many(case_sel);
+        public RobotCaseCollection GetAll() => All();
+    }
+
+    public class RobotCombinationClass : IRobotCaseCombination
+    {
+        public int Number { get; set; }
+        public string Name { get; set; }
+        public IRobotCaseType Type => IRobotCaseType.I_CT_COMBINATION;
+    }
+
+    // A simple case is its own record manager; records are 1-based.
+    public class RobotSimpleCaseClass : RobotSimpleCase, RobotLoadRecordMngr
+    {
+        readonly List<IRobotLoadRecord> records = new List<IRobotLoadRecord>();
+        public int Number { get; set; }
+        public string Name { get; set; }
+        public IRobotCaseType Type => IRobotCaseType.I_CT_SIMPLE;
+        public RobotLoadRecordMngr Records => this;
+        public int Count => records.Count;
+        public IRobotLoadRecord Get(int record_index) => records[record_index - 1];
+
+        public IRobotLoadRecord Create(IRobotLoadRecordType type)
+        {
+            var record = new RobotLoadRecordClass { Type = type };
+            records.Add(record);
+            return record;
+        }
+    }
+
+    public class RobotLoadRecordClass : RobotLoadRecord
+    {
+        public readonly Dictionary<short, double> Values = new Dictionary<short, double>();
+        public IRobotLoadRecordType Type { get; set; }
+        public RobotSelection Objects { get; } = new RobotSelectionClass();
+        public void SetValue(short val_id, double val) => Values[val_id] = val;
+        public double GetValue(short val_id) => Values.TryGetValue(val_id, out double val) ? val : 0.0;
+    }
+
+    // A test defines labels with Create and fills their Data.
+    public class RobotLabelServerClass : IRobotLabelServer
+    {
+        public readonly List<RobotLabelClass> All = new List<RobotLabelClass>();
+        public IRobotNamesArray GetAvailableNames(IRobotLabelType type) => new RobotNamesClass(All.Where(l => l.Type == type).Select(l => l.Name));
+        public IRobotLabel Get(IRobotLabelType type, string name) => All.Find(l => l.Type == type && l.Name == name);
+
+        public RobotLabelClass Create(IRobotLabelType type, string name)
+        {
+            All.RemoveAll(l => l.Type == type && l.Name == name);
+            var label = new RobotLabelClass { Type = type, Name = name };
+            label.Data = type == IRobotLabelType.I_LT_PANEL_THICKNESS ? new RobotThicknessClass()
+                : type == IRobotLabelType.I_LT_BAR_MATERIAL ? new RobotMaterialClass() : null;
+            All.Add(label);
+            return label;
+        }
+    }
+
+    public class RobotLabelClass : IRobotLabel
+    {
+        public IRobotLabelType Type;
+        public string Name { get; set; }
+        public object Data { get; set; }
+    }
+
+    // Thickness label data; the homogeneous or orthotropic part is the same object.
+    public class RobotThicknessClass : RobotThicknessData, RobotThicknessHomoData, RobotThicknessOrthoData
+    {
+        public IRobotThicknessType ThicknessType { get; set; }
+        public object Data => this;
+        public string MaterialName { get; set; }
+        public double ThickConst { get; set; }
+        public double H { get; set; }
+    }
+
+    public class RobotMaterialClass : RobotMaterialData { public double RO { get; set; } }
+
+    // Bar force results: a test stores them with Set; asking for one not stored throws.
+    public class RobotResultsClass : IRobotResultServer, IRobotBarResultServer, IRobotBarForceServer
+    {
+        readonly Dictionary<(int, int, double), double> fx = new Dictionary<(int, int, double), double>();
+        public IRobotBarResultServer Bars => this;
+        public IRobotBarForceServer Forces => this;
+        public void Set(int bar, int load_case, double position, double FX) => fx[(bar, load_case, position)] = FX;
+        public IRobotBarForceData Value(int bar, int load_case, double position) => new RobotBarForceClass { FX = fx[(bar, load_case, position)] };
+    }
+
+    public class RobotBarForceClass : IRobotBarForceData { public double FX { get; set; } }
+}
