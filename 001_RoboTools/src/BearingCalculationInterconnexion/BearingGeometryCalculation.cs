@@ -3,9 +3,9 @@ using RobotOM;
 using RoboTools;
 using RoboTools.Model;
 
-namespace BearingCalculationInterconnexion
+namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 {
-    partial class BearingGeometryCalculation
+    partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
     {
         /// <summary> 墙-出现节点重合
         /// 墙-墙 出现节点重合
@@ -33,7 +33,7 @@ namespace BearingCalculationInterconnexion
                     // Only the start point P1 of each segment is tested, because in a closed
                     // contour each segment's end is the next segment's start.
                     pGeoPoint3D = robotGeoSegment.P1;
-                    if (GetDistance(pRobotNode, pGeoPoint3D) < effctiveDistance)
+                    if (FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(pRobotNode, pGeoPoint3D) < effctiveDistance)
                     {
                         pRobotNode.X = pGeoPoint3D.X;
                         pRobotNode.Y = pGeoPoint3D.Y;
@@ -83,9 +83,9 @@ namespace BearingCalculationInterconnexion
             myself.Z = robotGeoPoint3D.Z;
 
             GSurface gSurface = new GSurface(robotNode, robotNode2, myself);
-            // Any C below 0.001, negative values included, is set to exactly 0.0. This keeps a
-            // near-zero coefficient from skewing the distance and projection results.
-            if (gSurface.C < 0.001)
+            // Any C within 0.001 of zero is set to exactly 0.0. This keeps a near-zero
+            // coefficient from skewing the distance and projection results.
+            if (System.Math.Abs(gSurface.C) < 0.001)
             {
                 gSurface.C = 0.0;
             }
@@ -116,7 +116,7 @@ namespace BearingCalculationInterconnexion
                 myself2.Z = robotGeoPoint3D.Z;
 
                 GSurface gSurface2 = new GSurface(robotNode3, robotNode4, myself2);
-                if (gSurface2.C < 0.001)
+                if (System.Math.Abs(gSurface2.C) < 0.001)
                 {
                     gSurface2.C = 0.0;
                 }
@@ -131,12 +131,12 @@ namespace BearingCalculationInterconnexion
                     pointNode.X = robotGeoPoint3D2.X;
                     pointNode.Y = robotGeoPoint3D2.Y;
                     pointNode.Z = robotGeoPoint3D2.Z;
-                    double num4 = gSurface.GetDistance(pointNode);
+                    double num4 = gSurface.DlPointFromSurface(pointNode);
                     // Points whose distance to the reference plane is at or above the tolerance
                     // are left where they are.
                     if (num4 < effctiveDistance)
                     {
-                        myself3 = gSurface.GetPoint(pointNode);
+                        myself3 = gSurface.ParallelPointOnSurface(pointNode);
                         // GetPoint may return null, in which case the contour point is left
                         // unchanged.
                         if (myself3 != null)

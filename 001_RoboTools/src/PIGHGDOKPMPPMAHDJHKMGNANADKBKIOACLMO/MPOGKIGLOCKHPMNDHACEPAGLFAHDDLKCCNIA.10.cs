@@ -116,7 +116,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
                     // Only points already within tolerance of the surface height at their X,Y are
                     // moved; points farther off keep their Z, so the panel may stay partly off the
                     // surface.
-                    double z = gsurface.GetIntersect(p1.X, p1.Y);
+                    double z = gsurface.ZCoordsPointOnSurface(p1.X, p1.Y);
                     if (Math.Abs(p1.Z - z) < tolerance)
                     {
                         robotGeoSegment.P1.Set(p1.X, p1.Y, z);

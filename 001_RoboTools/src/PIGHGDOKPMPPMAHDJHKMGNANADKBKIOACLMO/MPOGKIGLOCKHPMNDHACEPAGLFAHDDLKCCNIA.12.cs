@@ -179,7 +179,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
    string label = "";
    bool flag = false;
    double position = 0d;
-   for (int index = 1; index <= sequence.Count; index++)
+   for (int index = 1; index <= sequence.AxisCount; index++)
    {
     // Axes for which GetAxis returns false are skipped.
     if (sequence.GetAxis(index, out label, out position, out flag))

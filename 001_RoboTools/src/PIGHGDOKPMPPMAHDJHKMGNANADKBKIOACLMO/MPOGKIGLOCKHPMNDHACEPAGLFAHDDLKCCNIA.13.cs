@@ -84,7 +84,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             bool flag = false;
             double position;
             double previous = sequenceList.StartPosition;
-            for (int i = 1; i <= acl(sequenceList); i++)
+            for (int i = 1; i <= GetAxisCount(sequenceList); i++)
             {
                 sequenceList.GetAxis(i, out label, out position, out flag);
                 // Exact comparison, unlike the tolerance used for nodes and contour points. A
@@ -95,14 +95,15 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
                 }
                 // Each entry holds the spacing from the previous axis after the move. The first
                 // spacing is measured from the old start position and is never replayed. Example:
-                // axes at 0, 3, 7 with 3 moved to 5 give spacings 0, 5, 2.
-                double distance = Math.Abs(position - previous);
+                // axes at 0, 3, 7 with 3 moved to 5 give spacings 0, 5, 2; moved to 8 they give
+                // 0, 8, -1, so the axis at 7 stays at 7.
+                double distance = position - previous;
                 list.Add(new axis(label, distance));
                 previous = position;
             }
             // The sequence is cleared and rebuilt from the saved distances, since each axis is
             // stored as a spacing from the one before it rather than as an absolute position.
-            acn(sequenceList);
+            ClearAxisSequence(sequenceList);
             // Uses the start value adjusted above, so moving the first axis also moves the base
             // that every later spacing is added to.
             sequenceList.StartPosition = startPosition;
@@ -115,7 +116,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             }
             // The first axis is labelled last, once the rebuilt sequence exists.
             sequenceList.SetAxisLabel(1, list[0].name);
-            acp(axisGrid);
+            SaveAxisGrid(axisGrid);
             return true;
         }
 

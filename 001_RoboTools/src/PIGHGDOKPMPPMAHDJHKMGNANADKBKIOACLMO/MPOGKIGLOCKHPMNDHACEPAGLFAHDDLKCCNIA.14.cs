@@ -46,7 +46,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             {
                 gPanel.density = density;
             }
-            gPanel.CalculateLoadLine();
+            gPanel.Calc();
 
             RobotPointsArray robotPointsArray = new RobotPointsArray();
             robotPointsArray.SetSize(2);

@@ -79,6 +79,16 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 			adh(this);
 		}
 
+		/// <summary>
+		/// The obfuscator's hooks, run by the constructor before and after the fields are set; they do
+		/// nothing.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL() { }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void adh(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA obj) { }
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object obj)
 		{
@@ -209,7 +219,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static RuntimeTypeHandle AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(int token)
 		{
-			return CGDPJFGPFALNEKJNPJPKNMCKLDHNCOCHCFNK.IGNBMHIPGKGPLIBHBLEBKMMFFPDNGOCGGEBM.e53w34m968awCm9P85taUZe(token);
+			return RuntimeTokens.TokenResolver.GetTypeHandle(token);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -106,5 +106,5 @@ using RoboTools.Model;
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SortNodesEx(object a) { ((List<GNodeEx>)a).Sort(); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void InitializeRuntime() { PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH.OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO.SLV0fFIsptsZtjvFft17(); }
+        internal static void InitializeRuntime() { RuntimeHooks.InitHooks.Touch(); }
     }

@@ -70,12 +70,12 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 		public void NAKCONKEOIALGABDILLBENIEDAKMHKJNKFJK(ref ArrayList bars, int caseNumber, double factor)
 		{
 			IRobotCaseServer iRobotCaseServer = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases;
-			int firstNumber = iRobotCaseServer.Count;
-			// The new case number is the case count read just before creation. The count is read
-			// again after the first case exists, so the second case gets the next number. With 5
-			// existing cases, the pair is numbered 5 and 6.
+			int firstNumber = iRobotCaseServer.FreeNumber;
+			// The new case number is the free number read just before creation. It is read again
+			// after the first case exists, so the second case gets the next number. With cases 1
+			// to 5, the pair is numbered 6 and 7.
 			IRobotSimpleCase firstCase = iRobotCaseServer.CreateSimple(firstNumber, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45204) + caseNumber + OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45222), RobotOM.IRobotCaseNature.I_CN_EXPLOATATION, RobotOM.IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
-			int secondNumber = iRobotCaseServer.Count;
+			int secondNumber = iRobotCaseServer.FreeNumber;
 			IRobotSimpleCase secondCase = iRobotCaseServer.CreateSimple(secondNumber, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45228) + caseNumber + OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45246), RobotOM.IRobotCaseNature.I_CN_EXPLOATATION, RobotOM.IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
 			double endPosition = 1.0;
 			double startPosition = 0.0;
@@ -111,9 +111,9 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 			HCGHGMKEOMBEMMHOANPINDJKMKFGAENKBGPL = factor;
 			KKKIHAGBDECDDGFLNCJFCEOKLIFAAIMOEJNA = caseNumber;
 			IRobotCaseServer iRobotCaseServer = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases;
-			int firstNumber = iRobotCaseServer.Count;
+			int firstNumber = iRobotCaseServer.FreeNumber;
 			MIOFOKFKHMLFDOPHHGDNDDNNNOMIFCNADKJO = iRobotCaseServer.CreateSimple(firstNumber, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45252) + caseNumber + OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45270), RobotOM.IRobotCaseNature.I_CN_EXPLOATATION, RobotOM.IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
-			int secondNumber = iRobotCaseServer.Count;
+			int secondNumber = iRobotCaseServer.FreeNumber;
 			BMIHLIEFNNPGMBCFHLENAHEJGJIODCHFAKMP = iRobotCaseServer.CreateSimple(secondNumber, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45276) + caseNumber + OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45294), RobotOM.IRobotCaseNature.I_CN_EXPLOATATION, RobotOM.IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
 		}
 

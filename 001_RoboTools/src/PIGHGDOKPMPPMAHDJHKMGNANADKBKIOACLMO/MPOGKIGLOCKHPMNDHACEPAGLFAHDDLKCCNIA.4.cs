@@ -49,11 +49,11 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
                 return false;
             }
             // Both nodes must lie within 0.01 of the panel.
-            if (GetNodeDistanceToPanel(firstNode, panelId) > tolerance)
+            if (CalcThickness(firstNode, panelId) > tolerance)
             {
                 return false;
             }
-            if (GetNodeDistanceToPanel(secondNode, panelId) > tolerance)
+            if (CalcThickness(secondNode, panelId) > tolerance)
             {
                 return false;
             }
@@ -137,7 +137,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
                         edge.BarEndNode.Z = nextPoint.Z;
                         // Only the first node is tested against the edge. The second node was only
                         // checked against the panel as a whole.
-                        if (edge.IsNodeOnBar(firstNode))
+                        if (IsNodeOnBar(edge, firstNode))
                         {
                             edgeFound = true;
                             // Sqrt of a square is the absolute difference, so these are plan
@@ -198,9 +198,9 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             List<int> newPanels = new List<int>();
             newPanels.Add(newPanelId);
             // Data is moved while the old panel still exists. It is deleted only afterwards.
-            TransferPanelData(panelId, ref newPanels);
+            AddTargetsToLoadRecordsContaining(panelId, ref newPanels);
             KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Delete(panelId);
-            UpdateViews(1);
+            RefreshView();
             return true;
         }
     }

@@ -57,8 +57,8 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 			// The plane is taken from the first, second and last outline points, which assumes
 			// they are not collinear.
 			GSurface gSurface = new GSurface(firstNode, secondNode, lastNode);
-			startNode = (SNode)ProjectNodeOnSurface(gSurface, startNode);
-			endNode = (SNode)ProjectNodeOnSurface(gSurface, endNode);
+			startNode = (SNode)ado(gSurface, startNode);
+			endNode = (SNode)ado(gSurface, endNode);
 
 			double maxZ = point.Z;
 			double minZ = point.Z;
@@ -182,10 +182,20 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 			List<int> list = new List<int>();
 			list.Add(newNumber);
 			// Data must move to the new panel before the original number is removed.
-			TransferPanelData(panelNumber, ref list);
+			AddTargetsToLoadRecordsContaining(panelNumber, ref list);
 			KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Delete(panelNumber);
-			RefreshView(1);
+			RefreshView();
 			return true;
+		}
+
+		/// <summary>
+		/// True when the node lies on the bar's line and within its ends in plan (tolerance 0.01).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool IsNodeOnBar(GBar bar, SNode node)
+		{
+			bar.CalcVector();
+			return bar.IsNodeOnBar(node) && bar.IsNodeInsideBar(node);
 		}
 	}
 }

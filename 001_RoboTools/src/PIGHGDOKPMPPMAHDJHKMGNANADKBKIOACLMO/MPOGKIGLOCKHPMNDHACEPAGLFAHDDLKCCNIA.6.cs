@@ -3,32 +3,16 @@ using System.Collections;
 using System.Windows;
 using System.Windows.Media.Media3D;
 using RoboTools;
-using RoboTools.States;
 using RoboTools.Model;
 using System.Windows.Threading;
 using System.Collections.ObjectModel;
-using RoboTools.Views.GiVisualization;
-using RoboTools.Tools;
 using System.Windows.Controls;
 using WFormControl = System.Windows.Forms.Control;
-using RoboTools.Management;
-using RoboTools.ViewModels.Tools;
-using RoboTools.Views.Report;
 using System.Xml.Serialization;
 using Microsoft.Win32;
-using RoboTools.Locating;
 using RobotOM;
-using NTComponent1;
 using Microsoft.CSharp;
-using ExcelDataReader;
-using NTGeometry;
-using UnitWrapper;
 using System.Xaml;
-using ISDConnection;
-using RTGCcs;
-using ApplicationStatesController.Integration;
-using ApplicationStatesController;
-using RoboTools.Integration;
 
 namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 {
@@ -199,7 +183,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
                 if (lCase.Type == IRobotCaseType.I_CT_SIMPLE)
                 {
                     simpleLoadCase = (IRobotSimpleCase)lCase;
-                    loadCase.ID = simpleLoadCase.Number;
+                    loadCase.Nr = simpleLoadCase.Number;
                     loadCase.Name = simpleLoadCase.Name;
                     loadCase.IsSimple = true;
                     // sgn marks the kind of case. It is false for simple cases and true for
@@ -214,7 +198,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
                     if (!addCombinations)
                         continue;
                     constantLoadCase = (IRobotCaseCombination)lCase;
-                    loadCase.ID = constantLoadCase.Number;
+                    loadCase.Nr = constantLoadCase.Number;
                     loadCase.Name = constantLoadCase.Name;
                     // IsSimple is not set here, so it keeps the LoadCase default.
                     loadCase.sgn = true;

@@ -56,11 +56,11 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
                         // way.
                         if (recordType == IRobotLoadRecordType.I_LRT_NODE_FORCE)
                         {
-                            BPICGPMCJHMGOIOGAMLOMHNIJOMBPDIEOIEH(selection.ToText(), ref recordObjects);
+                            GetNodeNumbers(selection.ToText(), ref recordObjects);
                         }
                         else
                         {
-                            JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(selection.ToText(), ref recordObjects);
+                            GetObjectNumbers(selection.ToText(), ref recordObjects);
                         }
                         // Only records whose parsed selection includes the source element get the
                         // targets; on an empty or unparsable selection the list stays empty and

@@ -44,11 +44,11 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 					// types, so the two kinds of record text are never mixed.
 					if(recordType != RobotOM.IRobotLoadRecordType.I_LRT_NODE_FORCE)
 					{
-						JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(selection.ToText(),ref numbers);
+						GetObjectNumbers(selection.ToText(),ref numbers);
 					}
 					else
 					{
-						BPICGPMCJHMGOIOGAMLOMHNIJOMBPDIEOIEH(selection.ToText(),ref numbers);
+						GetNodeNumbers(selection.ToText(),ref numbers);
 					}
 					if(!numbers.Exists(delegate(Int32 number){return number == sourceNr;}))continue;
 					// When the flag is set, only node-force records receive the targets. Otherwise

@@ -36,8 +36,8 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             D.Y = P.Y;
             D.Z = P.Z;
             GSurface result = new GSurface(A, C, D);
-            // Values of C below 0.001, negative ones included, are set to zero.
-            if(result.C < 0.001)
+            // A C within 0.001 of zero (a vertical slab) is set to zero.
+            if(Math.Abs(result.C) < 0.001)
                 result.C = 0;
             return result;
         }
@@ -50,12 +50,12 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             c21.X=C2.X;
             c21.Y=C2.Y;
             c21.Z=C2.Z;
-            double p = result.SKOGHHHJOLDDJGIEOCIMNLGDIAFCHAHPBGM(c21);
+            double p = result.DlPointFromSurface(c21);
             // The node is changed only when the surface value at it is below plateLevelZ.
             if(p < plateLevelZ)
             {
                 SNode c22 = new SNode();
-                c22 = result * c21;
+                c22 = result.ParallelPointOnSurface(c21);
                 //przepisanie
                 C2.X=c22.X;
                 C2.Y=c22.Y;
@@ -86,22 +86,22 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             P = segment.P1;
             c113.X=P.X ; c113.Y=P.Y ; c113.Z=P.Z ;
             GSurface surface = new GSurface(A, c112, c113);
-            if (surface.C < 0.001)
+            if (Math.Abs(surface.C) < 0.001)
                 surface.C = 0;
-            double p1 = result.SKOGHHHJOLDDJGIEOCIMNLGDIAFCHAHPBGM(A);
+            double p1 = result.DlPointFromSurface(A);
             SNode c114 = new SNode();
             for(int j = 1; j <= ostatni; j++)
             {
                 segment = (RobotGeoSegment)kolekcjaSegmentow.Get(j);
                 P1 = segment.P1;
                 c114.X=P1.X ; c114.Y=P1.Y ; c114.Z=P1.Z ;
-                p1 = result.SKOGHHHJOLDDJGIEOCIMNLGDIAFCHAHPBGM(c114);
+                p1 = result.DlPointFromSurface(c114);
                 // Only points below plateLevelZ are dropped onto the surface; points at or above
                 // it stay where they are.
                 if(p1 < plateLevelZ)
                 {
                     SNode szyja = new SNode();
-                    szyja = result * c114;
+                    szyja = result.ParallelPointOnSurface(c114);
                     if (szyja != null)
                         segment.P1.Set(szyja.X, szyja.Y, szyja.Z);
                 }
@@ -116,7 +116,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         public void PBKEEMDGNGKAAOOCBJBCMBPMDOOHKBIBKFOE(int a, double overZ, ref GSurface result)
         {
             RobotNode C2 = (RobotNode)DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Get(a);
-            double minZ = result.SKOGHHHJOLDDJGIEOCIMNLGDIAFCHAHPBGM(C2.X, C2.Y);
+            double minZ = result.ZCoordsPointOnSurface(C2.X, C2.Y);
                 
             // A value of -1000 from the surface is treated as having no level at this X, Y, and
             // the node is left as it is.

@@ -25,16 +25,14 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             distance = new oDL(nodeA, nodeB);
 
             strMyString[0] = "LimitConditionsGeometry ";
-            // "{1:F2}" is used as a custom numeric format string, not as a composite one, so its
-            // braces and digits are copied as literals around the value. It does not act like
-            // "F2".
-            strMyString[1] = distance.dLx.ToString("{1:F2}");
+            // Each length is written with two decimals.
+            strMyString[1] = distance.dLx.ToString("F2");
             strMyString[2] = "m, ";
-            strMyString[3] = distance.dLy.ToString("{1:F2}");
+            strMyString[3] = distance.dLy.ToString("F2");
             strMyString[4] = "m, ";
-            strMyString[5] = distance.dLz.ToString("{1:F2}");
+            strMyString[5] = distance.dLz.ToString("F2");
             strMyString[6] = "m X=";
-            strMyString[7] = distance.dL.ToString("{1:F2}");
+            strMyString[7] = distance.dL.ToString("F2");
             result = (string)aaz(strMyString);
 
             return result;
@@ -120,7 +118,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         /// <summary>
         /// The shared node list is passed to AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL before the two
         /// numbered nodes are added to it. Both SNode objects then go through adj and
-        /// FHHJJPICLJGDKAPFIKHHGDJNHHGMPKIMPMHH before any distance is read from them.
+        /// ReadNodeCoordinates before any distance is read from them.
         /// </summary>
         public Double FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(int nNumberNode1, int nNumberNode2)
         {
@@ -138,7 +136,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             adj(IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ, node1);
             adj(IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ, node2);
 
-            FHHJJPICLJGDKAPFIKHHGDJNHHGMPKIMPMHH();
+            ReadNodeCoordinates();
 
             distance = new oDL(node1, node2);
 
@@ -241,10 +239,9 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             triangle = new GTriangle();
             triangleResult = AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(triangle, sideAB, sideBC, sideAC);
 
-            // "{0:F2}" is also a custom format string, so the braces are written out as literal
-            // text.
-            strVerticalForce = perimeter.ToString("{0:F2}");
-            strHorizontalForce = triangleResult.ToString("{0:F2}");
+            // Both values are written with two decimals.
+            strVerticalForce = perimeter.ToString("F2");
+            strHorizontalForce = triangleResult.ToString("F2");
         }
     }
 }

@@ -1,31 +1,32 @@
 using RobotOM;
+using RoboTools;
 using RoboTools.Model;
 
-namespace RoboTools
+namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 {
 	/// <summary>
 	/// Summary description for FemMkContour.
 	/// </summary>
-	partial class FemMkContour
+	partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
 	{
 		public int CreatePlateContour(SNode point, double dx, double dy, string thick)
 		{
 			// create contour
-			RobotPointsArray p = (RobotPointsArray)_application.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+			RobotPointsArray p = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
 			p.SetSize(4);
 
-			// The current object count is used as the new object number, so it must be read before
-			// the contour is created.
-			int num = _structure.Objects.Count;
+			// The next free object number is used as the new object number, so it must be read
+			// before the contour is created.
+			int num = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
 			// set points coordinates
 			p.Set(1, point.X - 0.5 * dx, point.Y - 0.5 * dy, point.Z);
 			p.Set(2, point.X - 0.5 * dx, point.Y + 0.5 * dy, point.Z);
 			p.Set(3, point.X + 0.5 * dx, point.Y + 0.5 * dy, point.Z);
 			p.Set(4, point.X + 0.5 * dx, point.Y - 0.5 * dy, point.Z);
 
-			_structure.Objects.CreateContour(num, p);
+			KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(num, p);
 
-			RobotObjObject obj = (RobotObjObject)_structure.Objects.Get(num);
+			RobotObjObject obj = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(num);
 			obj.Main.Attribs.Meshed=1;
 
 			// set plate thickness
@@ -44,17 +45,17 @@ namespace RoboTools
 		/// </summary>
 		public void CreateMatchingContour(int startPlateId, int targetPlateId)
 		{
-			RobotObjObject source = (RobotObjObject)_structure.Objects.Get(startPlateId);
+			RobotObjObject source = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(startPlateId);
 			int numSourceCountour = source.Main.DefPoints.Count;
 
-			RobotObjObject target = (RobotObjObject)_structure.Objects.Get(targetPlateId);
+			RobotObjObject target = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(targetPlateId);
 			int numTargetContour = target.Main.DefPoints.Count;
 
 			RobotGeoPoint3DCollection points = (RobotGeoPoint3DCollection)source.Main.DefPoints;
 			RobotGeoPoint3DCollection targetPoints = (RobotGeoPoint3DCollection)target.Main.DefPoints;
 
 			// points collection
-			RobotPointsArray p = (RobotPointsArray)_application.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+			RobotPointsArray p = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
 			p.SetSize(numSourceCountour + numTargetContour);
 
 			// update points of source contour
@@ -80,17 +81,17 @@ namespace RoboTools
 			string name = label.Name;
 
 			// create the contour
-			int num = _structure.Objects.Count;
-			_structure.Objects.CreateContour(num, p);
+			int num = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
+			KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(num, p);
 
 			// set label of the source
-			RobotObjObject newPlate = (RobotObjObject)_structure.Objects.Get(num);
+			RobotObjObject newPlate = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(num);
 			newPlate.Main.Attribs.Meshed=1;
 			newPlate.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, name);
 			newPlate.Initialize();
 
 			// delete source
-			_structure.Objects.Delete(startPlateId);
+			KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Delete(startPlateId);
 		}
 		
 		public double CalcThickness(SNode sn, int PlId)
@@ -99,7 +100,7 @@ namespace RoboTools
 			SNode endPoint = new SNode();
 			SNode nextPoint = new SNode();
 
-			RobotObjObject ob = (RobotObjObject)_structure.Objects.Get(PlId);
+			RobotObjObject ob = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(PlId);
 			int count = ob.Main.DefPoints.Count;
 			RobotGeoPoint3DCollection points = (RobotGeoPoint3DCollection)ob.Main.DefPoints;
 
@@ -116,7 +117,7 @@ namespace RoboTools
 			nextPoint.Z = ((RobotGeoPoint3D)points.Get(count)).Z;
 			// The plane comes from the first, second and last outline points, so the plate needs
 			// at least three of them and they must not lie on one line.
-			return new GSurface(startPoint, endPoint, nextPoint).DistanceTo(sn);
+			return new GSurface(startPoint, endPoint, nextPoint).DlPointFromSurface(sn);
 		}
 	}
 }

@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 using RobotOM;
+using RoboTools;
 using RoboTools.Model;
 
-namespace RoboTools
+namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 {
-    partial class WallWayRobot
+    partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
     {
         #region Public methods
         /// <summary>
@@ -176,6 +177,31 @@ namespace RoboTools
             RobotObjObject robotObjObject = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(objectTypeNumber);
             robotObjObject.Main.Attribs.Meshed = 0;
             robotObjObject.Update();
+        }
+
+        /// <summary>
+        /// Creates a bar of section szna40 from the node up by barHeight and returns its number.
+        /// </summary>
+        private int createWindowBar(SNode node, double barWidth, double barHeight, string szna40)
+        {
+            SNode top = new SNode(node.X, node.Y, node.Z + barHeight);
+            getNode(ref top);
+            int barNumber = createBarBetweenNodes(node.nr, top.nr);
+            RobotSelection selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(IRobotObjectType.I_OT_BAR);
+            selection.AddOne(barNumber);
+            LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA.SetLabel(selection, IRobotLabelType.I_LT_BAR_SECTION, szna40);
+            return barNumber;
+        }
+
+        /// <summary>
+        /// Gives every listed bar the section of the window column bar windowColumnNr.
+        /// </summary>
+        private void createWallWindowColumn(int windowColumnNr, ref List<int> barNumbers)
+        {
+            foreach (int barNumber in barNumbers)
+            {
+                setBarLabel(windowColumnNr, barNumber);
+            }
         }
         #endregion
     }

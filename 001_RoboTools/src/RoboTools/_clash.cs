@@ -1,10 +1,11 @@
 using System;
 using System.Runtime.CompilerServices;
 using RobotOM;
+using RoboTools;
 
-namespace RoboTools
+namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 {
-	internal partial class _clash
+	internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
 	{
 		/// <summary>
 		/// Returns false without drawing when the object's definition does not have exactly four
@@ -14,7 +15,7 @@ namespace RoboTools
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool LookForClash(int locObj, double textHeight, double textTopOffset, double addSurcharge, double addClashSize, string scale, bool isHorz)
 		{
-			RobotObjObject pa2objObject = (RobotObjObject)robotStructure.Objects.Get(locObj);
+			RobotObjObject pa2objObject = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(locObj);
 			RobotGeoPoint3D topLeft = new RobotGeoPoint3D();
 			RobotGeoPoint3D topRight = new RobotGeoPoint3D();
 			RobotGeoPoint3D bottomRight = new RobotGeoPoint3D();
@@ -24,7 +25,7 @@ namespace RoboTools
 			RobotGeoPoint3D p4 = new RobotGeoPoint3D();
 			// Only four-cornered objects are handled. Any other point count returns false before
 			// the points are read.
-			int num = this.GetCount(pa2objObject.Main.DefPoints);
+			int num = aba(pa2objObject.Main.DefPoints);
 			if (num != 4)
 			{
 				return false;
@@ -37,67 +38,67 @@ namespace RoboTools
 			p4 = (RobotGeoPoint3D)punktyElementu.Get(4);
 
 			// Corner with the smallest X and the largest Y
-			if (GetX(p1) <= GetX(p2) + Eps && GetX(p1) <= GetX(p3) + Eps && GetX(p1) <= p4.X + Eps
-				&& GetY(p1) + Eps >= GetY(p2) && GetY(p1) + Eps >= GetY(p3) && GetY(p1) + Eps >= GetY(p4))
+			if (abb(p1) <= abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abb(p1) <= abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abb(p1) <= p4.X + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO
+				&& abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p2) && abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p3) && abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p4))
 			{
 				topLeft = (RobotGeoPoint3D)punktyElementu.Get(1);
 			}
-			else if (GetX(p2) <= GetX(p1) + Eps && GetX(p2) <= GetX(p3) + Eps && GetX(p2) <= GetX(p4) + Eps
-				&& p2.Y + Eps >= GetY(p1) && GetY(p2) + Eps >= GetY(p3) && GetY(p2) + Eps >= GetY(p4))
+			else if (abb(p2) <= abb(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abb(p2) <= abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abb(p2) <= abb(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO
+				&& p2.Y + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p1) && abc(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p3) && abc(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p4))
 			{
 				topLeft = (RobotGeoPoint3D)punktyElementu.Get(2);
 			}
-			else if (GetX(p3) <= GetX(p1) + Eps && GetX(p3) <= GetX(p2) + Eps && GetX(p3) <= p4.X + Eps
-				&& GetY(p3) + Eps >= GetY(p1) && GetY(p3) + Eps >= GetY(p2) && GetY(p3) + Eps >= GetY(p4))
+			else if (abb(p3) <= abb(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abb(p3) <= abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abb(p3) <= p4.X + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO
+				&& abc(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p1) && abc(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p2) && abc(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p4))
 			{
 				topLeft = (RobotGeoPoint3D)punktyElementu.Get(3);
 			}
-			else if (GetX(p4) <= GetX(p1) + Eps && GetX(p4) <= GetX(p2) + Eps && GetX(p4) <= GetX(p3) + Eps
-				&& GetY(p4) + Eps >= GetY(p1) && GetY(p4) + Eps >= GetY(p2) && GetY(p4) + Eps >= GetY(p3))
+			else if (abb(p4) <= abb(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abb(p4) <= abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abb(p4) <= abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO
+				&& abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p1) && abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p2) && abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p3))
 			{
 				topLeft = (RobotGeoPoint3D)punktyElementu.Get(4);
 			}
 
 			// Corner with the largest X and the largest Y
-			if (GetX(p1) + Eps >= GetX(p2) && GetX(p1) + Eps >= GetX(p3) && p1.X + Eps >= p4.X
-				&& GetY(p1) + Eps >= GetY(p2) && GetY(p1) + Eps >= GetY(p3) && GetY(p1) + Eps >= GetY(p4))
+			if (abb(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p2) && abb(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p3) && p1.X + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p4.X
+				&& abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p2) && abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p3) && abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p4))
 			{
 				topRight = (RobotGeoPoint3D)punktyElementu.Get(1);
 			}
-			else if (GetX(p2) + Eps >= GetX(p1) && GetX(p2) + Eps >= p3.X && GetX(p2) + Eps >= GetX(p4)
-				&& p2.Y + Eps >= GetY(p1) && p2.Y + Eps >= GetY(p3) && GetY(p2) + Eps >= p4.Y)
+			else if (abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p1) && abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p3.X && abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p4)
+				&& p2.Y + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p1) && p2.Y + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p3) && abc(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p4.Y)
 			{
 				topRight = (RobotGeoPoint3D)punktyElementu.Get(2);
 			}
-			else if (GetX(p3) + Eps >= GetX(p1) && GetX(p3) + Eps >= GetX(p2) && GetX(p3) + Eps >= GetX(p4)
-				&& GetY(p3) + Eps >= GetY(p1) && p3.Y + Eps >= GetY(p2) && GetY(p3) + Eps >= GetY(p4))
+			else if (abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p1) && abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p2) && abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p4)
+				&& abc(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p1) && p3.Y + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p2) && abc(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p4))
 			{
 				topRight = (RobotGeoPoint3D)punktyElementu.Get(3);
 			}
-			else if (GetX(p4) + Eps >= p1.X && GetX(p4) + Eps >= GetX(p2) && GetX(p4) + Eps >= GetX(p3)
-				&& GetY(p4) + Eps >= p1.Y && GetY(p4) + Eps >= GetY(p2) && GetY(p4) + Eps >= p3.Y)
+			else if (abb(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p1.X && abb(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p2) && abb(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p3)
+				&& abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p1.Y && abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p2) && abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p3.Y)
 			{
 				topRight = (RobotGeoPoint3D)punktyElementu.Get(4);
 			}
 
 			// Corner with the largest X and the smallest Y
-			if (p1.X + Eps >= p2.X && GetX(p1) + Eps >= GetX(p3) && GetX(p1) + Eps >= GetX(p4)
-				&& GetY(p1) <= GetY(p2) + Eps && GetY(p1) <= GetY(p3) + Eps && GetY(p1) <= GetY(p4) + Eps)
+			if (p1.X + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p2.X && abb(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p3) && abb(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p4)
+				&& abc(p1) <= abc(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abc(p1) <= abc(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abc(p1) <= abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
 			{
 				bottomRight = (RobotGeoPoint3D)punktyElementu.Get(1);
 			}
-			else if (GetX(p2) + Eps >= GetX(p1) && GetX(p2) + Eps >= p3.X && GetX(p2) + Eps >= GetX(p4)
-				&& GetY(p2) <= GetY(p1) + Eps && GetY(p2) <= GetY(p3) + Eps && GetY(p2) <= GetY(p4) + Eps)
+			else if (abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p1) && abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p3.X && abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p4)
+				&& abc(p2) <= abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abc(p2) <= abc(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abc(p2) <= abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
 			{
 				bottomRight = (RobotGeoPoint3D)punktyElementu.Get(2);
 			}
-			else if (GetX(p3) + Eps >= GetX(p1) && GetX(p3) + Eps >= GetX(p2) && GetX(p3) + Eps >= GetX(p4)
-				&& GetY(p3) <= GetY(p1) + Eps && GetY(p3) <= GetY(p2) + Eps && GetY(p3) <= GetY(p4) + Eps)
+			else if (abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p1) && abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p2) && abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p4)
+				&& abc(p3) <= abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abc(p3) <= abc(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abc(p3) <= abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
 			{
 				bottomRight = (RobotGeoPoint3D)punktyElementu.Get(3);
 			}
-			else if (GetX(p4) + Eps >= GetX(p1) && GetX(p4) + Eps >= p2.X && GetX(p4) + Eps >= p3.X
-				&& GetY(p4) <= GetY(p1) + Eps && GetY(p4) <= GetY(p2) + Eps && GetY(p4) <= p3.Y + Eps)
+			else if (abb(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p1) && abb(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p2.X && abb(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p3.X
+				&& abc(p4) <= abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abc(p4) <= abc(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abc(p4) <= p3.Y + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
 			{
 				bottomRight = (RobotGeoPoint3D)punktyElementu.Get(4);
 			}
@@ -108,12 +109,12 @@ namespace RoboTools
 			p2 = topRight;
 			p3 = bottomRight;
 			// Rectangle check: the two top corners must share Y and the two right corners must
-			// share X, each within Eps. A rotated or skewed quad fails here and nothing is drawn.
-			if (Math.Abs(GetY(p1) - GetY(p2)) > Eps)
+			// share X, each within HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO. A rotated or skewed quad fails here and nothing is drawn.
+			if (Math.Abs(abc(p1) - abc(p2)) > HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
 			{
 				return false;
 			}
-			if (Math.Abs(p2.X - GetX(p3)) > Eps)
+			if (Math.Abs(p2.X - abb(p3)) > HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
 			{
 				return false;
 			}
@@ -136,22 +137,22 @@ namespace RoboTools
 				if (isHorz)
 				{
 					textPoint.X = p3.X;
-					textPoint.Y = GetY(p3);
+					textPoint.Y = abc(p3);
 					// The label sits textTopOffset below the corner in Z, and the marker ends are
 					// offset in Z by textHeight or textTopOffset.
-					textPoint.Z = GetZ(p3) - textTopOffset;
-					start1.X = GetX(p3) - addClashSize;
-					start1.Y = GetY(p3) + addSurcharge;
-					start1.Z = GetZ(p1) - textTopOffset;
-					end1.X = GetX(p1) + 0.5 * width;
+					textPoint.Z = abd(p3) - textTopOffset;
+					start1.X = abb(p3) - addClashSize;
+					start1.Y = abc(p3) + addSurcharge;
+					start1.Z = abd(p1) - textTopOffset;
+					end1.X = abb(p1) + 0.5 * width;
 					end1.Y = p1.Y;
-					end1.Z = GetZ(p1) - textHeight;
-					start2.X = GetX(p1) + addClashSize;
-					start2.Y = GetY(p3) + addSurcharge;
-					start2.Z = GetZ(p1) - textTopOffset;
-					end2.X = GetX(p2) - 0.5 * width;
-					end2.Y = GetY(p1);
-					end2.Z = GetZ(p1);
+					end1.Z = abd(p1) - textHeight;
+					start2.X = abb(p1) + addClashSize;
+					start2.Y = abc(p3) + addSurcharge;
+					start2.Z = abd(p1) - textTopOffset;
+					end2.X = abb(p2) - 0.5 * width;
+					end2.Y = abc(p1);
+					end2.Z = abd(p1);
 					// In horizontal layout the size and surcharge passed to the label are negated,
 					// which reverses their direction. addSurcharge is a by-value parameter, so the
 					// caller's value stays unchanged.
@@ -160,21 +161,21 @@ namespace RoboTools
 				}
 				else
 				{
-					textPoint.X = GetX(p1);
-					textPoint.Y = GetY(p1);
-					textPoint.Z = GetZ(p1) - textTopOffset;
+					textPoint.X = abb(p1);
+					textPoint.Y = abc(p1);
+					textPoint.Z = abd(p1) - textTopOffset;
 					start1.X = p1.X + addClashSize;
-					start1.Y = GetY(p3);
-					start1.Z = GetZ(p1) - textHeight;
-					end1.X = GetX(p1) + 0.5 * width;
-					end1.Y = GetY(p1) - addSurcharge;
-					end1.Z = GetZ(p1) - textTopOffset;
-					start2.X = GetX(p1) + 0.5 * width;
-					start2.Y = GetY(p1) - addSurcharge;
+					start1.Y = abc(p3);
+					start1.Z = abd(p1) - textHeight;
+					end1.X = abb(p1) + 0.5 * width;
+					end1.Y = abc(p1) - addSurcharge;
+					end1.Z = abd(p1) - textTopOffset;
+					start2.X = abb(p1) + 0.5 * width;
+					start2.Y = abc(p1) - addSurcharge;
 					start2.Z = p1.Z - textTopOffset;
-					end2.X = GetX(p2) - addClashSize;
-					end2.Y = GetY(p3);
-					end2.Z = GetZ(p1);
+					end2.X = abb(p2) - addClashSize;
+					end2.Y = abc(p3);
+					end2.Z = abd(p1);
 				}
 				// In this branch the label takes size before surcharge. The height branch passes
 				// them in the opposite order, and its lines are drawn with _mi instead of _d.
@@ -188,20 +189,20 @@ namespace RoboTools
 			if (isHorz)
 			{
 				textPoint.X = p3.X;
-				textPoint.Y = GetY(p3);
+				textPoint.Y = abc(p3);
 				textPoint.Z = p3.Z - textTopOffset;
-				start1.X = GetX(p2) - addSurcharge;
-				start1.Y = GetY(p2) - addClashSize;
-				start1.Z = GetZ(p2) - textTopOffset;
-				end1.X = GetX(p1);
-				end1.Y = GetY(p1) - 0.5 * height;
+				start1.X = abb(p2) - addSurcharge;
+				start1.Y = abc(p2) - addClashSize;
+				start1.Z = abd(p2) - textTopOffset;
+				end1.X = abb(p1);
+				end1.Y = abc(p1) - 0.5 * height;
 				end1.Z = p2.Z - textHeight;
-				start2.X = GetX(p3) - addSurcharge;
+				start2.X = abb(p3) - addSurcharge;
 				start2.Y = p3.Y + 0.5 * height;
-				start2.Z = GetZ(p1) - textTopOffset;
-				end2.X = GetX(p1);
-				end2.Y = GetY(p3) + addClashSize;
-				end2.Z = GetZ(p1);
+				start2.Z = abd(p1) - textTopOffset;
+				end2.X = abb(p1);
+				end2.Y = abc(p3) + addClashSize;
+				end2.Z = abd(p1);
 				// The same negation happens in the height branch, so horizontal layout always
 				// hands the label negated values.
 				size = -size;
@@ -211,24 +212,55 @@ namespace RoboTools
 			{
 				textPoint.X = p1.X;
 				textPoint.Y = p1.Y;
-				textPoint.Z = GetZ(p1) - textTopOffset;
-				start1.X = GetX(p1) + addSurcharge;
-				start1.Y = GetY(p1) - addClashSize;
-				start1.Z = GetZ(p1) - textTopOffset;
-				end1.X = GetX(p2);
-				end1.Y = GetY(p2) - 0.5 * height;
+				textPoint.Z = abd(p1) - textTopOffset;
+				start1.X = abb(p1) + addSurcharge;
+				start1.Y = abc(p1) - addClashSize;
+				start1.Z = abd(p1) - textTopOffset;
+				end1.X = abb(p2);
+				end1.Y = abc(p2) - 0.5 * height;
 				end1.Z = p2.Z - textHeight;
 				start2.X = p1.X + addSurcharge;
-				start2.Y = GetY(p1) - 0.5 * height;
-				start2.Z = GetZ(p1) - textTopOffset;
-				end2.X = GetX(p3);
-				end2.Y = GetY(p3) + addClashSize;
+				start2.Y = abc(p1) - 0.5 * height;
+				start2.Z = abd(p1) - textTopOffset;
+				end2.X = abb(p3);
+				end2.Y = abc(p3) + addClashSize;
 				end2.Z = p1.Z;
 			}
 			this._text(textPoint, addSurcharge, size, scale);
 			this._mi(start1, end1, scale);
 			this._mi(start2, end2, scale);
 			return true;
+		}
+
+		/// <summary>Plan distance between two points.</summary>
+		private double distXY(RobotGeoPoint3D a, RobotGeoPoint3D b)
+		{
+			return System.Math.Sqrt((b.X - a.X) * (b.X - a.X) + (b.Y - a.Y) * (b.Y - a.Y));
+		}
+
+		/// <summary>
+		/// Draws a mark from start to end as a polyline object in the model; the scale text is not
+		/// kept there. _mi draws the same way.
+		/// </summary>
+		private void _d(SNode start, SNode end, string scale)
+		{
+			RobotPointsArray points = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+			points.SetSize(2);
+			points.Set(1, start.X, start.Y, start.Z);
+			points.Set(2, end.X, end.Y, end.Z);
+			KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreatePolyline(KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber, points);
+		}
+
+		private void _mi(SNode start, SNode end, string scale)
+		{
+			_d(start, end, scale);
+		}
+
+		/// <summary>
+		/// The label of a mark: the host model has no text object, so nothing is written.
+		/// </summary>
+		private void _text(SNode point, double first, double second, string scale)
+		{
 		}
 	}
 }

@@ -1,6 +1,8 @@
 namespace RuntimeHooks
 {
     internal partial class InitHooks {
+        /// <summary>The obfuscator's per-instance hook; it does nothing.</summary>
+        static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(InitHooks obj) { }
         /// <summary>
         /// Set nowhere in the code shown here; the static constructor leaves it at false.
         /// </summary>

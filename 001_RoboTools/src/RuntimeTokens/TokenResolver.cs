@@ -1,6 +1,8 @@
 namespace RuntimeTokens
 {
     internal partial class TokenResolver {
+        /// <summary>The obfuscator's per-instance hook; it does nothing.</summary>
+        static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(TokenResolver obj) { }
         /// <summary>
         /// Filled once by the static constructor and shared by every token lookup after it.
         /// </summary>

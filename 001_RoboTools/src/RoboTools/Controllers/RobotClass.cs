@@ -1,8 +1,8 @@
 using RoboTools.Model;
 using System.Collections.Generic;
 
-namespace RoboTools.Controllers {
-    internal partial class RobotClass
+namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO {
+    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
     {
         /// <summary>
         /// Returns false and leaves numbers unchanged when the text is empty, numbers is null or
@@ -55,7 +55,7 @@ namespace RoboTools.Controllers {
 		                for (i = 1; i <= specific.Count; i++)
 						{
                             RobotOM.RobotNode theobj = (RobotOM.RobotNode)specific.Get(i);
-							numbers.Add(acv(theobj));
+							numbers.Add(GetNodeNumber(theobj));
 						}
 						return true;
 					}
@@ -130,13 +130,13 @@ namespace RoboTools.Controllers {
             RobotOM.RobotSelection selectionMembers;
             RobotOM.RobotSelection selectionNewMembers;
 
-			if (ads(oldMember, ""))
+			if (StringNotEquals(oldMember, ""))
 			{
 				selectionMembers = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(RobotOM.IRobotObjectType.I_OT_OBJECT);
 				selectionMembers.AddText(oldMember);
 				this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.DeleteMany(selectionMembers);
 			}
-            if (ads(newMember, ""))
+            if (StringNotEquals(newMember, ""))
             {
                 // New members are picked with a bar selection, while old members use an object
                 // selection.
@@ -150,7 +150,7 @@ namespace RoboTools.Controllers {
 		{
 			string oldNode = removeNode;
 			RobotOM.RobotSelection Selectiontodelete;
-			if (ads(oldNode, ""))
+			if (StringNotEquals(oldNode, ""))
 			{
 				Selectiontodelete = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(RobotOM.IRobotObjectType.I_OT_NODE);
 

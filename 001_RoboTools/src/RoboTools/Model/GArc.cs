@@ -99,8 +99,8 @@ namespace RoboTools.Model
                                                     + s * c + e * a); 
         } 
         private void CalcRad() { 
-                GPoint2D p = new GPoint2D(p1, _center); 
-                _rad = p.Length; 
+                oDL p = new oDL(p1, _center); 
+                _rad = p.dLxy; 
         } 
     }
 }

@@ -307,27 +307,32 @@ namespace RoboTools.Model
 		/// <returns></returns>
 		public bool IsNodeOnBar(SNode nod)
 		{
-			double x = 0;
-			double y = 0;
-			double z = 0;
+			double x = double.NaN;
+			double y = double.NaN;
+			double z = double.NaN;
 			// Needs a, b, c from CalcVector or the (start, a, b, c) constructor; they stay 0 from
-			// the other constructors. A zero component leaves its ratio at 0, so the other ratios
-			// must then also be within eps of 0. Example: start (0,0,0), a=2, b=4, c=6, node
-			// (1,2,3) gives -0.5 for all three and returns true.
+			// the other constructors. A zero component gives no ratio: the node must then lie at
+			// the start's coordinate on that axis, and only the other ratios are compared.
+			// Example: start (0,0,0), a=2, b=4, c=6, node (1,2,3) gives -0.5 for all three and
+			// returns true; start (0,0,0), a=5, b=c=0, node (3,0,0) gives -0.6 alone, true.
 			if (a != 0)
 			{
 				x = (BarStartNode.X - nod.X) / a;
 			}
+			else if (Math.Abs(BarStartNode.X - nod.X) >= eps) return false;
 			if (b != 0)
 			{
 				y = (BarStartNode.Y - nod.Y) / b;
 			}
+			else if (Math.Abs(BarStartNode.Y - nod.Y) >= eps) return false;
 			if (c != 0)
 			{
 				z = (BarStartNode.Z - nod.Z) / c;
 			}
+			else if (Math.Abs(BarStartNode.Z - nod.Z) >= eps) return false;
+			double r = !double.IsNaN(x) ? x : !double.IsNaN(y) ? y : z;
 			//sprawdzam czy x, y i z są takie same 
-			if ((Math.Abs(x - y) < eps) && (Math.Abs(y - z) < eps))
+			if (!(Math.Abs(x - r) >= eps) && !(Math.Abs(y - r) >= eps) && !(Math.Abs(z - r) >= eps))
 			{
 				return true;
 			}

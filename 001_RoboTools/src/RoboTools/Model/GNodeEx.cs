@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ReadingFromRobo;
-using RoboTools.Process;
-using GeometryUtils;
 using System.Windows;
-using RoboTools.Importer;
-using BaseEditor;
 
 namespace RoboTools.Model {
     /// <summary>

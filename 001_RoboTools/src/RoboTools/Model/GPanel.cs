@@ -160,7 +160,8 @@ namespace RoboTools.Model
             // Points is treated as closed, with the last entry repeating the first, so Count - 2
             // is the last distinct corner.
             Vector3D nkn = this.Normal(this.Points[0], this.Points[1], this.Points[this.Points.Count - 2]);
-            return this.AreaOnPlane(ref this.Points, nkn);
+            // The normal's sign depends on whether corner 0 is convex, so the size is taken.
+            return Math.Abs(this.AreaOnPlane(ref this.Points, nkn));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

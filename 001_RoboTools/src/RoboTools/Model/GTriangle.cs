@@ -24,6 +24,14 @@ namespace RoboTools.Model
 
         }
 
+        /// <summary>
+        /// Angle in degrees between sides a and b (opposite c), by the law of cosines; 3,4,5 gives 90.
+        /// </summary>
+        public double VecAng(double a, double b, double c)
+        {
+            return Math.Acos((a * a + b * b - c * c) / (2 * a * b)) * 180.0 / Math.PI;
+        }
+
         public GTriangle()
         {
         }

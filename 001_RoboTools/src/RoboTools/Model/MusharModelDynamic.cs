@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-// BIMCommonUtils.dll
-using BIMCommonUtils;
 //CommunicationComponents.dll
 using CommunicationComponents;
 

@@ -1,69 +1,74 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Collections;
 using RobotOM;
 using RoboTools;
 using RoboTools.Model;
 using System.Runtime.CompilerServices;
 
-namespace RoboTools.RobotApi
+namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 {
-    partial class RobotLink
+    partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
     {
-        RobotOM.IRobotApplication robApp;
-        RobotOM.RobotStructure rs;
-        RobotOM.RobotNodeServer RobNodes;
-        RobotOM.IRobotBarServer RobBars;
-        private RobotOM.IRobotBar bar;
-        private RobotOM.IRobotLabel label;
+        internal RobotOM.IRobotApplication OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO;
+        RobotOM.RobotStructure KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB;
+        RobotOM.RobotNodeServer DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP;
+        RobotOM.IRobotBarServer LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA;
+        private RobotOM.IRobotBar HGINFHEABAMPHPPGGBLFJHHDOKLKOLEHBFJL;
+        private RobotOM.IRobotLabel LMNIEFODADCPDPFEBKCIOPDGKJLPBPKGKIHG;
         private RobotOM.RobotSelection selection;
 
-        public double Total;
-        public ArrayList Nodes;
-        private ArrayList bars;
-        public double Scale;
+        public double JCNEJMAGBCGMNOIANABNICIOEAEPKFNIJFBH;
+        public ArrayList IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ;
+        private ArrayList DCPIAFMHAELHINCOLNCPKLNJCHLIOHLLBGPO;
+        public double HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
         private bool initialized;
         private int counter;
-        private IRobotSimpleCase simpleCase;
-        private RobotOM.IRobotSimpleCase secondCase;
-        private double factor;
-        public direction Direction;
+        private IRobotSimpleCase MIOFOKFKHMLFDOPHHGDNDDNNNOMIFCNADKJO;
+        private RobotOM.IRobotSimpleCase BMIHLIEFNNPGMBCFHLENAHEJGJIODCHFAKMP;
+        private double HCGHGMKEOMBEMMHOANPINDJKMKFGAENKBGPL;
+        public direction DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH;
         public int FirstCase;
         public int SecondCase;
-        public bool Option1;
-        public bool Option2;
-        public bool Option3;
-        public bool Option4;
-        public bool Option5;
+        public bool BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN;
+        public bool HDADHECLICKAELOKAHMIKPGPPEOMABAAJNMA;
+        public bool CHHFBDLBEMNKFNKDPONMDOJLGCHEGDBDGHHJ;
+        public bool MMEKIEPJPFCIALJBIJIKPBGLNAPMOKIEKFPM;
+        public bool KJJNFMBMCDBMBNICFNJJDKCCLNHEFINEGOAP;
+        public bool CHJBFNMJAPCECBFKJNDLFPFCMBMNEAKOJNKD;
+        private int KKKIHAGBDECDDGFLNCJFCEOKLIFAAIMOEJNA;
+        private int GEFPNHAMOBMOJLLAOKNMHKAMLPMIINBJIMCF;
+        public int KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ClearData()
         {
             // Resets the collected nodes, bars and the running total together so that a new run
             // starts from zero.
-            Nodes.Clear();
-            bars.Clear();
-            Total = 0.0;
+            IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Clear();
+            DCPIAFMHAELHINCOLNCPKLNJCHLIOHLLBGPO.Clear();
+            JCNEJMAGBCGMNOIANABNICIOEAEPKFNIJFBH = 0.0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Connect()
         {
-            // Creates the Robot application COM object from its class id. Every other member works
-            // through robApp.
-            robApp = (RobotOM.RobotApplication)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("{BE696100-A718-11D1-97DE-00C04F363D01}")));
+            // Creates the Robot application COM object from its class id, unless one was handed in
+            // through OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO. Every other member works through it.
+            if (OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO == null) OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO = (RobotOM.RobotApplication)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("{BE696100-A718-11D1-97DE-00C04F363D01}")));
             // With no active project, interactive mode is switched back on and false is returned.
-            // rs, RobNodes and RobBars then stay unset, so the selection and coordinate methods
+            // The structure and the node and bar servers then stay unset, so the selection and coordinate methods
             // must only follow a true result.
-            if (robApp.Project.IsActive == 0)
+            if (OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.IsActive == 0)
             {
                 SetInteractive(1);
                 return false;
             }
-            rs = robApp.Project.Structure;
-            RobNodes = rs.Nodes;
-            RobBars = rs.Bars;
+            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure;
+            DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Nodes;
+            LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Bars;
             return true;
         }
 
@@ -76,7 +81,7 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetLengthUnit()
         {
-            IRobotUnitMngr r = robApp.Project.Preferences.Units;
+            IRobotUnitMngr r = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Preferences.Units;
             RobotUnitData unit = r.Get(RobotOM.IRobotUnitType.I_UT_STRUCTURE_DIMENSION);
             return unit.Name;
         }
@@ -84,7 +89,7 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetMassPerLengthUnit()
         {
-            IRobotUnitMngr r = robApp.Project.Preferences.Units;
+            IRobotUnitMngr r = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Preferences.Units;
 
             RobotUnitData unitMass = r.Get(RobotOM.IRobotUnitType.I_UT_MASS);
 
@@ -98,26 +103,26 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RefreshView()
         {
-            robApp.Project.ViewMngr.Refresh();
+            OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.ViewMngr.Refresh();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ShowApplication()
         {
-            robApp.Interactive = 1;
-            robApp.Window.Activate();
-            robApp.UserControl = true;
-            robApp.Visible = 1;
+            OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Interactive = 1;
+            OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Window.Activate();
+            OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.UserControl = true;
+            OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Visible = 1;
             RefreshView();
             // Drops the application reference after handing control to the user. Any later call
             // needs Connect again, or it throws on the null reference.
-            robApp = null;
+            OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO = null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetInteractive(int a)
         {
-            robApp.Interactive = a;
+            OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Interactive = a;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -125,12 +130,12 @@ namespace RoboTools.RobotApi
         {
             // Returns an empty string when no project is open, so callers can tell that case apart
             // from a described project.
-            if (robApp.Project.IsActive == 0)
+            if (OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.IsActive == 0)
             {
                 return "";
             }
-            string r = " Version " + robApp.ProgramVersion;
-            r = r + "File" + robApp.Project.FileName;
+            string r = " Version " + OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.ProgramVersion;
+            r = r + "File" + OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.FileName;
             return r;
         }
 
@@ -139,41 +144,39 @@ namespace RoboTools.RobotApi
         {
             if (selectionMode == RoboTools.Model.roboSelectionMode.kontury)
             {
-                // Contour mode joins the panel selection text and the geometry selection text
-                // before trimming, so the trimmed part covers both.
-                selection = rs.Selections.Get(IRobotObjectType.I_OT_PANEL);
+                // Contour mode joins the panel selection text and the geometry selection text,
+                // with a space between them.
+                selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(IRobotObjectType.I_OT_PANEL);
                 string geometria = selection.ToText();
-                selection = rs.Selections.Get(IRobotObjectType.I_OT_GEOMETRY);
-                geometria = geometria + selection.ToText();
+                selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(IRobotObjectType.I_OT_GEOMETRY);
+                geometria = (geometria + " " + selection.ToText()).Trim();
                 if (geometria.Length == 0)
                 {
                     return false;
                 }
-                // Drops the first character and the last two of the selection text. An empty text
-                // returns false first, but a text of one or two characters makes Substring throw.
-                wybranesufix = geometria.Substring(1, geometria.Length - 3);
+                wybranesufix = geometria;
                 return true;
             }
 
             if (selectionMode == RoboTools.Model.roboSelectionMode.wezly)
             {
-                selection = rs.Selections.Get(IRobotObjectType.I_OT_NODE);
+                selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(IRobotObjectType.I_OT_NODE);
             }
             else if (selectionMode == RoboTools.Model.roboSelectionMode.prety)
             {
-                selection = rs.Selections.Get(IRobotObjectType.I_OT_BAR);
+                selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(IRobotObjectType.I_OT_BAR);
             }
             else if (selectionMode == RoboTools.Model.roboSelectionMode.panele)
             {
-                selection = rs.Selections.Get(IRobotObjectType.I_OT_PANEL);
+                selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(IRobotObjectType.I_OT_PANEL);
             }
             else if (selectionMode == RoboTools.Model.roboSelectionMode.geometria)
             {
-                selection = rs.Selections.Get(IRobotObjectType.I_OT_GEOMETRY);
+                selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(IRobotObjectType.I_OT_GEOMETRY);
             }
             else if (selectionMode == RoboTools.Model.roboSelectionMode.obiekty)
             {
-                selection = rs.Selections.Get(IRobotObjectType.I_OT_OBJECT);
+                selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(IRobotObjectType.I_OT_OBJECT);
             }
 
             // If the mode matches none of the branches above, the selection from the previous call
@@ -183,9 +186,8 @@ namespace RoboTools.RobotApi
             {
                 return false;
             }
-            // Same trimming as the contour branch: drops the first character and the last two, so
-            // a text shorter than three characters makes Substring throw.
-            wybranesufix = objekt.Substring(1, objekt.Length - 3);
+            // The selection text ("1 2 5to8") is handed on as it is, without surrounding blanks.
+            wybranesufix = objekt.Trim();
             return true;
         }
 
@@ -194,39 +196,40 @@ namespace RoboTools.RobotApi
         {
             // Replaces any earlier nodes. Duplicate numbers in n are kept as separate entries, in
             // list order.
-            Nodes.Clear();
+            IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Clear();
             foreach (var nalt in n)
             {
                 var node = new SNode {nr = nalt};
-                Nodes.Add(node);
+                IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(node);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ReadNodeCoordinates()
         {
-            foreach (SNode node in Nodes)
+            foreach (SNode node in IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ)
             {
                 // Each node reads its own coordinates through the shared node server, which is
                 // only set once Connect has succeeded.
-                node.GetCoords(ref RobNodes);
+                node.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetFirstNodeText()
         {
-            // Requires at least one node in Nodes, otherwise the indexer throws. Only the first
+            // Requires at least one node in the node list, otherwise the indexer throws. Only the first
             // node is used.
-            SNode n = (SNode)Nodes[0];
+            SNode n = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
             string[] NURBSLINE = new string[6];
             NURBSLINE[0] = @"\V1 x1=";
-            NURBSLINE[1] = n.X.ToString(" y1=");
-            NURBSLINE[2] = " z1=";
-            NURBSLINE[3] = n.Y.ToString(" Id=");
+            NURBSLINE[1] = n.X + " y1=";
+            NURBSLINE[2] = n.Y + " z1=";
+            NURBSLINE[3] = n.Z + " Id=";
             NURBSLINE[4] = " RIDX=";
-            NURBSLINE[5] = n.Z.ToString(" Dane \r\n");
+            NURBSLINE[5] = " Dane \r\n";
             return string.Concat(NURBSLINE);
         }
+
     }
 }

@@ -1,21 +1,12 @@
 using System;
 using System.Windows.Forms;
 
-using CalcErrors;
 using RobotOM;
-using ReinfAreaCalculationItems;
-using CalcRb7;
-using AcModelData;
-using MatrixCalcs;
-using MicrosoftOffice.GraitecOffice;
-using GraitecInfo.Macros;
-using RobotCalculator;
 using CommunicationComponents;
-using CommonTypes;
 
-namespace RobotCalculator.Tools
+namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 {
-    internal partial class GeometryRounding
+    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
     {
         public void InspectObjectGeometry(int objectNumber)
         {

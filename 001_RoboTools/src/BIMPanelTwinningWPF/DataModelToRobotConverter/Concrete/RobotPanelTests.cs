@@ -1,9 +1,9 @@
 using System;
 using RobotOM;
 
-namespace BIMPanelTwinningWPF.DataModelToRobotConverter.Concrete
+namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 {
-    internal partial class RobotPanelTests
+    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
     {
         /// <summary>
         /// Crée un panneau rectangulaire dans le modele géométrique Robot,
