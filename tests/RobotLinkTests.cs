@@ -146,6 +146,9 @@ namespace RoboTools.Tests
             Assert.Equal("1 6 7", Record(1, 2).Objects.ToText());
             Assert.Equal("1", Record(2, 1).Objects.ToText());
 
+            // The copy command runs behind the licence check, which the protection stand-in refuses.
+            Assert.False(link.CheckLicence());
+
             // Only node forces while that option is set; all cases.
             link.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN = true;
             targets = new List<int> { 9 };

@@ -231,5 +231,28 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             return string.Concat(NURBSLINE);
         }
 
+        /// <summary>
+        /// True only when the protection checks out a licence for this program; the operations
+        /// behind it stop otherwise.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool CheckLicence()
+        {
+            Assembly program = Assembly.GetExecutingAssembly();
+            return RoboTools.Protection.ProtectionService.CheckOut(program.GetName().Name, program.Location);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool GiveLicence()
+        {
+            Assembly program = Assembly.GetExecutingAssembly();
+            return RoboTools.Protection.ProtectionService.CheckOut(program.GetName().Name, program.Location, true);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void WithdrawLicence()
+        {
+            RoboTools.Protection.ProtectionService.CloseProtection();
+        }
     }
 }
