@@ -48,10 +48,8 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             for (int i = 1; i <= pointNumber; i++)
             {
                 defPoint = (RobotGeoPoint3D)points.Get(i);
-                // A point lowers or raises minZ whenever it lies no more than 0.01 above the
-                // current value. For example, Z = 0, 0.008, 0.016 in that order leaves minZ at
-                // 0.016. The result therefore depends on point order.
-                if ((double)defPoint.Z <= minZ + tolerance)
+                // minZ becomes the lowest Z of all points.
+                if ((double)defPoint.Z < minZ)
                 {
                     minZ = (double)defPoint.Z;
                 }
