@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace RobotOM
 {
-    [ComImport, Guid("2D556A41-CD92-11D2-986B-0080C86BE4DF"), TypeIdentifier]
+    [ComImport, Guid("2D556A41-CD92-11D2-986B-0080C86BE4DF")]
     public interface IRobotCaseServer
     {
         /// <summary>
@@ -29,5 +29,7 @@ namespace RobotOM
 
         [DispId(1610743816)]
         int FreeNumber { get; }
+
+        int Count { get; }
     }
 }
