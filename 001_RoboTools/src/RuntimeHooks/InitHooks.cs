@@ -1,8 +1,6 @@
 namespace RuntimeHooks
 {
     internal partial class InitHooks {
-        /// <summary>The obfuscator's per-instance hook; it does nothing.</summary>
-        static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(InitHooks obj) { }
         /// <summary>
         /// Set nowhere in the code shown here; the static constructor leaves it at false.
         /// </summary>
@@ -21,8 +19,21 @@ namespace RuntimeHooks
             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this);
         }
 
+        // The obfuscator's per-instance hook; it does nothing.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a) { }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static InitHooks()
         { }
+    }
+}
+
+namespace PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH
+{
+    internal static class OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO
+    {
+        // The obfuscator's runtime set-up hook (InitializeRuntime, RunInitializer); it does nothing.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SLV0fFIsptsZtjvFft17() { }
     }
 }
