@@ -5,6 +5,9 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 {
     internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
     {
+        // The stair loads on the picked contour from the six stair dimensions (job R8) come in a later issue.
+        public bool CreateLoads(int contour, double d1, double d2, double d3, double d4, double d5, double d6) { return false; }
+
         /// <summary>
         /// a and b are opposite corners. The first edge runs along X at a's Y and Z, and the far
         /// edge sits at b's Y and Z. For example, a=(0,0,0) and b=(5,0,3) give (0,0,0), (5,0,0),

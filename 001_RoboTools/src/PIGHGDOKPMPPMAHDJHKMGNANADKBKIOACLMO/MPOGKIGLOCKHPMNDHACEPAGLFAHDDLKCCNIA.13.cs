@@ -9,6 +9,11 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 {
     internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
     {
+        // Whether an axis grid stands at the chosen index, and whether it is the cartesian kind that
+        // GetAxisPosition and MoveAxis read.
+        public bool HasSelection() { return OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO != null && GEFPNHAMOBMOJLLAOKNMHKAMLPMIINBJIMCF < OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.AxisMngr.Count; }
+        public bool IsSelectionValid { get { return OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.AxisMngr.Get(GEFPNHAMOBMOJLLAOKNMHKAMLPMIINBJIMCF + 1) is RobotOM.IRobotStructuralAxisGridCartesian; } }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double GetAxisPosition()
         {

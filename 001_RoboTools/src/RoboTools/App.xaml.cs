@@ -39,6 +39,7 @@ namespace RoboTools
 			splashScreen.Show(false, true);
 
 			mainWindow = new MainWindow();
+			mainWindow.DataContext = new ViewModel.Controller();
 			HelpOnlineHelper.InitializeHelpOnlineMenu(mainWindow.MainMenu, "RoboTools");
 			mainWindow.Show();
 
@@ -96,7 +97,9 @@ namespace RoboTools
 
 		internal void TabClear()
 		{
-			// The Controller step fills this: it clears the Controller's state of the tab left.
+			// The tab left keeps no picks for the next one; a selection change while the window is
+			// still being built has no Controller yet.
+			(mainWindow?.DataContext as ViewModel.Controller)?.ResetData();
 		}
 
 		public System.Windows.Forms.IWin32Window GetParentWindow()

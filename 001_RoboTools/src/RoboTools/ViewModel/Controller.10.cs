@@ -42,11 +42,11 @@ namespace RoboTools.ViewModel
 
                     // Node selection is read in node mode first, because the check below validates
                     // exactly this list.
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE, RoboTools.Model.roboSelectionMode.wezly);
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE, RoboTools.Model.roboSelectionMode.wezly);
 
                     // An empty or unreadable node selection stops the command here, so the job
                     // never starts without nodes.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BPICGPMCJHMGOIOGAMLOMHNIJOMBPDIEOIEH(GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
                     { //Info
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                             (
@@ -61,18 +61,18 @@ namespace RoboTools.ViewModel
                         return;
                     }
 
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GFPBADEFEAJDNJEPCNLDGLAPCAIFIKBDAFGK(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
 
                     xa(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
 
                     // Panels are read in panel mode into a separate buffer so the node list kept
                     // above is not overwritten.
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA, RoboTools.Model.roboSelectionMode.panele);
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA, RoboTools.Model.roboSelectionMode.panele);
 
                     // Only the first selected panel is used. When no panel can be read the value
                     // falls back to 0 instead of aborting, so the job runs with 0 in place of a
                     // panel.
-                    if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                    if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
                     {
                         NOIAODGOJJFNNHMEDPKABBJNCLIBAHIPJLCI = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
                     }
@@ -147,7 +147,7 @@ namespace RoboTools.ViewModel
                     // way in each branch.
                     if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN)
                     {
-                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BPICGPMCJHMGOIOGAMLOMHNIJOMBPDIEOIEH(HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
                         { //Info
                             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                                 (
@@ -191,7 +191,7 @@ namespace RoboTools.ViewModel
                         // own list, so the two lists stay separate.
                         wt(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
 
-                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BPICGPMCJHMGOIOGAMLOMHNIJOMBPDIEOIEH(PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO, ref targetItems))
+                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO, ref targetItems))
                         { //Info
                             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                                 (
@@ -210,7 +210,7 @@ namespace RoboTools.ViewModel
                     }
                     else
                     {
-                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
                         { //Info
                             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                                 (
@@ -250,7 +250,7 @@ namespace RoboTools.ViewModel
 
                         wt(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
 
-                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO, ref targetItems))
+                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO, ref targetItems))
                         { //Info
                             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                                 (
@@ -273,13 +273,13 @@ namespace RoboTools.ViewModel
                     // The flag chooses between the linked operation and applying the selected load
                     // case. The load case is looked up by the current index into the case
                     // collection, so that index must be within range when this runs.
-                    if (MONMNGMLHJOPAMBFHMMCAFKIIHBJFAHGAKMA)
+                    if (_BCopyAllLoads)
                     {
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ACCIEJBHCIFBFFMGOCOOOPFAJDJIIJBIKNPO(sourceItem, ref targetItems);
+                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AddTargetsToLoadRecordsOfSource(sourceItem, ref targetItems);
                     }
                     else
                     {
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ECOJIACEKLAMFHIMINNPFGBPLNMBKIPHELKC(sourceItem, ref targetItems, xf(EKFOKLCBNIDKKLLHAFKFODIGBOIFKNCDGOOD[KICIBMBANCDIJDOCANLOLKGGFKBHEPPCLDBO]));
+                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AddTargetsToCaseRecords(sourceItem, ref targetItems, xf(EKFOKLCBNIDKKLLHAFKFODIGBOIFKNCDGOOD[SelectedSimpleLoadsComboBoxIndex]));
                     }
 
                     // The success status is set only after the operation has returned without an

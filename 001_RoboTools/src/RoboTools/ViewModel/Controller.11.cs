@@ -33,13 +33,13 @@ namespace RoboTools.ViewModel {
                 }
 
                 // selectionMode: wezly, kontury, prety
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL, roboSelectionMode.wezly)
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL, roboSelectionMode.wezly)
                     && JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL.Length < 1)
                     hasNodes = false;
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP, roboSelectionMode.kontury)
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP, roboSelectionMode.kontury)
                     && BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP.Length < 1)
                     hasContours = false;
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref JECDMAIEDPNBJGHDAOEKBPHGKPDDOCJNMGJN, roboSelectionMode.prety)
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref JECDMAIEDPNBJGHDAOEKBPHGKPDDOCJNMGJN, roboSelectionMode.prety)
                     && JECDMAIEDPNBJGHDAOEKBPHGKPDDOCJNMGJN.Length < 1)
                     hasBars = false;
 
@@ -59,7 +59,7 @@ namespace RoboTools.ViewModel {
 
                 if (hasNodes)
                 {
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BPICGPMCJHMGOIOGAMLOMHNIJOMBPDIEOIEH(JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
                     {
                         MessageBox.Show((string)vf(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                         return;
@@ -67,13 +67,13 @@ namespace RoboTools.ViewModel {
                     // Nodes are processed in this order: the selection string is parsed into the
                     // list, then the list is passed back by ref, then the parameterless call runs;
                     // the same order is used in ProcessSelectedNodes.
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GFPBADEFEAJDNJEPCNLDGLAPCAIFIKBDAFGK(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AIOOAMIFBJDMDNDMNJCAKJMPCCGHCLIGOBOP();
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ReadNodeCoordinates();
                 }
 
                 if (hasContours)
                 {
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
                     {
                         MessageBox.Show((string)vg(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                         return;
@@ -84,8 +84,8 @@ namespace RoboTools.ViewModel {
                     if (nodeCount == 1 && PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Count == 1)
                     {
                         int loadCase = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
-                        SNode pNode = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
-                        double uy = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IplFPAAOJBPGHPHALPIJBKNPGOHGNHFIHCAP(pNode, loadCase);
+                        SNode pNode = (SNode)PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
+                        double uy = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CalcThickness(pNode, loadCase);
                         InfoNote = (string)vp() + uy.ToString("F2");
                     }
                     else if (nodeCount == 0 && PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Count == 2)
@@ -166,7 +166,7 @@ namespace RoboTools.ViewModel {
                 // When the node selection is read, the provider binding is refreshed. When reading
                 // fails but text remains, processing goes on with that text; only a failed read
                 // with an empty string stops here.
-                if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC, roboSelectionMode.wezly))
+                if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC, roboSelectionMode.wezly))
                 {
                     RaisePropertyChangedEvent("RoboToolProvider");
                 }
@@ -177,14 +177,14 @@ namespace RoboTools.ViewModel {
                     return;
                 }
 
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BPICGPMCJHMGOIOGAMLOMHNIJOMBPDIEOIEH(DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
                 {
                     MessageBox.Show((string)ve(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
 
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GFPBADEFEAJDNJEPCNLDGLAPCAIFIKBDAFGK(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AIOOAMIFBJDMDNDMNJCAKJMPCCGHCLIGOBOP();
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ReadNodeCoordinates();
 
                 // Stored values are applied only when this call succeeds; the optional second step
                 // runs only when the flag is set, and adds its own text to the status.

@@ -1,10 +1,5 @@
 using System;
 using System.Windows;
-using BIM.BIMProcessCommon;
-using CommonOperations;
-using GPCommon;
-using RCommon;
-using RCommon.RasterImages;
 using RoboTools.Languages;
 using RoboTools.Model;
 namespace RoboTools.ViewModel
@@ -33,9 +28,9 @@ namespace RoboTools.ViewModel
 
                 // A selection in object mode takes priority; node mode is tried only when the
                 // object read returns false.
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref objectSelection, roboSelectionMode.geometria))
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref objectSelection, roboSelectionMode.geometria))
                 {
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH, roboSelectionMode.wezly))
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH, roboSelectionMode.wezly))
                     {
                         // Reaching here means both the object and the node reads failed; an empty
                         // node string ends the run, otherwise only a property change is raised and
@@ -50,7 +45,7 @@ namespace RoboTools.ViewModel
                     }
                     // This parse also runs when the node read succeeded, so the node text is
                     // converted whenever no object selection was found.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BPICGPMCJHMGOIOGAMLOMHNIJOMBPDIEOIEH(GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
                     {
                         MessageBox.Show(ve(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41254), MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
@@ -73,20 +68,20 @@ namespace RoboTools.ViewModel
                 }
                 else
                 {
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GFPBADEFEAJDNJEPCNLDGLAPCAIFIKBDAFGK(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
                     xa(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
                 }
 
                 // The && means a failed panel read alone does not stop the run; it stops only when
                 // the read fails and the returned text is also empty.
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL, roboSelectionMode.panele)
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL, roboSelectionMode.panele)
                     && MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL.Length < 1)
                 {
                     MessageBox.Show(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41276), MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = vf();
                     return;
                 }
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
                 {
                     MessageBox.Show(Lang.sErPanelList, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41298), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
@@ -147,19 +142,19 @@ namespace RoboTools.ViewModel
                 {
                     // As with the panel check below, both a failed read and an empty selection
                     // string are needed before the user is told nothing is selected.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF, roboSelectionMode.wezly)
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF, roboSelectionMode.wezly)
                         && DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF.Length < 1)
                     {
                         MessageBox.Show(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41372), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = vf();
                         return;
                     }
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BPICGPMCJHMGOIOGAMLOMHNIJOMBPDIEOIEH(DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
                     {
                         MessageBox.Show(Lang.sErNodesList, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41394), MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
                     }
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GFPBADEFEAJDNJEPCNLDGLAPCAIFIKBDAFGK(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
                     xa(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
                 }
                 else
@@ -180,14 +175,14 @@ namespace RoboTools.ViewModel
                     PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(node);
                 }
 
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL, roboSelectionMode.panele)
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL, roboSelectionMode.panele)
                     && MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL.Length < 1)
                 {
                     MessageBox.Show(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41438), MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = vf();
                     return;
                 }
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
                 {
                     MessageBox.Show(vg(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41460), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;

@@ -19,7 +19,7 @@ namespace RoboTools.ViewModel
                 return;
             }
 
-            OONOEDIEMIAAPOEOKFNLEKCFPPCCILHDAAPE = wz(HODAADAHHKDNNEJMLJLFGANNGEKPOEJKFPGB) - 2;
+            OONOEDIEMIAAPOEOKFNLEKCFPPCCILHDAAPE = wz(_CorrectionPrecision) - 2;
             StatusLeft = (string)vn();
             PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
             HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
@@ -50,14 +50,14 @@ namespace RoboTools.ViewModel
                     EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA = "";
                 }
 
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG, RoboTools.Model.roboSelectionMode.wezly);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG, RoboTools.Model.roboSelectionMode.wezly);
 
                 string barsSelection = "";
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref barsSelection, RoboTools.Model.roboSelectionMode.prety);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref barsSelection, RoboTools.Model.roboSelectionMode.prety);
 
                 // wz is tested first, so an empty bar selection is never parsed. In that case the
                 // node text from the selection is used unchanged.
-                if (wz(barsSelection) > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(barsSelection, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
+                if (wz(barsSelection) > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(barsSelection, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
                 {
                     // The node list is passed to wt before the bar-to-node call refills it.
                     wt(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
@@ -73,9 +73,9 @@ namespace RoboTools.ViewModel
 
                 // The node list is rebuilt from the combined text. This replaces whatever the bar
                 // step left in it.
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BPICGPMCJHMGOIOGAMLOMHNIJOMBPDIEOIEH(HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, RoboTools.Model.roboSelectionMode.kontury);
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, RoboTools.Model.roboSelectionMode.kontury);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
                 // Both notifications are raised only on the selection-reading path, so bound views
                 // refresh after the texts change.
                 RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41784));
@@ -121,7 +121,7 @@ namespace RoboTools.ViewModel
 
                     // Checks the model against the entry chosen by the current index before any
                     // selection is read.
-                    if (!zo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE, xf(PJGHHHLEAEIAOHBDLGAIKMKMPGHHHKBBIIFB[DGFJFBLCPNMNJJNAGCLIAKJBIPOICNKGKANL])))
+                    if (!zo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE, xf(PJGHHHLEAEIAOHBDLGAIKMKMPGHHHKBBIIFB[SelectedLoadsComboBoxIndex])))
                     {
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(wa(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41884), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41906);
@@ -134,7 +134,7 @@ namespace RoboTools.ViewModel
                     // empty. A failed read that still leaves text, or a successful read with empty
                     // text, goes on to parsing. A null string would throw here and land in the
                     // catch below. This early return leaves StatusLeft unchanged.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK, RoboTools.Model.roboSelectionMode.prety)
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK, RoboTools.Model.roboSelectionMode.prety)
                         && BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK.Length < 1)
                     {
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41912), MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -145,7 +145,7 @@ namespace RoboTools.ViewModel
 
                     // Converts the bar selection text into the shared list that the corrections
                     // path also uses for contours.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
                     {
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vi(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41934), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41956);
@@ -176,7 +176,7 @@ namespace RoboTools.ViewModel
 
                     // This test runs before any panel selection is read, so a failure here leaves
                     // the panel text untouched.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFLGLJKPPMOLDLHHMJEKKICLFIKIKBCAEKMI())
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
                     {
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(Lang.sNoOpenRobot, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41998), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42020);
@@ -185,7 +185,7 @@ namespace RoboTools.ViewModel
 
                     // Same combined test as for bars. Here the length comes from wz rather than
                     // Length. Only a failed read with wz below 1 stops the command.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK, RoboTools.Model.roboSelectionMode.panele)
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK, RoboTools.Model.roboSelectionMode.panele)
                         && wz(KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK) < 1)
                     {
                         MessageBox.Show((string)vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42026), MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -195,7 +195,7 @@ namespace RoboTools.ViewModel
 
                     // Panels are parsed into the same list that holds contours and bars, so the
                     // last command run decides its contents.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JFLLJHDKHPJIHPNAJGNFMFCEDLEJNKNDHIAD(KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
                     {
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vg(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42048), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42070);

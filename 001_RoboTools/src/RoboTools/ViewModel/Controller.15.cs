@@ -40,12 +40,12 @@ namespace RoboTools.ViewModel
                 // held; an existing selection is kept as is.
                 if (NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM.Length < 1)
                 {
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM, Model.roboSelectionMode.kontury);
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM, Model.roboSelectionMode.kontury);
                 }
 
                 if (KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE.Length < 1)
                 {
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE, Model.roboSelectionMode.wezly);
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE, Model.roboSelectionMode.wezly);
                 }
 
                 // Load cases are not extracted here, so an empty list stops the run before any

@@ -12,7 +12,7 @@ namespace RoboTools.ViewModel
         {
             // The connection is refreshed before the check so availability reflects the program's
             // current state.
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Refresh();
+            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ClearData();
             if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
                 MessageBox.Show(RobotUnavailableText(), Strings.Get(42494), MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -48,12 +48,12 @@ namespace RoboTools.ViewModel
             PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref bars, roboSelectionMode.prety);
             // Bars are turned into their nodes only when some bars are selected and the list
             // parses; otherwise the node string keeps only the directly selected nodes.
-            if (bars.Length > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.TryParseList(bars, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
+            if (bars.Length > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(bars, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
             {
                 // The node list is reused between calls, so it is cleared before GetNodesOfBars
                 // fills it; otherwise nodes from an earlier read would be appended again.
                 KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI.Clear();
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodesOfBars(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
                 foreach (int node in KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI)
                 {
                     // Each bar node is appended after a separator, so the nodes of a bar also
@@ -66,35 +66,6 @@ namespace RoboTools.ViewModel
             // shows the emptied strings.
             RaisePropertyChangedEvent(Strings.Get(42584));
             RaisePropertyChangedEvent(Strings.Get(42606));
-        }
-
-        private void Send()
-        {
-            try
-            {
-                Transfer(false);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, Strings.Get(42626));
-            }
-        }
-
-        /// <summary>
-        /// Only SendAll also updates the status line after a failed transfer; Send only shows the
-        /// message.
-        /// </summary>
-        private void SendAll()
-        {
-            try
-            {
-                Transfer(true);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, Strings.Get(42656));
-                StatusLeft = Strings.Get(42686);
-            }
         }
 
         /// <summary>
@@ -178,10 +149,10 @@ namespace RoboTools.ViewModel
             }
             string bars = "";
             PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref bars, roboSelectionMode.prety);
-            if (bars.Length > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.TryParseList(bars, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
+            if (bars.Length > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(bars, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
             {
                 KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI.Clear();
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodesOfBars(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
                 foreach (int node in KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI)
                 {
                     HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG = HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG + Strings.Get(42946) + node;

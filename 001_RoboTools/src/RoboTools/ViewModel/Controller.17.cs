@@ -1,15 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using GraitecInfo.OAMSegment.HKKMNFLLIMKPJIELLNBDLOKPBMLEGLEBEIBA;
-using GraitecInfo.BIMCommonUtils;
-using BIM.AMS.Commons.File;
-using BIM.AMS.Commons.System.Windows.Controls.Ribbon;
-using BIM.AMS.Commons;
-using BIM.AMS.Commons.Help;
-using BIM.AMS.Commons.Side;
-using BIM.AMS.RobINL.ViewModel;
-using BIM.AMS.Commons.Icons;
-using BIM.AMS.Commons.Dialog;
 using RoboTools.Languages;
 using RoboTools.Model;
 
@@ -27,7 +17,7 @@ namespace RoboTools.ViewModel
             {
                 // A failed read leaves the selection as an empty string rather than partial text,
                 // so the bound view shows no selection.
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF, roboSelectionMode.wezly))
+                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF, roboSelectionMode.wezly))
                     DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF = "";
                 // Notifies the view of the changed selection; the early return skips the warning
                 // and status line.
@@ -51,7 +41,7 @@ namespace RoboTools.ViewModel
         {
             if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB, roboSelectionMode.prety))
+                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB, roboSelectionMode.prety))
                     HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB = "";
                 RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43066));
                 return;
@@ -73,7 +63,7 @@ namespace RoboTools.ViewModel
         {
             if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ, roboSelectionMode.prety))
+                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ, roboSelectionMode.prety))
                     HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ = "";
                 RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43114));
                 return;
@@ -96,7 +86,7 @@ namespace RoboTools.ViewModel
             {
                 if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
                 {
-                    if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK, roboSelectionMode.prety))
+                    if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK, roboSelectionMode.prety))
                         BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK = "";
                     RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43160));
                     return;
@@ -126,9 +116,9 @@ namespace RoboTools.ViewModel
             // The repeated helper call is evaluated again rather than reused, so its second result
             // decides this branch; the readiness check on the field is reached only when it
             // returns false.
-            if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL() && this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFLGLJKPPMOLDLHHMJEKKICLFIKIKBCAEKMI())
+            if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL() && this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
             {
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, roboSelectionMode.kontury))
+                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, roboSelectionMode.kontury))
                     EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA = "";
                 RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43202));
                 return;
@@ -143,7 +133,7 @@ namespace RoboTools.ViewModel
             if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
                 // A successful field check goes straight to the notification loop with no warning.
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA, roboSelectionMode.panele))
+                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA, roboSelectionMode.panele))
                     KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA = "";
             }
             else
@@ -177,7 +167,7 @@ namespace RoboTools.ViewModel
 
             // When the read fails, the selection is cleared only if the second helper returns
             // true; otherwise the field keeps what the call left.
-            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL, roboSelectionMode.panele))
+            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL, roboSelectionMode.panele))
             {
                 this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
                 if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
@@ -194,7 +184,7 @@ namespace RoboTools.ViewModel
         {
             // This path uses the readiness check on the field instead of the field check used by
             // the other panel methods.
-            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFLGLJKPPMOLDLHHMJEKKICLFIKIKBCAEKMI())
+            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
             {
                 AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43334), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -202,7 +192,7 @@ namespace RoboTools.ViewModel
 
             // Same clearing rule as above: a failed read empties the string only when the second
             // helper returns true.
-            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL, roboSelectionMode.panele))
+            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL, roboSelectionMode.panele))
             {
                 this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
                 if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
@@ -217,9 +207,9 @@ namespace RoboTools.ViewModel
         {
             // When ready, a failed read clears the selection and the view is notified before
             // returning.
-            if (this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFLGLJKPPMOLDLHHMJEKKICLFIKIKBCAEKMI())
+            if (this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
             {
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref this.KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK, roboSelectionMode.panele))
+                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref this.KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK, roboSelectionMode.panele))
                     this.KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK = "";
                 RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43416));
                 return;
@@ -263,19 +253,19 @@ namespace RoboTools.ViewModel
 
                 // Panels and contours are read into separate fields; the contour read ignores its
                 // result, so its field keeps whatever the call left in it.
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD, roboSelectionMode.panele))
+                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD, roboSelectionMode.panele))
                     KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD = "";
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM, roboSelectionMode.kontury);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM, roboSelectionMode.kontury);
                 RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43470));
             }
 
             // Bars are read on both branches, so this runs whenever the method does not return
             // early above.
-            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD, roboSelectionMode.prety))
+            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD, roboSelectionMode.prety))
                 PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD = "";
             RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43506));
             // The node read also ignores its result and raises no change notification after it.
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FGPBHMLCEEEMFFNBDJEOIPIMAMAMDFDFIMJM(ref KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE, roboSelectionMode.wezly);
+            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE, roboSelectionMode.wezly);
         }
     }
 }

@@ -1,8 +1,5 @@
 using System.Windows;
-using RoboTools.Annotations;
 using RoboTools.Model;
-using RoboTools.OPIS;
-using RoboTools.View.Interaction;
 
 namespace RoboTools.ViewModel
 {
@@ -10,13 +7,13 @@ namespace RoboTools.ViewModel
     {
         #region pkp path 1
         /// <summary>
-        /// Selects panels in the host model. Without a connected server it shows a message, sets
-        /// the status line and leaves the stored selection unchanged.
+        /// Selects panels in the host model. When the host cannot be reached it shows a message,
+        /// sets the status line and leaves the stored selection unchanged.
         /// </summary>
         private void EmitterSelector()
         {
             #region pkp select
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Server == null)
+            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
                 MessageBox.Show(LanguageForm.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = LanguageForm.selectNodalMessage;
@@ -25,12 +22,11 @@ namespace RoboTools.ViewModel
 
             // A false result from MakeSelection resets the stored selection to an empty string, so
             // a cancelled or failed pick never leaves the previous selection in place.
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MakeSelection(ref HBEIDFJCMKNANEOFNPKKMEJMANODCPGIHHJF, roboSelectionMode.panele))
+            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HBEIDFJCMKNANEOFNPKKMEJMANODCPGIHHJF, roboSelectionMode.panele))
                 HBEIDFJCMKNANEOFNPKKMEJMANODCPGIHHJF = "";
 
-            // The notification is raised with the name of RoboManager.Server, so bindings on that
-            // name refresh after every completed selection, even an empty one.
-            RaisePropertyChangedEvent(nameof(RoboManager.Server));
+            // The notification is raised after every completed selection, even an empty one.
+            RaisePropertyChangedEvent(nameof(SurfPanel));
             #endregion
         }
 
@@ -41,38 +37,17 @@ namespace RoboTools.ViewModel
         private void EmitterSelectorOutlines()
         {
             #region pkp select rows
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Server == null)
+            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
                 MessageBox.Show(LanguageForm.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = LanguageForm.selectOutlinesMessage;
                 return;
             }
 
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MakeSelection(ref LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG, roboSelectionMode.kontury)) LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG = "";
+            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG, roboSelectionMode.kontury)) LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG = "";
 
-            RaisePropertyChangedEvent(nameof(RoboManager.Server));
+            RaisePropertyChangedEvent(nameof(StairsGeometry));
 
-            #endregion
-        }
-
-        private void EmitterClearMarks()
-        {
-            HighlightPrety();
-            HighlightPunkty();
-        }
-
-        private void EmitterClearAllMarks()
-        {
-            HighlightPanele();
-            HighlightKontury();
-        }
-
-        private void EmitterClearSelections()
-        {
-            #region pkp unselect
-            ClearSelections();
-            // After the selections are cleared, the panel selector runs again straight away.
-            EmitterSelector();
             #endregion
         }
 
@@ -80,8 +55,8 @@ namespace RoboTools.ViewModel
         {
             #region pkp withdraw
             // The licence is withdrawn before it is given again, in that order.
-            WithdrawLicence();
-            GiveLicence();
+            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.WithdrawLicence();
+            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GiveLicence();
             #endregion
         }
 
@@ -93,24 +68,24 @@ namespace RoboTools.ViewModel
             // last true flag wins, so nodes take precedence over bars and bars over outlines.
             roboSelectionMode selectionMode = roboSelectionMode.kontury;
 
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.HlSelectModeKontury)
+            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CHHFBDLBEMNKFNKDPONMDOJLGCHEGDBDGHHJ)
             {
                 selectionMode = roboSelectionMode.kontury;
             }
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.HlSelectModePrety)
+            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.HDADHECLICKAELOKAHMIKPGPPEOMABAAJNMA)
             {
                 selectionMode = roboSelectionMode.prety;
             }
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.HlSelectModeWezly)
+            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN)
             {
                 selectionMode = roboSelectionMode.wezly;
             }
 
-            // The previous selection is reset before the server check, so it is cleared even when
-            // the method then returns early with no connected model.
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ResetSelection();
+            // The previous selection is reset before the connection check, so it is cleared even
+            // when the method then returns early with no connected model.
+            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ClearData();
 
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Server == null)
+            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
                 MessageBox.Show(LanguageForm.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = LanguageForm.selectNodalMessage;
@@ -121,22 +96,22 @@ namespace RoboTools.ViewModel
             // overwrites the other.
             if (firstSelection)
             {
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MakeSelection(ref HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO, selectionMode))
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO, selectionMode))
                     HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO = "";
             }
             else
             {
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MakeSelection(ref PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO, selectionMode))
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO, selectionMode))
                     PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO = "";
             }
 
-            RaisePropertyChangedEvent(nameof(RoboManager.Server));
+            RaisePropertyChangedEvent(firstSelection ? nameof(CopySource) : nameof(CopyDest));
         }
         #endregion
 
         private void UpdateUnits()
         {
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Server == null)
+            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
                 MessageBox.Show(LanguageForm.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -146,58 +121,14 @@ namespace RoboTools.ViewModel
             // previous value.
             try
             {
-                DensityUnitsLabel = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Units.DensityUnitsLabel;
-                LengthUnitsLabel = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Units.LengthUnitsLabel();
+                DensityUnitsLabel = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetMassPerLengthUnit();
+                LengthUnitsLabel = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetLengthUnit();
             }
             catch (System.Exception)
             {
                 // ignored
             }
         }
-
-        #region pkp path4
-        private void LocalApplyPhysicalModel()
-        {
-            #region pkp modify analyses
-            // The table name has to be set before copyProjectPhysicalModel runs, because that copy
-            // uses whichever table name is current.
-            RoboManager.Instance.rwsPhysicalTableName = LanguageForm.scalingTableName;
-            RoboManager.Instance.copyProjectPhysicalModel();
-            StatusLeft = LanguageForm.physicalScalingStatus;
-            RefreshProject();
-            #endregion
-        }
-
-        private void LocalPushNodalScale()
-        {
-            RoboManager.Instance.rwsPhysicalTableName = LanguageForm.nodalScalingTableName;
-            RoboManager.Instance.copyProjectPhysicalModel();
-            RefreshProject();
-        }
-
-        private void LocalPushNodalScaleNonUniform()
-        {
-            RoboManager.Instance.rwsPhysicalTableName = LanguageForm.nonUniformScalingTableName;
-            RoboManager.Instance.copyProjectPhysicalModel();
-            RefreshProject();
-        }
-
-        private void LocalPushWorkTableScale()
-        {
-            RoboManager.Instance.rwsPhysicalTableName = LanguageForm.workTableScalingTableName;
-            RoboManager.Instance.copyProjectPhysicalModel();
-            RefreshProject();
-        }
-
-        /// <summary>
-        /// The project is refreshed before the options are saved, after each table copy.
-        /// </summary>
-        private void RefreshProject()
-        {
-            RoboManager.Application.Project.Refresh();
-            RoboManager.Options.Save();
-        }
-        #endregion
 
         #region pkp mostNoMore
         /// <summary>

@@ -1,50 +1,10 @@
-using System.Windows;
-using System.Globalization;
-using RoboTools.Contracts.Service;
-using M7.timer;
 using System;
 using System.ComponentModel;
-using System.Reflection;
-using BIMCommonUtils;
-using FrameworkCommands;
 
 namespace RoboTools.ViewModel
 {
     public partial class Controller : ObservableObject
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void LoadingGcp()
-        {
-            // Throws CultureNotFoundException if the resource names no known culture.
-            System.Globalization.CultureInfo culture = new System.Globalization.CultureInfo(Properties.Resources.Culture);
-            System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
-            System.Reflection.AssemblyName assemblyInfo = assembly.GetName();
-            string version = $"{assemblyInfo.Version.Major}.{assemblyInfo.Version.Minor}";
-            string allVersion = $"{assemblyInfo.Version}";            
-            string loadingText = string.Format(culture, Loading_Titile_Name, version, allVersion);
-
-            (Application.Current as App).LoadingForm();        
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ShowLoadingForm()
-        {
-            (App.Current as App).LoadingForm();
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SkDShow()
-        {
-            Controller_cs.localization_self.Loader loader = new Controller_cs.localization_self.Loader();
-            (App.Current as App).ShowProgressBar(loader);
-        }
-        
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void DSHidden()
-        {
-            (App.Current as App).CloseProgressbar();
-        }
-
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void Backg()
         {            
@@ -58,17 +18,33 @@ namespace RoboTools.ViewModel
                     new DoWorkEventHandler(this.UpdateWorker);
 
                 this.worker.ProgressChanged +=
-                    new ProgressChangedEventHandler(this.ReportTimerData);
+                    new ProgressChangedEventHandler(this.bw_ProgressChanged);
 
                 this.worker.RunWorkerCompleted +=
-                    new RunWorkerCompletedEventHandler(this.OnCompleted);
+                    new RunWorkerCompletedEventHandler(this.bw_RunWorkerCompleted);
 
                 // ReportProgress throws unless this is true, so progress updates to
-                // ReportTimerData depend on it.
+                // bw_ProgressChanged depend on it.
                 this.worker.WorkerReportsProgress = true;
                 // CancelAsync throws InvalidOperationException unless this is true; Done relies on
                 // it.
                 this.worker.WorkerSupportsCancellation = true;
+            }
+        }
+
+        /// <summary>
+        /// The worker's job, chosen by the command that the starting method set before it ran.
+        /// </summary>
+        private void UpdateWorker(object sender, DoWorkEventArgs e)
+        {
+            switch (KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM)
+            {
+                case GCommand.drops: break; // will build a cap plate (and column part) under each picked node
+                case GCommand.divide: break; // will split each picked panel at the picked nodes or coordinate
+                case GCommand.correction: break; // will round node and contour coordinates to the precision
+                case GCommand.stab: break; // will write the two cases of imperfection forces on the bars
+                case GCommand.wall: break; // will replace each picked wall by a line load of its weight
+                case GCommand.toLoad: break; // will turn the walls and columns reaching a level into loads
             }
         }
 
@@ -81,7 +57,7 @@ namespace RoboTools.ViewModel
                 return;
             }
             // CancelAsync only sets CancellationPending; UpdateWorker must check it and stop on
-            // its own, and OnCompleted still runs afterwards.
+            // its own, and bw_RunWorkerCompleted still runs afterwards.
             if (this.worker.IsBusy)
             {
                 this.worker.CancelAsync();

@@ -1,10 +1,5 @@
 namespace RoboTools.ViewModel {
-	using Welvidex.ROBO.BIMCommonUtils;
-	using Welvidex.ROBO.Libraries;
-	using Welvidex.ROBO.Robotools;
 	using System.Windows.Forms;
-	using Welvidex.ROBO.BeWorldPOC.RootRobo;
-	using Welvidex.ROBO.BeWorldPOC.RoboProjectService;
 
 	/// <summary>
 	/// Class that controls the tabs and accordion presentation and UI

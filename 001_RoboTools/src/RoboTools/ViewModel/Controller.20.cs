@@ -1,6 +1,5 @@
 #region USING_DIRECTIVES
 
-using Welvidex.CommunicationComponents.COM;
 using RoboTools.Languages;
 using RoboTools.Model;
 using System.ComponentModel;
@@ -55,7 +54,7 @@ namespace RoboTools.ViewModel
 
       // The cleanup steps below run whatever the outcome, so a failed or cancelled run still
       // re-enables Generate and clears the progress state.
-      PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AIDFLAEMAJIAAKAGJODLAELAPMOMFOBPFIFC();
+      PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ShowApplication();
       Percent = 0;
       GECHBCKFBOPNEDEIHMHPGHAINHLCMIJFNFFO = false;
       SetGenerateEnabled(true);

@@ -1,4 +1,3 @@
-using GraitecInfo;
 using RoboTools.Model;
 using System;
 using System.Collections.Generic;
@@ -10,19 +9,19 @@ namespace RoboTools.ViewModel
     {
         /// <summary>
         /// Checking one radio button re-raises all three direction flags, because bDirX, bDirY and
-        /// bDirZ are all derived from the single Direction value and the other buttons must refresh
+        /// bDirZ are all derived from the single direction value and the other buttons must refresh
         /// to unchecked.
         /// </summary>
         public bool bDirZ
         {
-            get { return Direction == direction.Z; }
+            get { return NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD == direction.Z; }
             set
             {
-                // A false value is ignored, so unchecking this button never changes Direction; the
+                // A false value is ignored, so unchecking this button never changes the direction; the
                 // direction only moves when another button is checked.
                 if (value)
                 {
-                    Direction = direction.Z;
+                    NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD = direction.Z;
                     RaisePropertyChangedEvent(nameof(bDirX));
                     RaisePropertyChangedEvent(nameof(bDirY));
                     RaisePropertyChangedEvent(nameof(bDirZ));
@@ -230,25 +229,25 @@ namespace RoboTools.ViewModel
         /// The lists are exposed as read-only enumerables, so the view can bind to them but cannot
         /// replace them; no change is raised here when their contents are replaced.
         /// </summary>
-        public IEnumerable<string> Thickness => _Thickness;
+        public IEnumerable<string> Thickness => LAJFIOGFKKJCLOGPMFGBDDGEJBABODNIACGJ;
 
         public IEnumerable<LoadCase> Loads
         {
-            get { return _Loads; }
+            get { return PJGHHHLEAEIAOHBDLGAIKMKMPGHHHKBBIIFB; }
         }
 
         public IEnumerable<LoadCase> SimpleLoads
         {
-            get { return _SimpleLoads; }
+            get { return EKFOKLCBNIDKKLLHAFKFODIGBOIFKNCDGOOD; }
         }
 
-        public IEnumerable<string> AxeGrids { get { return _AxeGrids; } }
+        public IEnumerable<string> AxeGrids { get { return GCHDKPHOJMIKFBAINDHDLIICAOMBBINIFNIB; } }
 
-        public IEnumerable<string> AxesX { get { return _AxesX; } }
+        public IEnumerable<string> AxesX { get { return HIEJMMMNIPPACMELHGELFHAGCGJDKBOICILF; } }
 
-        public IEnumerable<string> AxesY { get { return _AxesY; } }
+        public IEnumerable<string> AxesY { get { return DBLEMLCCAGPDKKBCIGDIGFLIOALKMDFDBJIG; } }
 
-        public IEnumerable<string> AxesZ { get { return _AxesZ; } }
+        public IEnumerable<string> AxesZ { get { return GIFAIMMNIBHLDPJFJEAFHMAKFOJOMOJOEKND; } }
 
         public string SelectedLoadsComboItem
         {

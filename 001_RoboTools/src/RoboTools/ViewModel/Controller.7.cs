@@ -1,11 +1,9 @@
 using System.Windows.Input;
-using CommonComponents.Geometry;
-using CommonComponents.Messages;
-using CommonComponents.Utils;
-using CommonComponents.Mathematic;
 using RoboTools.Model;
 using RoboTools.View;
 using System;
+using System.Windows;
+using PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO;
 
 namespace RoboTools.ViewModel
 {
@@ -346,12 +344,87 @@ namespace RoboTools.ViewModel
 
         #region Методы
 
+        // The command handlers: each runs the method that carries its job; those whose job has no
+        // method yet say what they will do.
+        private void OnNPCAxachLeftTopCEC() { CreationOnlyBlock(); }
+        private void OnGetGridTextComboCEC() { CorrectionOnlyBlock(); }
+        private void OnUniversalCEC() { DesignerOnlyDefinedBlock(); }
+        private void OnGetApplyParsKATTAMECEC() { LocalLoadsOnlyBlock(); }
+        private void OnENG_BACheckCEC() { } // will save the English culture in Settings for the next start
+        private void OnPOL_TableFonArmCEC() { } // will save the Polish culture in Settings for the next start
+        private void OnFrench() { } // will save the French culture in Settings for the next start
+        private void OnRussian() { } // will save the Russian culture in Settings for the next start
+        private void OnHelp() { } // will show the general help text
+        private void OnHelpLic() { EmitterGiveLicence(); } // the licence-mode dialog (003) will come first
+        private void OnAbout() { new Rbt.WindowAbout().ShowDialog(((App)Application.Current).GetParentWindow()); }
+        private void OnUpdates() { ((App)Application.Current).ShowUpdates(); }
+        private void OnCancel() { CancelBackgroundWorker(); }
+        private void OnGetWindowsNodes() { SelectFirstNodes(); }
+        private void OnAddWindows() { ProcessSelectedNodes(); }
+        private void OnGetDoorsNodes() { SelectSecondNodes(); }
+        private void OnGetDoorsPanelNodes() { SelectPanelsIfReady(); }
+        private void OnAddDoors() { RunOnFirstPanel(); }
+        private void OnGetPanelDivideNodes() { SelectNodes(); }
+        private void OnGetPanelsToDivide() { SelectPanelsChecked(); }
+        private void OnPanelDivide() { StartDividePanels(); }
+        private void OnGetFit() { ReadSelection(); }
+        private void OnGetBaseElements() { SelectContour(); }
+        private void OnFit() { Dopasuj_geometrie(); }
+        private void OnGetDropCapsPanelNodes() { SelectThirdNodes(); SelectPanels(); }
+        private void OnGetThickness() { GGCKFEKIGOHFFGHIMLCBIGDMABBDOAEFADBH(); }
+        private void OnDropCaps() { RunDropsCommand(); }
+        private void OnGetContours() { EmitterSelectorOutlines(); }
+        private void OnStairs() { CreateContourLoads(); }
+        private void OnGetSurfNodes() { SelectFourthNodes(); }
+        private void OnGetSurfPanelNodes() { EmitterSelector(); }
+        private void OnGetSurfBars() { SelectBars(); }
+        private void OnGetIntBars() { SelectBarsFromRobot(); }
+        private void OnExIntersection() { ArchiReconnect(); }
+        private void OnExIntDelete() { DeleteIntersectionLine(); }
+        private void OnGetCopySource() { EmitterMasterSelector(true); }
+        private void OnGetCopyDest() { EmitterMasterSelector(false); }
+        private void OnGetSimpleLoads() { JIFBGIGHMDAAJNMAPBEJILANLLCMLBKPOCCC(); }
+        private void OnCopyLoads() { ApplyToSelectedItems(); }
+        private void OnGetAxes() { EGAANGPMDDMELFNKEICELNHAFMNMJJNONLCB(); FIDENBGGFFPIJKKIMLBIBNJCKBGACKCKBEDH(); }
+        private void OnAxeGridChanged() { FIDENBGGFFPIJKKIMLBIBNJCKBGACKCKBEDH(); }
+        private void OnAxeTransform() { } // will start the worker on GCommand.axe (axis moved with its nodes and contours)
+        private void OnGetCoordNodes() { SelectNodesWithBars(); }
+        private void OnGetCoordPanelNode() { SelectContours(); }
+        private void OnCorrection() { StartCorrectionCommand(); }
+        private void OnGetWalls() { SelectPanelsFromRobot(); }
+        private void OnWallsToLoad() { StartWallCommand(); }
+        private void OnGetWallsColumns() { SelectAll(); KOMAHECMALJGLFCCBMCLAIPIKPJGODCPNOLH(); }
+        private void OnElementsToLoad() { OJLFKBMAOCFFEBDCBJGJLKHNIENJALPMMEJC(); }
+        private void OnGetColumns() { SelectBarsChecked(); }
+        private void OnGetLoads() { JIFBGIGHMDAAJNMAPBEJILANLLCMLBKPOCCC(); }
+        private void OnStab() { StartBarCommand(); }
+        private void OnInfo() { EvaluateSelection(); }
+        private void OnHelpInfo() { } // will show the info help topic
+        private void OnHelpWindows() { } // will show the windows help topic
+        private void OnHelpDoors() { } // will show the doors help topic
+        private void OnHelpPanelDivide() { } // will show the panel divide help topic
+        private void OnHelpFit() { } // will show the fit help topic
+        private void OnHelpDropCaps() { } // will show the drop caps help topic
+        private void OnHelpKrosk() { } // will show the hole help topic
+        private void OnHelpExIntersection() { } // will show the intersection help topic
+        private void OnHelpAxe() { } // will show the axis help topic
+        private void OnHelpPunch() { } // will show the punch help topic
+        private void OnHelpCoords() { } // will show the coordinates help topic
+        private void OnHelpCopyLoads() { } // will show the copy loads help topic
+        private void OnHelpStab() { } // will show the stability help topic
+        private void OnHelpStairs() { } // will show the stairs help topic
+        private void OnHelpWallsToLoad() { } // will show the walls to loads help topic
+        private void OnHelpConstructionToLoad() { } // will show the elements to loads help topic
+        private void CheckState() { } // will read the state the punch steps below depend on
+        private void CollectPunchData() { } // will read SurfNodes, SurfPanel and SurfBars into the lists
+        private void ExecutePunch(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { } // will drop the picks onto the panel's surface
+
         /// <summary>
         /// Clears all per-run collections and state before a tool gathers new input, so ids, values
         /// and panels from an earlier command never carry over. The order matters: the lists above
         /// the cancel check are cleared unconditionally, then the state is evaluated.
         /// </summary>
-        private void ResetData()
+        internal void ResetData()
         {
             // The id resets and the Clear call are independent of one another. Their order within
             // this block does not matter, as long as all of them run before CheckState.
@@ -399,7 +472,7 @@ namespace RoboTools.ViewModel
             {
                 // Any exception from reset, collection or execution ends up here. The user sees
                 // its message with a fixed string-table caption, and the command does not rethrow.
-                ShowError(GetMessage(exception), StringTable.Entries.Get(39726));
+                ShowError(GetMessage(exception), Strings.Get(39726));
             }
         }
 

@@ -1,9 +1,3 @@
-using GeoAdapter;
-using GrCommon;
-using GrNEB;
-using HunchWork_NEB;
-using HWDataAdapter;
-using HWGraphicsAdapter;
 using RoboTools.Model;
 using System.Windows;
 
@@ -23,8 +17,8 @@ namespace RoboTools.ViewModel
         private void Dopasuj_geometrie()
         {
             StatusLeft = "";
-            Wyczysc_podglad();
-            if (!rm.CzyPolaczony())
+            HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
                 MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = "";
@@ -36,28 +30,28 @@ namespace RoboTools.ViewModel
             {
                 // Returns silently only when the pick fails and MODE is empty; a failed pick that
                 // leaves an earlier selection in MODE carries on with it.
-                if (!rm.ChooseObjToModify(ref MODE, roboSelectionMode.wezly) && MODE.Length < 1) return;
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MODE, roboSelectionMode.wezly) && MODE.Length < 1) return;
 
-                if (!rm.PobierzWybraneWezly(MODE, ref number_konturow))
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(MODE, ref number_konturow))
                 {
                     MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = "";
                     return;
                 }
-                rm.WczytajWezly(ref number_konturow);
-                rm.UstawWezly();
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref number_konturow);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ReadNodeCoordinates();
                 // Needs at least three loaded nodes; only the first three define the plane.
-                surface = new RoboTools.Model.GSurface(rm.WybraneWezly[0], rm.WybraneWezly[1], rm.WybraneWezly[2]);
+                surface = new RoboTools.Model.GSurface((SNode)PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0], (SNode)PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1], (SNode)PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[2]);
             }
             else
             {
-                if (!rm.ChooseObjToModify(ref MODE_bars, roboSelectionMode.kontury) && MODE_bars.Length < 1)
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MODE_bars, roboSelectionMode.kontury) && MODE_bars.Length < 1)
                 {
                     MessageBox.Show("Nie wprowadzono zmian", "", MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = "Nie wprowadzono zmian";
                     return;
                 }
-                if (!rm.PobierzWybraneNumery(MODE_bars, ref bars_to_update))
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(MODE_bars, ref bars_to_update))
                 {
                     MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = "";
@@ -70,18 +64,18 @@ namespace RoboTools.ViewModel
                     StatusLeft = "";
                     return;
                 }
-                surface = rm.ReadSurface(bars_to_update[0]);
+                surface = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(bars_to_update[0]);
             }
             // The list is reused for the bars, so the contour number must be cleared first.
             bars_to_update.Clear();
 
-            if (!rm.ChooseObjToModify(ref MODE_zoom, roboSelectionMode.prety) && MODE_zoom.Length < 1)
+            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MODE_zoom, roboSelectionMode.prety) && MODE_zoom.Length < 1)
             {
                 MessageBox.Show("Nie wprowadzono zmian", "", MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = "Nie wprowadzono zmian";
                 return;
             }
-            if (!rm.PobierzWybraneNumery(MODE_zoom, ref bars_to_update))
+            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(MODE_zoom, ref bars_to_update))
             {
                 MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = "";
@@ -91,8 +85,8 @@ namespace RoboTools.ViewModel
             foreach (int bar_nr in bars_to_update)
             {
                 RoboTools.Model.GBar newBar = new RoboTools.Model.GBar();
-                rm.ReadBar(ref newBar, bar_nr);
-                SNode node = surface.Przeciecie(newBar);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.createBar(ref newBar, bar_nr);
+                SNode node = surface.PointOnSurface(newBar);
                 // A null node means the bar has no meeting point with the plane; it is reported
                 // and skipped.
                 if (node == null)
@@ -100,8 +94,8 @@ namespace RoboTools.ViewModel
                     StatusLeft = "" + bar_nr.ToString();
                     continue;
                 }
-                // Gives the meeting node a number in the model, which Polacz_wezly needs below.
-                rm.Znajdz_wezel(ref node);
+                // Gives the meeting node a number in the model, which the new bar needs below.
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.getNode(ref node);
 
                 if (toTrue)
                 {
@@ -111,10 +105,11 @@ namespace RoboTools.ViewModel
                     // Keeps the bar end farther from the plane, so the new bar spans from it to
                     // the meeting node.
                     if (surface_first_distance.dL > surface_second_distance.dL)
-                        new_bar_nr = rm.Polacz_wezly(newBar.BarStartNode.nr, node.nr);
+                        new_bar_nr = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.createBarBetweenNodes(newBar.BarStartNode.nr, node.nr);
                     else
-                        new_bar_nr = rm.Polacz_wezly(newBar.BarEndNode.nr, node.nr);
-                    rm.Zastap_pret(bar_nr, new_bar_nr);
+                        new_bar_nr = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.createBarBetweenNodes(newBar.BarEndNode.nr, node.nr);
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.setBarLabel(bar_nr, new_bar_nr);
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BKMJOGLIGKAMGFJBCKHGNNJAIIEBIGFLBJKG(bar_nr);
                 }
 
                 StatusLeft = "" + node.nr.ToString() + "" + node.X.ToString("") + "" + node.Y.ToString("") + "" + node.Z.ToString("");

@@ -1,8 +1,5 @@
-using RoboIntegratedClasses;
-using RoboTools.Interfaces;
 using RoboTools.Languages;
 using RoboTools.Model;
-using RoboTools.Utilities;
 using System;
 using System.Windows;
 
@@ -11,6 +8,8 @@ namespace RoboTools.ViewModel
     public partial class Controller : ObservableObject
     {
         #region Plugin-related stuff
+
+        private void ConnectArchicad() { } // the other program's side of this link is not in these sources
 
         /// <summary>
         /// Connects both programs, turns the two-element selection into a line between nodes on the
@@ -23,26 +22,26 @@ namespace RoboTools.ViewModel
             {
                 ConnectArchicad();
                 StatusLeft = Lang.archicadConnected;
-                RefreshStatus();
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ConnectRobot())
+                RefreshUI();
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
                 {
                     MessageBox.Show(Lang.sNoOpenRobot, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = Lang.noRobot;
                     return;
                 }
                 StatusLeft = Lang.robotConnected;
-                RefreshStatus();
+                RefreshUI();
                 PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Clear();
                 // Aborts only when the selection call fails and also returns nothing; a failed
                 // call that still filled the selection carries on.
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelectionFile(ref HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ, roboSelectionMode.prety)
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ, roboSelectionMode.prety)
                     && HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ.Length < 1)
                 {
                     MessageBox.Show(Lang.emptySelection, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = Lang.noSelection;
                     return;
                 }
-                if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetRoboStructureSpace(HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI) == false)
+                if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI) == false)
                 {
                     MessageBox.Show(Lang.wrongSelection, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
@@ -52,7 +51,7 @@ namespace RoboTools.ViewModel
                 GCCFGOFEDKIHBCOOCNDJLPJBJDIPINENNKOC = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
                 GMMJGOAFJGBOHDGGAMANLEMCKBDDEELLDKCM = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[1];
                 DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL = new IntersectionLine();
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CreateNewSpace(ref DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL, GCCFGOFEDKIHBCOOCNDJLPJBJDIPINENNKOC, GMMJGOAFJGBOHDGGAMANLEMCKBDDEELLDKCM);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.createBarsBetweenNodes(ref DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL, GCCFGOFEDKIHBCOOCNDJLPJBJDIPINENNKOC, GMMJGOAFJGBOHDGGAMANLEMCKBDDEELLDKCM);
                 // The direction must be set before CalculateIntersection, which runs on the next
                 // line.
                 DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.dir = NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD;
@@ -64,15 +63,15 @@ namespace RoboTools.ViewModel
                 {
                     // Both nodes are lifted before the distance check, so the distance and the
                     // reported coordinates refer to the lifted nodes.
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.LiftNodeFromIndexingPoint(ref DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1);
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.LiftNodeFromIndexingPoint(ref DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2);
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.getNode(ref DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1);
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.getNode(ref DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2);
                     // A line is added only when the flag is set and the nodes are more than 0.01
                     // apart, so coincident nodes never get a zero-length line. With no line added,
                     // LineNr keeps whatever value it already had.
-                    if (LFIDMEPENAPDIIIGCFKEDJJICODBIJPNKDHN
-                        && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetDistance(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.nr, DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.nr) > 0.01)
+                    if (_BCreateBar
+                        && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.nr, DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.nr) > 0.01)
                     {
-                        DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.LineNr = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AddNewLine(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.nr, DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.nr);
+                        DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.LineNr = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.createBarBetweenNodes(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.nr, DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.nr);
                     }
                     #region Status bar
                     // Coordinates are printed with three decimals, so 1.23456 shows as 1.235.
@@ -89,7 +88,7 @@ namespace RoboTools.ViewModel
                 }
                 // Reached on the no-intersection path as well, but not after the early returns
                 // above.
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ReleaseRobot();
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ShowApplication();
             }
             catch (Exception ex)
             {
@@ -108,16 +107,16 @@ namespace RoboTools.ViewModel
             {
                 // The result of ConnectRobot is ignored here, so a failed connection shows up only
                 // as an exception in the later calls.
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ConnectRobot();
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect();
                 // A LineNr of zero or below means no line was added, so only the nodes are
                 // restored.
                 if (DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.LineNr > 0)
                 {
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DeleteArchiLine(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.LineNr);
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BKMJOGLIGKAMGFJBCKHGNNJAIIEBIGFLBJKG(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.LineNr);
                 }
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetLiftedNodeFromIndexingPoint(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.nr);
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetLiftedNodeFromIndexingPoint(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.nr);
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ReleaseRobot();
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MKFDHPOPOGFALLBJACOEEKMIGGFJHFGIDFGN(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.nr);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MKFDHPOPOGFALLBJACOEEKMIGGFJHFGIDFGN(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.nr);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ShowApplication();
             }
             catch (Exception e)
             {
@@ -136,9 +135,9 @@ namespace RoboTools.ViewModel
             {
                 int group = 0;
                 StatusLeft = Lang.loadsStarted;
-                RefreshStatus();
+                RefreshUI();
                 ConnectArchicad();
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ConnectRobot())
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
                 {
                     MessageBox.Show(Lang.noRobotOpened, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
@@ -146,13 +145,13 @@ namespace RoboTools.ViewModel
                 PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Clear();
                 // As in ArchiReconnect, the method stops only when the call fails and the
                 // selection is also empty.
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelectionFile(ref LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG, roboSelectionMode.kontury)
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG, roboSelectionMode.kontury)
                     && LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG.Length < 1)
                 {
                     MessageBox.Show(Lang.wrongSelection, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetRoboStructureSpace(LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
                 {
                     MessageBox.Show(Lang.wrongSelection, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
@@ -171,7 +170,7 @@ namespace RoboTools.ViewModel
                 }
                 // Runs even when CreateLoads fails, so the finished status appears after the error
                 // box as well.
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ReleaseRobot();
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ShowApplication();
                 StatusLeft = Lang.loadsFinished;
             }
             catch (Exception e)

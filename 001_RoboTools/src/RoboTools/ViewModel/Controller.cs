@@ -3,21 +3,16 @@ using System.Windows;
 using System.Windows.Forms;
 using RoboTools.Properties;
 using RoboTools.Model;
-using BIMComps;
-using BIMCommonUtils.Geom;
-using BIMCommonUtils.Controls;
 using Brush = System.Windows.Media.Brush;
 using SolidColorBrush = System.Windows.Media.SolidColorBrush;
 using Color = System.Windows.Media.Color;
 using ColorConverter = System.Windows.Media.ColorConverter;
-using CommonComps.Geom;
-using static RoboTools.Model.RoboTools;
-using static BIMCommonUtils.Utils.WindowHandleUtils;
 using static System.Windows.Forms.DialogResult;
 using System.Collections.Generic;
 using System.Dynamic;
 using static System.Windows.MessageBoxResult;
 using System.Collections.ObjectModel;
+using PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO;
 
 
 namespace RoboTools.ViewModel
@@ -138,7 +133,7 @@ namespace RoboTools.ViewModel
                 // Each set triggers a settings save, including one that repeats the current value.
                 bIsTip = value;
                 RaisePropertyChangedEvent(nameof(IsTip));
-                Settings.Default.Tip = bIsTip;
+                Settings.Default.ToolTips = bIsTip;
                 Settings.Default.Save();
             }
         }
@@ -207,148 +202,206 @@ namespace RoboTools.ViewModel
 
         public string LengthUnitsLabel
         {
-            // This property has no backing field of its own; it reads and writes the shared
-            // Options.UnitsLength, so a change made elsewhere through Options shows here but
-            // raises no notification from this object.
-            get { return (string)Options.UnitsLength; }
+            // Like DensityUnitsLabel, the text is kept in its own field.
+            get { return lengthUnitsLabel; }
             set
             {
                 // Assigning the current value returns early, so no redundant notification is
                 // raised.
-                if (Options.UnitsLength == value)
+                if (lengthUnitsLabel == value)
                     return;
-                Options.UnitsLength = value;
+                lengthUnitsLabel = value;
                 RaisePropertyChangedEvent(nameof(LengthUnitsLabel));
             }
         }
 
         private string lengthUnitsLabel;
-        private string statusText;
-        private BackgroundWorker worker;
-        private GCommand command;
+        private string DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF;
+        internal BackgroundWorker worker;
+        private BackgroundWorker PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ { get { return worker; } set { worker = value; } }
+        private GCommand KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM;
         private GViewSettings viewSettings;
-        private IntersectionLine intersectionLine;
+        private IntersectionLine DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL;
+        /// <summary>
+        /// The Robot link; it reaches the host only through its own connect method.
+        /// </summary>
+        internal MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE;
 
-        private List<int> indices1;
-        private List<int> indices2;
-        private List<int> indices3;
-        private List<int> indices4;
-        private List<int> indices5;
-        private List<int> indices6;
-        private List<double> values;
-        private List<GPanel> panels;
+        private List<int> KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI;
+        private List<int> PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI;
+        private List<int> MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN;
+        private List<int> LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK;
+        private List<int> EDLFBAFOEAOKEODCJIFGGFKIJKHKBCOCNAGD;
+        private List<int> CFFNMBAGGLDDGHAAKHAPLLLHKLLDEKDNFGJN;
+        private List<double> BLOPEEOCPHNNLEBODOOFBGFBALEBGEAEJGKB;
+        private List<GPanel> EBAAPPLKJLHIJMDGOOFHIFPBOFIIHHDMMLHI;
+        private List<int> number_konturow;
+        private List<int> bars_to_update;
 
-        private int count;
-        private double distance;
+        private int GCCFGOFEDKIHBCOOCNDJLPJBJDIPINENNKOC;
+        private double GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI;
 
-        private int number1;
-        private int number2;
-        private int number3;
-        private int number4;
-        private int number5;
-        private int number6;
-        private int number7;
-        private double value1;
-        private double value2;
-        private double value3;
-        private double value4;
-        private double value5;
-        private double value6;
-        private double value7;
-        private double value8;
+        private int GMMJGOAFJGBOHDGGAMANLEMCKBDDEELLDKCM;
+        private int NOIAODGOJJFNNHMEDPKABBJNCLIBAHIPJLCI;
+        private int OONOEDIEMIAAPOEOKFNLEKCFPPCCILHDAAPE;
+        private int ILPKNEMOFMPIBAGLEEHBOGGKIALOBAFBGJMN;
+        private int IGNPGBECEMMIMFDEKOOEPHFDDKNPAFAPHMBE;
+        private int KBKHKCLNBBHJGGKIDPFAFBECKNCCAFIGENCH;
+        private int FJDPGNDAKPNEMEFBPMLFPIILINMGFDLHBOHC;
+        private double BFDPMFKIOGDEHGNPDEIKKHIEFCGJHHPELCPO;
+        private double DJFPHDPKIKJNIBJPHNMLNODMFLGPPEBAGNAL;
+        private double DONOLJICMPAKBAGILBHGBLACLDDIDFENPLOL;
+        private double PGIOJIKCOPDHLMDMIOLNLHINNMCOFBMKEDDG;
+        private double IPKHGOCJILGJMJACNLGKDDHAKGKELJCBNLHI;
+        private double FPGIAOKHOCIBAAICDALDOFCCMOCPBIGOOMKI;
+        private double BKIOJLHOKAAMIBCFLDHNMDPCDBFGEMHCGKJJ;
+        private double EOJMIPGHHOMLIHKKCAPNLFEGDDJFGPFKJFDC;
 
-        private bool flag1;
-        private bool flag2;
-        private string text1;
-        private string text2;
-        private string text3;
-        private string text4;
-        private string text5;
-        private string text6;
-        private string text7;
+        private bool HGGHCGFMOGEBPOMEHFIPKCMKLIKAFLIAODAC;
+        private bool OLJHIALAKBGLKGPKNKAJFBJCEKANBIHCPLNL;
+        private string CFBJJFACCDGLGPMBJIOCJHPBEICJMPAGDDHI;
+        private string IGIAPPBGOKKFIMNBDIINMIPNFDOBKMGFMHJB;
+        private string DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC;
+        private string JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL;
+        private string GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH;
+        private string GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE;
+        private string FKFADGCALGPDNJKNEEOGBHKBBJJFBNNKMIGB;
 
-        private double value9;
-        private double value10;
-        private double value11;
-        private double value12;
-        private bool flag3;
-        private int number8;
-        private int number9;
-        private direction currentDirection;
-        private bool flag4;
+        private double GPAKMIMBIHMONLIDFKJLKDHDGADLNKDPODEG;
+        private double ANJDPIFMKGOECGMDLKANCJEOKOFODMDBCFLI;
+        private double IJBNBCLCFCNOCAOMPFLENDOEJPLJHGMLPKMH;
+        private double _Tolerance;
+        private bool ENDENHILHHDBJPMLBBEDGCHBJHKAPKGPEHLK;
+        private int MFAGKFALOJJCAJCIALLIIFLPFHIPPKHDNENM;
+        private int SelectedLoadsComboBoxIndex;
+        private direction NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD;
+        private bool HGJNLFJFCIGEBLOOPKIBCIAINIIIAAMGPODO;
 
-        private double value13;
-        private double value14;
-        private double value15;
-        private string text8;
-        private int number10;
-        private bool flag5;
+        private double _SGrzw;
+        private double _SGrzh;
+        private double _SColw;
+        private string HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG;
+        private int SelectedSimpleLoadsComboBoxIndex;
+        private bool OLGBPCFGOEEKJPFEIDMILAAFDKJENICIHGLA;
 
-        private string text9;
-        private string text10;
-        private string text11;
-        private string text12;
-        private string text13;
-        private string text14;
-        private string text15;
-        private string text16;
-        private string text17;
-        private string text18;
-        private string text19;
-        private string text20;
-        private string text21;
-        private string text22;
-        private string text23;
-        private string text24;
-        private string text25;
-        private string text26;
-        private string text27;
-        private string text28;
-        private string text29;
-        private string text30;
-        private string text31;
-        private string text32;
-        private string text33;
-        private string text34;
-        private string text35;
-        private string text36;
-        private string text37;
-        private string text38;
-        private string text39;
+        private string KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA;
+        private string BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP;
+        private string KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK;
+        private string KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD;
+        private string PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD;
+        private string LNGGHLJBCDPNDJMGPAFBINKNDBJNIMAMAIJN;
+        private string EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA;
+        private string DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF;
+        private string PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO;
+        private string HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO;
+        private string EEIJKJFJFJOAJGCELLFJBPALFFHDKLJDEACB;
+        private string KMKOJFDEGGDODDDNAACIAMKFBAKIEFCGPILL;
+        private string MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL;
+        private string HBEIDFJCMKNANEOFNPKKMEJMANODCPGIHHJF;
+        private string HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB;
+        private string BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK;
+        private string HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ;
+        private string LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG;
+        private string CKHJIOFBJDLNNKNPCLDIOHCPCKINCEKKODPL;
+        private string PNJLHPOJLAEGJPNANFKBOHMBJDPCAJKHLEKA;
+        private string ANNBBBKJAHMNKKHJJBDCJEDDMNPGMEGJNGPE;
+        private string MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL;
+        private string _CorrectionPrecision;
+        private string _InfoNote;
+        private string SelectedLoadsComboBoxItem;
+        private string SelectedSimpleLoadsComboBoxItem;
+        private string _CurrentActiveGrain;
+        private string _CurrentColumn;
+        private string BLOCGBFOMHGPCJJABDKBGBJEPDGJEKLDKBKC;
+        private string IAENMBBFMHKLGPHKNKODNFAGLPNHCGBNIPLP;
+        private string IDFFODJPGNOLMMGJBKJOIADEFBFAJGOECLBE;
 
-        private LoadCase loadCase1;
-        private LoadCase loadCase2;
+        private string KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE;
+        private string KEIIHHBEFIOJGHMBFEHGGANBFBGNEPBABAKH;
 
-        private bool flag6;
-        private bool flag7;
-        private bool flag8;
-        private bool flag9;
-        private bool flag10;
-        private bool flag11;
-        private bool flag12;
-        private bool flag13;
-        private bool flag14;
-        private bool flag15;
-        private bool flag16;
-        private bool flag17;
-        private bool flag18;
-        private bool flag19;
-        private bool flag20;
-        private string text40;
-        private string text41;
-        private bool flag21;
-        private double value16;
+        private bool NBOJDAPJLFIHGIPCBNCCJJLEFJOFCDFOLNHL;
+        private bool FHKIMHKJMOLCIEECIFFJGJGLLLEDDHGPEKBG;
+        private bool KAMJGOEFJDHCKKIMKJBKAAEBHMHAHANGNDNK;
+        private bool JOIFKMMDPKGCOKIGGBLAJNKLJPCOACJFKAJH;
+        private bool DMFMLCJCBDBMLNCNKPDOHKECKMLAEPFCDFNM;
+        private bool HDDAAENENFGDCOMGIGEDLDALHJPFCCAMMJBN;
+        private bool DMDPMBNHIAMGNIAJMIKDJEHAICHMLNOOCOAB;
+        private bool INPLFFKCMFDJAJONGHMOPGMDNCCAGCHCNGFE;
+        private bool _BGrzybek;
+        private bool _BColumn;
+        private bool _BSMirror;
+        private bool _BCreateBar;
+        private bool _BWDensity;
+        private bool _BWNewLoadCaseName;
+        private bool _BCopyAllLoads;
+        private string CCPNJHPGDHHKDJPNCGFCFIEAIOHKFHBPBKCH;
+        private string CAAHPNLEGCIFCDDLBMFIPFPPLMCPCFHKEJHC;
+        private bool GECHBCKFBOPNEDEIHMHPGHAINHLCMIJFNFFO;
+        private double _SColh;
+        private double _SH;
+        private double _Shs;
+        private double _SS;
+        private double _SDs;
+        private double Factor1d;
+        private bool CHCES_PRECYZJI;
+        private bool toTrue;
+        private string MODE;
+        private string MODE_bars;
+        private string MODE_zoom;
 
-        private ObservableCollection<string> items1;
-        private ObservableCollection<LoadCase> loadCases1;
-        private ObservableCollection<LoadCase> loadCases2;
-        private ObservableCollection<string> items2;
-        private ObservableCollection<string> items3;
-        private ObservableCollection<string> items4;
-        private ObservableCollection<string> items5;
-        private int number11;
-        private string text42;
-        private string text43;
+        private ObservableCollection<string> LAJFIOGFKKJCLOGPMFGBDDGEJBABODNIACGJ;
+        private ObservableCollection<LoadCase> PJGHHHLEAEIAOHBDLGAIKMKMPGHHHKBBIIFB;
+        private ObservableCollection<LoadCase> EKFOKLCBNIDKKLLHAFKFODIGBOIFKNCDGOOD;
+        private ObservableCollection<string> GCHDKPHOJMIKFBAINDHDLIICAOMBBINIFNIB;
+        private ObservableCollection<string> HIEJMMMNIPPACMELHGELFHAGCGJDKBOICILF;
+        private ObservableCollection<string> DBLEMLCCAGPDKKBCIGDIGFLIOALKMDFDBJIG;
+        private ObservableCollection<string> GIFAIMMNIBHLDPJFJEAFHMAKFOJOMOJOEKND;
+        private string JECDMAIEDPNBJGHDAOEKBPHGKPDDOCJNMGJN;
+        private string NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM;
 
+        /// <summary>
+        /// The window's data context: the Robot link (not yet connected), the lists, the empty
+        /// selection texts and the settings; the worker is created here and wired once.
+        /// </summary>
+        public Controller()
+        {
+            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE = new MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA();
+            KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI = new List<int>();
+            PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI = new List<int>();
+            MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN = new List<int>();
+            LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK = new List<int>();
+            EDLFBAFOEAOKEODCJIFGGFKIJKHKBCOCNAGD = new List<int>();
+            CFFNMBAGGLDDGHAAKHAPLLLHKLLDEKDNFGJN = new List<int>();
+            BLOPEEOCPHNNLEBODOOFBGFBALEBGEAEJGKB = new List<double>();
+            EBAAPPLKJLHIJMDGOOFHIFPBOFIIHHDMMLHI = new List<GPanel>();
+            number_konturow = new List<int>();
+            bars_to_update = new List<int>();
+            LAJFIOGFKKJCLOGPMFGBDDGEJBABODNIACGJ = new ObservableCollection<string>();
+            PJGHHHLEAEIAOHBDLGAIKMKMPGHHHKBBIIFB = new ObservableCollection<LoadCase>();
+            EKFOKLCBNIDKKLLHAFKFODIGBOIFKNCDGOOD = new ObservableCollection<LoadCase>();
+            GCHDKPHOJMIKFBAINDHDLIICAOMBBINIFNIB = new ObservableCollection<string>();
+            HIEJMMMNIPPACMELHGELFHAGCGJDKBOICILF = new ObservableCollection<string>();
+            DBLEMLCCAGPDKKBCIGDIGFLIOALKMDFDBJIG = new ObservableCollection<string>();
+            GIFAIMMNIBHLDPJFJEAFHMAKFOJOMOJOEKND = new ObservableCollection<string>();
+            // The pieces read the length of these texts before any pick has filled them.
+            DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC = JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL = GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH = "";
+            GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE = FKFADGCALGPDNJKNEEOGBHKBBJJFBNNKMIGB = HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG = "";
+            KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA = BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP = KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK = "";
+            KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD = PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD = LNGGHLJBCDPNDJMGPAFBINKNDBJNIMAMAIJN = "";
+            EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA = DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF = PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO = "";
+            HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO = MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL = HBEIDFJCMKNANEOFNPKKMEJMANODCPGIHHJF = "";
+            HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB = BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK = HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ = "";
+            LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG = CKHJIOFBJDLNNKNPCLDIOHCPCKINCEKKODPL = PNJLHPOJLAEGJPNANFKBOHMBJDPCAJKHLEKA = "";
+            ANNBBBKJAHMNKKHJJBDCJEDDMNPGMEGJNGPE = MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL = JECDMAIEDPNBJGHDAOEKBPHGKPDDOCJNMGJN = "";
+            NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM = KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE = MODE = MODE_bars = MODE_zoom = "";
+            // Two decimals; the correction rounds to the length of this text less two.
+            _CorrectionPrecision = "0.01";
+            _Tolerance = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
+            bIsTip = Settings.Default.ToolTips;
+            bIsOnTop = Settings.Default.OnTop;
+            IsOpacity = Settings.Default.Opacity;
+            SetGenerateEnabled(true);
+            Backg();
+        }
     }
 }
