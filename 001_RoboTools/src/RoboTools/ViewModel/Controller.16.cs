@@ -10,8 +10,8 @@ namespace RoboTools.ViewModel
 
         private void SelectContour()
         {
-            // The connection is refreshed before the check so availability reflects the program's
-            // current state.
+            // The link's collected data is cleared before the check, so nothing from an earlier
+            // read is left.
             PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ClearData();
             if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
@@ -50,7 +50,7 @@ namespace RoboTools.ViewModel
             // parses; otherwise the node string keeps only the directly selected nodes.
             if (bars.Length > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(bars, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
             {
-                // The node list is reused between calls, so it is cleared before GetNodesOfBars
+                // The node list is reused between calls, so it is cleared before the bar-to-node call
                 // fills it; otherwise nodes from an earlier read would be appended again.
                 KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI.Clear();
                 PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
@@ -120,9 +120,9 @@ namespace RoboTools.ViewModel
 
         private void SelectFourthNodes()
         {
-            // Unlike the other handlers, this one checks IsReady directly and calls neither
-            // IsRobotAvailable nor Refresh, so whatever those add is skipped here.
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IsReady())
+            // Like the other handlers, this one connects first: the selection is read through the
+            // structure that only the connection sets.
+            if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
                 MessageBox.Show(RobotUnavailableText(), Strings.Get(42868), MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Strings.Get(42890);

@@ -20,7 +20,7 @@ namespace RoboTools.ViewModel
                 return;
             }
 
-            // A false result from MakeSelection resets the stored selection to an empty string, so
+            // A false result from GetSelection resets the stored selection to an empty string, so
             // a cancelled or failed pick never leaves the previous selection in place.
             if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HBEIDFJCMKNANEOFNPKKMEJMANODCPGIHHJF, roboSelectionMode.panele))
                 HBEIDFJCMKNANEOFNPKKMEJMANODCPGIHHJF = "";

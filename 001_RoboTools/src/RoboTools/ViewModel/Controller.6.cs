@@ -124,7 +124,7 @@ namespace RoboTools.ViewModel
                         break;
                 }
 
-                // The direction and index must be set before GetCoordinate, because the coordinate
+                // The direction and index must be set before GetAxisPosition, because the coordinate
                 // is read for the current direction and index.
                 GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
                 double c = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();

@@ -105,7 +105,7 @@ namespace RoboTools.ViewModel
         {
             try
             {
-                // The result of ConnectRobot is ignored here, so a failed connection shows up only
+                // The result of Connect is ignored here, so a failed connection shows up only
                 // as an exception in the later calls.
                 PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect();
                 // A LineNr of zero or below means no line was added, so only the nodes are
