@@ -12,7 +12,7 @@ namespace RoboTools.ViewModel
             {
                 // Without a connected model every later call would dereference null, so the run
                 // stops here and the status shows that no model is loaded.
-                if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE == null)
+                if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
                 {
                     MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sInfo, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = Lang.sNoModel;
@@ -73,7 +73,7 @@ namespace RoboTools.ViewModel
 
         private void GGCKFEKIGOHFFGHIMLCBIGDMABBDOAEFADBH()
         {
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE == null)
+            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
                 MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = "";
@@ -101,7 +101,7 @@ namespace RoboTools.ViewModel
 
         private void EGAANGPMDDMELFNKEICELNHAFMNMJJNONLCB()
         {
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE == null)
+            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
                 MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -125,7 +125,7 @@ namespace RoboTools.ViewModel
 
         private void FIDENBGGFFPIJKKIMLBIBNJCKBGACKCKBEDH()
         {
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE == null)
+            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
                 MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -166,7 +166,7 @@ namespace RoboTools.ViewModel
 
         private void JIFBGIGHMDAAJNMAPBEJILANLLCMLBKPOCCC()
         {
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE == null)
+            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
                 MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Lang.sGetLoadsErr;
@@ -201,7 +201,7 @@ namespace RoboTools.ViewModel
 
         private void KOMAHECMALJGLFCCBMCLAIPIKPJGODCPNOLH()
         {
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE == null)
+            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
                 MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
 
