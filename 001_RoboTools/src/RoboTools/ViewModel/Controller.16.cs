@@ -10,9 +10,9 @@ namespace RoboTools.ViewModel
 
         private void SelectContour()
         {
-            // The connection is refreshed before the check so availability reflects the program's
-            // current state.
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Refresh();
+            // The link's collected data is cleared before the check, so nothing from an earlier
+            // read is left.
+            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ClearData();
             if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
                 MessageBox.Show(RobotUnavailableText(), Strings.Get(42494), MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -48,12 +48,12 @@ namespace RoboTools.ViewModel
             PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref bars, roboSelectionMode.prety);
             // Bars are turned into their nodes only when some bars are selected and the list
             // parses; otherwise the node string keeps only the directly selected nodes.
-            if (bars.Length > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.TryParseList(bars, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
+            if (bars.Length > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(bars, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
             {
-                // The node list is reused between calls, so it is cleared before GetNodesOfBars
+                // The node list is reused between calls, so it is cleared before the bar-to-node call
                 // fills it; otherwise nodes from an earlier read would be appended again.
                 KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI.Clear();
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodesOfBars(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
                 foreach (int node in KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI)
                 {
                     // Each bar node is appended after a separator, so the nodes of a bar also
@@ -66,35 +66,6 @@ namespace RoboTools.ViewModel
             // shows the emptied strings.
             RaisePropertyChangedEvent(Strings.Get(42584));
             RaisePropertyChangedEvent(Strings.Get(42606));
-        }
-
-        private void Send()
-        {
-            try
-            {
-                Transfer(false);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, Strings.Get(42626));
-            }
-        }
-
-        /// <summary>
-        /// Only SendAll also updates the status line after a failed transfer; Send only shows the
-        /// message.
-        /// </summary>
-        private void SendAll()
-        {
-            try
-            {
-                Transfer(true);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, Strings.Get(42656));
-                StatusLeft = Strings.Get(42686);
-            }
         }
 
         /// <summary>
@@ -149,9 +120,9 @@ namespace RoboTools.ViewModel
 
         private void SelectFourthNodes()
         {
-            // Unlike the other handlers, this one checks IsReady directly and calls neither
-            // IsRobotAvailable nor Refresh, so whatever those add is skipped here.
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IsReady())
+            // Like the other handlers, this one connects first: the selection is read through the
+            // structure that only the connection sets.
+            if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
                 MessageBox.Show(RobotUnavailableText(), Strings.Get(42868), MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Strings.Get(42890);
@@ -178,10 +149,10 @@ namespace RoboTools.ViewModel
             }
             string bars = "";
             PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref bars, roboSelectionMode.prety);
-            if (bars.Length > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.TryParseList(bars, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
+            if (bars.Length > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(bars, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
             {
                 KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI.Clear();
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodesOfBars(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
                 foreach (int node in KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI)
                 {
                     HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG = HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG + Strings.Get(42946) + node;

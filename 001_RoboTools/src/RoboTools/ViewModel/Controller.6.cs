@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Input;
 using RoboTools.Model;
-using static RoboTools.Resources.ListOfStrings.Resources;
 
 namespace RoboTools.ViewModel
 {
@@ -111,24 +110,24 @@ namespace RoboTools.ViewModel
                 switch (MFAGKFALOJJCAJCIALLIIFLPFHIPPKHDNENM)
                 {
                     case 0:
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Direction = direction.X;
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AxeIndex = IGNPGBECEMMIMFDEKOOEPHFDDKNPAFAPHMBE;
+                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.X;
+                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = IGNPGBECEMMIMFDEKOOEPHFDDKNPAFAPHMBE;
                         break;
-                    case 1: PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Direction = direction.Y;
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AxeIndex = KBKHKCLNBBHJGGKIDPFAFBECKNCCAFIGENCH;
+                    case 1: PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Y;
+                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = KBKHKCLNBBHJGGKIDPFAFBECKNCCAFIGENCH;
                         break;
-                    case 2: PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Direction = direction.Z;
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AxeIndex = FJDPGNDAKPNEMEFBPMLFPIILINMGFDLHBOHC;
+                    case 2: PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Z;
+                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = FJDPGNDAKPNEMEFBPMLFPIILINMGFDLHBOHC;
                         break;
-                    default: PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Direction = direction.X;
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AxeIndex = IGNPGBECEMMIMFDEKOOEPHFDDKNPAFAPHMBE;
+                    default: PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.X;
+                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = IGNPGBECEMMIMFDEKOOEPHFDDKNPAFAPHMBE;
                         break;
                 }
 
-                // The direction and index must be set before GetCoordinate, because the coordinate
+                // The direction and index must be set before GetAxisPosition, because the coordinate
                 // is read for the current direction and index.
-                GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetCoordinate();
-                double c = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetCoordinate();
+                GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
+                double c = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
                 // F2 keeps two decimals using the current culture, so 12.345 is shown as "12.35"
                 // or "12,35" depending on the decimal separator.
                 NewAxe = c.ToString("F2");
@@ -156,11 +155,11 @@ namespace RoboTools.ViewModel
 
                 // Selecting an X item always switches the model to X with the stored X index,
                 // whatever tab is active.
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Direction = direction.X;
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AxeIndex = IGNPGBECEMMIMFDEKOOEPHFDDKNPAFAPHMBE;
-                GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetCoordinate();
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.X;
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = IGNPGBECEMMIMFDEKOOEPHFDDKNPAFAPHMBE;
+                GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
 
-                double b = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetCoordinate();
+                double b = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
                 NewAxe = b.ToString("F2");
             }
         }
@@ -183,11 +182,11 @@ namespace RoboTools.ViewModel
                 }
 
                 // Same sequence as the X combo, using Y and the stored Y index.
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Direction = direction.Y;
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AxeIndex = KBKHKCLNBBHJGGKIDPFAFBECKNCCAFIGENCH;
-                GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetCoordinate();
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Y;
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = KBKHKCLNBBHJGGKIDPFAFBECKNCCAFIGENCH;
+                GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
 
-                double a = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetCoordinate();
+                double a = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
                 NewAxe = a.ToString("F2");
             }
         }
@@ -210,11 +209,11 @@ namespace RoboTools.ViewModel
                 }
 
                 // Same sequence as the X combo, using Z and the stored Z index.
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Direction = direction.Z;
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AxeIndex = FJDPGNDAKPNEMEFBPMLFPIILINMGFDLHBOHC;
-                GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetCoordinate();
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Z;
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = FJDPGNDAKPNEMEFBPMLFPIILINMGFDLHBOHC;
+                GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
 
-                double a = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetCoordinate();
+                double a = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
                 NewAxe = a.ToString("F2");
             }
         }
