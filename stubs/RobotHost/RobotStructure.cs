@@ -17,7 +17,7 @@ namespace RobotHost
             var labels = new RobotLabelServerClass();
             Labels = labels;
             Bars = new RobotBarServerClass { LabelServer = labels };
-            Objects = new RobotObjServerClass { LabelServer = labels };
+            Objects = new RobotObjServerClass { LabelServer = labels, BarServer = (RobotBarServerClass)Bars };
         }
 
         public RobotNodeServer Nodes { get; } = new RobotNodeServerClass();
@@ -114,6 +114,12 @@ namespace RobotHost
 
     public class RobotObjServerClass : RobotDataServer<RobotObjObjectClass>, IRobotObjObjectServer
     {
+        internal RobotBarServerClass BarServer;
+
+        // Bars and objects share one numbering: a selection of objects also gives the bars in it,
+        // each as an object that carries the bar's number.
+        public new IRobotCollection GetMany(RobotSelection sel) => new RobotCollectionClass(Items.Keys.Union(BarServer.Items.Keys).OrderBy(n => n).Where(sel.Contains)
+            .Select(n => (object)(Find(n) ?? new RobotObjObjectClass { Number = n, LabelServer = LabelServer })));
         public RobotObjObject Create(int num) => Items[num] = new RobotObjObjectClass { Number = num, LabelServer = LabelServer };
         public void CreatePolyline(int num, RobotPointsArray points) => Create(num, points, IRobotGeoObjectType.I_GOT_POLYLINE);
         public void CreateContour(int num, RobotPointsArray points) => Create(num, points, IRobotGeoObjectType.I_GOT_CONTOUR);

@@ -34,9 +34,12 @@ namespace RoboTools.ViewModel
 
         /// <summary>
         /// The worker's job, chosen by the command that the starting method set before it ran.
+        /// Each case works through the link that the starting method connected, item by item;
+        /// the completion hands the host back.
         /// </summary>
         private void UpdateWorker(object sender, DoWorkEventArgs e)
         {
+            BackgroundWorker bw = (BackgroundWorker)sender;
             switch (KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM)
             {
                 case GCommand.drops: break; // will build a cap plate (and column part) under each picked node
@@ -46,6 +49,21 @@ namespace RoboTools.ViewModel
                 case GCommand.wall: break; // will replace each picked wall by a line load of its weight
                 case GCommand.toLoad: break; // will turn the walls and columns reaching a level into loads
             }
+        }
+
+        /// <summary>
+        /// Reports the share done before item <paramref name="done"/> of <paramref name="count"/>
+        /// and tells whether the job goes on: a pending cancel stops it and marks the run
+        /// cancelled, so the completion shows it.
+        /// </summary>
+        private static bool Step(BackgroundWorker bw, DoWorkEventArgs e, int done, int count)
+        {
+            bw.ReportProgress(count > 0 ? 100 * done / count : 100);
+            if (bw.CancellationPending)
+            {
+                e.Cancel = true;
+            }
+            return !e.Cancel;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
