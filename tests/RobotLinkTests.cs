@@ -11,50 +11,9 @@ using Xunit;
 namespace RoboTools.Tests
 {
     // The Robot link (class MPOG) on the Robot host stand-in, one test per operation a job uses.
-    public class RobotLinkTests
+    public class RobotLinkTests : StandInModel
     {
-        readonly RobotApplicationClass app = new RobotApplicationClass();
-        readonly MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link = new MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA();
-        RobotStructureClass S => (RobotStructureClass)app.Project.Structure;
-        RobotLabelServerClass Labels => (RobotLabelServerClass)S.Labels;
-
-        public RobotLinkTests()
-        {
-            link.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO = app;
-            Assert.True(link.Connect());
-        }
-
-        int Contour(int meshed, params double[] xyz)
-        {
-            var points = new RobotPointsArrayClass();
-            points.SetSize(xyz.Length / 3);
-            for (int i = 0; i < xyz.Length / 3; i++) points.Set(i + 1, xyz[3 * i], xyz[3 * i + 1], xyz[3 * i + 2]);
-            int nr = S.Objects.FreeNumber;
-            S.Objects.CreateContour(nr, points);
-            Obj(nr).Main.Attribs.Meshed = meshed;
-            return nr;
-        }
-
-        RobotObjObject Obj(int nr) => (RobotObjObject)S.Objects.Get(nr);
-
-        double[] Points(int nr)
-        {
-            var points = Obj(nr).Main.DefPoints;
-            return Enumerable.Range(1, points.Count).Select(i => (RobotGeoPoint3D)points.Get(i)).SelectMany(p => new[] { p.X, p.Y, p.Z }).ToArray();
-        }
-
-        RobotSimpleCase Case(int nr) => S.Cases.CreateSimple(nr, "C" + nr, IRobotCaseNature.I_CN_EXPLOATATION, IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
-
-        RobotLoadRecordClass Record(int caseNr, int index) => (RobotLoadRecordClass)((IRobotSimpleCase)S.Cases.Get(caseNr)).Records.Get(index);
-
-        void Thickness(string name, double th, string material, double ro)
-        {
-            var data = (RobotThicknessClass)Labels.Create(IRobotLabelType.I_LT_PANEL_THICKNESS, name).Data;
-            data.ThicknessType = IRobotThicknessType.I_TT_HOMOGENEOUS;
-            data.ThickConst = th;
-            data.MaterialName = material;
-            ((RobotMaterialClass)Labels.Create(IRobotLabelType.I_LT_BAR_MATERIAL, material).Data).RO = ro;
-        }
+        public RobotLinkTests() : base(new MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA()) { }
 
         [Fact]
         public void SelectionTextIsReadAndTurnedIntoNumbers()

@@ -219,7 +219,7 @@ namespace RoboTools.ViewModel
         private string DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF;
         internal BackgroundWorker worker;
         private BackgroundWorker PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ { get { return worker; } set { worker = value; } }
-        private GCommand KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM;
+        internal GCommand KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM;
         private GViewSettings viewSettings;
         private IntersectionLine DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL;
         /// <summary>
@@ -227,8 +227,8 @@ namespace RoboTools.ViewModel
         /// </summary>
         internal MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE;
 
-        private List<int> KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI;
-        private List<int> PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI;
+        internal List<int> KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI;
+        internal List<int> PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI;
         private List<int> MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN;
         private List<int> LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK;
         private List<int> EDLFBAFOEAOKEODCJIFGGFKIJKHKBCOCNAGD;
