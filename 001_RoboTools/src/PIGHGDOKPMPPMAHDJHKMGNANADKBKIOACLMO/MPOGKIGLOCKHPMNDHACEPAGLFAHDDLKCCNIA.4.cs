@@ -203,5 +203,76 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             RefreshView();
             return true;
         }
+
+        /// <summary>
+        /// Splits the panel by the plane at the coordinate <paramref name="at"/> along
+        /// <paramref name="dir"/>: each side becomes a new panel with the old panel's thickness
+        /// label, structural type and loads, and the old panel is deleted. Gives the new panels,
+        /// or the panel itself when the plane does not cross it.
+        /// </summary>
+        public List<int> DividePanel(int panelId, direction dir, double at)
+        {
+            double tolerance = 0.01;
+            RobotObjObject panel = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(panelId);
+            RobotGeoPoint3DCollection defPoints = (RobotGeoPoint3DCollection)panel.Main.DefPoints;
+            int pointCount = defPoints.Count;
+            List<double[]> below = new List<double[]>();
+            List<double[]> above = new List<double[]>();
+            for (int i = 1; i <= pointCount; i++)
+            {
+                RobotGeoPoint3D point = (RobotGeoPoint3D)defPoints.Get(i);
+                RobotGeoPoint3D nextPoint = (RobotGeoPoint3D)defPoints.Get(i % pointCount + 1);
+                double[] p = { point.X, point.Y, point.Z };
+                double[] q = { nextPoint.X, nextPoint.Y, nextPoint.Z };
+                double side = p[(int)dir] - at;
+                double nextSide = q[(int)dir] - at;
+                // A corner on the plane belongs to both parts.
+                if (side < tolerance)
+                {
+                    below.Add(p);
+                }
+                if (side > -tolerance)
+                {
+                    above.Add(p);
+                }
+                // An edge crossing the plane adds its crossing point to both parts.
+                if ((side <= -tolerance && nextSide >= tolerance) || (side >= tolerance && nextSide <= -tolerance))
+                {
+                    double t = side / (side - nextSide);
+                    double[] cut = { p[0] + t * (q[0] - p[0]), p[1] + t * (q[1] - p[1]), p[2] + t * (q[2] - p[2]) };
+                    below.Add(cut);
+                    above.Add(cut);
+                }
+            }
+            List<int> newPanels = new List<int>();
+            if (below.Count < 3 || above.Count < 3)
+            {
+                newPanels.Add(panelId);
+                return newPanels;
+            }
+
+            string thicknessName = panel.GetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS).Name;
+            foreach (List<double[]> part in new[] { below, above })
+            {
+                RobotPointsArray contour = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+                contour.SetSize(part.Count);
+                for (int i = 0; i < part.Count; i++)
+                {
+                    contour.Set(i + 1, part[i][0], part[i][1], part[i][2]);
+                }
+                int newPanelId = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
+                KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(newPanelId, contour);
+                RobotObjObject newPanel = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(newPanelId);
+                newPanel.Main.Attribs.Meshed = 1;
+                newPanel.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, thicknessName);
+                newPanel.StructuralType = panel.StructuralType;
+                newPanel.Update();
+                newPanels.Add(newPanelId);
+            }
+            // As in CreatePanelStep, the loads are moved before the old panel is deleted.
+            AddTargetsToLoadRecordsContaining(panelId, ref newPanels);
+            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Delete(panelId);
+            return newPanels;
+        }
     }
 }

@@ -215,6 +215,55 @@ namespace RoboTools.ViewModel
             }
         }
 
+        /// <summary>
+        /// Gathers the elements that move with the axis (all of them, the selected nodes and
+        /// contours, or none) and hands the move from the stored old position to NewAxe on to
+        /// the worker.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void StartAxeCommand()
+        {
+            try
+            {
+                HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+                if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                {
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vc(), Lang.sInfo, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = Lang.sNoOpenRobot;
+                    return;
+                }
+                StatusLeft = (string)vn();
+
+                if (OLJHIALAKBGLKGPKNKAJFBJCEKANBIHCPLNL)
+                {
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.NEHCMPPKNIMPKGOCLILAMFADDHFOPIDELKIB(ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                }
+                else if (HGGHCGFMOGEBPOMEHFIPKCMKLIKAFLIAODAC)
+                {
+                    string nodes = "";
+                    string contours = "";
+                    if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref nodes, RoboTools.Model.roboSelectionMode.wezly))
+                    {
+                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(nodes, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                    }
+                    if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref contours, RoboTools.Model.roboSelectionMode.kontury))
+                    {
+                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(contours, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+                    }
+                }
+
+                FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
+                BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
+                KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM = GCommand.axe;
+                xe(PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ);
+            }
+            catch (Exception exception1)
+            {
+                yy(wy(exception1), Lang.sErr);
+                StatusLeft = Lang.sErrorRobotGeneration;
+            }
+        }
+
         #endregion
     }
 }

@@ -1,12 +1,16 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
+using RoboTools.Model;
 
 namespace RoboTools.ViewModel
 {
     public partial class Controller : ObservableObject
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void Backg()
+        internal void Backg()
         {            
             // Creates and wires the worker only once; later calls keep the existing instance, so
             // handlers are never attached twice.
@@ -42,11 +46,12 @@ namespace RoboTools.ViewModel
             BackgroundWorker bw = (BackgroundWorker)sender;
             switch (KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM)
             {
-                case GCommand.drops: break; // will build a cap plate (and column part) under each picked node
-                case GCommand.divide: break; // will split each picked panel at the picked nodes or coordinate
-                case GCommand.correction: break; // will round node and contour coordinates to the precision
-                case GCommand.stab: break; // will write the two cases of imperfection forces on the bars
-                case GCommand.wall: break; // will replace each picked wall by a line load of its weight
+                case GCommand.drops: DropCaps(bw, e); break;
+                case GCommand.divide: DividePanels(bw, e); break;
+                case GCommand.axe: MoveAxe(bw, e); break;
+                case GCommand.correction: CorrectCoordinates(bw, e); break;
+                case GCommand.stab: StabilityForces(bw, e); break;
+                case GCommand.wall: WallsToLoads(bw, e); break;
                 case GCommand.toLoad: break; // will turn the walls and columns reaching a level into loads
             }
         }
@@ -64,6 +69,112 @@ namespace RoboTools.ViewModel
                 e.Cancel = true;
             }
             return !e.Cancel;
+        }
+
+        // Each picked panel is cut at the coordinate of each picked node (or the typed one) along
+        // the chosen direction; the parts of one cut are cut again by the next.
+        private void DividePanels(BackgroundWorker bw, DoWorkEventArgs e)
+        {
+            List<int> panels = new List<int>(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+            for (int i = 0; i < panels.Count && Step(bw, e, i, panels.Count); i++)
+            {
+                List<int> parts = new List<int> { panels[i] };
+                foreach (SNode node in PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ)
+                {
+                    double at = NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD == direction.X ? node.X : NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD == direction.Y ? node.Y : node.Z;
+                    parts = parts.SelectMany(part => PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DividePanel(part, NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD, at)).ToList();
+                }
+            }
+        }
+
+        // Under each picked node, laid on the picked panel's plane when there is one: the cap plate
+        // and the column part, each of its own size and section.
+        private void DropCaps(BackgroundWorker bw, DoWorkEventArgs e)
+        {
+            ArrayList nodes = new ArrayList(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ);
+            GSurface slab = NOIAODGOJJFNNHMEDPKABBJNCLIBAHIPJLCI > 0 ? PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(NOIAODGOJJFNNHMEDPKABBJNCLIBAHIPJLCI) : null;
+            for (int i = 0; i < nodes.Count && Step(bw, e, i, nodes.Count); i++)
+            {
+                SNode node = (SNode)nodes[i];
+                SNode point = new SNode(node.X, node.Y, slab == null ? node.Z : slab.ZCoordsPointOnSurface(node.X, node.Y));
+                if (_BGrzybek)
+                {
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CreatePlateContour(point, _SGrzw, _SGrzh, _CurrentActiveGrain);
+                }
+                if (_BColumn)
+                {
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CreatePlateContour(point, _SColw, _SColh, _CurrentColumn);
+                }
+            }
+        }
+
+        // The axis moves from its old position to the new one when asked, and the nodes and
+        // contours gathered move with it.
+        private void MoveAxe(BackgroundWorker bw, DoWorkEventArgs e)
+        {
+            List<int> nodes = new List<int>(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+            List<int> objects = new List<int>(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+            if (INPLFFKCMFDJAJONGHMOPGMDNCCAGCHCNGFE)
+            {
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MoveAxis(GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI, PGIOJIKCOPDHLMDMIOLNLHINNMCOFBMKEDDG);
+            }
+            int count = nodes.Count + objects.Count;
+            for (int i = 0; i < count && Step(bw, e, i, count); i++)
+            {
+                if (i < nodes.Count)
+                {
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MoveNode(GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI, PGIOJIKCOPDHLMDMIOLNLHINNMCOFBMKEDDG, nodes[i]);
+                }
+                else
+                {
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MoveContourPoints(GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI, PGIOJIKCOPDHLMDMIOLNLHINNMCOFBMKEDDG, objects[i - nodes.Count]);
+                }
+            }
+        }
+
+        // Nodes, then contours and panels, rounded to the decimals of the precision; a contour is
+        // also made flat when asked.
+        private void CorrectCoordinates(BackgroundWorker bw, DoWorkEventArgs e)
+        {
+            List<int> nodes = new List<int>(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+            List<int> objects = new List<int>(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+            int count = nodes.Count + objects.Count;
+            for (int i = 0; i < count && Step(bw, e, i, count); i++)
+            {
+                if (i < nodes.Count)
+                {
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.RoundNode(nodes[i], OONOEDIEMIAAPOEOKFNLEKCFPPCCILHDAAPE);
+                    continue;
+                }
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.RoundObjectGeometry(objects[i - nodes.Count], OONOEDIEMIAAPOEOKFNLEKCFPPCCILHDAAPE);
+                if (DMDPMBNHIAMGNIAJMIKDJEHAICHMLNOOCOAB)
+                {
+                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.RefreshSurface(objects[i - nodes.Count]);
+                }
+            }
+        }
+
+        // The two cases of imperfection forces from the chosen case's axial forces, bar by bar.
+        private void StabilityForces(BackgroundWorker bw, DoWorkEventArgs e)
+        {
+            List<int> bars = new List<int>(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.PBKDPDADFKCPKFEDLIKEKFMCMGLEKOOKPNHA(xf(PJGHHHLEAEIAOHBDLGAIKMKMPGHHHKBBIIFB[SelectedLoadsComboBoxIndex]), Factor1d);
+            for (int i = 0; i < bars.Count && Step(bw, e, i, bars.Count); i++)
+            {
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JCNEJMAGBCGMNOIANABNICIOEAEPKFNIJFBH += PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.NAKCONKEOIALGABDILLBENIEDAKMHKJNKFJK(bars[i]);
+            }
+        }
+
+        // Each picked wall becomes a line load of its weight in a new case or the chosen one; the
+        // typed density replaces the material's when asked.
+        private void WallsToLoads(BackgroundWorker bw, DoWorkEventArgs e)
+        {
+            List<int> walls = new List<int>(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+            int caseNumber = _BWNewLoadCaseName ? PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CreateCase(KMKOJFDEGGDODDDNAACIAMKFBAKIEFCGPILL) : xf(EKFOKLCBNIDKKLLHAFKFODIGBOIFKNCDGOOD[SelectedSimpleLoadsComboBoxIndex]);
+            for (int i = 0; i < walls.Count && Step(bw, e, i, walls.Count); i++)
+            {
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CreatePanelLineLoad(walls[i], caseNumber, _BWDensity ? IPKHGOCJILGJMJACNLGKDDHAKGKELJCBNLHI : 0);
+            }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -387,11 +387,11 @@ namespace RoboTools.ViewModel
         private void OnCopyLoads() { ApplyToSelectedItems(); }
         private void OnGetAxes() { EGAANGPMDDMELFNKEICELNHAFMNMJJNONLCB(); FIDENBGGFFPIJKKIMLBIBNJCKBGACKCKBEDH(); }
         private void OnAxeGridChanged() { FIDENBGGFFPIJKKIMLBIBNJCKBGACKCKBEDH(); }
-        private void OnAxeTransform() { } // will start the worker on GCommand.axe (axis moved with its nodes and contours)
+        private void OnAxeTransform() { StartAxeCommand(); }
         private void OnGetCoordNodes() { SelectNodesWithBars(); }
         private void OnGetCoordPanelNode() { SelectContours(); }
         private void OnCorrection() { StartCorrectionCommand(); }
-        private void OnGetWalls() { SelectPanelsFromRobot(); }
+        private void OnGetWalls() { SelectPanelsFromRobot(); UpdateUnits(); }
         private void OnWallsToLoad() { StartWallCommand(); }
         private void OnGetWallsColumns() { SelectAll(); KOMAHECMALJGLFCCBMCLAIPIKPJGODCPNOLH(); }
         private void OnElementsToLoad() { OJLFKBMAOCFFEBDCBJGJLKHNIENJALPMMEJC(); }
