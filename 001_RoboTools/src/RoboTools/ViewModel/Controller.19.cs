@@ -43,6 +43,9 @@ namespace RoboTools.ViewModel
             switch (KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM)
             {
                 case GCommand.drops: break; // will build a cap plate (and column part) under each picked node
+                case GCommand.fitS:
+                case GCommand.fitA:
+                case GCommand.fitL: FitGeometry(bw, e); break;
                 case GCommand.divide: break; // will split each picked panel at the picked nodes or coordinate
                 case GCommand.correction: break; // will round node and contour coordinates to the precision
                 case GCommand.stab: break; // will write the two cases of imperfection forces on the bars

@@ -369,7 +369,7 @@ namespace RoboTools.ViewModel
         private void OnPanelDivide() { StartDividePanels(); }
         private void OnGetFit() { ReadSelection(); }
         private void OnGetBaseElements() { SelectContour(); }
-        private void OnFit() { Dopasuj_geometrie(); }
+        private void OnFit() { StartFitCommand(); }
         private void OnGetDropCapsPanelNodes() { SelectThirdNodes(); SelectPanels(); }
         private void OnGetThickness() { GGCKFEKIGOHFFGHIMLCBIGDMABBDOAEFADBH(); }
         private void OnDropCaps() { RunDropsCommand(); }

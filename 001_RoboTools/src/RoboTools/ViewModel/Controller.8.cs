@@ -1,5 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using RoboTools.Languages;
 using RoboTools.Model;
 using System.Windows;
+using PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO;
 
 namespace RoboTools.ViewModel
 {
@@ -113,6 +118,89 @@ namespace RoboTools.ViewModel
                 }
 
                 StatusLeft = "" + node.nr.ToString() + "" + node.X.ToString("") + "" + node.Y.ToString("") + "" + node.Z.ToString("");
+            }
+        }
+
+        /// <summary>
+        /// Reads the fit's stored picks (the base contours, the panels and the nodes to fit) and
+        /// hands the fit that the options choose to the worker: bJoin the corner snap (fitA),
+        /// bAlign the levels (fitL), otherwise the plane (fitS, bFit).
+        /// </summary>
+        private void StartFitCommand()
+        {
+            try
+            {
+                StatusLeft = vn();
+                PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
+                HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+                number_konturow.Clear();
+                if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                {
+                    MessageBox.Show(vc(), Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = vc();
+                    return;
+                }
+
+                // A pick counts as its pick button stored it; ReadSelection has already added the
+                // end nodes of picked bars to the nodes.
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(BaseElements, ref number_konturow);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(FitPanels, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(FitNodes, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                // Every fit needs a base and something to bring onto it.
+                if (xb(number_konturow) == 0 || xb(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI) + xb(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI) == 0)
+                {
+                    MessageBox.Show(vf(), Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = vf();
+                    return;
+                }
+
+                FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
+                BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
+                KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM = bJoin ? GCommand.fitA : bAlign ? GCommand.fitL : GCommand.fitS;
+                xe(PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message, Lang.sErr);
+            }
+        }
+
+        /// <summary>
+        /// The fit on the worker: each picked panel, then each picked node, is brought onto the
+        /// base where it lies within Tolerance of it. fitS: the plane of the first base contour,
+        /// along Z (square to a vertical plane, which has no Z); fitL: the levels of the base
+        /// panels, which must be flat; fitA: the corners of the base contours, for the panels'
+        /// corners (a node has no corner snap and stays).
+        /// </summary>
+        private void FitGeometry(BackgroundWorker bw, DoWorkEventArgs e)
+        {
+            MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE;
+            List<int> bases = new List<int>(number_konturow);
+            List<int> panels = new List<int>(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+            List<int> nodes = new List<int>(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+            List<double> levels = new List<double>();
+            double tolerance = Tolerance;
+            Action<int> fitPanel = panel => link.SnapContourPoints(panel, ref bases, tolerance);
+            Action<int> fitNode = node => { };
+            if (KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM == GCommand.fitS)
+            {
+                GSurface plane = link.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(bases[0]);
+                fitPanel = panel => { if (plane.C == 0) link.DPKKMGDJCECFFKNMLKFBFNDGJCHFKKBNFOKL(panel, tolerance, plane); else link.ProjectPanelOnSurface(panel, tolerance, plane); };
+                fitNode = node => { if (plane.C == 0) link.OENLJMOLCDHLCPOBBNGAHJLLANOCCODNHPBN(node, tolerance, plane); else link.PBKEEMDGNGKAAOOCBJBCMBPMDOOHKBIBKFOE(node, tolerance, ref plane); };
+            }
+            else if (KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM == GCommand.fitL)
+            {
+                // A sloping base panel has no level: the fit stops, and the completion reports it.
+                if (!link.TryGetPanelLevels(ref levels, ref bases))
+                    throw new InvalidOperationException(Lang.sGetLevels);
+                fitPanel = panel => link.SnapPanelsToLevels(ref levels, panel, tolerance);
+                fitNode = node => link.SnapNodeToLevels(ref levels, node, tolerance);
+            }
+
+            for (int i = 0; i < panels.Count + nodes.Count && Step(bw, e, i, panels.Count + nodes.Count); i++)
+            {
+                if (i < panels.Count) fitPanel(panels[i]);
+                else fitNode(nodes[i - panels.Count]);
             }
         }
 

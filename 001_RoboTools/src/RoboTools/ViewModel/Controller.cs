@@ -235,7 +235,7 @@ namespace RoboTools.ViewModel
         private List<int> CFFNMBAGGLDDGHAAKHAPLLLHKLLDEKDNFGJN;
         private List<double> BLOPEEOCPHNNLEBODOOFBGFBALEBGEAEJGKB;
         private List<GPanel> EBAAPPLKJLHIJMDGOOFHIFPBOFIIHHDMMLHI;
-        private List<int> number_konturow;
+        internal List<int> number_konturow;
         private List<int> bars_to_update;
 
         private int GCCFGOFEDKIHBCOOCNDJLPJBJDIPINENNKOC;

@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using RobotHost;
+using RobotOM;
+using RoboTools.Languages;
+using RoboTools.ViewModel;
+using Xunit;
+
+namespace RoboTools.Tests
+{
+    // The fit on the Controller's worker and the surface punch, on the Robot host stand-in.
+    public class FitPunchTests : ControllerOnStandIn
+    {
+        // Picks as the fit's Start method leaves them: the base contours, the panels, the nodes.
+        void Picks(int[] bases, int panel, params int[] nodes)
+        {
+            controller.number_konturow.AddRange(bases);
+            controller.PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Add(panel);
+            controller.KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI.AddRange(nodes);
+        }
+
+        double Z(int node) => ((RobotNode)S.Nodes.Get(node)).Z;
+
+        [Theory]
+        // Two flat bases at 0 and 3 and a wall panel between them, within the tolerance (0.02) at
+        // its foot and top: the plane of the first base takes the foot, the levels of both take
+        // the top too, the corner snap moves the corners onto the bases' corners and no node.
+        [InlineData(GCommand.fitS, new[] { 0.01, 0, 0, 5, 0, 0, 5, 0, 2.99, 0.01, 0, 3.01 }, 2.99, 0.0)]
+        [InlineData(GCommand.fitL, new[] { 0.01, 0, 0, 5, 0, 0, 5, 0, 3, 0.01, 0, 3 }, 3.0, 0.0)]
+        [InlineData(GCommand.fitA, new[] { 0, 0, 0, 5, 0, 0, 5, 0, 2.99, 0, 0, 3 }, 2.99, 0.01)]
+        public void EachFitBringsThePicksOntoTheBaseWithinTheTolerance(GCommand command, double[] wall, double top, double foot)
+        {
+            int low = Contour(1, 0, 0, 0, 10, 0, 0, 10, 10, 0, 0, 10, 0);
+            int high = Contour(1, 0, 0, 3, 10, 0, 3, 10, 10, 3, 0, 10, 3);
+            int panel = Contour(1, 0.01, 0, 0.01, 5, 0, 0, 5, 0, 2.99, 0.01, 0, 3.01);
+            S.Nodes.Create(1, 10, 10, 2.99);
+            S.Nodes.Create(2, 3, 3, 0.01);
+            Picks(new[] { low, high }, panel, 1, 2);
+            var done = new List<int>();
+
+            Assert.Null(Run(command, done.Add));
+            Assert.Equal(new[] { 0, 33, 66 }, done);
+            Assert.Equal(wall, Points(panel));
+            Assert.Equal(new[] { top, foot }, new[] { Z(1), Z(2) });
+        }
+
+        [Theory]
+        // A wall has no level, so the levels refuse it and nothing moves; its plane has no height
+        // either, so the fit onto it moves what lies within the tolerance square to it.
+        [InlineData(GCommand.fitL, 0.01)]
+        [InlineData(GCommand.fitS, 0.0)]
+        public void OnAWallBaseTheLevelsRefuseAndThePlaneTakesThePicksSquare(GCommand command, double x)
+        {
+            int wall = Contour(1, 0, 0, 0, 0, 10, 0, 0, 10, 3, 0, 0, 3);
+            int panel = Contour(1, 0.01, 2, 1, 3, 2, 1, 3, 4, 1);
+            S.Nodes.Create(1, 0.01, 5, 1.5);
+            Picks(new[] { wall }, panel, 1);
+
+            Assert.Null(Run(command));
+            Assert.Equal(command == GCommand.fitL ? Lang.sErrorRobotGeneration : Lang.sReady, controller.StatusLeft);
+            Assert.Equal(x, Points(panel)[0], 9);
+            Assert.Equal(3, Points(panel)[3]);
+            Assert.Equal(x, ((RobotNode)S.Nodes.Get(1)).X, 9);
+        }
+    }
+}
