@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using RobotHost;
 using RobotOM;
 using RoboTools.Languages;
@@ -60,6 +62,44 @@ namespace RoboTools.Tests
             Assert.Equal(x, Points(panel)[0], 9);
             Assert.Equal(3, Points(panel)[3]);
             Assert.Equal(x, ((RobotNode)S.Nodes.Get(1)).X, 9);
+        }
+
+        [Theory]
+        // The plane of the picked slab (z 3) or of three picked nodes (z 4) meets the picked
+        // column below it in a new node; rebuilt, the column runs from its far end to that node.
+        [InlineData(false, true, 3.0)]
+        [InlineData(true, false, 4.0)]
+        public void PunchMeetsThePickedBarsWithThePlaneOfTheNodesOrThePanel(bool fromNodes, bool rebuild, double z)
+        {
+            int slab = Contour(1, 0, 0, 3, 10, 0, 3, 10, 10, 3, 0, 10, 3);
+            S.Nodes.Create(4, 2, 2, 0);
+            S.Nodes.Create(5, 2, 2, 2);
+            S.Nodes.Create(11, 0, 0, 4);
+            S.Nodes.Create(12, 10, 0, 4);
+            S.Nodes.Create(13, 0, 10, 4);
+            S.Bars.Create(2, 4, 5);
+            var bars = ((RobotBarServerClass)S.Bars).Items;
+            Labels.Create(IRobotLabelType.I_LT_BAR_SECTION, "HEB200");
+            bars[2].SetLabel(IRobotLabelType.I_LT_BAR_SECTION, "HEB200");
+            controller.bSurfNodes = fromNodes;
+            controller.bCreateSurfBars = rebuild;
+            controller.SurfNodes = "11to13";
+            controller.SurfPanel = slab.ToString();
+            Assert.Equal(Lang.sNoSelection, Assert.Throws<InvalidOperationException>(() => controller.CollectPunchData()).Message);
+            controller.SurfBars = "2";
+
+            // The steps as OnSurfacePunch runs them, after a Cancel while no job ran.
+            controller.worker.CancelAsync();
+            controller.ResetData();
+            controller.CollectPunchData();
+            Assert.False(controller.worker.CancellationPending);
+            controller.ExecutePunch(link);
+
+            var meeting = (RobotNode)S.Nodes.Get(14);
+            Assert.Equal(new[] { 2, 2, z }, new[] { meeting.X, meeting.Y, meeting.Z });
+            Assert.Equal(rebuild ? 3 : 2, bars.Keys.Single());
+            Assert.Equal(new[] { 4, rebuild ? 14 : 5 }, new[] { bars.Values.Single().StartNode, bars.Values.Single().EndNode });
+            Assert.Equal("HEB200", bars.Values.Single().GetLabel(IRobotLabelType.I_LT_BAR_SECTION).Name);
         }
     }
 }

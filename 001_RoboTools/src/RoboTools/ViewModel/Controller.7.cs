@@ -415,9 +415,42 @@ namespace RoboTools.ViewModel
         private void OnHelpStairs() { } // will show the stairs help topic
         private void OnHelpWallsToLoad() { } // will show the walls to loads help topic
         private void OnHelpConstructionToLoad() { } // will show the elements to loads help topic
-        private void CheckState() { } // will read the state the punch steps below depend on
-        private void CollectPunchData() { } // will read SurfNodes, SurfPanel and SurfBars into the lists
-        private void ExecutePunch(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { } // will drop the picks onto the panel's surface
+
+        /// <summary>
+        /// A cancel asked of the idle worker belongs to no run, yet it stays pending until a job
+        /// starts; a fresh worker drops it, so the punch is not skipped for it.
+        /// </summary>
+        private void CheckState()
+        {
+            if (worker != null && !worker.IsBusy && worker.CancellationPending)
+            {
+                worker = null;
+                Backg();
+            }
+        }
+
+        /// <summary>
+        /// Reads the punch's options into the matcher's flags and its picks into the lists: the
+        /// plane from the picked nodes (bSurfNodes) or else from the picked panel, and the bars
+        /// that meet it. No connection or a missing pick is thrown, for OnSurfacePunch to show.
+        /// </summary>
+        internal void CollectPunchData()
+        {
+            CHCES_PRECYZJI = bSurfNodes;
+            toTrue = bCreateSurfBars;
+            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                throw new InvalidOperationException(vc());
+            if (!(CHCES_PRECYZJI ? PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(SurfNodes, ref LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK) : PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(SurfPanel, ref LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK))
+                || !PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(SurfBars, ref EDLFBAFOEAOKEODCJIFGGFKIJKHKBCOCNAGD))
+                throw new InvalidOperationException(vf());
+        }
+
+        // Meets the picked bars with the plane, then hands the host back.
+        internal void ExecutePunch(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link)
+        {
+            Dopasuj_geometrie();
+            wx(link);
+        }
 
         /// <summary>
         /// Clears all per-run collections and state before a tool gathers new input, so ids, values
@@ -463,8 +496,8 @@ namespace RoboTools.ViewModel
                 // collections rather than adding to selections left from another tool.
                 ResetData();
                 CollectPunchData();
-                // Collecting can end in a cancelled state. Execution is skipped then, so the punch
-                // never runs on partly collected data.
+                // A cancel pending on a worker job that still runs counts for the punch too;
+                // execution is skipped then. A refused pick is thrown by collecting instead.
                 if (!IsCancelled())
                     ExecutePunch(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
             }

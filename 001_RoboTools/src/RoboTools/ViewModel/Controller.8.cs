@@ -17,77 +17,28 @@ namespace RoboTools.ViewModel
         /// <summary>
         /// Fits each selected bar to a reference plane: the plane comes from three picked nodes or
         /// from one contour, then every picked bar is intersected with it and, when toTrue is set,
-        /// rebuilt to reach the meeting point.
+        /// rebuilt to reach the meeting point. The surface punch runs it on the picks and flags that
+        /// CollectPunchData reads; it shows nothing, so a refusal is thrown to the punch.
         /// </summary>
         private void Dopasuj_geometrie()
         {
-            StatusLeft = "";
-            HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
-            {
-                MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
-                StatusLeft = "";
-                return;
-            }
-
             RoboTools.Model.GSurface surface;
             if (CHCES_PRECYZJI)
             {
-                // Returns silently only when the pick fails and MODE is empty; a failed pick that
-                // leaves an earlier selection in MODE carries on with it.
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MODE, roboSelectionMode.wezly) && MODE.Length < 1) return;
-
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(MODE, ref number_konturow))
-                {
-                    MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
-                    StatusLeft = "";
-                    return;
-                }
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref number_konturow);
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK);
                 PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ReadNodeCoordinates();
                 // Needs at least three loaded nodes; only the first three define the plane.
                 surface = new RoboTools.Model.GSurface((SNode)PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0], (SNode)PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1], (SNode)PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[2]);
             }
             else
             {
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MODE_bars, roboSelectionMode.kontury) && MODE_bars.Length < 1)
-                {
-                    MessageBox.Show("Nie wprowadzono zmian", "", MessageBoxButton.OK, MessageBoxImage.Hand);
-                    StatusLeft = "Nie wprowadzono zmian";
-                    return;
-                }
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(MODE_bars, ref bars_to_update))
-                {
-                    MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
-                    StatusLeft = "";
-                    return;
-                }
                 // The plane must come from exactly one contour, so more than one is refused.
-                if (bars_to_update.Count > 1)
-                {
-                    MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
-                    StatusLeft = "";
-                    return;
-                }
-                surface = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(bars_to_update[0]);
-            }
-            // The list is reused for the bars, so the contour number must be cleared first.
-            bars_to_update.Clear();
-
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MODE_zoom, roboSelectionMode.prety) && MODE_zoom.Length < 1)
-            {
-                MessageBox.Show("Nie wprowadzono zmian", "", MessageBoxButton.OK, MessageBoxImage.Hand);
-                StatusLeft = "Nie wprowadzono zmian";
-                return;
-            }
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(MODE_zoom, ref bars_to_update))
-            {
-                MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
-                StatusLeft = "";
-                return;
+                if (LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK.Count > 1)
+                    throw new InvalidOperationException(Lang.tooManyElements);
+                surface = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK[0]);
             }
 
-            foreach (int bar_nr in bars_to_update)
+            foreach (int bar_nr in EDLFBAFOEAOKEODCJIFGGFKIJKHKBCOCNAGD)
             {
                 RoboTools.Model.GBar newBar = new RoboTools.Model.GBar();
                 PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.createBar(ref newBar, bar_nr);
@@ -108,11 +59,12 @@ namespace RoboTools.ViewModel
                     oDL surface_second_distance = new oDL(newBar.BarStartNode, node);
                     int new_bar_nr;
                     // Keeps the bar end farther from the plane, so the new bar spans from it to
-                    // the meeting node.
+                    // the meeting node (the bar cut at the plane, or drawn out to it) and keeps the
+                    // bar's direction.
                     if (surface_first_distance.dL > surface_second_distance.dL)
-                        new_bar_nr = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.createBarBetweenNodes(newBar.BarStartNode.nr, node.nr);
+                        new_bar_nr = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.createBarBetweenNodes(node.nr, newBar.BarEndNode.nr);
                     else
-                        new_bar_nr = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.createBarBetweenNodes(newBar.BarEndNode.nr, node.nr);
+                        new_bar_nr = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.createBarBetweenNodes(newBar.BarStartNode.nr, node.nr);
                     PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.setBarLabel(bar_nr, new_bar_nr);
                     PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BKMJOGLIGKAMGFJBCKHGNNJAIIEBIGFLBJKG(bar_nr);
                 }
