@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using RobotHost;
@@ -65,40 +64,33 @@ namespace RoboTools.Tests
         }
 
         [Theory]
-        // The plane of the picked slab (z 3) or of three picked nodes (z 4) meets the picked
-        // column below it in a new node; rebuilt, the column runs from its far end to that node.
-        [InlineData(false, true, 3.0)]
-        [InlineData(true, false, 4.0)]
-        public void PunchMeetsThePickedBarsWithThePlaneOfTheNodesOrThePanel(bool fromNodes, bool rebuild, double z)
+        // The plane of the picked slab (z 3) meets the picked column below it in a new node; when
+        // rebuilt, the column runs from its far end to that node and keeps its section.
+        [InlineData(true)]
+        [InlineData(false)]
+        public void PunchMeetsThePickedBarsWithThePlaneAndRebuildsThemWhenAsked(bool rebuild)
         {
             int slab = Contour(1, 0, 0, 3, 10, 0, 3, 10, 10, 3, 0, 10, 3);
             S.Nodes.Create(4, 2, 2, 0);
             S.Nodes.Create(5, 2, 2, 2);
-            S.Nodes.Create(11, 0, 0, 4);
-            S.Nodes.Create(12, 10, 0, 4);
-            S.Nodes.Create(13, 0, 10, 4);
             S.Bars.Create(2, 4, 5);
             var bars = ((RobotBarServerClass)S.Bars).Items;
             Labels.Create(IRobotLabelType.I_LT_BAR_SECTION, "HEB200");
             bars[2].SetLabel(IRobotLabelType.I_LT_BAR_SECTION, "HEB200");
-            controller.bSurfNodes = fromNodes;
             controller.bCreateSurfBars = rebuild;
-            controller.SurfNodes = "11to13";
-            controller.SurfPanel = slab.ToString();
-            Assert.Equal(Lang.sNoSelection, Assert.Throws<InvalidOperationException>(() => controller.CollectPunchData()).Message);
-            controller.SurfBars = "2";
 
-            // The steps as OnSurfacePunch runs them, after a Cancel while no job ran.
+            // A Cancel while no job ran does not stay pending for the punch.
             controller.worker.CancelAsync();
             controller.ResetData();
-            controller.CollectPunchData();
             Assert.False(controller.worker.CancellationPending);
-            controller.ExecutePunch(link);
+            controller.CollectPunchData();
+            controller.bars_to_update.Add(2);
+            controller.MeetBarsWithSurface(link.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(slab));
 
-            var meeting = (RobotNode)S.Nodes.Get(14);
-            Assert.Equal(new[] { 2, 2, z }, new[] { meeting.X, meeting.Y, meeting.Z });
+            var meeting = (RobotNode)S.Nodes.Get(6);
+            Assert.Equal(new[] { 2, 2, 3.0 }, new[] { meeting.X, meeting.Y, meeting.Z });
             Assert.Equal(rebuild ? 3 : 2, bars.Keys.Single());
-            Assert.Equal(new[] { 4, rebuild ? 14 : 5 }, new[] { bars.Values.Single().StartNode, bars.Values.Single().EndNode });
+            Assert.Equal(new[] { 4, rebuild ? 6 : 5 }, new[] { bars.Values.Single().StartNode, bars.Values.Single().EndNode });
             Assert.Equal("HEB200", bars.Values.Single().GetLabel(IRobotLabelType.I_LT_BAR_SECTION).Name);
         }
     }

@@ -430,23 +430,22 @@ namespace RoboTools.ViewModel
         }
 
         /// <summary>
-        /// Reads the punch's options into the matcher's flags and its picks into the lists: the
-        /// plane from the picked nodes (bSurfNodes) or else from the picked panel, and the bars
-        /// that meet it. No connection or a missing pick is thrown, for OnSurfacePunch to show.
+        /// Reads the punch's options into the matcher's flags (the plane from the picked nodes when
+        /// bSurfNodes, else from the picked panel; the bars rebuilt when bCreateSurfBars) and its
+        /// picks into the texts the matcher falls back to.
         /// </summary>
         internal void CollectPunchData()
         {
             CHCES_PRECYZJI = bSurfNodes;
             toTrue = bCreateSurfBars;
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
-                throw new InvalidOperationException(vc());
-            if (!(CHCES_PRECYZJI ? PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(SurfNodes, ref LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK) : PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(SurfPanel, ref LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK))
-                || !PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(SurfBars, ref EDLFBAFOEAOKEODCJIFGGFKIJKHKBCOCNAGD))
-                throw new InvalidOperationException(vf());
+            MODE = SurfNodes;
+            MODE_bars = SurfPanel;
+            MODE_zoom = SurfBars;
+            number_konturow.Clear();
         }
 
         // Meets the picked bars with the plane, then hands the host back.
-        internal void ExecutePunch(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link)
+        private void ExecutePunch(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link)
         {
             Dopasuj_geometrie();
             wx(link);
@@ -496,8 +495,8 @@ namespace RoboTools.ViewModel
                 // collections rather than adding to selections left from another tool.
                 ResetData();
                 CollectPunchData();
-                // A cancel pending on a worker job that still runs counts for the punch too;
-                // execution is skipped then. A refused pick is thrown by collecting instead.
+                // Collecting can end in a cancelled state. Execution is skipped then, so the punch
+                // never runs on partly collected data.
                 if (!IsCancelled())
                     ExecutePunch(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
             }

@@ -17,28 +17,87 @@ namespace RoboTools.ViewModel
         /// <summary>
         /// Fits each selected bar to a reference plane: the plane comes from three picked nodes or
         /// from one contour, then every picked bar is intersected with it and, when toTrue is set,
-        /// rebuilt to reach the meeting point. The surface punch runs it on the picks and flags that
-        /// CollectPunchData reads; it shows nothing, so a refusal is thrown to the punch.
+        /// rebuilt to reach the meeting point. The surface punch runs it: a pick it reads from the
+        /// live selection falls back to the punch's own pick when nothing is selected now.
         /// </summary>
         private void Dopasuj_geometrie()
         {
+            StatusLeft = "";
+            HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            {
+                MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = "";
+                return;
+            }
+
             RoboTools.Model.GSurface surface;
             if (CHCES_PRECYZJI)
             {
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK);
+                // Returns silently only when the pick fails and MODE is empty; a failed pick that
+                // leaves an earlier selection in MODE carries on with it.
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MODE, roboSelectionMode.wezly) && MODE.Length < 1) return;
+
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(MODE, ref number_konturow))
+                {
+                    MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = "";
+                    return;
+                }
+                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref number_konturow);
                 PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ReadNodeCoordinates();
                 // Needs at least three loaded nodes; only the first three define the plane.
                 surface = new RoboTools.Model.GSurface((SNode)PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0], (SNode)PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1], (SNode)PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[2]);
             }
             else
             {
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MODE_bars, roboSelectionMode.kontury) && MODE_bars.Length < 1)
+                {
+                    MessageBox.Show("Nie wprowadzono zmian", "", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = "Nie wprowadzono zmian";
+                    return;
+                }
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(MODE_bars, ref bars_to_update))
+                {
+                    MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = "";
+                    return;
+                }
                 // The plane must come from exactly one contour, so more than one is refused.
-                if (LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK.Count > 1)
-                    throw new InvalidOperationException(Lang.tooManyElements);
-                surface = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK[0]);
+                if (bars_to_update.Count > 1)
+                {
+                    MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = "";
+                    return;
+                }
+                surface = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(bars_to_update[0]);
+            }
+            // The list is reused for the bars, so the contour number must be cleared first.
+            bars_to_update.Clear();
+
+            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MODE_zoom, roboSelectionMode.prety) && MODE_zoom.Length < 1)
+            {
+                MessageBox.Show("Nie wprowadzono zmian", "", MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = "Nie wprowadzono zmian";
+                return;
+            }
+            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(MODE_zoom, ref bars_to_update))
+            {
+                MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = "";
+                return;
             }
 
-            foreach (int bar_nr in EDLFBAFOEAOKEODCJIFGGFKIJKHKBCOCNAGD)
+            MeetBarsWithSurface(surface);
+        }
+
+        /// <summary>
+        /// Meets each bar of bars_to_update with the plane and, when toTrue is set, rebuilds it to
+        /// reach the meeting point.
+        /// </summary>
+        internal void MeetBarsWithSurface(RoboTools.Model.GSurface surface)
+        {
+            foreach (int bar_nr in bars_to_update)
             {
                 RoboTools.Model.GBar newBar = new RoboTools.Model.GBar();
                 PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.createBar(ref newBar, bar_nr);

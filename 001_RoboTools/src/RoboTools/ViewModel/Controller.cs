@@ -236,7 +236,7 @@ namespace RoboTools.ViewModel
         private List<double> BLOPEEOCPHNNLEBODOOFBGFBALEBGEAEJGKB;
         private List<GPanel> EBAAPPLKJLHIJMDGOOFHIFPBOFIIHHDMMLHI;
         internal List<int> number_konturow;
-        private List<int> bars_to_update;
+        internal List<int> bars_to_update;
 
         private int GCCFGOFEDKIHBCOOCNDJLPJBJDIPINENNKOC;
         private double GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI;
