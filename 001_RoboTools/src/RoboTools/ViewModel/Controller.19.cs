@@ -48,6 +48,9 @@ namespace RoboTools.ViewModel
             {
                 case GCommand.drops: DropCaps(bw, e); break;
                 case GCommand.divide: DividePanels(bw, e); break;
+                case GCommand.fitS:
+                case GCommand.fitA:
+                case GCommand.fitL: FitGeometry(bw, e); break;
                 case GCommand.axe: MoveAxe(bw, e); break;
                 case GCommand.correction: CorrectCoordinates(bw, e); break;
                 case GCommand.stab: StabilityForces(bw, e); break;

@@ -369,7 +369,7 @@ namespace RoboTools.ViewModel
         private void OnPanelDivide() { StartDividePanels(); }
         private void OnGetFit() { ReadSelection(); }
         private void OnGetBaseElements() { SelectContour(); }
-        private void OnFit() { Dopasuj_geometrie(); }
+        private void OnFit() { StartFitCommand(); }
         private void OnGetDropCapsPanelNodes() { SelectThirdNodes(); SelectPanels(); }
         private void OnGetThickness() { GGCKFEKIGOHFFGHIMLCBIGDMABBDOAEFADBH(); }
         private void OnDropCaps() { RunDropsCommand(); }
@@ -415,9 +415,41 @@ namespace RoboTools.ViewModel
         private void OnHelpStairs() { } // will show the stairs help topic
         private void OnHelpWallsToLoad() { } // will show the walls to loads help topic
         private void OnHelpConstructionToLoad() { } // will show the elements to loads help topic
-        private void CheckState() { } // will read the state the punch steps below depend on
-        private void CollectPunchData() { } // will read SurfNodes, SurfPanel and SurfBars into the lists
-        private void ExecutePunch(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { } // will drop the picks onto the panel's surface
+
+        /// <summary>
+        /// A cancel asked of the idle worker belongs to no run, yet it stays pending until a job
+        /// starts; a fresh worker drops it, so the punch is not skipped for it.
+        /// </summary>
+        private void CheckState()
+        {
+            if (worker != null && !worker.IsBusy && worker.CancellationPending)
+            {
+                worker = null;
+                Backg();
+            }
+        }
+
+        /// <summary>
+        /// Reads the punch's options into the matcher's flags (the plane from the picked nodes when
+        /// bSurfNodes, else from the picked panel; the bars rebuilt when bCreateSurfBars) and its
+        /// picks into the texts the matcher falls back to.
+        /// </summary>
+        internal void CollectPunchData()
+        {
+            CHCES_PRECYZJI = bSurfNodes;
+            toTrue = bCreateSurfBars;
+            MODE = SurfNodes;
+            MODE_bars = SurfPanel;
+            MODE_zoom = SurfBars;
+            number_konturow.Clear();
+        }
+
+        // Meets the picked bars with the plane, then hands the host back.
+        private void ExecutePunch(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link)
+        {
+            Dopasuj_geometrie();
+            wx(link);
+        }
 
         /// <summary>
         /// Clears all per-run collections and state before a tool gathers new input, so ids, values

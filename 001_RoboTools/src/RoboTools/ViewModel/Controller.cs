@@ -235,8 +235,8 @@ namespace RoboTools.ViewModel
         private List<int> CFFNMBAGGLDDGHAAKHAPLLLHKLLDEKDNFGJN;
         private List<double> BLOPEEOCPHNNLEBODOOFBGFBALEBGEAEJGKB;
         private List<GPanel> EBAAPPLKJLHIJMDGOOFHIFPBOFIIHHDMMLHI;
-        private List<int> number_konturow;
-        private List<int> bars_to_update;
+        internal List<int> number_konturow;
+        internal List<int> bars_to_update;
 
         private int GCCFGOFEDKIHBCOOCNDJLPJBJDIPINENNKOC;
         internal double GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI;
