@@ -9,7 +9,7 @@ namespace RoboTools.View
     public partial class DividePanelsControl : UserControl
     {
         /// <summary>
-        /// Only a fixed picture panel, so changing what it shows means editing the XAML, not this
+        /// Holds no logic of its own, so changing what it shows means editing the XAML, not this
         /// class.
         /// </summary>
         public DividePanelsControl()

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using MessageBox = System.Windows.MessageBox;
 using Point = System.Windows.Point;
 
@@ -16,12 +17,15 @@ namespace RoboTools.View
             InitializeComponent(); 
         }
         /// <summary>
-        /// Every TabControl uses this handler, and SelectionChanged bubbles, so one inner tab
-        /// switch runs TabClear twice. Selection changes in any list or combo box inside a tab also
-        /// reach it.
+        /// Every TabControl uses this handler. SelectionChanged bubbles, so the changes of inner
+        /// tabs and of the lists and combo boxes inside a tab reach the outer ones too: only the
+        /// tab control's own change counts. A mode tab runs the mode command held in its Tag.
         /// </summary>
         private void Trab_index_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (e.OriginalSource != sender)
+                return;
+            ((((TabControl)sender).SelectedItem as TabItem)?.Tag as ICommand)?.Execute(null);
             (System.Windows.Application.Current as App).TabClear();
         }
     }
