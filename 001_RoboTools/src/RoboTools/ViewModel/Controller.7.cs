@@ -350,12 +350,13 @@ namespace RoboTools.ViewModel
         private void OnGetGridTextComboCEC() { CorrectionOnlyBlock(); }
         private void OnUniversalCEC() { DesignerOnlyDefinedBlock(); }
         private void OnGetApplyParsKATTAMECEC() { LocalLoadsOnlyBlock(); }
-        private void OnENG_BACheckCEC() { } // will save the English culture in Settings for the next start
-        private void OnPOL_TableFonArmCEC() { } // will save the Polish culture in Settings for the next start
-        private void OnFrench() { } // will save the French culture in Settings for the next start
-        private void OnRussian() { } // will save the Russian culture in Settings for the next start
-        private void OnHelp() { } // will show the general help text
-        private void OnHelpLic() { EmitterGiveLicence(); } // the licence-mode dialog (003) will come first
+        // The language handlers save the culture for the next start and say so.
+        private void OnENG_BACheckCEC() { SaveCulture("en"); MessageBox.Show(LanguageForm.languageNextStart, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Information); }
+        private void OnPOL_TableFonArmCEC() { SaveCulture("pl"); MessageBox.Show(LanguageForm.languageNextStart, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Information); }
+        private void OnFrench() { SaveCulture("fr"); MessageBox.Show(LanguageForm.languageNextStart, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Information); }
+        private void OnRussian() { SaveCulture("ru"); MessageBox.Show(LanguageForm.languageNextStart, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Information); }
+        private void OnHelp() { HelpText = LanguageForm.help; }
+        private void OnHelpLic() { ShowLicenceMode(); EmitterGiveLicence(); }
         private void OnAbout() { new Rbt.WindowAbout().ShowDialog(((App)Application.Current).GetParentWindow()); }
         private void OnUpdates() { ((App)Application.Current).ShowUpdates(); }
         private void OnCancel() { CancelBackgroundWorker(); }
@@ -399,25 +400,46 @@ namespace RoboTools.ViewModel
         private void OnGetLoads() { JIFBGIGHMDAAJNMAPBEJILANLLCMLBKPOCCC(); }
         private void OnStab() { StartBarCommand(); }
         private void OnInfo() { EvaluateSelection(); }
-        private void OnHelpInfo() { } // will show the info help topic
-        private void OnHelpWindows() { } // will show the windows help topic
-        private void OnHelpDoors() { } // will show the doors help topic
-        private void OnHelpPanelDivide() { } // will show the panel divide help topic
-        private void OnHelpFit() { } // will show the fit help topic
-        private void OnHelpDropCaps() { } // will show the drop caps help topic
-        private void OnHelpKrosk() { } // will show the hole help topic
-        private void OnHelpExIntersection() { } // will show the intersection help topic
-        private void OnHelpAxe() { } // will show the axis help topic
-        private void OnHelpPunch() { } // will show the punch help topic
-        private void OnHelpCoords() { } // will show the coordinates help topic
-        private void OnHelpCopyLoads() { } // will show the copy loads help topic
-        private void OnHelpStab() { } // will show the stability help topic
-        private void OnHelpStairs() { } // will show the stairs help topic
-        private void OnHelpWallsToLoad() { } // will show the walls to loads help topic
-        private void OnHelpConstructionToLoad() { } // will show the elements to loads help topic
+        // The help handlers put their topic's text (HTML with b and br) in HelpText, which the help view shows.
+        private void OnHelpInfo() { HelpText = LanguageForm.helpInfo; }
+        private void OnHelpWindows() { HelpText = LanguageForm.helpWindows; }
+        private void OnHelpDoors() { HelpText = LanguageForm.helpDoors; }
+        private void OnHelpPanelDivide() { HelpText = LanguageForm.helpPanelDivide; }
+        private void OnHelpFit() { HelpText = LanguageForm.helpFit; }
+        private void OnHelpDropCaps() { HelpText = LanguageForm.helpDropCaps; }
+        private void OnHelpKrosk() { HelpText = LanguageForm.helpKrosk; } // the hole topic
+        private void OnHelpExIntersection() { HelpText = LanguageForm.helpExIntersection; }
+        private void OnHelpAxe() { HelpText = LanguageForm.helpAxe; }
+        private void OnHelpPunch() { HelpText = LanguageForm.helpPunch; }
+        private void OnHelpCoords() { HelpText = LanguageForm.helpCoords; }
+        private void OnHelpCopyLoads() { HelpText = LanguageForm.helpCopyLoads; }
+        private void OnHelpStab() { HelpText = LanguageForm.helpStab; }
+        private void OnHelpStairs() { HelpText = LanguageForm.helpStairs; }
+        private void OnHelpWallsToLoad() { HelpText = LanguageForm.helpWallsToLoad; }
+        private void OnHelpConstructionToLoad() { HelpText = LanguageForm.helpConstructionToLoad; }
         private void CheckState() { } // will read the state the punch steps below depend on
         private void CollectPunchData() { } // will read SurfNodes, SurfPanel and SurfBars into the lists
         private void ExecutePunch(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { } // will drop the picks onto the panel's surface
+
+        /// <summary>
+        /// Keeps the chosen UI culture ("en", "pl", "fr" or "ru") in the user settings; App applies
+        /// it when the program starts next, before any window is built.
+        /// </summary>
+        internal static void SaveCulture(string culture)
+        {
+            Properties.Settings.Default.Culture = culture;
+            Properties.Settings.Default.Save();
+        }
+
+        /// <summary>
+        /// The licence-mode dialog of the communication components over the program's settings;
+        /// what it delivers is written into the program's working folder.
+        /// </summary>
+        private void ShowLicenceMode()
+        {
+            System.Windows.Resources.StreamResourceInfo iconResource = Application.GetResourceStream(new Uri("Resources/logo.ico", UriKind.Relative));
+            new Protection.LicenseHelper().ShowLicenseModeDialogBase(LanguageForm.licenceTitle, ((App)Application.Current).GetParentWindow(), new System.Drawing.Icon(iconResource.Stream));
+        }
 
         /// <summary>
         /// Clears all per-run collections and state before a tool gathers new input, so ids, values
