@@ -422,26 +422,6 @@ namespace RoboTools.ViewModel
         private void ExecutePunch(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { } // will drop the picks onto the panel's surface
 
         /// <summary>
-        /// Keeps the chosen UI culture ("en", "pl", "fr" or "ru") in the user settings; App applies
-        /// it when the program starts next, before any window is built.
-        /// </summary>
-        internal static void SaveCulture(string culture)
-        {
-            Properties.Settings.Default.Culture = culture;
-            Properties.Settings.Default.Save();
-        }
-
-        /// <summary>
-        /// The licence-mode dialog of the communication components over the program's settings;
-        /// what it delivers is written into the program's working folder.
-        /// </summary>
-        private void ShowLicenceMode()
-        {
-            System.Windows.Resources.StreamResourceInfo iconResource = Application.GetResourceStream(new Uri("Resources/logo.ico", UriKind.Relative));
-            new Protection.LicenseHelper().ShowLicenseModeDialogBase(LanguageForm.licenceTitle, ((App)Application.Current).GetParentWindow(), new System.Drawing.Icon(iconResource.Stream));
-        }
-
-        /// <summary>
         /// Clears all per-run collections and state before a tool gathers new input, so ids, values
         /// and panels from an earlier command never carry over. The order matters: the lists above
         /// the cancel check are cleared unconditionally, then the state is evaluated.
@@ -496,6 +476,26 @@ namespace RoboTools.ViewModel
                 // its message with a fixed string-table caption, and the command does not rethrow.
                 ShowError(GetMessage(exception), Strings.Get(39726));
             }
+        }
+
+        /// <summary>
+        /// Keeps the chosen UI culture ("en", "pl", "fr" or "ru") in the user settings; App applies
+        /// it when the program starts next, before any window is built.
+        /// </summary>
+        internal static void SaveCulture(string culture)
+        {
+            Properties.Settings.Default.Culture = culture;
+            Properties.Settings.Default.Save();
+        }
+
+        /// <summary>
+        /// The licence-mode dialog of the communication components over the program's settings;
+        /// what it delivers is written into the program's working folder.
+        /// </summary>
+        private void ShowLicenceMode()
+        {
+            System.Windows.Resources.StreamResourceInfo iconResource = Application.GetResourceStream(new Uri("Resources/logo.ico", UriKind.Relative));
+            new Protection.LicenseHelper().ShowLicenseModeDialogBase(LanguageForm.licenceTitle, ((App)Application.Current).GetParentWindow(), new System.Drawing.Icon(iconResource.Stream));
         }
 
         #endregion
