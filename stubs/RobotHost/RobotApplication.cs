@@ -56,6 +56,7 @@ namespace RobotHost
             IRobotComponentType.I_CT_GEO_POINT_3D => new RobotGeoPoint3DClass(),
             IRobotComponentType.I_CT_GEO_SEGMENT => new RobotGeoSegmentLineClass(),
             IRobotComponentType.I_CT_GEO_SEGMENT_ARC => new RobotGeoSegmentArcClass(),
+            IRobotComponentType.I_CT_RESULT_QUERY_PARAMS => new RobotResultQueryParamsClass(),
             _ => throw new NotSupportedException(type.ToString())
         };
     }

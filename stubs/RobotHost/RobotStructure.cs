@@ -1,6 +1,6 @@
 // Robot host stand-in: a plain in-memory model in place of the Robot application that the
 // program reaches over COM through RobotOM. This file: the structure with its nodes, bars,
-// objects (panels and geometry), cases and load records, labels, selections and bar results.
+// objects (panels and geometry), cases and load records, labels, selections, bar and panel results.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -253,15 +253,81 @@ namespace RobotHost
 
     public class RobotMaterialClass : RobotMaterialData { public double RO { get; set; } }
 
-    // Bar force results: a test stores them with Set; asking for one not stored throws.
+    // Bar force results and panel results at nodes: a test stores them with Set. Asking for a bar
+    // force not stored throws; a query gives the stored panel rows of the panels and cases it
+    // selects, each with the values of the ids it asks for.
     public class RobotResultsClass : IRobotResultServer, IRobotBarResultServer, IRobotBarForceServer
     {
-        readonly Dictionary<(int, int, double), double> fx = new Dictionary<(int, int, double), double>();
+        readonly Dictionary<(int, int, double), RobotBarForceClass> forces = new Dictionary<(int, int, double), RobotBarForceClass>();
+        readonly List<RobotResultRowClass> rows = new List<RobotResultRowClass>();
         public IRobotBarResultServer Bars => this;
         public IRobotBarForceServer Forces => this;
-        public void Set(int bar, int load_case, double position, double FX) => fx[(bar, load_case, position)] = FX;
-        public IRobotBarForceData Value(int bar, int load_case, double position) => new RobotBarForceClass { FX = fx[(bar, load_case, position)] };
+        public void Set(int bar, int load_case, double position, double FX) => Set(bar, load_case, position, new RobotBarForceClass { FX = FX });
+        public void Set(int bar, int load_case, double position, RobotBarForceClass force) => forces[(bar, load_case, position)] = force;
+        public IRobotBarForceData Value(int bar, int load_case, double position) => forces[(bar, load_case, position)];
+
+        public void Set(int panel, int node, int load_case, IRobotFeResultType id, double value)
+        {
+            var row = rows.Find(r => r.Panel == panel && r.Node == node && r.Case == load_case);
+            if (row == null) rows.Add(row = new RobotResultRowClass { Panel = panel, Node = node, Case = load_case });
+            row.Values[(int)id] = value;
+        }
+
+        public IRobotResultQueryReturnType Query(IRobotResultQueryParams query_params, IRobotResultRowSet row_set)
+        {
+            var query = (RobotResultQueryParamsClass)query_params;
+            foreach (var row in rows.Where(r => query.Selects(IRobotObjectType.I_OT_PANEL, r.Panel) && query.Selects(IRobotObjectType.I_OT_CASE, r.Case)))
+                ((RobotResultRowSetClass)row_set).Rows.Add(new RobotResultRowClass { Panel = row.Panel, Node = row.Node, Case = row.Case,
+                    Values = query.Ids.Where(row.Values.ContainsKey).ToDictionary(id => id, id => row.Values[id]) });
+            return IRobotResultQueryReturnType.I_RQRT_DONE;
+        }
     }
 
-    public class RobotBarForceClass : IRobotBarForceData { public double FX { get; set; } }
+    public class RobotBarForceClass : IRobotBarForceData
+    {
+        public double FX { get; set; }
+        public double FY { get; set; }
+        public double FZ { get; set; }
+        public double MX { get; set; }
+        public double MY { get; set; }
+        public double MZ { get; set; }
+    }
+
+    // The query's parameters are their own multiple selection and result id array; other
+    // parameters (smoothing...) are kept, the stored results being what they are.
+    public class RobotResultQueryParamsClass : IRobotResultQueryParams, RobotMultiSelection, IRobotNumbersArray
+    {
+        readonly Dictionary<IRobotObjectType, RobotSelection> selections = new Dictionary<IRobotObjectType, RobotSelection>();
+        readonly Dictionary<IRobotResultParamType, object> parameters = new Dictionary<IRobotResultParamType, object>();
+        public int[] Ids = new int[0];
+        public RobotMultiSelection Selection => this;
+        public IRobotNumbersArray ResultIds => this;
+        public void Set(IRobotObjectType obj_type, RobotSelection obj_sel) => selections[obj_type] = obj_sel;
+        public bool Selects(IRobotObjectType type, int num) => selections.TryGetValue(type, out var sel) && sel.Contains(num);
+        public void SetSize(int Count) => Ids = new int[Count];
+        public void Set(int idx, int val) => Ids[idx - 1] = val;
+        public void SetParam(IRobotResultParamType _param_id, object _param_value) => parameters[_param_id] = _param_value;
+        public void Reset() { selections.Clear(); parameters.Clear(); Ids = new int[0]; }
+    }
+
+    public class RobotResultRowSetClass : RobotResultRowSet
+    {
+        public readonly List<RobotResultRowClass> Rows = new List<RobotResultRowClass>();
+        int current = -1;
+        public RobotResultRow CurrentRow => Rows[current];
+        public RobotNumbersCollection ResultIds => throw new NotSupportedException();
+        public bool MoveFirst() => (current = 0) < Rows.Count;
+        public bool MoveNext() => ++current < Rows.Count;
+        public void Clear() { Rows.Clear(); current = -1; }
+    }
+
+    // A row of panel results at one node for one case; values by result id.
+    public class RobotResultRowClass : RobotResultRow
+    {
+        public int Panel, Node, Case;
+        public Dictionary<int, double> Values = new Dictionary<int, double>();
+        public object GetParam(IRobotResultParamType param_id) => param_id == IRobotResultParamType.I_RPT_PANEL ? Panel
+            : param_id == IRobotResultParamType.I_RPT_NODE ? Node : param_id == IRobotResultParamType.I_RPT_LOAD_CASE ? (object)Case : throw new NotSupportedException(param_id.ToString());
+        public double GetValue(int result_id) => Values[result_id];
+    }
 }

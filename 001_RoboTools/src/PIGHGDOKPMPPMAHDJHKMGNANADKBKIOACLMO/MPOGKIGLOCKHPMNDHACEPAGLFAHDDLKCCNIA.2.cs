@@ -1,5 +1,9 @@
+using System;
 using System.Runtime.CompilerServices;
 using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Media.Media3D;
 using RobotOM;
 using System.Windows.Controls;
 using RoboTools;
@@ -154,6 +158,136 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 			}
 			// The load applies only to this one bar.
 			iRobotLoadRecord.Objects.AddOne(bar);
+		}
+
+		/// <summary>
+		/// Adds a load line for each edge of the wall that lies on one of the levels (both ends
+		/// within the tolerance): its plan normal, and per case the mean of the wall's results at
+		/// the nodes on that edge. A panel lying flat (a slab on the level) is no wall and adds none.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void ReadWallLoads(int panel, List<double> levels, List<int> cases, List<GWLoad> loads)
+		{
+			List<SNode> points = new List<SNode>();
+			GetContourPoints(panel, points);
+			if (points.TrueForAll(p => Math.Abs(p.Z - points[0].Z) <= HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO))
+			{
+				return;
+			}
+			List<GNodeEx> nodes = ReadPanelNodeForces(panel, cases);
+			List<SNode> at = nodes.ConvertAll(x => new SNode { nr = x.node_num });
+			at.ForEach(n => n.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP));
+			for (int i = 0; i < points.Count; i++)
+			{
+				SNode a = points[i];
+				SNode b = points[(i + 1) % points.Count];
+				double length = adw(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(b.X - a.X, 2.0) + AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(b.Y - a.Y, 2.0));
+				if (!IsOnLevel(levels, a.Z) || !IsOnLevel(levels, b.Z) || length <= HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+				{
+					continue;
+				}
+				// A node is on the edge when it stands at the edge's height within its plan extent.
+				GBar edge = new GBar(a, b);
+				for (int j = 0; j < nodes.Count; j++)
+				{
+					nodes[j].IsOnEdge = Math.Abs(at[j].Z - a.Z) <= HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && edge.IsNodeInsideBar(at[j]);
+				}
+				GWLoad load = new GWLoad { Start = a, End = b };
+				load.normal.X = (a.Y - b.Y) / length;
+				load.normal.Y = (b.X - a.X) / length;
+				foreach (int caseNumber in cases)
+				{
+					List<GNodeForce> forces = nodes.FindAll(x => x.IsOnEdge).SelectMany(x => x.Forces).Where(f => f.case_num == caseNumber).ToList();
+					if (forces.Count > 0)
+					{
+						// Results come in N per metre; the writers take kN, as they multiply by 1000.
+						load.Loads.Add(new LineLoads { lcnr = caseNumber, nyy = forces.Average(f => f.syy) / 1000.0, myy = forces.Average(f => f.myy) / 1000.0, vzz = forces.Average(f => f.tyy) / 1000.0 });
+					}
+				}
+				loads.Add(load);
+			}
+		}
+
+		/// <summary>
+		/// Adds a nodal load at the column's end that lies on one of the levels, when its other end
+		/// does not: per case the bar's forces at that end in kN. The axial force (compression
+		/// positive) goes to fz, the local y and z parts to X and Y as they lie for a column in its
+		/// default local axes, the torsion to mz. When only compressive loads are asked for, the
+		/// cases that pull the column are left out.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void ReadColumnLoads(int bar, List<double> levels, List<int> cases, List<GCLoad> loads)
+		{
+			IRobotBar robotBar = (IRobotBar)LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA.Get(bar);
+			SNode start = new SNode { nr = robotBar.StartNode };
+			SNode end = new SNode { nr = robotBar.EndNode };
+			start.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
+			end.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
+			if (IsOnLevel(levels, start.Z) == IsOnLevel(levels, end.Z))
+			{
+				return;
+			}
+			SNode node = IsOnLevel(levels, start.Z) ? start : end;
+			GCLoad load = new GCLoad { NodeNr = node.nr, Start = new Point3D(node.X, node.Y, node.Z) };
+			foreach (int caseNumber in cases)
+			{
+				IRobotBarForceData force = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Results.Bars.Forces.Value(bar, caseNumber, node == start ? 0.0 : 1.0);
+				if (KJJNFMBMCDBMBNICFNJJDKCCLNHEFINEGOAP && force.FX <= 0.0)
+				{
+					continue;
+				}
+				load.Loads.Add(new PointLoads { lcnr = caseNumber, fx = force.FY / 1000.0, fy = force.FZ / 1000.0, fz = force.FX / 1000.0, mx = force.MY / 1000.0, my = force.MZ / 1000.0, mz = force.MX / 1000.0 });
+			}
+			loads.Add(load);
+		}
+
+		private bool IsOnLevel(List<double> levels, double z)
+		{
+			return levels.Exists(level => Math.Abs(z - level) <= HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO);
+		}
+
+		/// <summary>
+		/// The panel's results at its nodes for the cases, smoothed within the panel: per node its
+		/// membrane force, moment and shear across the panel's local y direction, per case.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private List<GNodeEx> ReadPanelNodeForces(int panel, List<int> cases)
+		{
+			IRobotResultQueryParams query = (IRobotResultQueryParams)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_RESULT_QUERY_PARAMS);
+			RobotSelection panels = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(IRobotObjectType.I_OT_PANEL);
+			panels.AddOne(panel);
+			RobotSelection caseSelection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(IRobotObjectType.I_OT_CASE);
+			cases.ForEach(caseSelection.AddOne);
+			query.Selection.Set(IRobotObjectType.I_OT_PANEL, panels);
+			query.Selection.Set(IRobotObjectType.I_OT_CASE, caseSelection);
+			query.SetParam(IRobotResultParamType.I_RPT_SMOOTHING, IRobotFeResultSmoothing.I_FRS_SMOOTHING_WITHIN_A_PANEL);
+			query.ResultIds.SetSize(3);
+			query.ResultIds.Set(1, (int)IRobotFeResultType.I_FRT_DETAILED_NYY);
+			query.ResultIds.Set(2, (int)IRobotFeResultType.I_FRT_DETAILED_MYY);
+			query.ResultIds.Set(3, (int)IRobotFeResultType.I_FRT_DETAILED_QYY);
+			List<GNodeEx> nodes = new List<GNodeEx>();
+			RobotResultRowSet rows = new RobotResultRowSet();
+			IRobotResultQueryReturnType state;
+			// A large result comes in parts: the query is repeated until it is done.
+			do
+			{
+				state = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Results.Query(query, rows);
+				for (bool more = MoveFirst(rows); more; more = MoveNext(rows))
+				{
+					RobotResultRow row = rows.CurrentRow;
+					int nodeNumber = (int)row.GetParam(IRobotResultParamType.I_RPT_NODE);
+					GNodeEx node = nodes.Find(x => x.node_num == nodeNumber);
+					if (node == null)
+					{
+						node = new GNodeEx { node_num = nodeNumber, PanelNumber = panel };
+						nodes.Add(node);
+					}
+					node.Forces.Add(new GNodeForce { case_num = (int)row.GetParam(IRobotResultParamType.I_RPT_LOAD_CASE), syy = row.GetValue((int)IRobotFeResultType.I_FRT_DETAILED_NYY), myy = row.GetValue((int)IRobotFeResultType.I_FRT_DETAILED_MYY), tyy = row.GetValue((int)IRobotFeResultType.I_FRT_DETAILED_QYY) });
+				}
+				ClearRowSet(rows);
+			}
+			while (state == IRobotResultQueryReturnType.I_RQRT_MORE_AVAILABLE);
+			return nodes;
 		}
 	}
 }

@@ -40,11 +40,41 @@ namespace RobotOM
     public interface IRobotBarForceData
     {
         /// <summary>
-        /// Only this one member of the force data is declared here.
+        /// The axial force, then the two shears and the three moments, in the bar's local axes.
         /// </summary>
         double FX
         {
             [DispId(1610743808)]
+            get;
+        }
+
+        double FY
+        {
+            [DispId(1610743809)]
+            get;
+        }
+
+        double FZ
+        {
+            [DispId(1610743810)]
+            get;
+        }
+
+        double MX
+        {
+            [DispId(1610743811)]
+            get;
+        }
+
+        double MY
+        {
+            [DispId(1610743812)]
+            get;
+        }
+
+        double MZ
+        {
+            [DispId(1610743813)]
             get;
         }
     }

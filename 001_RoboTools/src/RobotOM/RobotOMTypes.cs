@@ -77,7 +77,7 @@ namespace RobotOM
     public interface RobotStructuralAxisSequenceList : IRobotStructuralAxisSequenceList { }
 
     // The interfaces below have no GUID in this repository, so they are declared as plain
-    // interfaces with only the members the program calls. The three creatable ones need a GUID
+    // interfaces with only the members the program calls. The four creatable ones need a GUID
     // for `new`; theirs is local to this declaration, not the application's.
     [ComImport, Guid("46687B83-8AB9-4428-B48D-AC9218724A7D"), CoClass(typeof(RobotHost.RobotPointsArrayClass))]
     public interface RobotPointsArray
@@ -95,6 +95,9 @@ namespace RobotOM
         RobotGeoPoint3D P2 { get; }
         void Set(RobotGeoPoint3D _pt1, RobotGeoPoint3D _pt2);
     }
+
+    [ComImport, Guid("8C0D5A2E-3F4B-4E61-9B7A-2D6E1C9F0A54"), CoClass(typeof(RobotHost.RobotResultRowSetClass))]
+    public interface RobotResultRowSet : IRobotResultRowSet { }
 
     public interface IRobotDataObject { }
 
@@ -132,7 +135,11 @@ namespace RobotOM
         IRobotLabel Get(IRobotLabelType type, string name);
     }
 
-    public interface IRobotResultServer { IRobotBarResultServer Bars { get; } }
+    public interface IRobotResultServer
+    {
+        IRobotBarResultServer Bars { get; }
+        IRobotResultQueryReturnType Query(IRobotResultQueryParams query_params, IRobotResultRowSet row_set);
+    }
 
     public interface IRobotBarResultServer { IRobotBarForceServer Forces { get; } }
 
@@ -171,10 +178,19 @@ namespace RobotOM
         RobotGeoPoint3D P3 { get; }
     }
 
+    // The objects of each kind that a result query covers.
+    public interface RobotMultiSelection
+    {
+        void Set(IRobotObjectType obj_type, RobotSelection obj_sel);
+    }
+
+    // One row of a result query: its keys (node, case...) and the values of the result ids asked.
+    public interface RobotResultRow
+    {
+        object GetParam(IRobotResultParamType param_id);
+        double GetValue(int result_id);
+    }
+
     // Named only in declared signatures that nothing calls.
-    public interface RobotMultiSelection { }
-
-    public interface RobotResultRow { }
-
     public interface RobotNumbersCollection { }
 }

@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Windows;
+using PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO;
 using RoboTools.Languages;
+using RoboTools.Model;
 
 namespace RoboTools.ViewModel
 {
@@ -69,6 +73,63 @@ namespace RoboTools.ViewModel
                 MessageBox.Show(e.Message, "Beamwise Studio" + "\n" + Lang.sErr);
                 StatusLeft = Lang.sUpdateError;
             }
+        }
+
+        /// <summary>
+        /// The worker's part of the elements-to-loads job: the picked walls and columns that reach
+        /// the level become loads in the picked cases, line loads on new bars along the walls'
+        /// edges and nodal forces at the columns' nodes. The level is the height of each picked
+        /// node and of each flat picked contour. When nothing reaches it, the result tells the
+        /// completion so.
+        /// </summary>
+        private void ElementsToLoads(BackgroundWorker bw, DoWorkEventArgs e)
+        {
+            MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE;
+            List<int> walls = new List<int>(), columns = new List<int>(), nodes = new List<int>(), contours = new List<int>(), cases = new List<int>();
+            link.GetObjectNumbers(FloorWallsToLoad, ref walls);
+            link.GetObjectNumbers(FloorColumnsToLoad, ref columns);
+            link.GetNodeNumbers(KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE, ref nodes);
+            link.GetObjectNumbers(NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM, ref contours);
+            link.GetCaseNumbers(LevelsToLoadsLoadCases, ref cases);
+
+            List<double> levels = new List<double>();
+            link.SetNodes(ref nodes);
+            link.ReadNodeCoordinates();
+            foreach (SNode node in link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ)
+            {
+                levels.Add(node.Z);
+            }
+            // One contour at a time, as the check stops at the first one that is not flat: the
+            // picked walls are among the contours and give no level.
+            foreach (int contour in contours)
+            {
+                List<int> one = new List<int> { contour };
+                link.TryGetPanelLevels(ref levels, ref one);
+            }
+
+            List<GWLoad> wallLoads = new List<GWLoad>();
+            List<GCLoad> columnLoads = new List<GCLoad>();
+            int count = walls.Count + columns.Count;
+            for (int i = 0; i < count && Step(bw, e, i, count); i++)
+            {
+                if (i < walls.Count)
+                {
+                    link.ReadWallLoads(walls[i], levels, cases, wallLoads);
+                }
+                else
+                {
+                    link.ReadColumnLoads(columns[i - walls.Count], levels, cases, columnLoads);
+                }
+            }
+            if (e.Cancel)
+            {
+                return;
+            }
+            e.Result = wallLoads.Count + columnLoads.Count > 0;
+            // The walls' loads go on bars along their edges as line loads.
+            link.CreateLoadBars(ref wallLoads);
+            link.BENHNLHLGKGKCANFDOFOCABGPFGAFMFMOIJP(ref wallLoads);
+            link.CreateNodeLoads(ref columnLoads);
         }
 
         private void GGCKFEKIGOHFFGHIMLCBIGDMABBDOAEFADBH()

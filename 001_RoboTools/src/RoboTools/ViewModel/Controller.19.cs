@@ -47,7 +47,7 @@ namespace RoboTools.ViewModel
                 case GCommand.correction: break; // will round node and contour coordinates to the precision
                 case GCommand.stab: break; // will write the two cases of imperfection forces on the bars
                 case GCommand.wall: break; // will replace each picked wall by a line load of its weight
-                case GCommand.toLoad: break; // will turn the walls and columns reaching a level into loads
+                case GCommand.toLoad: ElementsToLoads(bw, e); break;
             }
         }
 

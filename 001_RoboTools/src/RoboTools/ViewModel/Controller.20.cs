@@ -50,6 +50,9 @@ namespace RoboTools.ViewModel
           SelectedAxeYIndex = sAxeY;
           SelectedAxeZIndex = sAxeZ;
         }
+        // The elements-to-loads job found no wall or column reaching the level.
+        if (KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM == GCommand.toLoad && Equals(e.Result, false)) {
+          ShowNoVerticalElementsError();}
       }
 
       // The cleanup steps below run whatever the outcome, so a failed or cancelled run still

@@ -316,7 +316,7 @@ namespace RoboTools.ViewModel
         private string IAENMBBFMHKLGPHKNKODNFAGLPNHCGBNIPLP;
         private string IDFFODJPGNOLMMGJBKJOIADEFBFAJGOECLBE;
 
-        private string KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE;
+        internal string KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE;
         private string KEIIHHBEFIOJGHMBFEHGGANBFBGNEPBABAKH;
 
         private bool NBOJDAPJLFIHGIPCBNCCJJLEFJOFCDFOLNHL;
@@ -357,7 +357,7 @@ namespace RoboTools.ViewModel
         private ObservableCollection<string> DBLEMLCCAGPDKKBCIGDIGFLIOALKMDFDBJIG;
         private ObservableCollection<string> GIFAIMMNIBHLDPJFJEAFHMAKFOJOMOJOEKND;
         private string JECDMAIEDPNBJGHDAOEKBPHGKPDDOCJNMGJN;
-        private string NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM;
+        internal string NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM;
 
         /// <summary>
         /// The window's data context: the Robot link (not yet connected), the lists, the empty
