@@ -1,6 +1,9 @@
+using System;
 using System.Linq;
+using PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO;
 using RobotHost;
 using RobotOM;
+using RoboTools.Languages;
 using RoboTools.ViewModel;
 using Xunit;
 
@@ -91,6 +94,45 @@ namespace RoboTools.Tests
             Assert.NotNull(Run(GCommand.toLoad));
             Assert.Equal(0, ((IRobotSimpleCase)S.Cases.Get(1)).Records.Count);
             Assert.Null(S.Objects.Get(3));
+        }
+    }
+
+    // Stair loads (R8) at the link level: a 2 m by 8 m slab at Z 0 with the material of unit
+    // weight 25, the flight rising 3 m in steps of 0.25 by 0.5 m (a 6 m run) on a 0.2 m slab.
+    public class StairLoadsTests : StandInModel
+    {
+        public StairLoadsTests() : base(new MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA())
+        {
+            Thickness("TH20", 0.2, "C30", 25);
+            Contour(1, 0, 0, 0, 2, 0, 0, 2, 8, 0, 0, 8, 0);
+            Obj(1).SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, "TH20");
+        }
+
+        static double[] Corners(RobotLoadRecordClass record) => record.Points.SelectMany(p => new[] { p.X, p.Y, p.Z }).ToArray();
+
+        [Fact]
+        public void TheFlightAndTheLandingLoadTheirPartsOfTheContourInANewCase()
+        {
+            Assert.True(link.CreateLoads(1, 3, 0.25, 0.5, 0.2, 1.5, 0));
+
+            Assert.Equal(Lang.detailsOnCommand, ((IRobotSimpleCase)S.Cases.Get(1)).Name);
+            var flight = Record(1, 1);
+            Assert.Equal(IRobotLoadRecordType.I_LRT_IN_CONTOUR, flight.Type);
+            Assert.Equal("1", flight.Objects.ToText());
+            Assert.Equal(new double[] { 0, 0, 0, 2, 0, 0, 2, 6, 0, 0, 6, 0 }, Corners(flight));
+            Assert.Equal(-25 * (0.2 * Math.Sqrt(1.25) + 0.125), flight.GetValue(2), 9);
+            var landing = Record(1, 2);
+            Assert.Equal(new double[] { 0, 6, 0, 2, 6, 0, 2, 7.5, 0, 0, 7.5, 0 }, Corners(landing));
+            Assert.Equal(-5, landing.GetValue(2), 9);
+        }
+
+        [Fact]
+        public void AStairLongerThanTheContourOrOnAContourWithoutThicknessWritesNothing()
+        {
+            Assert.False(link.CreateLoads(1, 3, 0.25, 0.5, 0.2, 2.5, 0));
+            int bare = Contour(0, 0, 0, 0, 2, 0, 0, 2, 8, 0, 0, 8, 0);
+            Assert.False(link.CreateLoads(bare, 3, 0.25, 0.5, 0.2, 1.5, 0));
+            Assert.Null(S.Cases.Get(1));
         }
     }
 }

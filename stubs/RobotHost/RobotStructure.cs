@@ -207,13 +207,21 @@ namespace RobotHost
         }
     }
 
-    public class RobotLoadRecordClass : RobotLoadRecord
+    // A record in a contour also keeps the contour's points (1-based; a gap stays at the origin).
+    public class RobotLoadRecordClass : RobotLoadRecord, IRobotLoadRecordInContour
     {
         public readonly Dictionary<short, double> Values = new Dictionary<short, double>();
+        public readonly List<RobotGeoPoint3DClass> Points = new List<RobotGeoPoint3DClass>();
         public IRobotLoadRecordType Type { get; set; }
         public RobotSelection Objects { get; } = new RobotSelectionClass();
         public void SetValue(short val_id, double val) => Values[val_id] = val;
         public double GetValue(short val_id) => Values.TryGetValue(val_id, out double val) ? val : 0.0;
+
+        public void SetContourPoint(int idx, double x, double y, double z)
+        {
+            while (Points.Count < idx) Points.Add(new RobotGeoPoint3DClass());
+            Points[idx - 1].Set(x, y, z);
+        }
     }
 
     // A test defines labels with Create and fills their Data.

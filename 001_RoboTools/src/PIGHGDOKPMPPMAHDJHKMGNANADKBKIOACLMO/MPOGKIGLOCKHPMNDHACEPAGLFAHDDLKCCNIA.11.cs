@@ -1,12 +1,72 @@
+using System;
+using System.Collections.Generic;
 using RoboTools;
+using RoboTools.Languages;
+using RoboTools.Model;
 using RobotOM;
 
 namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 {
     internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
     {
-        // The stair loads on the picked contour from the six stair dimensions (job R8) come in a later issue.
-        public bool CreateLoads(int contour, double d1, double d2, double d3, double d4, double d5, double d6) { return false; }
+        /// <summary>
+        /// Writes, in a new case, the loads of a straight stair standing on the picked contour: the
+        /// flight starts at the contour's first edge (its width) and climbs height along the second,
+        /// with steps of stepHeight by stepDepth on a slab of slabThickness; a landing of
+        /// landingLength follows at the top. Each part's weight per plan area, from the unit weight
+        /// of the contour's material, is a load in its part of the contour: the slab along the slope
+        /// and half a step on the flight, the slab on the landing. No input sets the sixth value
+        /// and it is not read. Gives false, writing nothing, when the contour has no thickness
+        /// label, a step dimension is not positive, or the flight and landing outrun the contour.
+        /// </summary>
+        public bool CreateLoads(int contour, double height, double stepHeight, double stepDepth, double slabThickness, double landingLength, double sixth)
+        {
+            List<SNode> points = new List<SNode>();
+            GetContourPoints(contour, points);
+            RobotObjObject robotObjObject = (RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(contour);
+            if (points.Count < 3 || stepHeight <= 0.0 || stepDepth <= 0.0 || robotObjObject.GetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS) == null)
+            {
+                return false;
+            }
+            double depth = adw(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(points[2].X - points[1].X, 2.0) + AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(points[2].Y - points[1].Y, 2.0));
+            double run = height * stepDepth / stepHeight;
+            if (run + landingLength > depth + this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+            {
+                return false;
+            }
+            GPanel gPanel = new GPanel();
+            ReadPanel(contour, ref gPanel);
+            double flight = gPanel.density * (slabThickness * adw(1.0 + AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(stepHeight / stepDepth, 2.0)) + 0.5 * stepHeight);
+            int caseNumber = CreateCase(Lang.detailsOnCommand);
+            CreateContourPartLoad(contour, caseNumber, points, 0.0, run / depth, flight);
+            if (landingLength > 0.0)
+            {
+                CreateContourPartLoad(contour, caseNumber, points, run / depth, (run + landingLength) / depth, gPanel.density * slabThickness);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// A load in the strip of the contour across its first edge (points 1 and 2) from the share
+        /// from to the share to of its second edge (points 2 to 3).
+        /// </summary>
+        private void CreateContourPartLoad(int contour, int caseNumber, List<SNode> points, double from, double to, double load)
+        {
+            SNode a = points[0];
+            SNode b = points[1];
+            double dx = points[2].X - b.X;
+            double dy = points[2].Y - b.Y;
+            double dz = points[2].Z - b.Z;
+            IRobotSimpleCase iRobotSimpleCase = (IRobotSimpleCase)this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases.Get(caseNumber);
+            IRobotLoadRecordInContour robotLoadRecord = (IRobotLoadRecordInContour)iRobotSimpleCase.Records.Create(IRobotLoadRecordType.I_LRT_IN_CONTOUR);
+            robotLoadRecord.SetContourPoint(1, a.X + from * dx, a.Y + from * dy, a.Z + from * dz);
+            robotLoadRecord.SetContourPoint(2, b.X + from * dx, b.Y + from * dy, b.Z + from * dz);
+            robotLoadRecord.SetContourPoint(3, b.X + to * dx, b.Y + to * dy, b.Z + to * dz);
+            robotLoadRecord.SetContourPoint(4, a.X + to * dx, a.Y + to * dy, a.Z + to * dz);
+            robotLoadRecord.Objects.AddOne(contour);
+            // As in CreatePanelLineLoad, value slot 2 takes the weight negated, so it loads downward.
+            robotLoadRecord.SetValue(2, -1.0 * load);
+        }
 
         /// <summary>
         /// a and b are opposite corners. The first edge runs along X at a's Y and Z, and the far

@@ -126,8 +126,8 @@ namespace RoboTools.ViewModel
         }
 
         /// <summary>
-        /// Applies loads to one selected contour, using the six load values held by this
-        /// controller.
+        /// Applies the stair loads to one selected contour, using the stair dimensions held by
+        /// this controller.
         /// </summary>
         private void CreateContourLoads()
         {
@@ -164,7 +164,9 @@ namespace RoboTools.ViewModel
                     return;
                 }
                 group = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CreateLoads(group, BKIOJLHOKAAMIBCFLDHNMDPCDBFGEMHCGKJJ, EOJMIPGHHOMLIHKKCAPNLFEGDDJFGPFKJFDC, GPAKMIMBIHMONLIDFKJLKDHDGADLNKDPODEG, FPGIAOKHOCIBAAICDALDOFCCMOCPBIGOOMKI, ANJDPIFMKGOECGMDLKANCJEOKOFODMDBCFLI, IJBNBCLCFCNOCAOMPFLENDOEJPLJHGMLPKMH))
+                // The stair's height, step height and step depth, slab thickness and landing
+                // length, as the view sets them; no input sets the sixth value.
+                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CreateLoads(group, _SH, _Shs, _SS, FPGIAOKHOCIBAAICDALDOFCCMOCPBIGOOMKI, _SDs, IJBNBCLCFCNOCAOMPFLENDOEJPLJHGMLPKMH))
                 {
                     MessageBox.Show(Lang.loadsNotCreated, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
