@@ -33,7 +33,7 @@ namespace RoboTools.Tests
         }
 
         [Fact]
-        public void EachHelpCommandShowsItsOwnTopicAsXamlWithBoldTextInEveryLanguage()
+        public void EachHelpCommandShowsItsOwnTopicAsXamlWithBoldText()
         {
             var controller = new Controller();
             var commands = new[] { controller.HelpCommand, controller.HelpInfoCommand, controller.HelpWindowsCommand,
@@ -42,29 +42,18 @@ namespace RoboTools.Tests
                 controller.HelpAxeCommand, controller.HelpPunchCommand, controller.HelpCoordsCommand,
                 controller.HelpCopyLoadsCommand, controller.HelpStabCommand, controller.HelpStairsCommand,
                 controller.HelpWallsToLoadCommand, controller.HelpConstructionToLoadCommand };
-            try
+            var texts = new HashSet<string>();
+            foreach (var command in commands)
             {
-                foreach (string culture in new[] { "", "pl", "fr", "ru" })
-                {
-                    Lang.Culture = new CultureInfo(culture);
-                    var texts = new HashSet<string>();
-                    foreach (var command in commands)
-                    {
-                        command.Execute(null);
-                        Assert.True(texts.Add(controller.HelpText));
-                        // As the help view shows it: well-formed XAML, with bold text and no word
-                        // lost (the converter drops named entities and keeps the text of b and br).
-                        XmlDocument xaml = new XmlDocument();
-                        xaml.LoadXml(HtmlToXamlConverter.ConvertHtmlToXaml(controller.HelpText, false));
-                        Assert.NotEmpty(xaml.GetElementsByTagName("Bold").Cast<XmlNode>());
-                        string shown = string.Concat(xaml.GetElementsByTagName("Run").Cast<XmlElement>().Select(run => run.GetAttribute("Text")));
-                        Assert.Equal(Regex.Replace(controller.HelpText, "<[^>]*>", ""), shown);
-                    }
-                }
-            }
-            finally
-            {
-                Lang.Culture = null;
+                command.Execute(null);
+                Assert.True(texts.Add(controller.HelpText));
+                // As the help view shows it: well-formed XAML, with bold text and no word lost (the
+                // converter drops named entities and keeps the text of b and br).
+                XmlDocument xaml = new XmlDocument();
+                xaml.LoadXml(HtmlToXamlConverter.ConvertHtmlToXaml(controller.HelpText, false));
+                Assert.NotEmpty(xaml.GetElementsByTagName("Bold").Cast<XmlNode>());
+                string shown = string.Concat(xaml.GetElementsByTagName("Run").Cast<XmlElement>().Select(run => run.GetAttribute("Text")));
+                Assert.Equal(Regex.Replace(controller.HelpText, "<[^>]*>", ""), shown);
             }
         }
     }

@@ -55,7 +55,7 @@ namespace RoboTools.ViewModel
                 case GCommand.correction: CorrectCoordinates(bw, e); break;
                 case GCommand.stab: StabilityForces(bw, e); break;
                 case GCommand.wall: WallsToLoads(bw, e); break;
-                case GCommand.toLoad: break; // will turn the walls and columns reaching a level into loads
+                case GCommand.toLoad: ElementsToLoads(bw, e); break;
             }
         }
 
