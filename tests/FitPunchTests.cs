@@ -80,7 +80,7 @@ namespace RoboTools.Tests
             controller.bCreateSurfBars = rebuild;
 
             // A Cancel while no job ran does not stay pending for the punch.
-            controller.worker.CancelAsync();
+            controller.CancelCommand.Execute(null);
             controller.ResetData();
             Assert.False(controller.worker.CancellationPending);
             controller.CollectPunchData();

@@ -190,10 +190,7 @@ namespace RoboTools.Tests
         [Fact]
         public void MovedAxisTakesItsNodesAndContours()
         {
-            var grid = new RobotAxisGridClass { Name = "G" };
-            ((RobotAxisGridMngrClass)app.Project.AxisMngr).Grids.Add(grid);
-            grid.X.AddSequence(3, 1);
-            grid.X.AddSequence(4, 1);
+            var grid = Grid();
             S.Nodes.Create(1, 3, 1, 0);
             int panel = Contour(1, 3, 0, 0, 7, 0, 0, 7, 2, 0);
             ObservableCollection<string> xs = new ObservableCollection<string>(), ys = new ObservableCollection<string>(), zs = new ObservableCollection<string>();

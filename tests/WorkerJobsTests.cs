@@ -92,10 +92,7 @@ namespace RoboTools.Tests
         [Fact]
         public void AxisMovesWithItsNodesAndContours()
         {
-            var grid = new RobotAxisGridClass { Name = "G" };
-            ((RobotAxisGridMngrClass)app.Project.AxisMngr).Grids.Add(grid);
-            grid.X.AddSequence(3, 1);
-            grid.X.AddSequence(4, 1);
+            var grid = Grid();
             S.Nodes.Create(1, 3, 1, 0);
             S.Nodes.Create(2, 5, 1, 0);
             int panel = Contour(1, 3, 0, 0, 7, 0, 0, 7, 2, 0);

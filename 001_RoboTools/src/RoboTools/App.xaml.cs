@@ -70,12 +70,25 @@ namespace RoboTools
 		{
 			var isOnTop = mainWindow.Topmost;
 			mainWindow.Topmost = false;
-			StreamResourceInfo iconResource = GetResourceStream(new Uri("Resources/logo.ico", UriKind.Relative));
-			System.Drawing.Icon icon = new System.Drawing.Icon(iconResource.Stream);
-			CommunicationComponents.UpdatesHelper.ShowUpdatesControl(GetParentWindow(), CommonComponentsRT.Configuration.Settings.Instance(), icon);
+			CommunicationComponents.UpdatesHelper.ShowUpdatesControl(GetParentWindow(), CommonComponentsRT.Configuration.Settings.Instance(), AppIcon());
 			CommonComponentsRT.Configuration.Settings.Instance().UpdateLastTimeValue = DateTime.Now;
 			((CommonAppSettings)CommonComponentsRT.Configuration.Settings.Instance()).SaveMemberOnly(() => CommonComponentsRT.Configuration.Settings.Instance().UpdateLastTimeValue);
 			mainWindow.Topmost = isOnTop;
+		}
+
+		/// <summary>
+		/// The licence-mode dialog of the communication components over the program's settings;
+		/// what it delivers is written into the program's working folder.
+		/// </summary>
+		internal void ShowLicenseMode()
+		{
+			new Protection.LicenseHelper().ShowLicenseModeDialogBase(Languages.Lang.licenceTitle, GetParentWindow(), AppIcon());
+		}
+
+		private static System.Drawing.Icon AppIcon()
+		{
+			StreamResourceInfo iconResource = GetResourceStream(new Uri("Resources/logo.ico", UriKind.Relative));
+			return new System.Drawing.Icon(iconResource.Stream);
 		}
 
 		internal void StartMagicMerge()

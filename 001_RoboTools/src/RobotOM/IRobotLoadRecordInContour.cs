@@ -12,7 +12,6 @@ namespace RobotOM
     [System.Runtime.InteropServices.Guid("5E0B7C41-9A2D-4F63-8E15-3B7D2A6C9F08")]
     public interface IRobotLoadRecordInContour : IRobotLoadRecord2
     {
-        
         [System.Runtime.InteropServices.DispId(1610809344)]
         void SetContourPoint([In()] int idx, [In()] double x, [In()] double y, [In()] double z);
     }

@@ -356,10 +356,10 @@ namespace RoboTools.ViewModel
         private void OnFrench() { SaveCulture("fr"); MessageBox.Show(LanguageForm.languageNextStart, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Information); }
         private void OnRussian() { SaveCulture("ru"); MessageBox.Show(LanguageForm.languageNextStart, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Information); }
         private void OnHelp() { HelpText = LanguageForm.help; }
-        private void OnHelpLic() { ShowLicenceMode(); EmitterGiveLicence(); }
+        private void OnHelpLic() { ((App)Application.Current).ShowLicenseMode(); EmitterGiveLicence(); }
         private void OnAbout() { new Rbt.WindowAbout().ShowDialog(((App)Application.Current).GetParentWindow()); }
         private void OnUpdates() { ((App)Application.Current).ShowUpdates(); }
-        private void OnCancel() { CancelBackgroundWorker(); }
+        private void OnCancel() { Done(this, EventArgs.Empty); }
         private void OnGetWindowsNodes() { SelectFirstNodes(); }
         private void OnAddWindows() { ProcessSelectedNodes(); }
         private void OnGetDoorsNodes() { SelectSecondNodes(); }
@@ -418,18 +418,9 @@ namespace RoboTools.ViewModel
         private void OnHelpWallsToLoad() { HelpText = LanguageForm.helpWallsToLoad; }
         private void OnHelpConstructionToLoad() { HelpText = LanguageForm.helpConstructionToLoad; }
 
-        /// <summary>
-        /// A cancel asked of the idle worker belongs to no run, yet it stays pending until a job
-        /// starts; a fresh worker drops it, so the punch is not skipped for it.
-        /// </summary>
-        private void CheckState()
-        {
-            if (worker != null && !worker.IsBusy && worker.CancellationPending)
-            {
-                worker = null;
-                Backg();
-            }
-        }
+        // The cancel state that IsCancelled reads is the worker's own: Cancel asks it only of a
+        // running job (Done), so an idle worker leaves none pending and nothing is left to read.
+        private void CheckState() { }
 
         /// <summary>
         /// Reads the punch's options into the matcher's flags (the plane from the picked nodes when
@@ -518,16 +509,6 @@ namespace RoboTools.ViewModel
         {
             Properties.Settings.Default.Culture = culture;
             Properties.Settings.Default.Save();
-        }
-
-        /// <summary>
-        /// The licence-mode dialog of the communication components over the program's settings;
-        /// what it delivers is written into the program's working folder.
-        /// </summary>
-        private void ShowLicenceMode()
-        {
-            System.Windows.Resources.StreamResourceInfo iconResource = Application.GetResourceStream(new Uri("Resources/logo.ico", UriKind.Relative));
-            new Protection.LicenseHelper().ShowLicenseModeDialogBase(LanguageForm.licenceTitle, ((App)Application.Current).GetParentWindow(), new System.Drawing.Icon(iconResource.Stream));
         }
 
         #endregion
