@@ -92,6 +92,30 @@ namespace RoboTools.Tests
             Assert.Equal(rebuild ? 3 : 2, bars.Keys.Single());
             Assert.Equal(new[] { 4, rebuild ? 6 : 5 }, new[] { bars.Values.Single().StartNode, bars.Values.Single().EndNode });
             Assert.Equal("HEB200", bars.Values.Single().GetLabel(IRobotLabelType.I_LT_BAR_SECTION).Name);
+
+            // A second punch on the same Controller, in panel mode, read as its matcher reads the
+            // picks (the matcher itself shows its messages through WPF): the bar list starts empty,
+            // so the picked slab at z 4 is the one contour. The bar through it and the slab take
+            // free numbers that skip both bars and objects.
+            S.Nodes.Create(7, 8, 8, 1);
+            S.Nodes.Create(8, 8, 8, 6);
+            int bar = S.Bars.FreeNumber;
+            S.Bars.Create(bar, 7, 8);
+            bars[bar].SetLabel(IRobotLabelType.I_LT_BAR_SECTION, "HEB200");
+            int second = Contour(1, 6, 6, 4, 10, 6, 4, 10, 10, 4, 6, 10, 4);
+            controller.SurfPanel = second.ToString();
+            controller.ResetData();
+            controller.CollectPunchData();
+            Assert.True(link.GetObjectNumbers(controller.SurfPanel, ref controller.bars_to_update));
+            var plane = link.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(controller.bars_to_update.Single());
+            controller.bars_to_update.Clear();
+            controller.bars_to_update.Add(bar);
+            controller.MeetBarsWithSurface(plane);
+
+            meeting = (RobotNode)S.Nodes.Get(9);
+            Assert.Equal(new[] { 8, 8, 4.0 }, new[] { meeting.X, meeting.Y, meeting.Z });
+            Assert.Equal(new[] { 7, rebuild ? 9 : 8 }, new[] { bars.Values.Last().StartNode, bars.Values.Last().EndNode });
+            Assert.Empty(bars.Keys.Intersect(((RobotObjServerClass)S.Objects).Items.Keys));
         }
     }
 }

@@ -56,11 +56,11 @@ namespace RoboTools.Tests
         {
             Assert.Null(Run(GCommand.toLoad));
 
-            // The wall's bottom edge became bar 3 with a line load; the slab gave none.
-            Assert.Equal(new double[] { 0, 0, 3, 4, 0, 3 }, Points(3));
+            // The wall's bottom edge became object 31, after the column, with a line load; the slab gave none.
+            Assert.Equal(new double[] { 0, 0, 3, 4, 0, 3 }, Points(31));
             var edge = Record(1, 1);
             Assert.Equal(IRobotLoadRecordType.I_LRT_LINEAR_ON_EDGES, edge.Type);
-            Assert.Equal("3", edge.Objects.ToText());
+            Assert.Equal("31", edge.Objects.ToText());
             Assert.Equal(new double[] { 500, -12000, 250 }, Values(edge, 1, 2, 3));
             Assert.Equal(new double[] { 0, 5000, 0 }, Values(Record(2, 1), 1, 2, 3));
 

@@ -16,8 +16,11 @@ namespace RobotHost
         {
             var labels = new RobotLabelServerClass();
             Labels = labels;
-            Bars = new RobotBarServerClass { LabelServer = labels };
-            Objects = new RobotObjServerClass { LabelServer = labels, BarServer = (RobotBarServerClass)Bars };
+            var bars = new RobotBarServerClass { LabelServer = labels };
+            var objects = new RobotObjServerClass { LabelServer = labels, BarServer = bars, SharedNumbers = () => bars.Items.Keys };
+            bars.SharedNumbers = () => objects.Items.Keys;
+            Bars = bars;
+            Objects = objects;
         }
 
         public RobotNodeServer Nodes { get; } = new RobotNodeServerClass();
@@ -52,11 +55,13 @@ namespace RobotHost
         }
     }
 
-    // Items by number; collections come back in number order; FreeNumber is the next unused number.
+    // Items by number; collections come back in number order; FreeNumber is the next number
+    // unused here and in the server that shares the numbering (bars and objects).
     public class RobotServerBase<T> where T : class
     {
         public readonly SortedDictionary<int, T> Items = new SortedDictionary<int, T>();
-        public int FreeNumber => Items.Count == 0 ? 1 : Items.Keys.Max() + 1;
+        internal Func<IEnumerable<int>> SharedNumbers = Enumerable.Empty<int>;
+        public int FreeNumber => Items.Keys.Concat(SharedNumbers()).DefaultIfEmpty().Max() + 1;
         public int Count => Items.Count;
         protected T Find(int num) => Items.TryGetValue(num, out T item) ? item : null;
         protected RobotCollectionClass Many(RobotSelection sel) => new RobotCollectionClass(Items.Where(kv => sel.Contains(kv.Key)).Select(kv => (object)kv.Value));

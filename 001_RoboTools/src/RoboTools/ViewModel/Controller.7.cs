@@ -435,6 +435,7 @@ namespace RoboTools.ViewModel
             MODE_bars = SurfPanel;
             MODE_zoom = SurfBars;
             number_konturow.Clear();
+            bars_to_update.Clear();
         }
 
         // Meets the picked bars with the plane, then hands the host back.
