@@ -186,14 +186,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             //Создание контура плиты
             IRobotLabel thicknessLabel = panel.GetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS);
             string thicknessName = thicknessLabel.Name;
-            int newPanelId = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(newPanelId, contour);
-            RobotObjObject newPanel = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(newPanelId);
-            newPanel.Main.Attribs.Meshed = 1;
-            // Thickness is copied by label name, not by value.
-            newPanel.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, thicknessName);
-            newPanel.StructuralType = panel.StructuralType;
-            newPanel.Update();
+            int newPanelId = CreatePanelLike(panel, thicknessName, contour);
 
             List<int> newPanels = new List<int>();
             newPanels.Add(newPanelId);
@@ -260,19 +253,27 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
                 {
                     contour.Set(i + 1, part[i][0], part[i][1], part[i][2]);
                 }
-                int newPanelId = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-                KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(newPanelId, contour);
-                RobotObjObject newPanel = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(newPanelId);
-                newPanel.Main.Attribs.Meshed = 1;
-                newPanel.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, thicknessName);
-                newPanel.StructuralType = panel.StructuralType;
-                newPanel.Update();
-                newPanels.Add(newPanelId);
+                newPanels.Add(CreatePanelLike(panel, thicknessName, contour));
             }
             // As in CreatePanelStep, the loads are moved before the old panel is deleted.
             AddTargetsToLoadRecordsContaining(panelId, ref newPanels);
             KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Delete(panelId);
             return newPanels;
+        }
+
+        // A new meshed panel on the contour, with the thickness label named and the structural
+        // type of the given panel.
+        private int CreatePanelLike(RobotObjObject panel, string thicknessName, RobotPointsArray contour)
+        {
+            int newPanelId = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
+            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(newPanelId, contour);
+            RobotObjObject newPanel = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(newPanelId);
+            newPanel.Main.Attribs.Meshed = 1;
+            // Thickness is copied by label name, not by value.
+            newPanel.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, thicknessName);
+            newPanel.StructuralType = panel.StructuralType;
+            newPanel.Update();
+            return newPanelId;
         }
     }
 }

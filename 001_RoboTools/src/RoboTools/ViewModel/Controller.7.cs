@@ -351,10 +351,11 @@ namespace RoboTools.ViewModel
         private void OnUniversalCEC() { DesignerOnlyDefinedBlock(); }
         private void OnGetApplyParsKATTAMECEC() { LocalLoadsOnlyBlock(); }
         // The language handlers save the culture for the next start and say so.
-        private void OnENG_BACheckCEC() { SaveCulture("en"); MessageBox.Show(LanguageForm.languageNextStart, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Information); }
-        private void OnPOL_TableFonArmCEC() { SaveCulture("pl"); MessageBox.Show(LanguageForm.languageNextStart, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Information); }
-        private void OnFrench() { SaveCulture("fr"); MessageBox.Show(LanguageForm.languageNextStart, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Information); }
-        private void OnRussian() { SaveCulture("ru"); MessageBox.Show(LanguageForm.languageNextStart, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Information); }
+        private static void ChooseCulture(string culture) { SaveCulture(culture); MessageBox.Show(LanguageForm.languageNextStart, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Information); }
+        private void OnENG_BACheckCEC() { ChooseCulture("en"); }
+        private void OnPOL_TableFonArmCEC() { ChooseCulture("pl"); }
+        private void OnFrench() { ChooseCulture("fr"); }
+        private void OnRussian() { ChooseCulture("ru"); }
         private void OnHelp() { HelpText = LanguageForm.help; }
         private void OnHelpLic() { ((App)Application.Current).ShowLicenseMode(); EmitterGiveLicence(); }
         private void OnAbout() { new Rbt.WindowAbout().ShowDialog(((App)Application.Current).GetParentWindow()); }
