@@ -30,6 +30,16 @@ namespace RoboTools.Tests
             Assert.Equal(new[] { false, false, true, false }, Modes());
         }
 
+        [Fact]
+        public void NumericInputsReadBackAsTheirNumbers()
+        {
+            controller.Height = "3";
+            controller.DoorHeight = "2";
+            controller.Level = "-1";
+            controller.WallDensity = "25";
+            Assert.Equal(new[] { "3", "2", "-1", "25" }, new[] { controller.Height, controller.DoorHeight, controller.Level, controller.WallDensity });
+        }
+
         bool[] Modes() => new[] { controller.IsCreation, controller.IsCorrection, controller.IsConstruction, controller.IsLoads };
 
         [Fact]

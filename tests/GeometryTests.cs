@@ -52,6 +52,23 @@ namespace RoboTools.Tests
                 ell.Points.Add(p);
             ell.Calc();
             Assert.Equal("3", ell.Area);
+
+            // A second Calc reads the changed outline alone.
+            wall.Points.Clear();
+            foreach (var p in new[] { new SNode(10, 0, 0), new SNode(16, 0, 0), new SNode(16, 0, 3), new SNode(10, 0, 3), new SNode(10, 0, 0) })
+                wall.Points.Add(p);
+            wall.Calc();
+            Assert.Equal(new[] { "18", "90", "15" }, new[] { wall.Area, wall.Weight, wall.LineForce });
+            Assert.Equal(10.0, wall.Start.X);
+        }
+
+        [Fact]
+        public void BeamNodeExtremeIsTheLargerOfMaxAndMin()
+        {
+            var node = new GBeamNode { NodeForces = new System.Collections.Generic.List<BarForce> { new BarForce { FX = 10, MY = -1 }, new BarForce { FX = 2, MY = -7 }, new BarForce { FX = -3, MY = 4 } } };
+            node.UstalMax();
+            Assert.Equal(new[] { 10.0, -3, -7, 4, -7 }, new[] { node.MaxNodeForces.FX, node.MinNodeForces.FX, node.MinNodeForces.MY, node.MaxNodeForces.MY, node.ExtremeNodeForces.MY });
+            Assert.Equal(10.0, node.ExtremeNodeForces.FX);
         }
 
         [Fact]

@@ -28,6 +28,10 @@ namespace RoboTools.Tests
             // Named references are looked up among the string table's names ("S" + index), so
             // none is known: "&amp;" is dropped with its ';'.
             Assert.Equal(Head + "<Run Text=\"Fish chips\"/>" + Tail, HtmlToXamlConverter.ConvertHtmlToXaml("Fish &amp; chips", false));
+            // A reference without its ';' at the end of the text, and a comment left open, end
+            // the text.
+            Assert.Equal(Head + "<Run Text=\"Fish \"/>" + Tail, HtmlToXamlConverter.ConvertHtmlToXaml("Fish &amp", false));
+            Assert.Equal(Head + "<Run Text=\"Fish\"/>" + Tail, HtmlToXamlConverter.ConvertHtmlToXaml("Fish<!-- note", false));
         }
 
         [Fact]

@@ -67,6 +67,32 @@ namespace RoboTools.Tests
             Assert.Equal(3.0, link.DBDIALNHHIDJGJJJLBEKGGBAFJHBPMIAGHDP(low, high), 9);
             Assert.Equal(-1.0, link.DBDIALNHHIDJGJJJLBEKGGBAFJHBPMIAGHDP(low, wall));
             Assert.Equal(2.0, link.CalcThickness(new SNode(1, 1, 2), low), 9);
+            Assert.Equal($"Xmin:{0.0:F2}\r\nYmin:{0.0:F2}\r\nZmin:{3.0:F2}\r\nXmax:{5.0:F2}", link.MKGCFMPAFLIMCGGIJIHBCIFIPGNDOCFOLKHM(high));
+        }
+
+        [Fact]
+        public void ContourPointsNearAPanelComeOntoItsPlane()
+        {
+            // The reference slab runs clockwise, so its plane's normal points down.
+            int slab = Contour(1, 0, 0, 1, 0, 1, 1, 1, 1, 1, 1, 0, 1);
+            int near = Contour(1, 0, 0, 1.005, 2, 0, 1.005, 2, 2, 1.2);
+            var panels = new List<int> { near };
+            link.FiberContourNodeNNearX(slab, ref panels, 0.01);
+            Assert.Equal(new[] { 0, 0, 1, 2, 0, 1, 2, 2, 1.2 }, Points(near), new Tol());
+        }
+
+        [Fact]
+        public void DeletingTakesOnlyTheNamedNumbers()
+        {
+            for (int i = 1; i <= 3; i++) S.Nodes.Create(i, i, 0, 0);
+            Contour(1, 0, 0, 0, 1, 0, 0, 1, 1, 0);
+            Contour(1, 0, 0, 0, 1, 0, 0, 1, 1, 0);
+            S.Selections.Get(IRobotObjectType.I_OT_NODE).AddText("3");
+            S.Selections.Get(IRobotObjectType.I_OT_OBJECT).AddText("2");
+            link.DeleteNodes("1");
+            link.DeleteMembers("1", "");
+            Assert.Equal(new[] { 2, 3 }, ((RobotNodeServerClass)S.Nodes).Items.Keys);
+            Assert.NotNull(S.Objects.Get(2));
         }
 
         [Fact]
@@ -148,6 +174,20 @@ namespace RoboTools.Tests
             Assert.Equal("TH20", Obj(2).GetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS).Name);
             Assert.Equal("1 2", Record(1, 1).Objects.ToText());
 
+            // A pick from a corner that two bottom edges share steps the edge that holds both
+            // nodes; the unused step builder does the same.
+            var stepped = new double[] { 0, 0, 0, 1, 0, 0, 1, 0, 1, 2, 0, 1, 2, 0, 0, 2, 0, 0, 4, 0, 0, 4, 0, 3, 0, 0, 3 };
+            link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0] = new SNode(2, 0, 0);
+            link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1] = new SNode(1, 0, 0);
+            int split = Contour(1, 0, 0, 0, 2, 0, 0, 4, 0, 0, 4, 0, 3, 0, 0, 3);
+            Obj(split).SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, "TH20");
+            Assert.True(link.JGCDMINAPFNOFJJMDINMCPKOIDOLBIKJCMEC(1, split));
+            Assert.Equal(stepped, Points(split + 1));
+            split = Contour(1, 0, 0, 0, 2, 0, 0, 4, 0, 0, 4, 0, 3, 0, 0, 3);
+            Obj(split).SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, "TH20");
+            Assert.True(link.CreatePanelStep(1, split));
+            Assert.Equal(stepped, Points(split + 1));
+
             // A pick beyond the wall's bottom edges is refused.
             link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0] = new SNode(5, 0, 0);
             link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1] = new SNode(6, 0, 0);
@@ -164,6 +204,10 @@ namespace RoboTools.Tests
             Assert.Equal(new double[] { 1.5, 2, 4, 1.5, 4, 4, 2.5, 4, 4, 2.5, 2, 4 }, Points(cap));
             Assert.Equal(9, Points(slab).Length);
             Assert.Equal("TH30", Obj(cap).GetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS).Name);
+            // Matching the cap to the slab gives one contour of both under a free number.
+            link.CreateMatchingContour(cap, slab);
+            Assert.Null(S.Objects.Get(cap));
+            Assert.Equal(21, Points(cap + 1).Length);
         }
 
         [Fact]

@@ -128,7 +128,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 }
                 return (string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, start, position - start);
             }
-            if (mu(mo(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position, 3)), (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2426)))
+            if (position + 3 <= AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text) && mu(mo(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position, 3)), (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2426)))
             {
                 // The function form is skipped up to and including ')', or to the end if there is
                 // none. A fixed value is returned, not the text that was read.

@@ -384,6 +384,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             if (next != ';')
             {
                 current = next;
+                currentCode = nextCode;
                 ReadNext();
                 isEntity = false;
                 return;
@@ -534,6 +535,12 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                     AppendChar((object)buffer, Current);
                     Advance();
                     continue;
+                }
+
+                // Input that ends inside the comment ends it there.
+                if (IsEof)
+                {
+                    break;
                 }
 
                 // A "--" that is not followed by '>' belongs to the comment. The '-' just passed

@@ -135,9 +135,9 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
                         edge.BarEndNode.X = nextPoint.X;
                         edge.BarEndNode.Y = nextPoint.Y;
                         edge.BarEndNode.Z = nextPoint.Z;
-                        // Only the first node is tested against the edge. The second node was only
-                        // checked against the panel as a whole.
-                        if (IsNodeOnBar(edge, firstNode))
+                        // The step goes into the one edge that holds both nodes, also when the
+                        // first node stands on a corner that two level edges share.
+                        if (IsNodeOnBar(edge, firstNode) && IsNodeOnBar(edge, secondNode))
                         {
                             edgeFound = true;
                             // Sqrt of a square is the absolute difference, so these are plan

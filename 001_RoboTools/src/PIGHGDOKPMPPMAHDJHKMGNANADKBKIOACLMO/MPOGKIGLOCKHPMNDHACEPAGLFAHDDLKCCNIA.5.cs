@@ -134,7 +134,9 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 				gBar.BarEndNode.X = nextPoint.X;
 				gBar.BarEndNode.Y = nextPoint.Y;
 				gBar.BarEndNode.Z = nextPoint.Z;
-				if (!IsNodeOnBar(gBar, startNode))
+				// The step goes into the one edge that holds both nodes, also when the start node
+				// stands on a corner that two level edges share.
+				if (!IsNodeOnBar(gBar, startNode) || !IsNodeOnBar(gBar, endNode))
 				{
 					continue;
 				}

@@ -96,21 +96,16 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
                     minNode.Z = abd(point);
             }
 
-            oDL distance;
-            // The labels below are filled from the components of the max-to-min offset, not from
-            // the min and max coordinates themselves.
-            distance = new oDL(maxNode, minNode);
-
             string[] strMyString = new string[8];
 
             strMyString[0] = "Xmin:";
-            strMyString[1] = distance.dLx.ToString("F2");
+            strMyString[1] = minNode.X.ToString("F2");
             strMyString[2] = "\r\nYmin:";
-            strMyString[3] = distance.dLy.ToString("F2");
+            strMyString[3] = minNode.Y.ToString("F2");
             strMyString[4] = "\r\nZmin:";
-            strMyString[5] = distance.dLz.ToString("F2");
+            strMyString[5] = minNode.Z.ToString("F2");
             strMyString[6] = "\r\nXmax:";
-            strMyString[7] = distance.dLxy.ToString("F2");
+            strMyString[7] = maxNode.X.ToString("F2");
             string result = (string)aaz(strMyString);
 
             return result;

@@ -132,7 +132,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO {
 
 			if (StringNotEquals(oldMember, ""))
 			{
-				selectionMembers = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(RobotOM.IRobotObjectType.I_OT_OBJECT);
+				selectionMembers = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(RobotOM.IRobotObjectType.I_OT_OBJECT);
 				selectionMembers.AddText(oldMember);
 				this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.DeleteMany(selectionMembers);
 			}
@@ -140,7 +140,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO {
             {
                 // New members are picked with a bar selection, while old members use an object
                 // selection.
-                selectionNewMembers = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(RobotOM.IRobotObjectType.I_OT_BAR);
+                selectionNewMembers = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(RobotOM.IRobotObjectType.I_OT_BAR);
                 selectionNewMembers.AddText(newMember);
                 this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.DeleteMany(selectionNewMembers);
             }
@@ -152,7 +152,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO {
 			RobotOM.RobotSelection Selectiontodelete;
 			if (StringNotEquals(oldNode, ""))
 			{
-				Selectiontodelete = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(RobotOM.IRobotObjectType.I_OT_NODE);
+				Selectiontodelete = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(RobotOM.IRobotObjectType.I_OT_NODE);
 
 				Selectiontodelete.AddText(oldNode);
 				this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Nodes.DeleteMany(Selectiontodelete);

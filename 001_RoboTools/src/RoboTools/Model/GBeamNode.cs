@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media.Media3D;
@@ -84,16 +85,12 @@ namespace RoboTools.Model
                 if (MaxNodeForces.FX < TBarForce.FX)
                 {
                     MaxNodeForces.FX = TBarForce.FX;
-                    // Extreme is only written when a later result improves Max or Min, so it stays
-                    // zero for a component where the first result is both.
-                    ExtremeNodeForces.FX = TBarForce.FX;
                 }
 
                 if (MaxNodeForces.FY < TBarForce.FY)
                 {
                     MaxNodeForces.FY = TBarForce.FY;
                   
-                    ExtremeNodeForces.FY = TBarForce.FY;
                 }
 
                
@@ -102,13 +99,11 @@ namespace RoboTools.Model
                 if (MaxNodeForces.FZ < TBarForce.FZ)
                 {
                     MaxNodeForces.FZ = TBarForce.FZ;
-                    ExtremeNodeForces.FZ = TBarForce.FZ;
 
                 }
                 if (MaxNodeForces.MX < TBarForce.MX)
                 {
                     MaxNodeForces.MX = TBarForce.MX;
-                    ExtremeNodeForces.MX = TBarForce.MX;
                 }
 
 
@@ -116,7 +111,6 @@ namespace RoboTools.Model
                 {
                     MaxNodeForces.MY = TBarForce.MY;
                
-                    ExtremeNodeForces.MY = TBarForce.MY;
                 }
 
 
@@ -124,7 +118,6 @@ namespace RoboTools.Model
                 if (MaxNodeForces.MZ < TBarForce.MZ)
                 {
                     MaxNodeForces.MZ = TBarForce.MZ;
-                    ExtremeNodeForces.MZ = TBarForce.MZ;
                 }
 
 
@@ -136,20 +129,17 @@ namespace RoboTools.Model
                 if (MinNodeForces.FX > TBarForce.FX)
                 {
                     MinNodeForces.FX = TBarForce.FX;
-                    ExtremeNodeForces.FX = TBarForce.FX;
                 }
 
                 if (MinNodeForces.FY > TBarForce.FY)
                 {
                     MinNodeForces.FY = TBarForce.FY;
              
-                    ExtremeNodeForces.FY = TBarForce.FY;
                 }
 
                 if (MinNodeForces.FZ > TBarForce.FZ)
                 {
                     MinNodeForces.FZ = TBarForce.FZ;
-                    ExtremeNodeForces.FZ = TBarForce.FZ;
                 }
 
 
@@ -157,7 +147,6 @@ namespace RoboTools.Model
                 if (MinNodeForces.MX > TBarForce.MX)
                 {
                     MinNodeForces.MX = TBarForce.MX;
-                    ExtremeNodeForces.MX = TBarForce.MX;
                 }
 
 
@@ -165,7 +154,6 @@ namespace RoboTools.Model
                 {
                     MinNodeForces.MY = TBarForce.MY;
                   
-                    ExtremeNodeForces.MY = TBarForce.MY;
                 }
 
 
@@ -173,9 +161,16 @@ namespace RoboTools.Model
                 if (MinNodeForces.MZ > TBarForce.MZ)
                 {
                     MinNodeForces.MZ = TBarForce.MZ;
-                    ExtremeNodeForces.MZ = TBarForce.MZ;
                 }
             }
+
+            // Extreme is whichever of Max and Min is larger in size.
+            ExtremeNodeForces.FX = Math.Abs(MaxNodeForces.FX) >= Math.Abs(MinNodeForces.FX) ? MaxNodeForces.FX : MinNodeForces.FX;
+            ExtremeNodeForces.FY = Math.Abs(MaxNodeForces.FY) >= Math.Abs(MinNodeForces.FY) ? MaxNodeForces.FY : MinNodeForces.FY;
+            ExtremeNodeForces.FZ = Math.Abs(MaxNodeForces.FZ) >= Math.Abs(MinNodeForces.FZ) ? MaxNodeForces.FZ : MinNodeForces.FZ;
+            ExtremeNodeForces.MX = Math.Abs(MaxNodeForces.MX) >= Math.Abs(MinNodeForces.MX) ? MaxNodeForces.MX : MinNodeForces.MX;
+            ExtremeNodeForces.MY = Math.Abs(MaxNodeForces.MY) >= Math.Abs(MinNodeForces.MY) ? MaxNodeForces.MY : MinNodeForces.MY;
+            ExtremeNodeForces.MZ = Math.Abs(MaxNodeForces.MZ) >= Math.Abs(MinNodeForces.MZ) ? MaxNodeForces.MZ : MinNodeForces.MZ;
         }
 
     }

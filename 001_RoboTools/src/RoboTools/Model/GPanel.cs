@@ -275,6 +275,8 @@ namespace RoboTools.Model
             }
             if (this.bottomLine)
             {
+                // A second Calc reads the points anew.
+                this.Line.Clear();
                 // Skips the last entry, which closes the outline and repeats the first point.
                 for (int index = 0; index < this.Points.Count - 1; index++)
                 {

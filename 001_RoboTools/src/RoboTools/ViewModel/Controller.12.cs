@@ -160,11 +160,11 @@ namespace RoboTools.ViewModel
                 else
                 {
                     double coordinate = 0d;
-                    // A failed parse shows a message but does not return, so the node below is
-                    // built with coordinate 0.
+                    // A failed parse shows a message and ends the run.
                     if (!double.TryParse(EEIJKJFJFJOAJGCELLFJBPALFFHDKLJDEACB, out coordinate))
                     {
                         MessageBox.Show(vz(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41416), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        return;
                     }
                     // All three coordinates get the same parsed value, and the node number is 0.
                     SNode node = new SNode();

@@ -103,17 +103,17 @@ namespace RoboTools.ViewModel
                 // "2.5" fails and stores 0, while "2,5" stores 2.5.
                 double.TryParse(value, out BFDPMFKIOGDEHGNPDEIKKHIEFCGJHHPELCPO);
                 RaisePropertyChangedEvent("Height");
-            } get {return "Height" + KEIIHHBEFIOJGHMBFEHGGANBFBGNEPBABAKH + "HeightDouble" + BFDPMFKIOGDEHGNPDEIKKHIEFCGJHHPELCPO; }}
+            } get {return BFDPMFKIOGDEHGNPDEIKKHIEFCGJHHPELCPO.ToString(KEIIHHBEFIOJGHMBFEHGGANBFBGNEPBABAKH); }}
         public string DoorHeight { set
             {
                 double.TryParse(value, out DJFPHDPKIKJNIBJPHNMLNODMFLGPPEBAGNAL);
                 RaisePropertyChangedEvent("DoorHeight");
-            } get {return "DoorHeight" + KEIIHHBEFIOJGHMBFEHGGANBFBGNEPBABAKH + "DoorHeightDouble" + DJFPHDPKIKJNIBJPHNMLNODMFLGPPEBAGNAL; }}
+            } get {return DJFPHDPKIKJNIBJPHNMLNODMFLGPPEBAGNAL.ToString(KEIIHHBEFIOJGHMBFEHGGANBFBGNEPBABAKH); }}
         public string Level { set
             {
                 double.TryParse(value, out DONOLJICMPAKBAGILBHGBLACLDDIDFENPLOL);
                 RaisePropertyChangedEvent("Level");
-            } get {return "Level" + KEIIHHBEFIOJGHMBFEHGGANBFBGNEPBABAKH + "LevelDouble" + DONOLJICMPAKBAGILBHGBLACLDDIDFENPLOL; }}
+            } get {return DONOLJICMPAKBAGILBHGBLACLDDIDFENPLOL.ToString(KEIIHHBEFIOJGHMBFEHGGANBFBGNEPBABAKH); }}
 
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace RoboTools.ViewModel
                 double.TryParse(value, out IPKHGOCJILGJMJACNLGKDDHAKGKELJCBNLHI);
                 RaisePropertyChangedEvent("WallDensity");
             }
-            get { return "WallDensity" + IPKHGOCJILGJMJACNLGKDDHAKGKELJCBNLHI; }
+            get { return IPKHGOCJILGJMJACNLGKDDHAKGKELJCBNLHI.ToString(); }
         }
     }
 }

@@ -45,7 +45,10 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             // Initialize the contour after adding the segment, before the object itself is
             // initialized.
             OContour.Initialize();
+            // The contour read from the object is handed back to it, as in CreatePanelFromContour.
+            OObject.Main.Geometry = (RobotGeoObject)OContour;
             OObject.Initialize();
+            OObject.Update();
         }
 
         /// <summary>
