@@ -121,6 +121,18 @@ namespace RoboTools.Tests
         }
 
         [Fact]
+        public void SerialisedXmlStartsWithItsDeclaration()
+        {
+            Assert.StartsWith("<?xml", CommunicationComponentsHelper.SerializeObject(new Item { Name = "a" }), StringComparison.Ordinal);
+        }
+
+        [Fact]
+        public void RandomQueryDiffersWithinOneMillisecond()
+        {
+            Assert.Equal(100, Enumerable.Range(0, 100).Select(i => CommunicationComponentsHelper.QueryStringRandomizer()).Distinct().Count());
+        }
+
+        [Fact]
         public void HelperRejectsWhatIsNotBase64OrGzip()
         {
             Assert.False(CommunicationComponentsHelper.IsBase64String("not base64!"));

@@ -74,10 +74,9 @@ namespace CommunicationComponents
 
             try
             {
-                // The seed is only the millisecond part of the clock, so it has just 1000 possible
-                // values. Calls made within the same millisecond get the same seed and so the same
-                // number, which means the result is not always unique.
-                Random random = new Random(DateTime.Now.Millisecond);
+                // The seed comes from a new Guid, so calls made within the same millisecond still
+                // get different numbers.
+                Random random = new Random(Guid.NewGuid().GetHashCode());
                 // The upper bound is exclusive, so the value lies from 1 to int.MaxValue - 1.
                 int radomVal = random.Next(1, int.MaxValue);
 
@@ -470,7 +469,7 @@ namespace CommunicationComponents
                 XmlSerializer xs = new XmlSerializer(typeof(T));
 
                 // instantiate a xml writer by specifiying the memory stream
-                XmlTextWriter tw = new XmlTextWriter(ms, Encoding.UTF8);
+                XmlTextWriter tw = new XmlTextWriter(ms, new UTF8Encoding(false));
 
                 // serialize the contents of the object to xml
                 xs.Serialize(tw, obj);

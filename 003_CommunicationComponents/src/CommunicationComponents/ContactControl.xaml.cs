@@ -95,7 +95,7 @@ namespace CommunicationComponents
                     String contactFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(module.Assembly.Location), nextUrl);
                     // The URL check stops a loop when the offline page itself fails to load. A
                     // missing offline file goes straight to the message.
-                    if (!contactFile.ToLower().Equals(e.Url.ToLower()) && System.IO.File.Exists(contactFile))
+                    if (!e.Url.ToLower().StartsWith(contactFile.ToLower()) && System.IO.File.Exists(contactFile))
                     {
                         browser.Navigate(contactFile + "" + randomizer);
                         return;

@@ -100,12 +100,14 @@ namespace CommunicationComponents
 				}
 				    	
 				webr = WebRequest.Create(resturl);
-				webres = webr.GetResponse();
+				string result;
+				using (webres = webr.GetResponse())
+				{
 				strm = webres.GetResponseStream();
 				sr = new StreamReader(strm);
-				string result = sr.ReadToEnd();
+				result = sr.ReadToEnd();
 				sr.Close();
-				webres.Close();
+				}
 
 				// Only the exact response text "True" counts as a newer version; any other text, a
 				// network failure, or a settings object that is not ICommonCommunicationSettings
