@@ -43,6 +43,15 @@ namespace RoboTools.Tests
         }
 
         [Fact]
+        public void OpeningANewFileAfterAnotherStartsEmpty()
+        {
+            OpenNewDatabase();
+            new Person { Name = "Ann" }.Save();
+            XmlDBState.OpenDatabase(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml"));
+            Assert.Empty(XmlDBBase.Search<Person>(p => true));
+        }
+
+        [Fact]
         public void SavingAgainReplacesTheRecordAndDeepDeleteRemovesItsParts()
         {
             OpenNewDatabase();

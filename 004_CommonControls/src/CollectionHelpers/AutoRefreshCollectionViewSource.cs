@@ -63,6 +63,11 @@ namespace CommonControls.CollectionHelpers
             {
                 AddHandler(e.OldItems, true);
             }
+            else if (e.Action == NotifyCollectionChangedAction.Replace)
+            {
+                AddHandler(e.OldItems, true);
+                AddHandler(e.NewItems, false);
+            }
         }
 
         private void AddItemHandler(object item, bool remove)

@@ -36,6 +36,10 @@ namespace CommonControls.ODBMS
             {
                 Database.Load(path);
             }
+            else
+            {
+                Database.RemoveAll();
+            }
 
             if (Database.ChildNodes.Count > 0)
             {

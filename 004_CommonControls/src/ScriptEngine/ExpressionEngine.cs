@@ -55,7 +55,7 @@ public partial class ExpressionEngine
 		object codeScript=Activator.CreateInstance(scriptType);
 		MethodInfo method=scriptType.GetMethod("Execute");
 		object result=method.Invoke(codeScript, new object[] {item});
-		return result.ToString();
+		return result==null ? null : result.ToString();
 		}
 
 
@@ -192,7 +192,7 @@ public partial class ExpressionEngine
 
 		results=provider.CompileAssemblyFromDom(parameters, unit);
 
-		if (results.Errors.Count>0)
+		if (results.Errors.HasErrors)
 			{
 			compileErrors=string.Empty;
 
