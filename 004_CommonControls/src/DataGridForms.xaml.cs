@@ -174,8 +174,8 @@ namespace CommonControls
                 System.Windows.Point showPoint = this.PointToScreen(new System.Windows.Point(e.X, e.Y));
 
                 // The visible items depend only on how many items the menu holds. With four items
-                // the first is hidden, with one item it is hidden too, and with any other count no
-                // menu is shown.
+                // the first is hidden, with one item it is shown, and with any other count no menu
+                // is shown.
                 if (this.ContextMenu.Items.Count == 4)
                 {
                     this.ContextMenu.Items[0].Visible = false;
@@ -186,7 +186,7 @@ namespace CommonControls
                 }
                 else if (this.ContextMenu.Items.Count == 1)
                 {
-                    this.ContextMenu.Items[0].Visible = false;
+                    this.ContextMenu.Items[0].Visible = true;
                     this.ContextMenu.Show(new System.Drawing.Point((int)showPoint.X, (int)showPoint.Y));
                 }
             }
@@ -253,8 +253,12 @@ namespace CommonControls
                 return;
             }
 
-            // The editing control can be reused from one edit to the next, so these handlers can
-            // be added more than once to the same editor.
+            // The editing control can be reused from one edit to the next, so the handlers are
+            // removed first and each is attached to the same editor only once.
+            editor.KeyDown -=
+                new System.Windows.Forms.KeyEventHandler(this.editor_KeyDown);
+            editor.TextChanged -=
+                new System.EventHandler(this.editor_TextChanged);
             editor.KeyDown +=
                 new System.Windows.Forms.KeyEventHandler(this.editor_KeyDown);
             editor.TextChanged +=
