@@ -116,20 +116,12 @@ namespace RoboTools.Tests
             Assert.Equal(text, CommunicationComponentsHelper.base64Decode(CommunicationComponentsHelper.base64Encode(text)));
             Assert.Equal(text, CommunicationComponentsHelper.Decompress(CommunicationComponentsHelper.Compress(text)));
             Assert.Equal("a", CommunicationComponentsHelper.DeserializeObject<Item>(CommunicationComponentsHelper.SerializeObject(new Item { Name = "a" })).Name);
+            // The XML starts with its declaration, no byte-order mark before it.
+            Assert.StartsWith("<?xml", CommunicationComponentsHelper.SerializeObject(new Item { Name = "a" }), StringComparison.Ordinal);
+            // The random query differs also between calls within one millisecond.
+            Assert.Equal(100, Enumerable.Range(0, 100).Select(i => CommunicationComponentsHelper.QueryStringRandomizer()).Distinct().Count());
             Assert.Equal(new[] { "a", "", "b" }, CommunicationComponentsHelper.DelimitedStringToStringArray(
                 CommunicationComponentsHelper.StringArrayToDelimitedString(new[] { "a", "", "b" }, ";"), ";"));
-        }
-
-        [Fact]
-        public void SerialisedXmlStartsWithItsDeclaration()
-        {
-            Assert.StartsWith("<?xml", CommunicationComponentsHelper.SerializeObject(new Item { Name = "a" }), StringComparison.Ordinal);
-        }
-
-        [Fact]
-        public void RandomQueryDiffersWithinOneMillisecond()
-        {
-            Assert.Equal(100, Enumerable.Range(0, 100).Select(i => CommunicationComponentsHelper.QueryStringRandomizer()).Distinct().Count());
         }
 
         [Fact]
