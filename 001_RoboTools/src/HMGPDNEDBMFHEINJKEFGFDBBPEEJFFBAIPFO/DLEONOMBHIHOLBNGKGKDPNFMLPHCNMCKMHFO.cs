@@ -237,6 +237,11 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                         // Quoted names are always rewrapped in double quotes, whatever quote
                         // opened them. An unterminated quote takes the rest of the text.
                         name = (string)mt((object)'"', AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, quotedStart, position - quotedStart), (object)'"');
+                        // The closing quote is passed over too.
+                        if (position < AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text))
+                        {
+                            position++;
+                        }
                     }
                 }
                 if (name == null)

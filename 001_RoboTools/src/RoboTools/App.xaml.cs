@@ -119,7 +119,13 @@ namespace RoboTools
 		{
 			// This is the application's main window, not the mainWindow field.
 			var hwndTarget = PresentationSource.FromVisual(MainWindow) as HwndSource;
-			return System.Windows.Forms.Control.FromChildHandle(hwndTarget.Handle);
+			// A WPF window is no Windows Forms control, so its handle is handed on as it is.
+			return new Win32Owner { Handle = hwndTarget.Handle };
+		}
+
+		private sealed class Win32Owner : System.Windows.Forms.IWin32Window
+		{
+			public IntPtr Handle { get; set; }
 		}
 		#endregion
 	}

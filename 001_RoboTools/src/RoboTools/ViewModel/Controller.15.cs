@@ -216,9 +216,9 @@ namespace RoboTools.ViewModel
                 // ws is called a second time rather than reusing the field set above, so it runs
                 // against the model twice.
                 double axeValue = ws(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
-                // The "#.#####" format rounds to five decimals and drops trailing zeros, so 2.5
-                // shows as "2.5"; zero gives an empty string because '#' writes no digit for it.
-                NewAxe = axeValue.ToString("#.#####");
+                // The "0.#####" format rounds to five decimals and drops trailing zeros, so 2.5
+                // shows as "2.5" and zero as "0".
+                NewAxe = axeValue.ToString("0.#####");
             }
             catch (Exception)
             {
