@@ -1,5 +1,4 @@
 using System.IO;
-using System.Xml;
 using CommonControls.ODBMS;
 using Xunit;
 
@@ -22,7 +21,6 @@ namespace RoboTools.Tests
         private static string OpenNewDatabase()
         {
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
-            XmlDBState.Database = new XmlDocument();
             XmlDBState.OpenDatabase(path);
             return path;
         }
@@ -34,7 +32,6 @@ namespace RoboTools.Tests
             new Person { Name = "Ann", Age = 30 }.Save();
             new Person { Name = "Bob", Age = 40 }.Save();
 
-            XmlDBState.Database = new XmlDocument();
             XmlDBState.OpenDatabase(path);
             Assert.Equal(2, XmlDBBase.Search<Person>(p => true).Count);
             Assert.Equal(40, XmlDBBase.GetSingle<Person>(p => p.Name == "Bob").Age);
