@@ -44,7 +44,7 @@ namespace RoboTools.Tests
         {
             OpenNewDatabase();
             new Person { Name = "Ann" }.Save();
-            XmlDBState.OpenDatabase(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml"));
+            OpenNewDatabase();
             Assert.Empty(XmlDBBase.Search<Person>(p => true));
         }
 

@@ -103,10 +103,10 @@ namespace CommunicationComponents
 				string result;
 				using (webres = webr.GetResponse())
 				{
-				strm = webres.GetResponseStream();
-				sr = new StreamReader(strm);
-				result = sr.ReadToEnd();
-				sr.Close();
+					strm = webres.GetResponseStream();
+					sr = new StreamReader(strm);
+					result = sr.ReadToEnd();
+					sr.Close();
 				}
 
 				// Only the exact response text "True" counts as a newer version; any other text, a
