@@ -11,7 +11,7 @@ namespace CommonControls
         private System.Windows.Forms.TextBox textBox;
 
         /// <summary>
-        /// The obfuscator's per-instance hook; it does nothing.
+        /// A per-instance hook that no part of the class implements, so the call does nothing.
         /// </summary>
         partial void OnInitializing(TextBoxForms control);
 

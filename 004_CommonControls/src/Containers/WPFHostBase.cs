@@ -16,7 +16,7 @@ namespace CommonControls.Containers
 		private ElementHost _elementHost;
 
 		/// <summary>
-		/// The obfuscator's per-instance hook; it does nothing.
+		/// A per-instance hook that no part of the class implements, so the call does nothing.
 		/// </summary>
 		partial void PrepareForm(Form form);
 
