@@ -73,15 +73,15 @@ namespace CommonControls
             // Marks the generated XAML loader as already run, so the explicit LoadComponent below
             // does the loading with a URI built from this assembly's own name and version.
             this._contentLoaded = true;
-            var shellVersion = this.GetType().Assembly.GetName();
-            var positionAddress = String.Format("/{0};v{1};component{2}.xaml",
-                                              shellVersion.Name,
-                                              shellVersion.Version,
-                                              this.GetType().FullName.Replace(shellVersion.Name, null).Replace('.', '/'));
+            var assemblyName = this.GetType().Assembly.GetName();
+            var uriString = String.Format("/{0};v{1};component{2}.xaml",
+                                        assemblyName.Name,
+                                        assemblyName.Version,
+                                        this.GetType().FullName.Replace(assemblyName.Name, null).Replace('.', '/'));
 
             // Must run before the grid is attached, because formHost is only assigned once the
             // XAML has been loaded.
-            System.Windows.Application.LoadComponent(this, new System.Uri(positionAddress, System.UriKind.Relative));
+            System.Windows.Application.LoadComponent(this, new System.Uri(uriString, System.UriKind.Relative));
             this.InitializeComponent();
             this.ContextMenu.Name = "contextMenu";
             this.ContextMenu.Size = new System.Drawing.Size(153, 70);

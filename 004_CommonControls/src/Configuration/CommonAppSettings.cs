@@ -109,7 +109,7 @@ namespace CommonControls.Configuration
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadPropertyOf(string propertyName)
         {
-            object defaultValue;
+            object value;
             try
             {
                 var exePath = GetConfPath();
@@ -139,8 +139,8 @@ namespace CommonControls.Configuration
                             // writes, which Convert.ChangeType cannot convert back.
                             if (propertyInfo.PropertyType.IsEnum)
                             {
-                                defaultValue = Enum.Parse(propertyInfo.PropertyType, setting);
-                                propertyInfo.SetValue(this, defaultValue, null);
+                                value = Enum.Parse(propertyInfo.PropertyType, setting);
+                                propertyInfo.SetValue(this, value, null);
                             }
                             else propertyInfo.SetValue(this, Convert.ChangeType(setting, propertyInfo.PropertyType), null);
                         }
@@ -157,14 +157,14 @@ namespace CommonControls.Configuration
                         {
                             if (attrib is DefaultValueAttribute)
                             {
-                                defaultValue = null;
-                                defaultValue = (attrib as DefaultValueAttribute).Value;
+                                value = null;
+                                value = (attrib as DefaultValueAttribute).Value;
                                 try
                                 {
                                     // DateTime properties are never set from a
                                     // DefaultValueAttribute and keep their current value.
                                     if (propertyInfo.PropertyType.Name != typeof(DateTime).Name)
-                                        propertyInfo.SetValue(this, defaultValue, null);
+                                        propertyInfo.SetValue(this, value, null);
                                 }
                                 catch (Exception ex)
                                 {

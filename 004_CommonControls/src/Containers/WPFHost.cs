@@ -16,12 +16,12 @@ namespace CommonControls.Containers
 			SetFormText(control, title, icon);
 		}
 
-		private void SetFormText(System.Windows.Controls.Control e, string formText, System.Drawing.Icon formIcon)
+		private void SetFormText(System.Windows.Controls.Control control, string formText, System.Drawing.Icon formIcon)
 		{
 			this.Text = formText;
 			if(formIcon != null) Icon = formIcon;
 			// The cast throws if the control is not a T; that exception is not caught here.
-			SetDockHostedControl((T)e);
+			SetDockHostedControl((T)control);
 		}//end prop
 
 		/// <summary>

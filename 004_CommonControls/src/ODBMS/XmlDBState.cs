@@ -248,8 +248,8 @@ namespace CommonControls.ODBMS
             XmlSerializer s = new XmlSerializer(typeof(DynamicType));
             foreach (XmlNode n in nl)
             {
-                StringReader w = new StringReader(n.OuterXml);
-                DynamicType obj = (DynamicType)s.Deserialize(w);
+                StringReader reader = new StringReader(n.OuterXml);
+                DynamicType obj = (DynamicType)s.Deserialize(reader);
                 ((IXmlDBSerializable)obj).Node = n;
 
                 lstRet.Add(obj);

@@ -62,7 +62,7 @@ namespace CommonControls.TreeViewHelper
 				// ContainersGenerated, then unsubscribe so it runs once.
 				EventHandler eh = null;
 
-				eh = delegate(object param0, EventArgs param1) {
+				eh = delegate(object sender, EventArgs e) {
 
 
 					if (currentContainer.ItemContainerGenerator.Status == GeneratorStatus.ContainersGenerated) {
@@ -217,7 +217,7 @@ namespace CommonControls.TreeViewHelper
 
 					};
 
-					eh = delegate(object param2, EventArgs param3) {
+					eh = delegate(object sender, EventArgs e) {
 
 						act();
 
