@@ -293,14 +293,12 @@ namespace CommonControls
                 // anything else, including empty text, turns it light red.
                 if (double.TryParse(editor.Text, out db))
                 {
-                    ((System.Windows.Forms.DataGridViewTextBoxEditingControl)
-                        editor).BackColor =
+                    editor.BackColor =
                         System.Drawing.Color.FromArgb(153, 255, 153);
                 }
                 else
                 {
-                    ((System.Windows.Forms.DataGridViewTextBoxEditingControl)
-                        editor).BackColor =
+                    editor.BackColor =
                         System.Drawing.Color.FromArgb(240, 128, 128);
                 }
             }

@@ -34,13 +34,13 @@ namespace CommonControls.Configuration
             // Null, empty or whitespace input is returned as is, so Split never sees null.
             if (string.IsNullOrWhiteSpace(version)) return version;
             var verArray = version.Split(new char[] { '.' });
-            string result = verArray[0].ToString() + '.';
+            string result = verArray[0] + '.';
             var numOfPeriod = version.Count(s => s == '.');
             int index = 1;
             if (verArray.Count() <= 1 || numOfPeriod <= 1) return version;
             while (index < verArray.Length)
             {
-                result += verArray[index].ToString();
+                result += verArray[index];
                 index++;
             }
             return result;

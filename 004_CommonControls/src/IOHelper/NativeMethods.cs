@@ -27,7 +27,7 @@ namespace CommonControls.IOHelper
             // A 256-character buffer covers paths up to that length. When the call fails, or the
             // path does not exist, the returned string is empty.
             uint shortNameMax = 256;
-            StringBuilder stringBuilder = new StringBuilder(((int)(shortNameMax)));
+            StringBuilder stringBuilder = new StringBuilder((int)shortNameMax);
             GetShortPathName(longName, stringBuilder, shortNameMax);
             return stringBuilder.ToString();
         }

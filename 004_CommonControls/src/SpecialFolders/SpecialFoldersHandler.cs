@@ -20,7 +20,7 @@ namespace CommonControls.SpecialFolders
 
             // CSIDL numbers are those of Environment.SpecialFolder, which also resolves them where
             // shfolder.dll does not exist.
-            string path = Environment.GetFolderPath((Environment.SpecialFolder) (int) folder);
+            string path = Environment.GetFolderPath((Environment.SpecialFolder)folder);
 
             // The path is returned only if every caller on the stack holds PathDiscovery
             // permission for it; otherwise Demand throws SecurityException.

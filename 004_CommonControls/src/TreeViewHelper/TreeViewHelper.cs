@@ -95,7 +95,7 @@ namespace CommonControls.TreeViewHelper
 
 
 
-			ExpandRecursively(treeView as ItemsControl);
+			ExpandRecursively(treeView);
 
 
 
