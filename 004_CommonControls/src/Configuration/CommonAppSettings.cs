@@ -144,9 +144,8 @@ namespace CommonControls.Configuration
                             }
                             else propertyInfo.SetValue(this, Convert.ChangeType(setting, propertyInfo.PropertyType), null);
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
-                            var c = ex.GetType();
                         }
                     }
                     else
@@ -157,7 +156,6 @@ namespace CommonControls.Configuration
                         {
                             if (attrib is DefaultValueAttribute)
                             {
-                                value = null;
                                 value = (attrib as DefaultValueAttribute).Value;
                                 try
                                 {
@@ -166,9 +164,8 @@ namespace CommonControls.Configuration
                                     if (propertyInfo.PropertyType.Name != typeof(DateTime).Name)
                                         propertyInfo.SetValue(this, value, null);
                                 }
-                                catch (Exception ex)
+                                catch (Exception)
                                 {
-                                    var c = ex.GetType();
                                 }
                             }
                         }

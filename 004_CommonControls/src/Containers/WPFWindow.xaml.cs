@@ -28,8 +28,7 @@ namespace CommonControls.Containers
             {
                 var assemblyName = GetType().Assembly.GetName();
                 var path = GetType().FullName.Replace(assemblyName.Name, null).Replace('.', '/');
-                var format = "/{0};v{1};component{2}.xaml";
-                var uri = string.Format(format, assemblyName.Name, assemblyName.Version, path);
+                var uri = string.Format("/{0};v{1};component{2}.xaml", assemblyName.Name, assemblyName.Version, path);
                 Application.LoadComponent(this, new Uri(uri, UriKind.Relative));
             }
 
