@@ -11,7 +11,7 @@ namespace CommonControls.SpecialFolders
     {
         /// <summary>
         /// Rejects values that are not named members of SpecialFolderEx, so a cast from an
-        /// arbitrary integer never reaches the native call.
+        /// arbitrary integer never reaches the folder lookup.
         /// </summary>
         public static string GetFolderPath(SpecialFolderEx folder)
         {
