@@ -435,7 +435,7 @@ namespace CommunicationComponents.Helpers
         private void WriteNodelockedLicense(string license)
         {
             // When this check is false the license is not written and no message is shown.
-            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(4))
+            if (Obfuscator.StringTable.GetFlag(4))
             {
                 try
                 {
@@ -454,7 +454,7 @@ namespace CommunicationComponents.Helpers
                         DirectoryInfo dir = new DirectoryInfo(Path.GetDirectoryName(LicenseFilePath));
                         // The file list is taken before the write, so a file created by this write
                         // is never in it.
-                        FileInfo[] trialLicenseFiles = dir.GetFiles(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(294));
+                        FileInfo[] trialLicenseFiles = dir.GetFiles(Obfuscator.StringTable.GetString(294));
                         System.IO.File.WriteAllText(LicenseFilePath, license);
 
                         // Each delete is attempted on its own, so a locked file does not stop the
