@@ -51,7 +51,7 @@ namespace CommunicationComponents
         public static void DeSerialize(string fileName, string serializedFile)
         {
             // deserialize the contents and write the reults to the specified file
-            using (FileStream stream = (FileStream)File.Create(fileName))
+            using (FileStream stream = File.Create(fileName))
             {
                 // convert the specifed serialized string to a byte array
                 byte[] buffer = Convert.FromBase64String(serializedFile);
@@ -369,7 +369,7 @@ namespace CommunicationComponents
         public static void Decompress(string targetFileName, string serializedFile)
         {
             // open a file stream to write the file
-            using (FileStream targetFile = (FileStream)File.Create(targetFileName))
+            using (FileStream targetFile = File.Create(targetFileName))
             {
                 // get an uncompressed stream byte array using the specified serialized compressed file
                 byte[] uncompressedByteArray = Decompress(Convert.FromBase64String(serializedFile));
@@ -387,7 +387,7 @@ namespace CommunicationComponents
         public static void Decompress(string targetFileName, byte[] gzBuffer)
         {
             // open a file stream to write the file
-            using (FileStream targetFile = (FileStream)File.Create(targetFileName))
+            using (FileStream targetFile = File.Create(targetFileName))
             {
                 // get an uncompressed stream for the specified byte array
                 byte[] uncompressedByteArray = Decompress(gzBuffer);

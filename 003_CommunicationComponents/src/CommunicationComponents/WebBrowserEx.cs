@@ -98,7 +98,7 @@ namespace CommunicationComponents
             // Must follow base.CreateSink and needs a live ActiveXInstance. The cookie subscribes
             // this sink to the control's DWebBrowserEvents2 connection point alongside the base
             // sink, so both receive every event.
-            connection = new AxHost.ConnectionPointCookie(ActiveXInstance, (object)(sink), typeof(DWebBrowserEvents2));
+            connection = new AxHost.ConnectionPointCookie(ActiveXInstance, sink, typeof(DWebBrowserEvents2));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
