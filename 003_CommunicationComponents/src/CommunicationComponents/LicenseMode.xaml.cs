@@ -74,23 +74,23 @@ namespace CommunicationComponents
         /// Shows the browser modally and blocks until it closes. The hosting form's icon is
         /// preferred, with the constructor icon as the fallback.
         /// </summary>
-        private DialogResult NewWPFHost(ServerBrowser b, string e)
+        private DialogResult NewWPFHost(ServerBrowser browser, string title)
         {
-            Icon f = null;
+            Icon icon = null;
             Form frm = GetParentForm();
 
             if (frm != null)
             {
-                f = (Icon)frm.Icon;
+                icon = (Icon)frm.Icon;
             }
             else
             {
-                f = _ico;
+                icon = _ico;
             }
 
-            WPFHost<ServerBrowser> d = new WPFHost<ServerBrowser>(b, e, f);
-            d.StartPosition = FormStartPosition.CenterParent;
-            return d.ShowDialog();
+            WPFHost<ServerBrowser> host = new WPFHost<ServerBrowser>(browser, title, icon);
+            host.StartPosition = FormStartPosition.CenterParent;
+            return host.ShowDialog();
         }
 
         #endregion Browser helpers
