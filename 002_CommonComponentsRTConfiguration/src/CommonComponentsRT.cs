@@ -17,7 +17,7 @@ namespace CommonComponentsRT.Configuration
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]    public static string GetDefaultConfPath()
 		{
-			return DataHelper.GetPathInRelationToWorkingFolder(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(0));
+			return DataHelper.GetPathInRelationToWorkingFolder(Obfuscator.StringTable.GetString(0));
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]    public override string GetConfPath()
 		{
@@ -48,7 +48,7 @@ namespace CommonComponentsRT.Data
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]			get
 			{
-				return OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(26);
+				return Obfuscator.StringTable.GetString(26);
 			}
 		}
 		public static string WorkingFolderPath
@@ -433,7 +433,7 @@ namespace CommonComponentsRT.Configuration
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]			get
 			{
-				return OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(70);
+				return Obfuscator.StringTable.GetString(70);
 			}
 			// Writes are discarded: the getter always returns the fixed lookup value, whatever is
 			// assigned.
@@ -451,7 +451,7 @@ namespace CommonComponentsRT.Configuration
 				version = GetVersion(GetAssemblyName(System.Reflection.Assembly.GetEntryAssembly())).ToString();
 				string[] strArray;
 				strArray = (string[])SplitString(version, new char[] { '.' });
-				return (string)FormatString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(114), new object[] { strArray[0], strArray[1], strArray[2], strArray[3] });
+				return (string)FormatString(Obfuscator.StringTable.GetString(114), new object[] { strArray[0], strArray[1], strArray[2], strArray[3] });
 			}
 			// Writes are discarded, and the value is always recomputed from the entry assembly.
 			[MethodImpl(MethodImplOptions.NoInlining)]			set

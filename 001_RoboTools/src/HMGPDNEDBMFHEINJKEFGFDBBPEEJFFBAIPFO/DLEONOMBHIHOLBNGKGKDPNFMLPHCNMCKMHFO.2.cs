@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Runtime.CompilerServices;
-using StringTable = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG;
+using StringTable = Obfuscator.StringTable;
 
 #nullable disable
 namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
@@ -20,13 +20,13 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         string str1 = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadFirstToken(text, ref startIndex);
         if (str1 != null)
         {
-          values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2614)] = (object) str1;
+          values[StringTable.GetString(2614)] = (object) str1;
           continue;
         }
         string str2 = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadSecondToken(text, ref startIndex);
         if (str2 != null)
         {
-          values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2648)] = (object) str2;
+          values[StringTable.GetString(2648)] = (object) str2;
           continue;
         }
         string str3 = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadThirdToken(text, ref startIndex);
@@ -34,7 +34,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         // always returns null, so this is reached whenever the first two readers both fail.
         if (str3 == null)
           break;
-        values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2690)] = (object) str3;
+        values[StringTable.GetString(2690)] = (object) str3;
       }
     }
 
@@ -63,7 +63,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
       // Starts at index 1, so entry 0 of the name list never gets a default entry; every other
       // listed name gets the same default value before any input is read.
       for (int index = 1; index < DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC.Length; ++index)
-        values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2726) + DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC[index]] = (object) StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2762);
+        values[StringTable.GetString(2726) + DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC[index]] = (object) StringTable.GetString(2762);
       // Defaults are set first so that names found in the text overwrite them; names not found
       // keep the default.
       while (position < text.Length)
@@ -71,9 +71,9 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         string str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.FindKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC, text, ref position);
         // Stops at the end of the readable names or at the terminator token; the terminator itself
         // is not stored.
-        if (str == null || str == StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2776))
+        if (str == null || str == StringTable.GetString(2776))
           break;
-        values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2788) + str] = (object) StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2824);
+        values[StringTable.GetString(2788) + str] = (object) StringTable.GetString(2824);
       }
     }
 
@@ -81,31 +81,31 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
     private static void ParseFirstGroup(string text, ref int position, Hashtable values)
     {
       // Each group parser differs only in the token list and the key passed to the shared reader.
-      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.AJGOGEPGAKGMAHJKLGPKAIOOCOIDCFEAPDLC, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2836));
+      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.AJGOGEPGAKGMAHJKLGPKAIOOCOIDCFEAPDLC, text, ref position, values, StringTable.GetString(2836));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ParseSecondGroup(string text, ref int position, Hashtable values)
     {
-      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PHGKIANDNOEIJPPLEOCIHHMGIAKOGPPLAHIC, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2868));
+      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PHGKIANDNOEIJPPLEOCIHHMGIAKOGPPLAHIC, text, ref position, values, StringTable.GetString(2868));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ParseThirdGroup(string text, ref int position, Hashtable values)
     {
-      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PDHHOBDKFBCFFLCKMCAIJHOOAABMJEOKJCKD, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2892));
+      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PDHHOBDKFBCFFLCKMCAIJHOOAABMJEOKJCKD, text, ref position, values, StringTable.GetString(2892));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ParseFourthGroup(string text, ref int position, Hashtable values)
     {
-      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.FAJALFKGIMJLJCKNCIKKJEHGPHKMKDJKLEFA, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2924));
+      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.FAJALFKGIMJLJCKNCIKKJEHGPHKMKDJKLEFA, text, ref position, values, StringTable.GetString(2924));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ParseFifthGroup(string text, ref int position, Hashtable values)
     {
-      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.NMLMCCEHMLCGMJBENIPJKDOJBDGGBBHGPAOI, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2938));
+      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.NMLMCCEHMLCGMJBENIPJKDOJBDGGBBHGPAOI, text, ref position, values, StringTable.GetString(2938));
     }
 
     /// <summary>
@@ -126,30 +126,30 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
     {
       // The first read is the only one that decides success: a null here returns false and writes
       // nothing, which is what ends the loop in ParseTaggedValues.
-      string str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2952), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2980));
+      string str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadValueFor(text, ref position, tag, StringTable.GetString(2952), StringTable.GetString(2980));
       if (str == null)
         return false;
       // The same first value is stored under four derived keys, so every key for this tag is
       // filled even when the record carries only one value.
-      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3008)] = (object) str;
-      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3020)] = (object) str;
-      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3038)] = (object) str;
-      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3054)] = (object) str;
+      values[tag + StringTable.GetString(3008)] = (object) str;
+      values[tag + StringTable.GetString(3020)] = (object) str;
+      values[tag + StringTable.GetString(3038)] = (object) str;
+      values[tag + StringTable.GetString(3054)] = (object) str;
       // Each later read is optional; a null stops reading further values but still reports
       // success, leaving the keys already written in place.
-      str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3068), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3096));
+      str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadValueFor(text, ref position, tag, StringTable.GetString(3068), StringTable.GetString(3096));
       if (str == null)
         return true;
-      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3124)] = (object) str;
-      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3140)] = (object) str;
-      str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3154), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3182));
+      values[tag + StringTable.GetString(3124)] = (object) str;
+      values[tag + StringTable.GetString(3140)] = (object) str;
+      str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadValueFor(text, ref position, tag, StringTable.GetString(3154), StringTable.GetString(3182));
       if (str == null)
         return true;
-      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3210)] = (object) str;
-      str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3228), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3256));
+      values[tag + StringTable.GetString(3210)] = (object) str;
+      str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadValueFor(text, ref position, tag, StringTable.GetString(3228), StringTable.GetString(3256));
       if (str == null)
         return true;
-      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3284)] = (object) str;
+      values[tag + StringTable.GetString(3284)] = (object) str;
       return true;
     }
 
@@ -158,9 +158,9 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
     {
       // Loops until none of the three tags yields a value; the tags are tried in fixed order each
       // pass, so an earlier tag always wins when several could match at the current position.
-      while (DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.TryReadTaggedValue(text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3298))
-        || DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.TryReadTaggedValue(text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3326))
-        || DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.TryReadTaggedValue(text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3354)))
+      while (DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.TryReadTaggedValue(text, ref position, values, StringTable.GetString(3298))
+        || DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.TryReadTaggedValue(text, ref position, values, StringTable.GetString(3326))
+        || DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.TryReadTaggedValue(text, ref position, values, StringTable.GetString(3354)))
       {
       }
     }

@@ -67,13 +67,13 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             // When no unit keyword follows, a fixed default unit is used instead.
             if (unit == null)
             {
-                unit = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2412);
+                unit = Obfuscator.StringTable.GetString(2412);
             }
             // When nonNegative is set, a negative length yields a fixed replacement string rather
             // than null, so the caller still stores a value.
             if (nonNegative && AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, start) == '-')
             {
-                return OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2420);
+                return Obfuscator.StringTable.GetString(2420);
             }
             return (string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)number, (object)unit);
         }
@@ -128,7 +128,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 }
                 return (string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, start, position - start);
             }
-            if (position + 3 <= AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text) && mu(mo(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position, 3)), (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2426)))
+            if (position + 3 <= AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text) && mu(mo(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position, 3)), (object)Obfuscator.StringTable.GetString(2426)))
             {
                 // The function form is skipped up to and including ')', or to the end if there is
                 // none. A fixed value is returned, not the text that was read.
@@ -140,7 +140,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 {
                     position++;
                 }
-                return OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2436);
+                return Obfuscator.StringTable.GetString(2436);
             }
             if (!char.IsLetter(current))
             {
@@ -157,7 +157,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             {
                 return null;
             }
-            return OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2448);
+            return Obfuscator.StringTable.GetString(2448);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -183,13 +183,13 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             ReadFontStyle(text, ref position, properties);
             ReadFontVariant(text, ref position, properties);
             ReadFontWeight(text, ref position, properties);
-            ReadLength(text, ref position, properties, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2462), true);
+            ReadLength(text, ref position, properties, Obfuscator.StringTable.GetString(2462), true);
             MFGEBBGJFPIPCGADEEEMAILGIOCDEPPIOJCG(text, ref position);
             // A line height is read only directly after a '/' that follows the size.
             if (position < text.Length && AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position) == '/')
             {
                 position++;
-                ReadLength(text, ref position, properties, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2484), true);
+                ReadLength(text, ref position, properties, Obfuscator.StringTable.GetString(2484), true);
             }
             ReadFontFamily(text, ref position, properties);
         }
@@ -197,19 +197,19 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void ReadFontStyle(string text, ref int position, System.Collections.Hashtable properties)
         {
-            ReadKeyword(LICPBHCKLIKNKPABLCGHEGMAFAKPALNFMBGP, text, ref position, properties, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2510));
+            ReadKeyword(LICPBHCKLIKNKPABLCGHEGMAFAKPALNFMBGP, text, ref position, properties, Obfuscator.StringTable.GetString(2510));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void ReadFontVariant(string text, ref int position, System.Collections.Hashtable properties)
         {
-            ReadKeyword(DGBLHHBIDEDMKLNMNCEGHENBKBHDOGJAFNKG, text, ref position, properties, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2534));
+            ReadKeyword(DGBLHHBIDEDMKLNMNCEGHENBKBHDOGJAFNKG, text, ref position, properties, Obfuscator.StringTable.GetString(2534));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void ReadFontWeight(string text, ref int position, System.Collections.Hashtable properties)
         {
-            ReadKeyword(NBJIIMMOLHBEHHBNDKFELIPBNDOHHHKFKEBL, text, ref position, properties, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2562));
+            ReadKeyword(NBJIIMMOLHBEHHBNDKFELIPBNDOHHHKFKEBL, text, ref position, properties, Obfuscator.StringTable.GetString(2562));
         }
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             }
             if (family != null)
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)properties, (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2588), (object)family);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)properties, (object)Obfuscator.StringTable.GetString(2588), (object)family);
             }
         }
 

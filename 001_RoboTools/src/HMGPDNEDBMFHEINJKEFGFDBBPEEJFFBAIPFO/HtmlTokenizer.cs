@@ -100,7 +100,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void ReadContent()
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(52))
+            if (!Obfuscator.StringTable.GetFlag(52))
             {
                 return;
             }
@@ -121,7 +121,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 Advance();
                 if (Current == '/')
                 {
-                    AppendText((object)buffer, (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8688));
+                    AppendText((object)buffer, (object)Obfuscator.StringTable.GetString(8688));
                     tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.EndTag;
                     Advance();
                     lastWasSpace = false;
@@ -129,7 +129,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 else
                 {
                     tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.StartTag;
-                    AppendText((object)buffer, (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8696));
+                    AppendText((object)buffer, (object)Obfuscator.StringTable.GetString(8696));
                     // Text right after a start tag drops its leading whitespace. Text right after
                     // an end tag keeps one separating space.
                     lastWasSpace = true;
@@ -190,7 +190,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void ReadTagContent()
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(56))
+            if (!Obfuscator.StringTable.GetFlag(56))
             {
                 return;
             }
@@ -216,7 +216,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             if (Current == '/' && next == '>')
             {
                 tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.EmptyTagEnd;
-                AppendText((object)buffer, (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8702));
+                AppendText((object)buffer, (object)Obfuscator.StringTable.GetString(8702));
                 Advance();
                 Advance();
                 lastWasSpace = false;
@@ -266,7 +266,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void ReadAttributeValue()
         {
-            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(60))
+            if (Obfuscator.StringTable.GetFlag(60))
             {
                 return;
             }
@@ -311,7 +311,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Advance()
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(64))
+            if (!Obfuscator.StringTable.GetFlag(64))
             {
                 return;
             }
@@ -319,7 +319,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             // Moving past end of input is an error. Every loop must test IsEof before advancing.
             if (currentCode == -1)
             {
-                throw new InvalidOperationException(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8710));
+                throw new InvalidOperationException(Obfuscator.StringTable.GetString(8710));
             }
 
             previous = current;
@@ -516,7 +516,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReadComment()
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(68))
+            if (!Obfuscator.StringTable.GetFlag(68))
             {
                 return;
             }

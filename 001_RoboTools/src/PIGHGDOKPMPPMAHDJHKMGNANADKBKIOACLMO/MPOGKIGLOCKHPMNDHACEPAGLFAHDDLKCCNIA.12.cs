@@ -185,7 +185,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
     if (sequence.GetAxis(index, out label, out position, out flag))
     {
      // Each entry is the axis label followed by its formatted position.
-     axes.Add(label + OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(50016) + string.Format(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(50026), position));
+     axes.Add(label + Obfuscator.StringTable.GetString(50016) + string.Format(Obfuscator.StringTable.GetString(50026), position));
     }
    }
   }

@@ -32,7 +32,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 					// Each simple case appends a separator fetched by index, then its number, so
 					// the text starts with the separator and has no trailing one; the exact
 					// separator text comes from the lookup, not from this method.
-					result = (string)adi(result, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(50642), simpleCase.Number);
+					result = (string)adi(result, Obfuscator.StringTable.GetString(50642), simpleCase.Number);
 				}
 			}
 			return result;

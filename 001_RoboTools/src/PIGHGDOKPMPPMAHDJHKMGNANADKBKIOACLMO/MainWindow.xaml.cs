@@ -11,7 +11,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void BENHNLHLGKGKCANFDOFOCABGPFGAFMFMOIJP(ref List<GWLoad> gwLoads)
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(684))
+            if (!Obfuscator.StringTable.GetFlag(684))
             {
                 return;
             }
@@ -46,7 +46,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AIKBPMJDEGNABCIBGONNCHDNFHNJFCHGNPNE(ref List<GWLoad> gwLoads)
         {
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(688))
+            if (!Obfuscator.StringTable.GetFlag(688))
             {
                 return;
             }

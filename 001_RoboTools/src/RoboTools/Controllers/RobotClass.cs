@@ -177,7 +177,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO {
 				groupLoad.elementNr = barNumber;
                 // Each new bar number is appended to the running text, so after the loop it lists
                 // every bar this call created.
-                text = (string)adi(text, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(50194), barNumber);
+                text = (string)adi(text, Obfuscator.StringTable.GetString(50194), barNumber);
 			}
 			
 			// The collected text is added to the geometry selection so the new bars end up

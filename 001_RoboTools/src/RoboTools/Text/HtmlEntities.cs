@@ -307,7 +307,7 @@ namespace Protection
     /// </summary>
     internal static class StringPool
     {
-        internal static string Get(int index) { return OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(index); }
-        internal static bool Check(int index) { return OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(index); }
+        internal static string Get(int index) { return Obfuscator.StringTable.GetString(index); }
+        internal static bool Check(int index) { return Obfuscator.StringTable.GetFlag(index); }
     }
 }

@@ -15,7 +15,7 @@ namespace RoboTools.ViewModel
         {
             // The guard must pass before anything runs; if it fails the method does nothing, with
             // no message and no status change.
-            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(300))
+            if (Obfuscator.StringTable.GetFlag(300))
             {
                 try
                 {
@@ -30,7 +30,7 @@ namespace RoboTools.ViewModel
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                             (
                                 vc(),
-                                OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40486)
+                                Obfuscator.StringTable.GetString(40486)
                                 ,
                                 MessageBoxButton.OK
                                 ,
@@ -51,7 +51,7 @@ namespace RoboTools.ViewModel
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                             (
                                 ve(),
-                                OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40508)
+                                Obfuscator.StringTable.GetString(40508)
                                 ,
                                 MessageBoxButton.OK
                                 ,
@@ -95,7 +95,7 @@ namespace RoboTools.ViewModel
                 {
                     // Any exception during setup is reported here and is not rethrown, so the
                     // caller never sees it.
-                    yy(wy(t), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40530));
+                    yy(wy(t), Obfuscator.StringTable.GetString(40530));
                 }
             }
         }
@@ -109,7 +109,7 @@ namespace RoboTools.ViewModel
         {
             // Note the inverted test compared with the drops command: the body runs only when this
             // guard returns false.
-            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(304))
+            if (!Obfuscator.StringTable.GetFlag(304))
             {
                 try
                 {
@@ -124,14 +124,14 @@ namespace RoboTools.ViewModel
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                             (
                                 vf(),
-                                OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40560)
+                                Obfuscator.StringTable.GetString(40560)
                                 ,
                                 MessageBoxButton.OK
                                 ,
                                 MessageBoxImage.Error
                             );
 
-                        StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40590);
+                        StatusLeft = Obfuscator.StringTable.GetString(40590);
 
                         return;
                     }
@@ -152,7 +152,7 @@ namespace RoboTools.ViewModel
                             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                                 (
                                     vf(),
-                                    OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40596)
+                                    Obfuscator.StringTable.GetString(40596)
                                     ,
                                     MessageBoxButton.OK
                                     ,
@@ -171,7 +171,7 @@ namespace RoboTools.ViewModel
                             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                                 (
                                     vh(),
-                                    OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40626)
+                                    Obfuscator.StringTable.GetString(40626)
                                     ,
                                     MessageBoxButton.OK
                                     ,
@@ -196,7 +196,7 @@ namespace RoboTools.ViewModel
                             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                                 (
                                     vf(),
-                                    OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40656)
+                                    Obfuscator.StringTable.GetString(40656)
                                     ,
                                     MessageBoxButton.OK
                                     ,
@@ -215,7 +215,7 @@ namespace RoboTools.ViewModel
                             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                                 (
                                     vf(),
-                                    OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40686)
+                                    Obfuscator.StringTable.GetString(40686)
                                     ,
                                     MessageBoxButton.OK
                                     ,
@@ -234,7 +234,7 @@ namespace RoboTools.ViewModel
                             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                                 (
                                     vh(),
-                                    OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40716)
+                                    Obfuscator.StringTable.GetString(40716)
                                     ,
                                     MessageBoxButton.OK
                                     ,
@@ -255,7 +255,7 @@ namespace RoboTools.ViewModel
                             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                                 (
                                     vf(),
-                                    OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40746)
+                                    Obfuscator.StringTable.GetString(40746)
                                     ,
                                     MessageBoxButton.OK
                                     ,
@@ -292,9 +292,9 @@ namespace RoboTools.ViewModel
                 {
                     // Failures are reported and a fallback status text is set, so the status line
                     // does not keep showing the in-progress text.
-                    yy(wy(x), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40776));
+                    yy(wy(x), Obfuscator.StringTable.GetString(40776));
 
-                    StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40806);
+                    StatusLeft = Obfuscator.StringTable.GetString(40806);
                 }
             }
         }

@@ -20,7 +20,7 @@ namespace RoboTools.ViewModel
                 HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
                 if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
                 {
-                    MessageBox.Show(vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41178), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(vc(), Obfuscator.StringTable.GetString(41178), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
                 StatusLeft = vn();
@@ -37,17 +37,17 @@ namespace RoboTools.ViewModel
                         // node parsing goes on.
                         if (GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH.Length < 1)
                         {
-                            MessageBox.Show(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41200), MessageBoxButton.OK, MessageBoxImage.Hand);
+                            MessageBox.Show(vf(), Obfuscator.StringTable.GetString(41200), MessageBoxButton.OK, MessageBoxImage.Hand);
                             StatusLeft = vf();
                             return;
                         }
-                        RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41222));
+                        RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(41222));
                     }
                     // This parse also runs when the node read succeeded, so the node text is
                     // converted whenever no object selection was found.
                     if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
                     {
-                        MessageBox.Show(ve(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41254), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        MessageBox.Show(ve(), Obfuscator.StringTable.GetString(41254), MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
                     }
                 }
@@ -77,13 +77,13 @@ namespace RoboTools.ViewModel
                 if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL, roboSelectionMode.panele)
                     && MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL.Length < 1)
                 {
-                    MessageBox.Show(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41276), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(vf(), Obfuscator.StringTable.GetString(41276), MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = vf();
                     return;
                 }
                 if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
                 {
-                    MessageBox.Show(Lang.sErPanelList, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41298), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(Lang.sErPanelList, Obfuscator.StringTable.GetString(41298), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
 
@@ -111,7 +111,7 @@ namespace RoboTools.ViewModel
             }
             catch (Exception e)
             {
-                MessageBox.Show(e.Message, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41320));
+                MessageBox.Show(e.Message, Obfuscator.StringTable.GetString(41320));
             }
         }
 
@@ -134,7 +134,7 @@ namespace RoboTools.ViewModel
                 HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
                 if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
                 {
-                    MessageBox.Show(vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41350), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(vc(), Obfuscator.StringTable.GetString(41350), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
 
@@ -145,13 +145,13 @@ namespace RoboTools.ViewModel
                     if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF, roboSelectionMode.wezly)
                         && DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF.Length < 1)
                     {
-                        MessageBox.Show(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41372), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        MessageBox.Show(vf(), Obfuscator.StringTable.GetString(41372), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = vf();
                         return;
                     }
                     if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
                     {
-                        MessageBox.Show(Lang.sErNodesList, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41394), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        MessageBox.Show(Lang.sErNodesList, Obfuscator.StringTable.GetString(41394), MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
                     }
                     PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
@@ -163,7 +163,7 @@ namespace RoboTools.ViewModel
                     // A failed parse shows a message and ends the run.
                     if (!double.TryParse(EEIJKJFJFJOAJGCELLFJBPALFFHDKLJDEACB, out coordinate))
                     {
-                        MessageBox.Show(vz(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41416), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        MessageBox.Show(vz(), Obfuscator.StringTable.GetString(41416), MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
                     }
                     // All three coordinates get the same parsed value, and the node number is 0.
@@ -178,13 +178,13 @@ namespace RoboTools.ViewModel
                 if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL, roboSelectionMode.panele)
                     && MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL.Length < 1)
                 {
-                    MessageBox.Show(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41438), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(vf(), Obfuscator.StringTable.GetString(41438), MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = vf();
                     return;
                 }
                 if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
                 {
-                    MessageBox.Show(vg(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41460), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(vg(), Obfuscator.StringTable.GetString(41460), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
 
@@ -201,7 +201,7 @@ namespace RoboTools.ViewModel
             }
             catch (Exception e)
             {
-                MessageBox.Show(e.Message, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41482));
+                MessageBox.Show(e.Message, Obfuscator.StringTable.GetString(41482));
             }
         }
     }

@@ -14,7 +14,7 @@ namespace RoboTools.ViewModel
         {
             // This method stops when the check with 332 is true. The bar and wall commands run
             // only when their own checks are true.
-            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(332))
+            if (Obfuscator.StringTable.GetFlag(332))
             {
                 return;
             }
@@ -26,8 +26,8 @@ namespace RoboTools.ViewModel
 
             if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41750), MessageBoxButton.OK, MessageBoxImage.Hand);
-                StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41772);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vc(), Obfuscator.StringTable.GetString(41750), MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = Obfuscator.StringTable.GetString(41772);
                 return;
             }
 
@@ -67,7 +67,7 @@ namespace RoboTools.ViewModel
                     // grows by two pieces.
                     foreach (int node in KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI)
                     {
-                        HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG = (string)yu(HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41778), node);
+                        HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG = (string)yu(HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG, Obfuscator.StringTable.GetString(41778), node);
                     }
                 }
 
@@ -78,15 +78,15 @@ namespace RoboTools.ViewModel
                 PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
                 // Both notifications are raised only on the selection-reading path, so bound views
                 // refresh after the texts change.
-                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41784));
-                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41808));
+                RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(41784));
+                RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(41808));
             }
 
             // The job needs at least one node or one contour. If both counts are zero, it warns
             // and returns before anything is started.
             if (xb(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI) + xb(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI) == 0)
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41834), MessageBoxButton.OK, MessageBoxImage.Hand);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vf(), Obfuscator.StringTable.GetString(41834), MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = (string)vf();
                 return;
             }
@@ -104,7 +104,7 @@ namespace RoboTools.ViewModel
         {
             // The whole bar command runs only when this check is true. Otherwise the method does
             // nothing and shows no message.
-            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(336))
+            if (Obfuscator.StringTable.GetFlag(336))
             {
                 try
                 {
@@ -114,8 +114,8 @@ namespace RoboTools.ViewModel
 
                     if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
                     {
-                        MessageBox.Show((string)vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41856), MessageBoxButton.OK, MessageBoxImage.Hand);
-                        StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41878);
+                        MessageBox.Show((string)vc(), Obfuscator.StringTable.GetString(41856), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        StatusLeft = Obfuscator.StringTable.GetString(41878);
                         return;
                     }
 
@@ -123,8 +123,8 @@ namespace RoboTools.ViewModel
                     // selection is read.
                     if (!zo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE, xf(PJGHHHLEAEIAOHBDLGAIKMKMPGHHHKBBIIFB[SelectedLoadsComboBoxIndex])))
                     {
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(wa(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41884), MessageBoxButton.OK, MessageBoxImage.Hand);
-                        StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41906);
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(wa(), Obfuscator.StringTable.GetString(41884), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        StatusLeft = Obfuscator.StringTable.GetString(41906);
                         return;
                     }
 
@@ -137,7 +137,7 @@ namespace RoboTools.ViewModel
                     if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK, RoboTools.Model.roboSelectionMode.prety)
                         && BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK.Length < 1)
                     {
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41912), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vf(), Obfuscator.StringTable.GetString(41912), MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
                     }
 
@@ -147,8 +147,8 @@ namespace RoboTools.ViewModel
                     // path also uses for contours.
                     if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
                     {
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vi(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41934), MessageBoxButton.OK, MessageBoxImage.Hand);
-                        StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41956);
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vi(), Obfuscator.StringTable.GetString(41934), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        StatusLeft = Obfuscator.StringTable.GetString(41956);
                         return;
                     }
 
@@ -159,8 +159,8 @@ namespace RoboTools.ViewModel
                 }
                 catch (Exception exception1)
                 {
-                    MessageBox.Show((string)wy(exception1), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41962));
-                    StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41992);
+                    MessageBox.Show((string)wy(exception1), Obfuscator.StringTable.GetString(41962));
+                    StatusLeft = Obfuscator.StringTable.GetString(41992);
                 }
             }
         }
@@ -168,7 +168,7 @@ namespace RoboTools.ViewModel
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void StartWallCommand()
         {
-            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(340))
+            if (Obfuscator.StringTable.GetFlag(340))
             {
                 try
                 {
@@ -178,8 +178,8 @@ namespace RoboTools.ViewModel
                     // the panel text untouched.
                     if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
                     {
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(Lang.sNoOpenRobot, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41998), MessageBoxButton.OK, MessageBoxImage.Hand);
-                        StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42020);
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(Lang.sNoOpenRobot, Obfuscator.StringTable.GetString(41998), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        StatusLeft = Obfuscator.StringTable.GetString(42020);
                         return;
                     }
 
@@ -188,7 +188,7 @@ namespace RoboTools.ViewModel
                     if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK, RoboTools.Model.roboSelectionMode.panele)
                         && wz(KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK) < 1)
                     {
-                        MessageBox.Show((string)vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42026), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        MessageBox.Show((string)vf(), Obfuscator.StringTable.GetString(42026), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = (string)vf();
                         return;
                     }
@@ -197,8 +197,8 @@ namespace RoboTools.ViewModel
                     // last command run decides its contents.
                     if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
                     {
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vg(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42048), MessageBoxButton.OK, MessageBoxImage.Hand);
-                        StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42070);
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vg(), Obfuscator.StringTable.GetString(42048), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        StatusLeft = Obfuscator.StringTable.GetString(42070);
                         return;
                     }
 
@@ -209,8 +209,8 @@ namespace RoboTools.ViewModel
                 }
                 catch (Exception exception1)
                 {
-                    yy(wy(exception1), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42076));
-                    StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42106);
+                    yy(wy(exception1), Obfuscator.StringTable.GetString(42076));
+                    StatusLeft = Obfuscator.StringTable.GetString(42106);
                 }
             }
         }

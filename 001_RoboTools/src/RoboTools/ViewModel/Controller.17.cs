@@ -21,7 +21,7 @@ namespace RoboTools.ViewModel
                     DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF = "";
                 // Notifies the view of the changed selection; the early return skips the warning
                 // and status line.
-                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43004));
+                RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43004));
                 return;
             }
 
@@ -29,8 +29,8 @@ namespace RoboTools.ViewModel
             // The warning is shown only when this helper returns true; the status line is then set
             // regardless.
             if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42976), MessageBoxButton.OK, MessageBoxImage.Hand);
-            StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42998);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), Obfuscator.StringTable.GetString(42976), MessageBoxButton.OK, MessageBoxImage.Hand);
+            StatusLeft = Obfuscator.StringTable.GetString(42998);
             // Called again for its effect after the status line is updated; the result is not
             // used.
             this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM();
@@ -43,19 +43,19 @@ namespace RoboTools.ViewModel
             {
                 if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB, roboSelectionMode.prety))
                     HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB = "";
-                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43066));
+                RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43066));
                 return;
             }
 
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43038), MessageBoxButton.OK, MessageBoxImage.Hand);
-            StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43060);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), Obfuscator.StringTable.GetString(43038), MessageBoxButton.OK, MessageBoxImage.Hand);
+            StatusLeft = Obfuscator.StringTable.GetString(43060);
             // The selection string is cleared unless the first helper returns false and the second
             // true; the warning and status line are always set first.
             if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL() && this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
                 return;
 
             HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB = "";
-            RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43066));
+            RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43066));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -65,15 +65,15 @@ namespace RoboTools.ViewModel
             {
                 if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ, roboSelectionMode.prety))
                     HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ = "";
-                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43114));
+                RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43114));
                 return;
             }
 
             // Warns that the analysis program is not open only when the helper returns false; the
             // status line is set in every case after the field check fails.
             if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL())
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(RoboTools.Languages.Lang.sNoOpenRobot, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43086), MessageBoxButton.OK, MessageBoxImage.Hand);
-            StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43108);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(RoboTools.Languages.Lang.sNoOpenRobot, Obfuscator.StringTable.GetString(43086), MessageBoxButton.OK, MessageBoxImage.Hand);
+            StatusLeft = Obfuscator.StringTable.GetString(43108);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -88,7 +88,7 @@ namespace RoboTools.ViewModel
                 {
                     if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK, roboSelectionMode.prety))
                         BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK = "";
-                    RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43160));
+                    RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43160));
                     return;
                 }
 
@@ -98,8 +98,8 @@ namespace RoboTools.ViewModel
             }
 
             if (showMessage)
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43132), MessageBoxButton.OK, MessageBoxImage.Hand);
-            StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43154);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), Obfuscator.StringTable.GetString(43132), MessageBoxButton.OK, MessageBoxImage.Hand);
+            StatusLeft = Obfuscator.StringTable.GetString(43154);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -109,7 +109,7 @@ namespace RoboTools.ViewModel
             this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM();
             if (this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL())
             {
-                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43202));
+                RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43202));
                 return;
             }
 
@@ -120,11 +120,11 @@ namespace RoboTools.ViewModel
             {
                 if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, roboSelectionMode.kontury))
                     EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA = "";
-                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43202));
+                RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43202));
                 return;
             }
 
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43180), MessageBoxButton.OK, MessageBoxImage.Hand);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), Obfuscator.StringTable.GetString(43180), MessageBoxButton.OK, MessageBoxImage.Hand);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -140,7 +140,7 @@ namespace RoboTools.ViewModel
             {
                 // The warning comes first; the notification loop below runs only if the helper
                 // returns true.
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43228), MessageBoxButton.OK, MessageBoxImage.Hand);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), Obfuscator.StringTable.GetString(43228), MessageBoxButton.OK, MessageBoxImage.Hand);
                 if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL())
                     return;
             }
@@ -149,7 +149,7 @@ namespace RoboTools.ViewModel
             // helper returns false, so the loop ends only when that helper reports true.
             do
             {
-                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43250));
+                RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43250));
             }
             while (!this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM());
         }
@@ -161,7 +161,7 @@ namespace RoboTools.ViewModel
             // On a failed field check the warning is shown and no selection is attempted.
             if (!this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43280), MessageBoxButton.OK, MessageBoxImage.Hand);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), Obfuscator.StringTable.GetString(43280), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
 
@@ -175,7 +175,7 @@ namespace RoboTools.ViewModel
             }
 
             // The notification is raised whether or not the read succeeded.
-            RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43302));
+            RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43302));
             this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
         }
 
@@ -186,7 +186,7 @@ namespace RoboTools.ViewModel
             // the other panel methods.
             if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43334), MessageBoxButton.OK, MessageBoxImage.Hand);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), Obfuscator.StringTable.GetString(43334), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
 
@@ -199,7 +199,7 @@ namespace RoboTools.ViewModel
                     MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL = "";
             }
 
-            RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43356));
+            RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43356));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -211,7 +211,7 @@ namespace RoboTools.ViewModel
             {
                 if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref this.KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK, roboSelectionMode.panele))
                     this.KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK = "";
-                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43416));
+                RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43416));
                 return;
             }
 
@@ -220,7 +220,7 @@ namespace RoboTools.ViewModel
             bool done;
             do
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(RoboTools.Languages.Lang.sNoOpenRobot, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43388), MessageBoxButton.OK, MessageBoxImage.Hand);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(RoboTools.Languages.Lang.sNoOpenRobot, Obfuscator.StringTable.GetString(43388), MessageBoxButton.OK, MessageBoxImage.Hand);
                 done = this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM();
             }
             while (!done && this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL());
@@ -228,7 +228,7 @@ namespace RoboTools.ViewModel
             // The status line is set only when the loop ended by the helper returning true and a
             // further call also returns true.
             if (done && this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
-                StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43410);
+                StatusLeft = Obfuscator.StringTable.GetString(43410);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -236,7 +236,7 @@ namespace RoboTools.ViewModel
         {
             // The flag check with 368 picks the branch; when set, only the two helper calls run
             // and the bar and node reads below are reached only if the second returns false.
-            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(368))
+            if (Obfuscator.StringTable.GetFlag(368))
             {
                 this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
                 if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
@@ -246,8 +246,8 @@ namespace RoboTools.ViewModel
             {
                 if (!this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
                 {
-                    MessageBox.Show((string)this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43442), MessageBoxButton.OK, MessageBoxImage.Hand);
-                    StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43464);
+                    MessageBox.Show((string)this.vc(), Obfuscator.StringTable.GetString(43442), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = Obfuscator.StringTable.GetString(43464);
                     return;
                 }
 
@@ -256,14 +256,14 @@ namespace RoboTools.ViewModel
                 if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD, roboSelectionMode.panele))
                     KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD = "";
                 PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM, roboSelectionMode.kontury);
-                RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43470));
+                RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43470));
             }
 
             // Bars are read on both branches, so this runs whenever the method does not return
             // early above.
             if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD, roboSelectionMode.prety))
                 PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD = "";
-            RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43506));
+            RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43506));
             // The node read also ignores its result and raises no change notification after it.
             PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE, roboSelectionMode.wezly);
         }

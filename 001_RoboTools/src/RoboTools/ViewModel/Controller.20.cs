@@ -8,7 +8,7 @@ using System.Windows.Threading;
 using PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO;
 using RoboTools.Properties;
 
-using MiscMethods = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG;
+using MiscMethods = Obfuscator.StringTable;
 
 #endregion
 
@@ -91,8 +91,8 @@ namespace RoboTools.ViewModel
 
     private void ShowNoVerticalElementsError()
     {
-      MessageBox.Show(Application.Current.MainWindow, Lang.sErNoVerticalElements, MiscMethods.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44066), MessageBoxButton.OK, MessageBoxImage.Hand);
-      StatusLeft = MiscMethods.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44088);
+      MessageBox.Show(Application.Current.MainWindow, Lang.sErNoVerticalElements, MiscMethods.GetString(44066), MessageBoxButton.OK, MessageBoxImage.Hand);
+      StatusLeft = MiscMethods.GetString(44088);
     }
 
     #endregion METHODS

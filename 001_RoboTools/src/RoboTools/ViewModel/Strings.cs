@@ -7,7 +7,7 @@ namespace RoboTools.ViewModel
     {
         public static string Get(int index)
         {
-            return OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(index);
+            return Obfuscator.StringTable.GetString(index);
         }
     }
 }
