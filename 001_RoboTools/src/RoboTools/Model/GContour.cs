@@ -39,12 +39,11 @@ namespace RoboTools.Model
             maxZ = minZ;
 
             Point3D p3d;
-            Point3D[] arr = ContourPoints;
             // Starts at index 0, so the first point is compared against itself harmlessly. Each
             // axis is checked independently, so min and max may come from different points.
-            for (int n = 0; n < arr.Length; n++)
+            for (int n = 0; n < ContourPoints.Length; n++)
             {
-                p3d = arr[n];
+                p3d = ContourPoints[n];
                 if (p3d.X < minX)
                 {
                     minX = p3d.X;

@@ -4,7 +4,7 @@ using System.Windows;
 namespace RoboTools.Model {
     /// <summary>
     /// Node of a structural panel with its position in the current plane and result values shown in
-    /// a property grid. Only public properties appear in the grid, so the plain fields above are
+    /// a property grid. Only public properties appear in the grid, so the plain fields below are
     /// never listed there.
     /// </summary>
     public class GNode : GConstructionNode {

@@ -120,9 +120,9 @@ namespace RoboTools.Model
         [MethodImpl(MethodImplOptions.NoInlining)]
         private Vector3D Normal(SNode a, SNode b, SNode c)
         {
-            Vector3D vectord = new Vector3D(b.X - a.X, b.Y - a.Y, b.Z - a.Z);
-            Vector3D vectord2 = new Vector3D(c.X - b.X, c.Y - b.Y, c.Z - b.Z);
-            return Vector3D.CrossProduct(vectord, vectord2);
+            Vector3D first = new Vector3D(b.X - a.X, b.Y - a.Y, b.Z - a.Z);
+            Vector3D second = new Vector3D(c.X - b.X, c.Y - b.Y, c.Z - b.Z);
+            return Vector3D.CrossProduct(first, second);
         }
 
         /// <summary>
@@ -159,9 +159,9 @@ namespace RoboTools.Model
             }
             // Points is treated as closed, with the last entry repeating the first, so Count - 2
             // is the last distinct corner.
-            Vector3D nkn = this.Normal(this.Points[0], this.Points[1], this.Points[this.Points.Count - 2]);
+            Vector3D normal = this.Normal(this.Points[0], this.Points[1], this.Points[this.Points.Count - 2]);
             // The normal's sign depends on whether corner 0 is convex, so the size is taken.
-            return Math.Abs(this.AreaOnPlane(ref this.Points, nkn));
+            return Math.Abs(this.AreaOnPlane(ref this.Points, normal));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -64,13 +64,13 @@ namespace RoboTools.Model
         /// </summary>
         public double ZCoordsPointOnSurface(double x, double y)
         {
-            double XCords;
+            double ZCoords;
             if (C == 0)
-                XCords = -1000; //A végtelent matematikailag nem lehet kezelni ezért csak költői túlzásnak szántam -1.000 -es értéket.A végtelent a program nem is számította magának ki.
+                ZCoords = -1000; //A végtelent matematikailag nem lehet kezelni ezért csak költői túlzásnak szántam -1.000 -es értéket.A végtelent a program nem is számította magának ki.
             else
-                XCords = -(A * x + B * y + D) / C;
+                ZCoords = -(A * x + B * y + D) / C;
 
-            return XCords;
+            return ZCoords;
         }
 
         public SNode PointOnSurface(GBar bar)
