@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Security;
 using System.Text;
-using HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO;
-using TokenType = HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO.FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC;
+using RoboTools.Text.Html;
+using TokenType = RoboTools.Text.Html.HtmlTokenType;
 
 namespace RoboTools.Converters
 {

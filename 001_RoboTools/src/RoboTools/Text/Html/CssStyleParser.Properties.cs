@@ -3,9 +3,9 @@ using System.Runtime.CompilerServices;
 using StringTable = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG;
 
 #nullable disable
-namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
+namespace RoboTools.Text.Html
 {
-  internal static partial class DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO
+  internal static partial class CssStyleParser
   {
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ParseFields(string text, Hashtable values)
@@ -17,19 +17,19 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
       {
         // The readers are tried in order on each pass; a match stores its value and restarts the
         // pass, so a later match for the same key overwrites an earlier one.
-        string str1 = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadFirstToken(text, ref startIndex);
+        string str1 = CssStyleParser.ReadFirstToken(text, ref startIndex);
         if (str1 != null)
         {
           values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2614)] = (object) str1;
           continue;
         }
-        string str2 = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadSecondToken(text, ref startIndex);
+        string str2 = CssStyleParser.ReadSecondToken(text, ref startIndex);
         if (str2 != null)
         {
           values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2648)] = (object) str2;
           continue;
         }
-        string str3 = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadThirdToken(text, ref startIndex);
+        string str3 = CssStyleParser.ReadThirdToken(text, ref startIndex);
         // Ends the scan when no reader matches, even before the end of the text. ReadThirdToken
         // always returns null, so this is reached whenever the first two readers both fail.
         if (str3 == null)
@@ -41,13 +41,13 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static string ReadFirstToken(string text, ref int position)
     {
-      return DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.FindKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.GCALIJKOKPDMOFCPDDJLHJIAKIHGOCFCBEAM, text, ref position);
+      return CssStyleParser.FindKeyword(CssStyleParser.GCALIJKOKPDMOFCPDDJLHJIAKIHGOCFCBEAM, text, ref position);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static string ReadSecondToken(string text, ref int position)
     {
-      return DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.FindKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.NLNOOOAIHHGFNOBLJGDDAPPEKBFGNNGLBBJL, text, ref position);
+      return CssStyleParser.FindKeyword(CssStyleParser.NLNOOOAIHHGFNOBLJGDDAPPEKBFGNNGLBBJL, text, ref position);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -62,13 +62,13 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
     {
       // Starts at index 1, so entry 0 of the name list never gets a default entry; every other
       // listed name gets the same default value before any input is read.
-      for (int index = 1; index < DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC.Length; ++index)
-        values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2726) + DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC[index]] = (object) StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2762);
+      for (int index = 1; index < CssStyleParser.PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC.Length; ++index)
+        values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2726) + CssStyleParser.PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC[index]] = (object) StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2762);
       // Defaults are set first so that names found in the text overwrite them; names not found
       // keep the default.
       while (position < text.Length)
       {
-        string str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.FindKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC, text, ref position);
+        string str = CssStyleParser.FindKeyword(CssStyleParser.PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC, text, ref position);
         // Stops at the end of the readable names or at the terminator token; the terminator itself
         // is not stored.
         if (str == null || str == StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2776))
@@ -81,31 +81,31 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
     private static void ParseFirstGroup(string text, ref int position, Hashtable values)
     {
       // Each group parser differs only in the token list and the key passed to the shared reader.
-      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.AJGOGEPGAKGMAHJKLGPKAIOOCOIDCFEAPDLC, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2836));
+      CssStyleParser.ReadKeyword(CssStyleParser.AJGOGEPGAKGMAHJKLGPKAIOOCOIDCFEAPDLC, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2836));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ParseSecondGroup(string text, ref int position, Hashtable values)
     {
-      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PHGKIANDNOEIJPPLEOCIHHMGIAKOGPPLAHIC, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2868));
+      CssStyleParser.ReadKeyword(CssStyleParser.PHGKIANDNOEIJPPLEOCIHHMGIAKOGPPLAHIC, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2868));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ParseThirdGroup(string text, ref int position, Hashtable values)
     {
-      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.PDHHOBDKFBCFFLCKMCAIJHOOAABMJEOKJCKD, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2892));
+      CssStyleParser.ReadKeyword(CssStyleParser.PDHHOBDKFBCFFLCKMCAIJHOOAABMJEOKJCKD, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2892));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ParseFourthGroup(string text, ref int position, Hashtable values)
     {
-      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.FAJALFKGIMJLJCKNCIKKJEHGPHKMKDJKLEFA, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2924));
+      CssStyleParser.ReadKeyword(CssStyleParser.FAJALFKGIMJLJCKNCIKKJEHGPHKMKDJKLEFA, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2924));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ParseFifthGroup(string text, ref int position, Hashtable values)
     {
-      DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.NMLMCCEHMLCGMJBENIPJKDOJBDGGBBHGPAOI, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2938));
+      CssStyleParser.ReadKeyword(CssStyleParser.NMLMCCEHMLCGMJBENIPJKDOJBDGGBBHGPAOI, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2938));
     }
 
     /// <summary>
@@ -115,10 +115,10 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
     private static string ReadValueFor(string text, ref int position, string tag, string firstTag, string secondTag)
     {
       if (tag == firstTag)
-        return DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ParseColor(text, ref position);
+        return CssStyleParser.ParseColor(text, ref position);
       if (tag == secondTag)
-        return DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadListToken(text, ref position);
-      return DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ParseLength(text, ref position, true);
+        return CssStyleParser.ReadListToken(text, ref position);
+      return CssStyleParser.ParseLength(text, ref position, true);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -126,7 +126,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
     {
       // The first read is the only one that decides success: a null here returns false and writes
       // nothing, which is what ends the loop in ParseTaggedValues.
-      string str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2952), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2980));
+      string str = CssStyleParser.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2952), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2980));
       if (str == null)
         return false;
       // The same first value is stored under four derived keys, so every key for this tag is
@@ -137,16 +137,16 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
       values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3054)] = (object) str;
       // Each later read is optional; a null stops reading further values but still reports
       // success, leaving the keys already written in place.
-      str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3068), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3096));
+      str = CssStyleParser.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3068), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3096));
       if (str == null)
         return true;
       values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3124)] = (object) str;
       values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3140)] = (object) str;
-      str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3154), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3182));
+      str = CssStyleParser.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3154), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3182));
       if (str == null)
         return true;
       values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3210)] = (object) str;
-      str = DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3228), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3256));
+      str = CssStyleParser.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3228), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3256));
       if (str == null)
         return true;
       values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3284)] = (object) str;
@@ -158,9 +158,9 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
     {
       // Loops until none of the three tags yields a value; the tags are tried in fixed order each
       // pass, so an earlier tag always wins when several could match at the current position.
-      while (DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.TryReadTaggedValue(text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3298))
-        || DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.TryReadTaggedValue(text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3326))
-        || DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.TryReadTaggedValue(text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3354)))
+      while (CssStyleParser.TryReadTaggedValue(text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3298))
+        || CssStyleParser.TryReadTaggedValue(text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3326))
+        || CssStyleParser.TryReadTaggedValue(text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3354)))
       {
       }
     }
@@ -168,7 +168,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static string ReadListToken(string text, ref int position)
     {
-      return DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.FindKeyword(DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO.JLIKDBNBCHHDKIINPDLCFIADOGDJHEPEMKPK, text, ref position);
+      return CssStyleParser.FindKeyword(CssStyleParser.JLIKDBNBCHHDKIINPDLCFIADOGDJHEPEMKPK, text, ref position);
     }
 
     /// <summary>

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
-namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
+namespace RoboTools.Text.Html
 {
-    internal static partial class DLEONOMBHIHOLBNGKGKDPNFMLPHCNMCKMHFO
+    internal static partial class CssStyleParser
     {
         /// <summary>
         /// Returns the first keyword, in array order, that the matcher accepts at the position.

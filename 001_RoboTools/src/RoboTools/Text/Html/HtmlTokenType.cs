@@ -1,9 +1,9 @@
-namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
+namespace RoboTools.Text.Html
 {
     /// <summary>
     /// The kind of the token HtmlTokenizer last read (its TokenType).
     /// </summary>
-    internal enum FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC
+    internal enum HtmlTokenType
     {
         EndOfInput,
         Text,

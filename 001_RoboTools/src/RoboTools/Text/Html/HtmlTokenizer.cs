@@ -3,7 +3,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
 
-namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
+namespace RoboTools.Text.Html
 {
     internal partial class HtmlTokenizer
     {
@@ -24,7 +24,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         /// </summary>
         private bool isEntity;
         private StringBuilder buffer;
-        private FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC tokenType;
+        private HtmlTokenType tokenType;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal HtmlTokenizer(string a)
@@ -43,13 +43,13 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             // is emitted.
             lastWasSpace = true;
             buffer = new StringBuilder(100);
-            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Text;
+            tokenType = HtmlTokenType.Text;
             // Before this call current is a placeholder blank. Afterwards current holds the first
             // input character, or -1 at end of input.
             Advance();
         }
 
-        internal FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC TokenType
+        internal HtmlTokenType TokenType
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return tokenType; }
@@ -110,7 +110,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             // input.
             if (IsEof)
             {
-                tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.EndOfInput;
+                tokenType = HtmlTokenType.EndOfInput;
                 return;
             }
 
@@ -122,13 +122,13 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 if (Current == '/')
                 {
                     AppendText((object)buffer, (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8688));
-                    tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.EndTag;
+                    tokenType = HtmlTokenType.EndTag;
                     Advance();
                     lastWasSpace = false;
                 }
                 else
                 {
-                    tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.StartTag;
+                    tokenType = HtmlTokenType.StartTag;
                     AppendText((object)buffer, (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8696));
                     // Text right after a start tag drops its leading whitespace. Text right after
                     // an end tag keeps one separating space.
@@ -157,7 +157,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 return;
             }
 
-            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Text;
+            tokenType = HtmlTokenType.Text;
             // The text run ends before a tag or declaration. Processing instructions are skipped
             // inside the run, so they do not split it.
             while (!IsTagStart && !IsEof && !IsDeclarationStart)
@@ -198,7 +198,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             SetLength((object)buffer, 0);
             if (IsEof)
             {
-                tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.EndOfInput;
+                tokenType = HtmlTokenType.EndOfInput;
                 return;
             }
 
@@ -207,7 +207,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             SkipSpace();
             if (Current == '>' && !IsEntity)
             {
-                tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.TagEnd;
+                tokenType = HtmlTokenType.TagEnd;
                 buffer.Append('>');
                 Advance();
                 return;
@@ -215,7 +215,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
 
             if (Current == '/' && next == '>')
             {
-                tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.EmptyTagEnd;
+                tokenType = HtmlTokenType.EmptyTagEnd;
                 AppendText((object)buffer, (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8702));
                 Advance();
                 Advance();
@@ -225,7 +225,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
 
             if (IsNameStart(Current))
             {
-                tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Name;
+                tokenType = HtmlTokenType.Name;
                 // Names may contain '.', '-', ':' and digits after the first character. Characters
                 // from reference decoding are accepted too, because IsNameChar does not look at
                 // isEntity.
@@ -243,7 +243,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
 
             // Any character that cannot start a name becomes a one-character Value token. This
             // keeps the caller moving forward on stray input.
-            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Value;
+            tokenType = HtmlTokenType.Value;
             AppendChar((object)buffer, Current);
             Advance();
         }
@@ -255,7 +255,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             // consumed only when it is there.
             buffer.Length = 0;
             AppendChar((object)buffer, '=');
-            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Assign;
+            tokenType = HtmlTokenType.Assign;
             SkipSpace();
             if (Current == '=')
             {
@@ -273,7 +273,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
 
             SetLength((object)buffer, 0);
             SkipSpace();
-            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Value;
+            tokenType = HtmlTokenType.Value;
 
             if ((Current == '\'' || Current == '"') && !IsEntity)
             {
@@ -489,7 +489,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SkipCData()
         {
-            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Text;
+            tokenType = HtmlTokenType.Text;
             SetLength((object)buffer, 0);
             // These two steps skip "![", so current is on the first character after the bracket.
             // The skipped section yields an empty Text token.
@@ -521,7 +521,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 return;
             }
 
-            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Comment;
+            tokenType = HtmlTokenType.Comment;
             SetLength((object)buffer, 0);
             // These three steps skip "!--". The comment text starts at the following character.
             Advance();
@@ -569,7 +569,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SkipDeclaration()
         {
-            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Text;
+            tokenType = HtmlTokenType.Text;
             SetLength((object)buffer, 0);
             Advance();
             // Declarations such as a document type are skipped up to the first '>' that did not
@@ -682,13 +682,13 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsKnownEntity(object a)
         {
-            return EOAPNHIOANCMBGACBKPBNIIHCJFPFGICOGGL.HasCharacter((string)a);
+            return HtmlSchema.HasCharacter((string)a);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static char DecodeEntity(object a)
         {
-            return EOAPNHIOANCMBGACBKPBNIIHCJFPFGICOGGL.GetCharacter((string)a);
+            return HtmlSchema.GetCharacter((string)a);
         }
     }
 }

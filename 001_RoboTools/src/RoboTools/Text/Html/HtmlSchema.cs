@@ -2,9 +2,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
+namespace RoboTools.Text.Html
 {
-    internal partial class EOAPNHIOANCMBGACBKPBNIIHCJFPFGICOGGL
+    internal partial class HtmlSchema
     {
         private static ArrayList defaultEntries;
         private static ArrayList extendedEntries;
@@ -30,7 +30,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         /// a later filler may read a table that an earlier one built.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static EOAPNHIOANCMBGACBKPBNIIHCJFPFGICOGGL()
+        static HtmlSchema()
         {
             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL();
             InitializeDefaultEntries();
