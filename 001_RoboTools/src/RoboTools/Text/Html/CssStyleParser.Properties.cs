@@ -17,44 +17,44 @@ namespace RoboTools.Text.Html
       {
         // The readers are tried in order on each pass; a match stores its value and restarts the
         // pass, so a later match for the same key overwrites an earlier one.
-        string str1 = CssStyleParser.ReadFirstToken(text, ref startIndex);
-        if (str1 != null)
+        string firstToken = CssStyleParser.ReadFirstToken(text, ref startIndex);
+        if (firstToken != null)
         {
-          values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2614)] = (object) str1;
+          values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2614)] = firstToken;
           continue;
         }
-        string str2 = CssStyleParser.ReadSecondToken(text, ref startIndex);
-        if (str2 != null)
+        string secondToken = CssStyleParser.ReadSecondToken(text, ref startIndex);
+        if (secondToken != null)
         {
-          values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2648)] = (object) str2;
+          values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2648)] = secondToken;
           continue;
         }
-        string str3 = CssStyleParser.ReadThirdToken(text, ref startIndex);
+        string thirdToken = CssStyleParser.ReadThirdToken(text, ref startIndex);
         // Ends the scan when no reader matches, even before the end of the text. ReadThirdToken
         // always returns null, so this is reached whenever the first two readers both fail.
-        if (str3 == null)
+        if (thirdToken == null)
           break;
-        values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2690)] = (object) str3;
+        values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2690)] = thirdToken;
       }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static string ReadFirstToken(string text, ref int position)
     {
-      return CssStyleParser.FindKeyword(CssStyleParser.GCALIJKOKPDMOFCPDDJLHJIAKIHGOCFCBEAM, text, ref position);
+      return CssStyleParser.FindKeyword(CssStyleParser.FirstTokens, text, ref position);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static string ReadSecondToken(string text, ref int position)
     {
-      return CssStyleParser.FindKeyword(CssStyleParser.NLNOOOAIHHGFNOBLJGDDAPPEKBFGNNGLBBJL, text, ref position);
+      return CssStyleParser.FindKeyword(CssStyleParser.SecondTokens, text, ref position);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static string ReadThirdToken(string text, ref int position)
     {
       // Always returns null, so the third key in ParseFields is never written.
-      return (string) null;
+      return null;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -62,18 +62,18 @@ namespace RoboTools.Text.Html
     {
       // Starts at index 1, so entry 0 of the name list never gets a default entry; every other
       // listed name gets the same default value before any input is read.
-      for (int index = 1; index < CssStyleParser.PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC.Length; ++index)
-        values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2726) + CssStyleParser.PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC[index]] = (object) StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2762);
+      for (int index = 1; index < CssStyleParser.FlagNames.Length; ++index)
+        values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2726) + CssStyleParser.FlagNames[index]] = StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2762);
       // Defaults are set first so that names found in the text overwrite them; names not found
       // keep the default.
       while (position < text.Length)
       {
-        string str = CssStyleParser.FindKeyword(CssStyleParser.PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC, text, ref position);
+        string name = CssStyleParser.FindKeyword(CssStyleParser.FlagNames, text, ref position);
         // Stops at the end of the readable names or at the terminator token; the terminator itself
         // is not stored.
-        if (str == null || str == StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2776))
+        if (name == null || name == StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2776))
           break;
-        values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2788) + str] = (object) StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2824);
+        values[StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2788) + name] = StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2824);
       }
     }
 
@@ -81,31 +81,31 @@ namespace RoboTools.Text.Html
     private static void ParseFirstGroup(string text, ref int position, Hashtable values)
     {
       // Each group parser differs only in the token list and the key passed to the shared reader.
-      CssStyleParser.ReadKeyword(CssStyleParser.AJGOGEPGAKGMAHJKLGPKAIOOCOIDCFEAPDLC, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2836));
+      CssStyleParser.ReadKeyword(CssStyleParser.FirstGroupKeywords, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2836));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ParseSecondGroup(string text, ref int position, Hashtable values)
     {
-      CssStyleParser.ReadKeyword(CssStyleParser.PHGKIANDNOEIJPPLEOCIHHMGIAKOGPPLAHIC, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2868));
+      CssStyleParser.ReadKeyword(CssStyleParser.SecondGroupKeywords, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2868));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ParseThirdGroup(string text, ref int position, Hashtable values)
     {
-      CssStyleParser.ReadKeyword(CssStyleParser.PDHHOBDKFBCFFLCKMCAIJHOOAABMJEOKJCKD, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2892));
+      CssStyleParser.ReadKeyword(CssStyleParser.ThirdGroupKeywords, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2892));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ParseFourthGroup(string text, ref int position, Hashtable values)
     {
-      CssStyleParser.ReadKeyword(CssStyleParser.FAJALFKGIMJLJCKNCIKKJEHGPHKMKDJKLEFA, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2924));
+      CssStyleParser.ReadKeyword(CssStyleParser.FourthGroupKeywords, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2924));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ParseFifthGroup(string text, ref int position, Hashtable values)
     {
-      CssStyleParser.ReadKeyword(CssStyleParser.NMLMCCEHMLCGMJBENIPJKDOJBDGGBBHGPAOI, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2938));
+      CssStyleParser.ReadKeyword(CssStyleParser.FifthGroupKeywords, text, ref position, values, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2938));
     }
 
     /// <summary>
@@ -126,30 +126,30 @@ namespace RoboTools.Text.Html
     {
       // The first read is the only one that decides success: a null here returns false and writes
       // nothing, which is what ends the loop in ParseTaggedValues.
-      string str = CssStyleParser.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2952), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2980));
-      if (str == null)
+      string value = CssStyleParser.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2952), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2980));
+      if (value == null)
         return false;
       // The same first value is stored under four derived keys, so every key for this tag is
       // filled even when the record carries only one value.
-      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3008)] = (object) str;
-      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3020)] = (object) str;
-      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3038)] = (object) str;
-      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3054)] = (object) str;
+      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3008)] = value;
+      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3020)] = value;
+      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3038)] = value;
+      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3054)] = value;
       // Each later read is optional; a null stops reading further values but still reports
       // success, leaving the keys already written in place.
-      str = CssStyleParser.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3068), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3096));
-      if (str == null)
+      value = CssStyleParser.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3068), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3096));
+      if (value == null)
         return true;
-      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3124)] = (object) str;
-      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3140)] = (object) str;
-      str = CssStyleParser.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3154), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3182));
-      if (str == null)
+      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3124)] = value;
+      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3140)] = value;
+      value = CssStyleParser.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3154), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3182));
+      if (value == null)
         return true;
-      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3210)] = (object) str;
-      str = CssStyleParser.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3228), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3256));
-      if (str == null)
+      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3210)] = value;
+      value = CssStyleParser.ReadValueFor(text, ref position, tag, StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3228), StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3256));
+      if (value == null)
         return true;
-      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3284)] = (object) str;
+      values[tag + StringTable.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(3284)] = value;
       return true;
     }
 
@@ -168,7 +168,7 @@ namespace RoboTools.Text.Html
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static string ReadListToken(string text, ref int position)
     {
-      return CssStyleParser.FindKeyword(CssStyleParser.JLIKDBNBCHHDKIINPDLCFIADOGDJHEPEMKPK, text, ref position);
+      return CssStyleParser.FindKeyword(CssStyleParser.ListTokens, text, ref position);
     }
 
     /// <summary>

@@ -13,7 +13,7 @@ namespace RoboTools.Text.Html
         {
             for (int i = 0; i < keywords.Length; i++)
             {
-                if (FMEKDMFIAOMOMAGINOBNMBILEHCIOJCMEKFO(keywords[i], text, ref position))
+                if (MatchKeyword(keywords[i], text, ref position))
                 {
                     return keywords[i];
                 }
@@ -30,7 +30,7 @@ namespace RoboTools.Text.Html
             string value = FindKeyword(keywords, text, ref position);
             if (value != null)
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)properties, (object)key, (object)value);
+                SetTableItem(properties, key, value);
             }
         }
 
@@ -42,28 +42,28 @@ namespace RoboTools.Text.Html
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string ParseLength(string text, ref int position, bool nonNegative)
         {
-            MFGEBBGJFPIPCGADEEEMAILGIOCDEPPIOJCG(text, ref position);
+            SkipWhiteSpace(text, ref position);
             int start = position;
-            if (position < AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text) && AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position) == '-')
+            if (position < GetLength(text) && CharAt(text, position) == '-')
             {
                 position++;
             }
-            if (position >= AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text))
+            if (position >= GetLength(text))
             {
                 return null;
             }
-            if (!mr(text[position]))
+            if (!IsDigit(text[position]))
             {
                 return null;
             }
             // Dots are not counted, so a run like "1.2.3" is taken as one number.
-            while (position < AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text)
-                && (mr(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position)) || AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position) == '.'))
+            while (position < GetLength(text)
+                && (IsDigit(CharAt(text, position)) || CharAt(text, position) == '.'))
             {
                 position++;
             }
-            string number = (string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, start, position - start);
-            string unit = FindKeyword(BONFPHKBHNLABECMFILNINJEDFKIEBBOMKII, text, ref position);
+            string number = (string)Substring(text, start, position - start);
+            string unit = FindKeyword(LengthUnits, text, ref position);
             // When no unit keyword follows, a fixed default unit is used instead.
             if (unit == null)
             {
@@ -71,11 +71,11 @@ namespace RoboTools.Text.Html
             }
             // When nonNegative is set, a negative length yields a fixed replacement string rather
             // than null, so the caller still stores a value.
-            if (nonNegative && AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, start) == '-')
+            if (nonNegative && CharAt(text, start) == '-')
             {
                 return OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2420);
             }
-            return (string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)number, (object)unit);
+            return (string)Concat(number, unit);
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace RoboTools.Text.Html
             string value = ParseLength(text, ref position, nonNegative);
             if (value != null)
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)properties, (object)key, (object)value);
+                SetTableItem(properties, key, value);
             }
         }
 
@@ -98,20 +98,20 @@ namespace RoboTools.Text.Html
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string ParseColor(string text, ref int position)
         {
-            MFGEBBGJFPIPCGADEEEMAILGIOCDEPPIOJCG(text, ref position);
-            if (position >= AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text))
+            SkipWhiteSpace(text, ref position);
+            if (position >= GetLength(text))
             {
                 return null;
             }
             int start = position;
-            char current = AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position);
+            char current = CharAt(text, position);
             if (current == '#')
             {
                 position++;
-                while (position < AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text))
+                while (position < GetLength(text))
                 {
-                    char digit = ms(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position));
-                    // Only uppercase A to F is tested, after the character has passed through ms.
+                    char digit = ToUpper(CharAt(text, position));
+                    // Only uppercase A to F is tested, after the character has passed through ToUpper.
                     bool isDecimal = '0' <= digit && digit <= '9';
                     bool isHexLetter = 'A' <= digit && digit <= 'F';
                     if (!isDecimal && !isHexLetter)
@@ -126,17 +126,17 @@ namespace RoboTools.Text.Html
                 {
                     return null;
                 }
-                return (string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, start, position - start);
+                return (string)Substring(text, start, position - start);
             }
-            if (position + 3 <= AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text) && mu(mo(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position, 3)), (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2426)))
+            if (position + 3 <= GetLength(text) && AreEqual(ToLower(Substring(text, position, 3)), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2426)))
             {
                 // The function form is skipped up to and including ')', or to the end if there is
                 // none. A fixed value is returned, not the text that was read.
-                while (position < AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text) && AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position) != ')')
+                while (position < GetLength(text) && CharAt(text, position) != ')')
                 {
                     position++;
                 }
-                if (position < AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text))
+                if (position < GetLength(text))
                 {
                     position++;
                 }
@@ -148,12 +148,12 @@ namespace RoboTools.Text.Html
             }
             // Colour words from the first table are returned as written. A word from the second
             // table is mapped to one fixed value.
-            string color = FindKeyword(CMAEGALCAGJOHMBODADGCCIHBLACDAHKJFIA, text, ref position);
+            string color = FindKeyword(ColorNames, text, ref position);
             if (color != null)
             {
                 return color;
             }
-            if (FindKeyword(FCJCBHCABEPAIDAAHHPCIEPFFOFPCKOPNJHP, text, ref position) == null)
+            if (FindKeyword(ReplacedColorNames, text, ref position) == null)
             {
                 return null;
             }
@@ -166,7 +166,7 @@ namespace RoboTools.Text.Html
             string value = ParseColor(text, ref position);
             if (value != null)
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)properties, (object)key, (object)value);
+                SetTableItem(properties, key, value);
             }
         }
 
@@ -184,9 +184,9 @@ namespace RoboTools.Text.Html
             ReadFontVariant(text, ref position, properties);
             ReadFontWeight(text, ref position, properties);
             ReadLength(text, ref position, properties, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2462), true);
-            MFGEBBGJFPIPCGADEEEMAILGIOCDEPPIOJCG(text, ref position);
+            SkipWhiteSpace(text, ref position);
             // A line height is read only directly after a '/' that follows the size.
-            if (position < text.Length && AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position) == '/')
+            if (position < text.Length && CharAt(text, position) == '/')
             {
                 position++;
                 ReadLength(text, ref position, properties, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2484), true);
@@ -197,19 +197,19 @@ namespace RoboTools.Text.Html
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void ReadFontStyle(string text, ref int position, System.Collections.Hashtable properties)
         {
-            ReadKeyword(LICPBHCKLIKNKPABLCGHEGMAFAKPALNFMBGP, text, ref position, properties, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2510));
+            ReadKeyword(FontStyles, text, ref position, properties, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2510));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void ReadFontVariant(string text, ref int position, System.Collections.Hashtable properties)
         {
-            ReadKeyword(DGBLHHBIDEDMKLNMNCEGHENBKBHDOGJAFNKG, text, ref position, properties, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2534));
+            ReadKeyword(FontVariants, text, ref position, properties, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2534));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void ReadFontWeight(string text, ref int position, System.Collections.Hashtable properties)
         {
-            ReadKeyword(NBJIIMMOLHBEHHBNDKFELIPBNDOHHHKFKEBL, text, ref position, properties, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2562));
+            ReadKeyword(FontWeights, text, ref position, properties, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2562));
         }
 
         /// <summary>
@@ -220,25 +220,25 @@ namespace RoboTools.Text.Html
         private static void ReadFontFamily(string text, ref int position, System.Collections.Hashtable properties)
         {
             string family = null;
-            while (position < AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text))
+            while (position < GetLength(text))
             {
-                string name = FindKeyword(HAEKMKJHGDIBKCAOEALLBMOEFBOIFLKFOBIH, text, ref position);
-                if (name == null && position < AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text))
+                string name = FindKeyword(FontFamilies, text, ref position);
+                if (name == null && position < GetLength(text))
                 {
-                    char quote = AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position);
+                    char quote = CharAt(text, position);
                     if (quote == '"' || quote == '\'')
                     {
                         position++;
                         int quotedStart = position;
-                        while (position < AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text) && AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position) != quote)
+                        while (position < GetLength(text) && CharAt(text, position) != quote)
                         {
                             position++;
                         }
                         // Quoted names are always rewrapped in double quotes, whatever quote
                         // opened them. An unterminated quote takes the rest of the text.
-                        name = (string)mt((object)'"', AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, quotedStart, position - quotedStart), (object)'"');
+                        name = (string)Concat3('"', Substring(text, quotedStart, position - quotedStart), '"');
                         // The closing quote is passed over too.
-                        if (position < AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text))
+                        if (position < GetLength(text))
                         {
                             position++;
                         }
@@ -247,25 +247,25 @@ namespace RoboTools.Text.Html
                 if (name == null)
                 {
                     int start = position;
-                    while (position < AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text)
-                        && AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position) != ','
-                        && AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position) != ';')
+                    while (position < GetLength(text)
+                        && CharAt(text, position) != ','
+                        && CharAt(text, position) != ';')
                     {
                         position++;
                     }
-                    // Unquoted names run up to the next ',' or ';'. A name that is empty after mp
+                    // Unquoted names run up to the next ',' or ';'. A name that is empty after Trim
                     // is treated as no name.
                     if (position > start)
                     {
-                        name = (string)mp(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, start, position - start));
-                        if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)name) == 0)
+                        name = (string)Trim(Substring(text, start, position - start));
+                        if (GetLength(name) == 0)
                         {
                             name = null;
                         }
                     }
                 }
-                MFGEBBGJFPIPCGADEEEMAILGIOCDEPPIOJCG(text, ref position);
-                if (position < AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text) && AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position) == ',')
+                SkipWhiteSpace(text, ref position);
+                if (position < GetLength(text) && CharAt(text, position) == ',')
                 {
                     position++;
                 }
@@ -275,40 +275,39 @@ namespace RoboTools.Text.Html
                 {
                     break;
                 }
-                if (family == null && AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)name) > 0)
+                if (family == null && GetLength(name) > 0)
                 {
                     // Removes one character from each end of a quoted name, so "Arial" becomes
                     // Arial before it is stored.
-                    if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)name, 0) == '"' || AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)name, 0) == '\'')
+                    if (CharAt(name, 0) == '"' || CharAt(name, 0) == '\'')
                     {
-                        name = (string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)name, 1, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)name) - 2);
+                        name = (string)Substring(name, 1, GetLength(name) - 2);
                     }
                     family = name;
                 }
             }
             if (family != null)
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)properties, (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2588), (object)family);
+                SetTableItem(properties, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(2588), family);
             }
         }
 
         /// <summary>
-        /// The keyword tables the readers search. Their words come from the string table and the
-        /// indices are not in these sources, so the tables stay empty and no keyword matches.
+        /// The keyword tables the readers search. They are empty, so no keyword matches.
         /// </summary>
-        private static readonly string[] BONFPHKBHNLABECMFILNINJEDFKIEBBOMKII = { }, CMAEGALCAGJOHMBODADGCCIHBLACDAHKJFIA = { }, FCJCBHCABEPAIDAAHHPCIEPFFOFPCKOPNJHP = { },
-            LICPBHCKLIKNKPABLCGHEGMAFAKPALNFMBGP = { }, DGBLHHBIDEDMKLNMNCEGHENBKBHDOGJAFNKG = { }, NBJIIMMOLHBEHHBNDKFELIPBNDOHHHKFKEBL = { }, HAEKMKJHGDIBKCAOEALLBMOEFBOIFLKFOBIH = { },
-            GCALIJKOKPDMOFCPDDJLHJIAKIHGOCFCBEAM = { }, NLNOOOAIHHGFNOBLJGDDAPPEKBFGNNGLBBJL = { }, PDKEHILFCGCAEEBEDCPNLCJHINKNALNFDAKC = { }, AJGOGEPGAKGMAHJKLGPKAIOOCOIDCFEAPDLC = { },
-            PHGKIANDNOEIJPPLEOCIHHMGIAKOGPPLAHIC = { }, PDHHOBDKFBCFFLCKMCAIJHOOAABMJEOKJCKD = { }, FAJALFKGIMJLJCKNCIKKJEHGPHKMKDJKLEFA = { }, NMLMCCEHMLCGMJBENIPJKDOJBDGGBBHGPAOI = { },
-            JLIKDBNBCHHDKIINPDLCFIADOGDJHEPEMKPK = { };
+        private static readonly string[] LengthUnits = { }, ColorNames = { }, ReplacedColorNames = { },
+            FontStyles = { }, FontVariants = { }, FontWeights = { }, FontFamilies = { },
+            FirstTokens = { }, SecondTokens = { }, FlagNames = { }, FirstGroupKeywords = { },
+            SecondGroupKeywords = { }, ThirdGroupKeywords = { }, FourthGroupKeywords = { }, FifthGroupKeywords = { },
+            ListTokens = { };
 
         /// <summary>
         /// Skips whitespace from the position on.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void MFGEBBGJFPIPCGADEEEMAILGIOCDEPPIOJCG(string text, ref int position)
+        private static void SkipWhiteSpace(string text, ref int position)
         {
-            while (position < AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text) && RoboTools.StringHelpers.IsWhiteSpace(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position)))
+            while (position < GetLength(text) && RoboTools.StringHelpers.IsWhiteSpace(CharAt(text, position)))
             {
                 position++;
             }
@@ -319,15 +318,15 @@ namespace RoboTools.Text.Html
         /// whole word (no letter or digit follows) and moves past it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool FMEKDMFIAOMOMAGINOBNMBILEHCIOJCMEKFO(string keyword, string text, ref int position)
+        private static bool MatchKeyword(string keyword, string text, ref int position)
         {
-            MFGEBBGJFPIPCGADEEEMAILGIOCDEPPIOJCG(text, ref position);
-            int end = position + AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)keyword);
-            if (end > AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text) || !mu(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, position, end - position), (object)keyword))
+            SkipWhiteSpace(text, ref position);
+            int end = position + GetLength(keyword);
+            if (end > GetLength(text) || !AreEqual(Substring(text, position, end - position), keyword))
             {
                 return false;
             }
-            if (end < AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text) && RoboTools.StringHelpers.IsLetterOrDigit(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)text, end)))
+            if (end < GetLength(text) && RoboTools.StringHelpers.IsLetterOrDigit(CharAt(text, end)))
             {
                 return false;
             }
@@ -335,17 +334,17 @@ namespace RoboTools.Text.Html
             return true;
         }
 
-        // The string helpers called by these names stand in RoboTools.StringHelpers.
-        private static int AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a) { return RoboTools.StringHelpers.GetLength(a); }
-        private static char AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a, int b) { return RoboTools.StringHelpers.CharAt(a, b); }
-        private static object AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a, int b, int c) { return RoboTools.StringHelpers.Substring(a, b, c); }
-        private static object AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a, object b) { return RoboTools.StringHelpers.Concat(a, b); }
-        private static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a, object b, object c) { RoboTools.StringHelpers.SetTableItem(a, b, c); }
-        private static bool mr(char a) { return RoboTools.StringHelpers.IsDigit(a); }
-        private static char ms(char a) { return RoboTools.StringHelpers.ToUpper(a); }
-        private static object mo(object a) { return RoboTools.StringHelpers.ToLower(a); }
-        private static bool mu(object a, object b) { return RoboTools.StringHelpers.AreEqual(a, b); }
-        private static object mt(object a, object b, object c) { return RoboTools.StringHelpers.Concat3(a, b, c); }
-        private static object mp(object a) { return RoboTools.StringHelpers.Trim(a); }
+        // These forward to RoboTools.StringHelpers.
+        private static int GetLength(object text) { return RoboTools.StringHelpers.GetLength(text); }
+        private static char CharAt(object text, int index) { return RoboTools.StringHelpers.CharAt(text, index); }
+        private static object Substring(object text, int start, int length) { return RoboTools.StringHelpers.Substring(text, start, length); }
+        private static object Concat(object first, object second) { return RoboTools.StringHelpers.Concat(first, second); }
+        private static void SetTableItem(object table, object key, object value) { RoboTools.StringHelpers.SetTableItem(table, key, value); }
+        private static bool IsDigit(char c) { return RoboTools.StringHelpers.IsDigit(c); }
+        private static char ToUpper(char c) { return RoboTools.StringHelpers.ToUpper(c); }
+        private static object ToLower(object text) { return RoboTools.StringHelpers.ToLower(text); }
+        private static bool AreEqual(object first, object second) { return RoboTools.StringHelpers.AreEqual(first, second); }
+        private static object Concat3(object first, object second, object third) { return RoboTools.StringHelpers.Concat3(first, second, third); }
+        private static object Trim(object text) { return RoboTools.StringHelpers.Trim(text); }
     }
 }
