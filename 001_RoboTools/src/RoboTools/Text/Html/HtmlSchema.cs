@@ -32,65 +32,63 @@ namespace RoboTools.Text.Html
         [MethodImpl(MethodImplOptions.NoInlining)]
         static HtmlSchema()
         {
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL();
+            PrepareType();
             InitializeDefaultEntries();
-            NBLMEMBMFPKGAEHNLIGONOMLIKGLPLHAOPNH();
-            nt();
-            nu();
-            nv();
-            nw();
-            nx();
+            InitializeExtendedEntries();
+            InitializePlainEntries();
+            InitializeKeyedEntries();
+            InitializeAlternateKeyedEntries();
+            InitializeCategoryEntries();
+            InitializeCharacterMap();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool ContainsKeyedEntry(string a)
+        internal static bool ContainsKeyedEntry(string name)
         {
-            // The name is passed through the one-argument overload before the lookup, so
-            // keyedEntries must hold names in that converted form and not as the caller typed
-            // them.
-            return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(keyedEntries, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(a));
+            // The name is lower-cased before the lookup, so keyedEntries must hold lower-case
+            // names and not names as the caller typed them.
+            return ListContains(keyedEntries, ToLower(name));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool ContainsExtendedEntry(string a)
+        internal static bool ContainsExtendedEntry(string name)
         {
-            return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(extendedEntries, a);
+            return ListContains(extendedEntries, name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool ContainsDefaultEntry(string a)
+        internal static bool ContainsDefaultEntry(string name)
         {
-            return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(defaultEntries, a);
+            return ListContains(defaultEntries, name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool ContainsPlainEntry(string a)
+        internal static bool ContainsPlainEntry(string name)
         {
-            // This calls ArrayList.Contains directly, which compares with Object.Equals. The match
-            // is exact and does not go through the helper used by the other lookups.
-            return plainEntries.Contains(a);
+            // This calls ArrayList.Contains directly, which compares with Object.Equals, as
+            // ListContains does for the other lookups.
+            return plainEntries.Contains(name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool ContainsAlternateKeyedEntry(string a)
+        internal static bool ContainsAlternateKeyedEntry(string name)
         {
-            // The conversion here is the same as in ContainsKeyedEntry, so alternateKeyedEntries
-            // must also hold converted names.
-            return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(alternateKeyedEntries, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(a));
+            // The name is lower-cased here as in ContainsKeyedEntry, so alternateKeyedEntries
+            // must also hold lower-case names.
+            return ListContains(alternateKeyedEntries, ToLower(name));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsValidForCategory(string a, string b)
+        internal static bool IsValidForCategory(string category, string value)
         {
             // When check 72 reports true, every category is rejected, before the category name is
             // even looked at.
             if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(72))
                 return false;
 
-            string c = a;
             // A null category name is rejected here, before the dictionary lookup, because
             // TryGetValue would throw on a null key.
-            if (c == null)
+            if (category == null)
                 return false;
 
             // The category table is built on first use and not in the static constructor. There is
@@ -100,7 +98,7 @@ namespace RoboTools.Text.Html
             {
                 // The capacity of 11 matches the eleven categories, so the table does not grow
                 // while it is filled. The indexes 0 to 10 must stay in step with the switch below.
-                Dictionary<string, int> dictionary1 = new Dictionary<string, int>(11)
+                categoryIndexes = new Dictionary<string, int>(11)
                 {
                     { OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8820), 0 },
                     { OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8840), 1 },
@@ -114,42 +112,41 @@ namespace RoboTools.Text.Html
                     { OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8920), 9 },
                     { OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8928), 10 }
                 };
-                categoryIndexes = dictionary1;
             }
 
-            int d;
+            int index;
             // An unknown category name yields false, not an exception.
-            if (!categoryIndexes.TryGetValue(c, out d))
+            if (!categoryIndexes.TryGetValue(category, out index))
                 return false;
 
-            switch (d)
+            switch (index)
             {
-                // Categories 0 and 1 need the value to be in their own list and also to pass ny.
+                // Categories 0 and 1 need the value to be in their own list and also to pass IsExtendedEntry.
                 case 0:
-                    return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(category0Entries, b) && ny(b);
+                    return ListContains(category0Entries, value) && IsExtendedEntry(value);
                 case 1:
-                    return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(category1Entries, b) && ny(b);
+                    return ListContains(category1Entries, value) && IsExtendedEntry(value);
                 // Category 2 needs the value to be in its own list and also in extendedEntries.
                 case 2:
-                    return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(category2Entries, b) && ContainsExtendedEntry(b);
+                    return ListContains(category2Entries, value) && ContainsExtendedEntry(value);
                 case 3:
-                    return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(category3Entries, b);
-                // Category 4 has no list of its own. Only ny decides it.
+                    return ListContains(category3Entries, value);
+                // Category 4 has no list of its own. Only IsExtendedEntry decides it.
                 case 4:
-                    return ny(b);
+                    return IsExtendedEntry(value);
                 case 5:
-                    return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(category5Entries, b);
+                    return ListContains(category5Entries, value);
                 case 6:
-                    return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(category6Entries, b);
+                    return ListContains(category6Entries, value);
                 case 7:
-                    return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(category7Entries, b);
-                // Category 8 uses ArrayList.Contains for an exact match, unlike the other lists.
+                    return ListContains(category7Entries, value);
+                // Category 8 calls ArrayList.Contains directly, the same test as ListContains.
                 case 8:
-                    return category8Entries.Contains(b);
+                    return category8Entries.Contains(value);
                 case 9:
-                    return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(category9Entries, b);
+                    return ListContains(category9Entries, value);
                 case 10:
-                    return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(category10Entries, b);
+                    return ListContains(category10Entries, value);
                 // This branch is not reached while the dictionary only maps to 0 through 10. It
                 // keeps the method total if an index is added without a case.
                 default:
@@ -161,23 +158,23 @@ namespace RoboTools.Text.Html
         /// Use this before GetCharacter when the character '\0' could be a real mapped value.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool HasCharacter(string a)
+        internal static bool HasCharacter(string name)
         {
-            if (!oa(characterMap, a))
+            if (!TableContains(characterMap, name))
                 return false;
             else
                 return true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static char GetCharacter(string a)
+        internal static char GetCharacter(string name)
         {
             // A missing name yields char.MinValue ('\0'). A caller cannot tell this apart from a
             // name that is mapped to '\0'.
-            if (!oa(characterMap, a))
+            if (!TableContains(characterMap, name))
                 return char.MinValue;
             else
-                return (char)characterMap[a];
+                return (char)characterMap[name];
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -191,53 +188,52 @@ namespace RoboTools.Text.Html
             // A new list replaces any earlier one, so the entries are never added twice to the
             // same list.
             defaultEntries = new ArrayList();
-            // Some entries are appended with Add and others go through ob. When reordering or
+            // Some entries are appended with Add and others go through AddEntry. When reordering or
             // adding entries, keep each entry with the call it uses now.
             defaultEntries.Add(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8936));
             defaultEntries.Add(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8942));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8954));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8972));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8990));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8996));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9006));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9016));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9032));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9044));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9054));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9064));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9072));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9084));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9090));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9100));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9110));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9124));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9140));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9146));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9152));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9164));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9178));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8954));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8972));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8990));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8996));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9006));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9016));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9032));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9044));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9054));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9064));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9072));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9084));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9090));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9100));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9110));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9124));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9140));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9146));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9152));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9164));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9178));
             defaultEntries.Add(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9190));
             defaultEntries.Add(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9206));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9222));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9222));
             defaultEntries.Add(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9232));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9242));
-            ob(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9248));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9242));
+            AddEntry(defaultEntries, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(9248));
         }
 
         /// <summary>
-        /// The fillers of the other lists. Their entries come from the string table and the indices
-        /// are not in these sources, so the lists stay empty.
+        /// The fillers of the other lists; they leave the lists empty.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void NBLMEMBMFPKGAEHNLIGONOMLIKGLPLHAOPNH() { extendedEntries = new ArrayList(); }
+        private static void InitializeExtendedEntries() { extendedEntries = new ArrayList(); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void nt() { plainEntries = new ArrayList(); }
+        private static void InitializePlainEntries() { plainEntries = new ArrayList(); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void nu() { keyedEntries = new ArrayList(); }
+        private static void InitializeKeyedEntries() { keyedEntries = new ArrayList(); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void nv() { alternateKeyedEntries = new ArrayList(); }
+        private static void InitializeAlternateKeyedEntries() { alternateKeyedEntries = new ArrayList(); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void nw()
+        private static void InitializeCategoryEntries()
         {
             category0Entries = new ArrayList(); category1Entries = new ArrayList(); category2Entries = new ArrayList();
             category3Entries = new ArrayList(); category5Entries = new ArrayList(); category6Entries = new ArrayList();
@@ -249,20 +245,20 @@ namespace RoboTools.Text.Html
         /// The character map is the table RoboTools.Text.HtmlEntities builds.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void nx()
+        private static void InitializeCharacterMap()
         {
             RoboTools.Text.HtmlEntities.InitializeEntities();
             characterMap = RoboTools.Text.HtmlEntities.Entities;
         }
 
         // Like category 2, categories 0, 1 and 4 test the value against extendedEntries.
-        private static bool ny(string a) { return ContainsExtendedEntry(a); }
+        private static bool IsExtendedEntry(string value) { return ContainsExtendedEntry(value); }
 
         // The obfuscator's type hook; it does nothing.
-        private static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL() { }
-        private static string AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(string a) { return (string)RoboTools.StringHelpers.ToLower(a); }
-        private static bool AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(ArrayList a, string b) { return a.Contains(b); }
-        private static bool oa(Hashtable a, string b) { return a.ContainsKey(b); }
-        private static void ob(ArrayList a, string b) { a.Add(b); }
+        private static void PrepareType() { }
+        private static string ToLower(string text) { return (string)RoboTools.StringHelpers.ToLower(text); }
+        private static bool ListContains(ArrayList list, string value) { return list.Contains(value); }
+        private static bool TableContains(Hashtable table, string key) { return table.ContainsKey(key); }
+        private static void AddEntry(ArrayList list, string value) { list.Add(value); }
     }
 }
