@@ -61,11 +61,11 @@ namespace RuntimeAttributes
             applyToMembers = true;
             // The flags are set before the hook runs, so the hook sees the attribute already at
             // its defaults.
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this);
+            PrepareInstance(this);
         }
         // The obfuscator's per-instance hook; it does nothing.
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a) { }
+        internal static void PrepareInstance(object instance) { }
         internal static bool AlwaysTrue()
         {
             return true;

@@ -16,24 +16,24 @@ namespace RuntimeHooks
         {
             // Called from every instance constructor, so each new InitHooks passes itself to this
             // hook before use.
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this);
+            PrepareInstance(this);
         }
 
         // The obfuscator's per-instance hook; it does nothing.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a) { }
+        internal static void PrepareInstance(object instance) { }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static InitHooks()
         { }
     }
 }
 
-namespace PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH
+namespace RuntimeHooks
 {
-    internal static class OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO
+    internal static class RuntimeSetup
     {
         // The obfuscator's runtime set-up hook (InitializeRuntime, RunInitializer); it does nothing.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SLV0fFIsptsZtjvFft17() { }
+        internal static void Initialize() { }
     }
 }

@@ -22,7 +22,7 @@ namespace RuntimeTokens
             // Runs the InitHooks touch before the per-instance hook, the same order the static
             // constructor keeps.
             EnsureInitialized();
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this);
+            PrepareInstance(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -31,14 +31,14 @@ namespace RuntimeTokens
             EnsureInitialized();
             // Takes the first module of the assembly that declares TokenResolver, so tokens
             // resolve against that module alone.
-            moduleHandle = GetModuleHandle(((object[])GetModules((object)TypeFromHandle(typeof(TokenResolver).TypeHandle).Assembly))[0]);
+            moduleHandle = GetModuleHandle(((object[])GetModules(TypeFromHandle(typeof(TokenResolver).TypeHandle).Assembly))[0]);
         }
+        // The obfuscator's per-instance hook; it does nothing.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void PrepareInstance(object instance) { }
         /// <summary>
         /// Returns a constant, so a caller branching on it always goes the same way.
         /// </summary>
-        // The obfuscator's per-instance hook; it does nothing.
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a) { }
         internal static bool AlwaysTrue()
         {
             return true;

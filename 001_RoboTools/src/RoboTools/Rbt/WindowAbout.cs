@@ -9,11 +9,11 @@ using RoboTools.Properties;
 namespace RoboTools.Rbt {
 	internal partial class WindowAbout : Form {
 
-		partial void ApplyWindowSettings(WindowAbout form); // the obfuscator's per-instance hook; it does nothing
+		partial void PrepareInstance(WindowAbout form); // the obfuscator's per-instance hook; it does nothing
 
 		public WindowAbout()
 		{
-			ApplyWindowSettings(this);
+			PrepareInstance(this);
 			// Builds the controls; every field below is null until this runs, so all text and link
 			// setup must come after it.
 			NNAFHGFLBGDANDLANCDCGIFIMIAPNMCCDEBL();

@@ -32,7 +32,7 @@ namespace RoboTools.Text.Html
             // The reader is primed first so that next holds the first character. Advance then
             // shifts it into current, leaving the real second character as lookahead.
             InitializeRuntime();
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)this);
+            PrepareInstance((object)this);
             reader = new StringReader(a);
             currentCode = 0;
             current = ' ';
@@ -611,7 +611,7 @@ namespace RoboTools.Text.Html
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void InitializeRuntime()
         {
-            PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH.OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO.SLV0fFIsptsZtjvFft17();
+            RuntimeHooks.RuntimeSetup.Initialize();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -623,7 +623,7 @@ namespace RoboTools.Text.Html
 
         // The obfuscator's per-instance hook; it does nothing.
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a)
+        internal static void PrepareInstance(object instance)
         {
         }
 
