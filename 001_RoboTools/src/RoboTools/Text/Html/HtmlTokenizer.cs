@@ -27,16 +27,16 @@ namespace RoboTools.Text.Html
         private HtmlTokenType tokenType;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal HtmlTokenizer(string a)
+        internal HtmlTokenizer(string text)
         {
             // The reader is primed first so that next holds the first character. Advance then
             // shifts it into current, leaving the real second character as lookahead.
             InitializeRuntime();
-            PrepareInstance((object)this);
-            reader = new StringReader(a);
+            PrepareInstance(this);
+            reader = new StringReader(text);
             currentCode = 0;
             current = ' ';
-            nextCode = Read((object)reader);
+            nextCode = Read(reader);
             next = (char)nextCode;
             previous = ' ';
             // Starting as true drops whitespace at the very start of the text, so no leading space
@@ -105,7 +105,7 @@ namespace RoboTools.Text.Html
                 return;
             }
 
-            SetLength((object)buffer, 0);
+            SetLength(buffer, 0);
             // Checked before any Advance, because Advance throws once current is already at end of
             // input.
             if (IsEof)
@@ -121,7 +121,7 @@ namespace RoboTools.Text.Html
                 Advance();
                 if (Current == '/')
                 {
-                    AppendText((object)buffer, (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8688));
+                    AppendText(buffer, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8688));
                     tokenType = HtmlTokenType.EndTag;
                     Advance();
                     lastWasSpace = false;
@@ -129,7 +129,7 @@ namespace RoboTools.Text.Html
                 else
                 {
                     tokenType = HtmlTokenType.StartTag;
-                    AppendText((object)buffer, (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8696));
+                    AppendText(buffer, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8696));
                     // Text right after a start tag drops its leading whitespace. Text right after
                     // an end tag keeps one separating space.
                     lastWasSpace = true;
@@ -180,7 +180,7 @@ namespace RoboTools.Text.Html
                 }
                 else
                 {
-                    AppendChar((object)buffer, Current);
+                    AppendChar(buffer, Current);
                     lastWasSpace = false;
                 }
                 Advance();
@@ -195,7 +195,7 @@ namespace RoboTools.Text.Html
                 return;
             }
 
-            SetLength((object)buffer, 0);
+            SetLength(buffer, 0);
             if (IsEof)
             {
                 tokenType = HtmlTokenType.EndOfInput;
@@ -216,7 +216,7 @@ namespace RoboTools.Text.Html
             if (Current == '/' && next == '>')
             {
                 tokenType = HtmlTokenType.EmptyTagEnd;
-                AppendText((object)buffer, (object)OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8702));
+                AppendText(buffer, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(8702));
                 Advance();
                 Advance();
                 lastWasSpace = false;
@@ -235,7 +235,7 @@ namespace RoboTools.Text.Html
                     {
                         return;
                     }
-                    AppendChar((object)buffer, Current);
+                    AppendChar(buffer, Current);
                     Advance();
                 }
                 return;
@@ -244,7 +244,7 @@ namespace RoboTools.Text.Html
             // Any character that cannot start a name becomes a one-character Value token. This
             // keeps the caller moving forward on stray input.
             tokenType = HtmlTokenType.Value;
-            AppendChar((object)buffer, Current);
+            AppendChar(buffer, Current);
             Advance();
         }
 
@@ -254,7 +254,7 @@ namespace RoboTools.Text.Html
             // The token is always "=", whether or not an '=' is actually present. The '=' is
             // consumed only when it is there.
             buffer.Length = 0;
-            AppendChar((object)buffer, '=');
+            AppendChar(buffer, '=');
             tokenType = HtmlTokenType.Assign;
             SkipSpace();
             if (Current == '=')
@@ -271,7 +271,7 @@ namespace RoboTools.Text.Html
                 return;
             }
 
-            SetLength((object)buffer, 0);
+            SetLength(buffer, 0);
             SkipSpace();
             tokenType = HtmlTokenType.Value;
 
@@ -289,7 +289,7 @@ namespace RoboTools.Text.Html
                     {
                         break;
                     }
-                    AppendChar((object)buffer, Current);
+                    AppendChar(buffer, Current);
                     Advance();
                 }
                 if (Current == quote)
@@ -303,7 +303,7 @@ namespace RoboTools.Text.Html
             // "a/".
             while (!IsEof && !IsWhiteSpace(Current) && Current != '>')
             {
-                AppendChar((object)buffer, Current);
+                AppendChar(buffer, Current);
                 Advance();
             }
         }
@@ -375,7 +375,7 @@ namespace RoboTools.Text.Html
             // name "amp" and then checks it against the known names.
             for (int count = 0; count < 10 && (IsLetter(next) || IsDigit(next)); count++)
             {
-                name = (string)Concat((object)name, (object)next);
+                name = (string)Concat(name, next);
                 ReadNext();
             }
 
@@ -391,9 +391,9 @@ namespace RoboTools.Text.Html
             }
 
             ReadNext();
-            if (IsKnownEntity((object)name))
+            if (IsKnownEntity(name))
             {
-                current = DecodeEntity((object)name);
+                current = DecodeEntity(name);
                 currentCode = current;
                 isEntity = true;
             }
@@ -418,7 +418,7 @@ namespace RoboTools.Text.Html
                 return;
             }
 
-            nextCode = Read((object)reader);
+            nextCode = Read(reader);
             next = (char)nextCode;
         }
 
@@ -462,26 +462,26 @@ namespace RoboTools.Text.Html
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool IsNameStart(char a)
+        private bool IsNameStart(char c)
         {
             // Name starts are letters or '_' only, so a tag such as "<1" is read as text.
-            return a == '_' || IsLetter(a);
+            return c == '_' || IsLetter(c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool IsNameChar(char a)
+        private bool IsNameChar(char c)
         {
-            return IsNameStart(a) || a == '.' || a == '-' || a == ':' || IsDigit(a) || IsCombiningChar(a) || IsExtender(a);
+            return IsNameStart(c) || c == '.' || c == '-' || c == ':' || IsDigit(c) || IsCombiningChar(c) || IsExtender(c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool IsCombiningChar(char a)
+        private bool IsCombiningChar(char c)
         {
             return false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool IsExtender(char a)
+        private bool IsExtender(char c)
         {
             return false;
         }
@@ -490,7 +490,7 @@ namespace RoboTools.Text.Html
         private void SkipCData()
         {
             tokenType = HtmlTokenType.Text;
-            SetLength((object)buffer, 0);
+            SetLength(buffer, 0);
             // These two steps skip "![", so current is on the first character after the bracket.
             // The skipped section yields an empty Text token.
             Advance();
@@ -522,7 +522,7 @@ namespace RoboTools.Text.Html
             }
 
             tokenType = HtmlTokenType.Comment;
-            SetLength((object)buffer, 0);
+            SetLength(buffer, 0);
             // These three steps skip "!--". The comment text starts at the following character.
             Advance();
             Advance();
@@ -532,7 +532,7 @@ namespace RoboTools.Text.Html
                 // The scan pauses at each "--" or "!>" to decide whether it closes the comment.
                 if (!IsEof && !(current == '-' && next == '-') && !(current == '!' && next == '>'))
                 {
-                    AppendChar((object)buffer, Current);
+                    AppendChar(buffer, Current);
                     Advance();
                     continue;
                 }
@@ -557,7 +557,7 @@ namespace RoboTools.Text.Html
                     break;
                 }
 
-                AppendChar((object)buffer, previous);
+                AppendChar(buffer, previous);
             }
 
             if (current == '>')
@@ -570,7 +570,7 @@ namespace RoboTools.Text.Html
         private void SkipDeclaration()
         {
             tokenType = HtmlTokenType.Text;
-            SetLength((object)buffer, 0);
+            SetLength(buffer, 0);
             Advance();
             // Declarations such as a document type are skipped up to the first '>' that did not
             // come from a reference.
@@ -615,10 +615,10 @@ namespace RoboTools.Text.Html
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int Read(object a)
+        internal static int Read(object textReader)
         {
             // TextReader.Read returns -1 at end of input. That value is what marks IsEof.
-            return ((TextReader)a).Read();
+            return ((TextReader)textReader).Read();
         }
 
         // The obfuscator's per-instance hook; it does nothing.
@@ -638,57 +638,57 @@ namespace RoboTools.Text.Html
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetLength(object a, int b)
+        internal static void SetLength(object builder, int length)
         {
-            ((StringBuilder)a).Length = b;
+            ((StringBuilder)builder).Length = length;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object AppendText(object a, object b)
+        internal static object AppendText(object builder, object text)
         {
-            return ((StringBuilder)a).Append((string)b);
+            return ((StringBuilder)builder).Append((string)text);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object AppendChar(object a, char b)
+        internal static object AppendChar(object builder, char c)
         {
-            return ((StringBuilder)a).Append(b);
+            return ((StringBuilder)builder).Append(c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsWhiteSpace(char a)
+        internal static bool IsWhiteSpace(char c)
         {
-            return char.IsWhiteSpace(a);
+            return char.IsWhiteSpace(c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsDigit(char a)
+        internal static bool IsDigit(char c)
         {
-            return char.IsDigit(a);
+            return char.IsDigit(c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsLetter(char a)
+        internal static bool IsLetter(char c)
         {
-            return char.IsLetter(a);
+            return char.IsLetter(c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object Concat(object a, object b)
+        internal static object Concat(object first, object second)
         {
-            return string.Concat(a, b);
+            return string.Concat(first, second);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsKnownEntity(object a)
+        internal static bool IsKnownEntity(object name)
         {
-            return HtmlSchema.HasCharacter((string)a);
+            return HtmlSchema.HasCharacter((string)name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static char DecodeEntity(object a)
+        internal static char DecodeEntity(object name)
         {
-            return HtmlSchema.GetCharacter((string)a);
+            return HtmlSchema.GetCharacter((string)name);
         }
     }
 }
