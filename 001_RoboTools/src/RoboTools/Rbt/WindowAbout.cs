@@ -16,7 +16,7 @@ namespace RoboTools.Rbt {
 			PrepareInstance(this);
 			// Builds the controls; every field below is null until this runs, so all text and link
 			// setup must come after it.
-			NNAFHGFLBGDANDLANCDCGIFIMIAPNMCCDEBL();
+			InitializeComponent();
 			// The form is kept above other windows so it cannot be hidden behind the main window
 			// while open.
 			this.TopMost = true;
@@ -196,7 +196,7 @@ namespace RoboTools.Rbt {
 		/// <summary>
 		/// Metoda InitializeComponent
 		/// </summary>
-		private void NNAFHGFLBGDANDLANCDCGIFIMIAPNMCCDEBL()
+		private void InitializeComponent()
 		{
 			// Only the banner image is loaded from the form's resources; all visible texts are
 			// overwritten later by the constructor.
