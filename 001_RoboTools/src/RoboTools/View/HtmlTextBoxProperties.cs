@@ -12,14 +12,14 @@ namespace RoboTools.View
 	{
 		public static readonly DependencyProperty HtmlTextProperty = DependencyProperty.RegisterAttached("HtmlText", typeof(string), typeof(HtmlTextBoxProperties), new UIPropertyMetadata("", OnHtmlTextChanged));
 
-		public static string GetHtmlText(TextBlock wb)
+		public static string GetHtmlText(TextBlock textBlock)
 		{
-			return wb.GetValue(HtmlTextProperty) as string;
+			return textBlock.GetValue(HtmlTextProperty) as string;
 		}
 
-		public static void SetHtmlText(TextBlock wb, string html)
+		public static void SetHtmlText(TextBlock textBlock, string html)
 		{
-			wb.SetValue(HtmlTextProperty, html);
+			textBlock.SetValue(HtmlTextProperty, html);
 		}
 
 		private static void OnHtmlTextChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -34,11 +34,11 @@ namespace RoboTools.View
 			{
 				return;
 			}
-			string s = e.NewValue as string;
+			string html = e.NewValue as string;
 			InlineCollection inlineCollection;
 			try
 			{
-				string value = HtmlToXamlConverter.ConvertHtmlToXaml(s, false);
+				string value = HtmlToXamlConverter.ConvertHtmlToXaml(html, false);
 				// Assumes a Section whose first block is a Paragraph; any later blocks are
 				// dropped.
 				inlineCollection = ((Paragraph)((Section)XamlReader.Parse(value)).Blocks.FirstBlock).Inlines;
@@ -50,13 +50,12 @@ namespace RoboTools.View
 			}
 			// Snapshot first, so the loop never enumerates the parsed collection while its inlines
 			// are reattached.
-			Inline[] array = new Inline[inlineCollection.Count];
-			inlineCollection.CopyTo(array, 0);
+			Inline[] inlines = new Inline[inlineCollection.Count];
+			inlineCollection.CopyTo(inlines, 0);
 			textBlock.Inlines.Clear();
-			Inline[] array2 = array;
-			for (int num2 = 0; num2 < array2.Length; num2++)
+			for (int i = 0; i < inlines.Length; i++)
 			{
-				Inline item = array2[num2];
+				Inline item = inlines[i];
 				textBlock.Inlines.Add(item);
 			}
 		}
