@@ -9,14 +9,14 @@ using RoboTools.Properties;
 namespace RoboTools.Rbt {
 	internal partial class WindowAbout : Form {
 
-		partial void ApplyWindowSettings(WindowAbout form); // the obfuscator's per-instance hook; it does nothing
+		partial void PrepareInstance(WindowAbout form); // the obfuscator's per-instance hook; it does nothing
 
 		public WindowAbout()
 		{
-			ApplyWindowSettings(this);
+			PrepareInstance(this);
 			// Builds the controls; every field below is null until this runs, so all text and link
 			// setup must come after it.
-			NNAFHGFLBGDANDLANCDCGIFIMIAPNMCCDEBL();
+			InitializeComponent();
 			// The form is kept above other windows so it cannot be hidden behind the main window
 			// while open.
 			this.TopMost = true;
@@ -196,7 +196,7 @@ namespace RoboTools.Rbt {
 		/// <summary>
 		/// Metoda InitializeComponent
 		/// </summary>
-		private void NNAFHGFLBGDANDLANCDCGIFIMIAPNMCCDEBL()
+		private void InitializeComponent()
 		{
 			// Only the banner image is loaded from the form's resources; all visible texts are
 			// overwritten later by the constructor.

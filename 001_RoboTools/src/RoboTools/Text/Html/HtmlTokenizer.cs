@@ -3,7 +3,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
 
-namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
+namespace RoboTools.Text.Html
 {
     internal partial class HtmlTokenizer
     {
@@ -24,32 +24,32 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         /// </summary>
         private bool isEntity;
         private StringBuilder buffer;
-        private FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC tokenType;
+        private HtmlTokenType tokenType;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal HtmlTokenizer(string a)
+        internal HtmlTokenizer(string text)
         {
             // The reader is primed first so that next holds the first character. Advance then
             // shifts it into current, leaving the real second character as lookahead.
             InitializeRuntime();
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL((object)this);
-            reader = new StringReader(a);
+            PrepareInstance(this);
+            reader = new StringReader(text);
             currentCode = 0;
             current = ' ';
-            nextCode = Read((object)reader);
+            nextCode = Read(reader);
             next = (char)nextCode;
             previous = ' ';
             // Starting as true drops whitespace at the very start of the text, so no leading space
             // is emitted.
             lastWasSpace = true;
             buffer = new StringBuilder(100);
-            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Text;
+            tokenType = HtmlTokenType.Text;
             // Before this call current is a placeholder blank. Afterwards current holds the first
             // input character, or -1 at end of input.
             Advance();
         }
 
-        internal FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC TokenType
+        internal HtmlTokenType TokenType
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return tokenType; }
@@ -105,12 +105,12 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 return;
             }
 
-            SetLength((object)buffer, 0);
+            SetLength(buffer, 0);
             // Checked before any Advance, because Advance throws once current is already at end of
             // input.
             if (IsEof)
             {
-                tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.EndOfInput;
+                tokenType = HtmlTokenType.EndOfInput;
                 return;
             }
 
@@ -121,15 +121,15 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 Advance();
                 if (Current == '/')
                 {
-                    AppendText((object)buffer, (object)Obfuscator.StringTable.GetString(8688));
-                    tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.EndTag;
+                    AppendText(buffer, Obfuscator.StringTable.GetString(8688));
+                    tokenType = HtmlTokenType.EndTag;
                     Advance();
                     lastWasSpace = false;
                 }
                 else
                 {
-                    tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.StartTag;
-                    AppendText((object)buffer, (object)Obfuscator.StringTable.GetString(8696));
+                    tokenType = HtmlTokenType.StartTag;
+                    AppendText(buffer, Obfuscator.StringTable.GetString(8696));
                     // Text right after a start tag drops its leading whitespace. Text right after
                     // an end tag keeps one separating space.
                     lastWasSpace = true;
@@ -157,7 +157,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 return;
             }
 
-            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Text;
+            tokenType = HtmlTokenType.Text;
             // The text run ends before a tag or declaration. Processing instructions are skipped
             // inside the run, so they do not split it.
             while (!IsTagStart && !IsEof && !IsDeclarationStart)
@@ -180,7 +180,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 }
                 else
                 {
-                    AppendChar((object)buffer, Current);
+                    AppendChar(buffer, Current);
                     lastWasSpace = false;
                 }
                 Advance();
@@ -195,10 +195,10 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 return;
             }
 
-            SetLength((object)buffer, 0);
+            SetLength(buffer, 0);
             if (IsEof)
             {
-                tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.EndOfInput;
+                tokenType = HtmlTokenType.EndOfInput;
                 return;
             }
 
@@ -207,7 +207,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             SkipSpace();
             if (Current == '>' && !IsEntity)
             {
-                tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.TagEnd;
+                tokenType = HtmlTokenType.TagEnd;
                 buffer.Append('>');
                 Advance();
                 return;
@@ -215,8 +215,8 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
 
             if (Current == '/' && next == '>')
             {
-                tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.EmptyTagEnd;
-                AppendText((object)buffer, (object)Obfuscator.StringTable.GetString(8702));
+                tokenType = HtmlTokenType.EmptyTagEnd;
+                AppendText(buffer, Obfuscator.StringTable.GetString(8702));
                 Advance();
                 Advance();
                 lastWasSpace = false;
@@ -225,7 +225,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
 
             if (IsNameStart(Current))
             {
-                tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Name;
+                tokenType = HtmlTokenType.Name;
                 // Names may contain '.', '-', ':' and digits after the first character. Characters
                 // from reference decoding are accepted too, because IsNameChar does not look at
                 // isEntity.
@@ -235,7 +235,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                     {
                         return;
                     }
-                    AppendChar((object)buffer, Current);
+                    AppendChar(buffer, Current);
                     Advance();
                 }
                 return;
@@ -243,8 +243,8 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
 
             // Any character that cannot start a name becomes a one-character Value token. This
             // keeps the caller moving forward on stray input.
-            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Value;
-            AppendChar((object)buffer, Current);
+            tokenType = HtmlTokenType.Value;
+            AppendChar(buffer, Current);
             Advance();
         }
 
@@ -254,8 +254,8 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             // The token is always "=", whether or not an '=' is actually present. The '=' is
             // consumed only when it is there.
             buffer.Length = 0;
-            AppendChar((object)buffer, '=');
-            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Assign;
+            AppendChar(buffer, '=');
+            tokenType = HtmlTokenType.Assign;
             SkipSpace();
             if (Current == '=')
             {
@@ -271,9 +271,9 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 return;
             }
 
-            SetLength((object)buffer, 0);
+            SetLength(buffer, 0);
             SkipSpace();
-            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Value;
+            tokenType = HtmlTokenType.Value;
 
             if ((Current == '\'' || Current == '"') && !IsEntity)
             {
@@ -289,7 +289,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                     {
                         break;
                     }
-                    AppendChar((object)buffer, Current);
+                    AppendChar(buffer, Current);
                     Advance();
                 }
                 if (Current == quote)
@@ -303,7 +303,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             // "a/".
             while (!IsEof && !IsWhiteSpace(Current) && Current != '>')
             {
-                AppendChar((object)buffer, Current);
+                AppendChar(buffer, Current);
                 Advance();
             }
         }
@@ -375,7 +375,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             // name "amp" and then checks it against the known names.
             for (int count = 0; count < 10 && (IsLetter(next) || IsDigit(next)); count++)
             {
-                name = (string)Concat((object)name, (object)next);
+                name = (string)Concat(name, next);
                 ReadNext();
             }
 
@@ -391,9 +391,9 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
             }
 
             ReadNext();
-            if (IsKnownEntity((object)name))
+            if (IsKnownEntity(name))
             {
-                current = DecodeEntity((object)name);
+                current = DecodeEntity(name);
                 currentCode = current;
                 isEntity = true;
             }
@@ -418,7 +418,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 return;
             }
 
-            nextCode = Read((object)reader);
+            nextCode = Read(reader);
             next = (char)nextCode;
         }
 
@@ -462,26 +462,26 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool IsNameStart(char a)
+        private bool IsNameStart(char c)
         {
             // Name starts are letters or '_' only, so a tag such as "<1" is read as text.
-            return a == '_' || IsLetter(a);
+            return c == '_' || IsLetter(c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool IsNameChar(char a)
+        private bool IsNameChar(char c)
         {
-            return IsNameStart(a) || a == '.' || a == '-' || a == ':' || IsDigit(a) || IsCombiningChar(a) || IsExtender(a);
+            return IsNameStart(c) || c == '.' || c == '-' || c == ':' || IsDigit(c) || IsCombiningChar(c) || IsExtender(c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool IsCombiningChar(char a)
+        private bool IsCombiningChar(char c)
         {
             return false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool IsExtender(char a)
+        private bool IsExtender(char c)
         {
             return false;
         }
@@ -489,8 +489,8 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SkipCData()
         {
-            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Text;
-            SetLength((object)buffer, 0);
+            tokenType = HtmlTokenType.Text;
+            SetLength(buffer, 0);
             // These two steps skip "![", so current is on the first character after the bracket.
             // The skipped section yields an empty Text token.
             Advance();
@@ -521,8 +521,8 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 return;
             }
 
-            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Comment;
-            SetLength((object)buffer, 0);
+            tokenType = HtmlTokenType.Comment;
+            SetLength(buffer, 0);
             // These three steps skip "!--". The comment text starts at the following character.
             Advance();
             Advance();
@@ -532,7 +532,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                 // The scan pauses at each "--" or "!>" to decide whether it closes the comment.
                 if (!IsEof && !(current == '-' && next == '-') && !(current == '!' && next == '>'))
                 {
-                    AppendChar((object)buffer, Current);
+                    AppendChar(buffer, Current);
                     Advance();
                     continue;
                 }
@@ -557,7 +557,7 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
                     break;
                 }
 
-                AppendChar((object)buffer, previous);
+                AppendChar(buffer, previous);
             }
 
             if (current == '>')
@@ -569,8 +569,8 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SkipDeclaration()
         {
-            tokenType = FGFNBLJGJJMFCBJDKGOHJDIHEPBBJLBFGLIC.Text;
-            SetLength((object)buffer, 0);
+            tokenType = HtmlTokenType.Text;
+            SetLength(buffer, 0);
             Advance();
             // Declarations such as a document type are skipped up to the first '>' that did not
             // come from a reference.
@@ -611,19 +611,19 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void InitializeRuntime()
         {
-            PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH.OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO.SLV0fFIsptsZtjvFft17();
+            RuntimeHooks.RuntimeSetup.Initialize();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int Read(object a)
+        internal static int Read(object textReader)
         {
             // TextReader.Read returns -1 at end of input. That value is what marks IsEof.
-            return ((TextReader)a).Read();
+            return ((TextReader)textReader).Read();
         }
 
         // The obfuscator's per-instance hook; it does nothing.
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object a)
+        internal static void PrepareInstance(object instance)
         {
         }
 
@@ -638,57 +638,57 @@ namespace HMGPDNEDBMFHEINJKEFGFDBBPEEJFFBAIPFO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetLength(object a, int b)
+        internal static void SetLength(object builder, int length)
         {
-            ((StringBuilder)a).Length = b;
+            ((StringBuilder)builder).Length = length;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object AppendText(object a, object b)
+        internal static object AppendText(object builder, object text)
         {
-            return ((StringBuilder)a).Append((string)b);
+            return ((StringBuilder)builder).Append((string)text);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object AppendChar(object a, char b)
+        internal static object AppendChar(object builder, char c)
         {
-            return ((StringBuilder)a).Append(b);
+            return ((StringBuilder)builder).Append(c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsWhiteSpace(char a)
+        internal static bool IsWhiteSpace(char c)
         {
-            return char.IsWhiteSpace(a);
+            return char.IsWhiteSpace(c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsDigit(char a)
+        internal static bool IsDigit(char c)
         {
-            return char.IsDigit(a);
+            return char.IsDigit(c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsLetter(char a)
+        internal static bool IsLetter(char c)
         {
-            return char.IsLetter(a);
+            return char.IsLetter(c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object Concat(object a, object b)
+        internal static object Concat(object first, object second)
         {
-            return string.Concat(a, b);
+            return string.Concat(first, second);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsKnownEntity(object a)
+        internal static bool IsKnownEntity(object name)
         {
-            return EOAPNHIOANCMBGACBKPBNIIHCJFPFGICOGGL.HasCharacter((string)a);
+            return HtmlSchema.HasCharacter((string)name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static char DecodeEntity(object a)
+        internal static char DecodeEntity(object name)
         {
-            return EOAPNHIOANCMBGACBKPBNIIHCJFPFGICOGGL.GetCharacter((string)a);
+            return HtmlSchema.GetCharacter((string)name);
         }
     }
 }
