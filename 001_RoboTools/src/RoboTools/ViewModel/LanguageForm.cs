@@ -1,2 +1,2 @@
-// Controller.18.cs reads the Lang resources under this name.
+// Controller.PicksAndModes.cs reads the Lang resources under this name.
 global using LanguageForm = RoboTools.Languages.Lang;
