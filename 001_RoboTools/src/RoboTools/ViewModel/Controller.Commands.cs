@@ -1,4 +1,5 @@
 using System.Windows.Input;
+using RoboTools.Languages;
 using RoboTools.Model;
 using RoboTools.View;
 using System;
@@ -351,12 +352,12 @@ namespace RoboTools.ViewModel
         private void OnUniversalCEC() { DesignerOnlyDefinedBlock(); }
         private void OnGetApplyParsKATTAMECEC() { LocalLoadsOnlyBlock(); }
         // The language handlers save the culture for the next start and say so.
-        private static void ChooseCulture(string culture) { SaveCulture(culture); MessageBox.Show(LanguageForm.languageNextStart, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Information); }
+        private static void ChooseCulture(string culture) { SaveCulture(culture); MessageBox.Show(Lang.languageNextStart, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Information); }
         private void OnENG_BACheckCEC() { ChooseCulture("en"); }
         private void OnPOL_TableFonArmCEC() { ChooseCulture("pl"); }
         private void OnFrench() { ChooseCulture("fr"); }
         private void OnRussian() { ChooseCulture("ru"); }
-        private void OnHelp() { HelpText = LanguageForm.help; }
+        private void OnHelp() { HelpText = Lang.help; }
         private void OnHelpLic() { ((App)Application.Current).ShowLicenseMode(); EmitterGiveLicence(); }
         private void OnAbout() { new Rbt.WindowAbout().ShowDialog(((App)Application.Current).GetParentWindow()); }
         private void OnUpdates() { ((App)Application.Current).ShowUpdates(); }
@@ -402,22 +403,22 @@ namespace RoboTools.ViewModel
         private void OnStab() { StartBarCommand(); }
         private void OnInfo() { EvaluateSelection(); }
         // The help handlers put their topic's text (HTML with b and br) in HelpText, which the help view shows.
-        private void OnHelpInfo() { HelpText = LanguageForm.helpInfo; }
-        private void OnHelpWindows() { HelpText = LanguageForm.helpWindows; }
-        private void OnHelpDoors() { HelpText = LanguageForm.helpDoors; }
-        private void OnHelpPanelDivide() { HelpText = LanguageForm.helpPanelDivide; }
-        private void OnHelpFit() { HelpText = LanguageForm.helpFit; }
-        private void OnHelpDropCaps() { HelpText = LanguageForm.helpDropCaps; }
-        private void OnHelpKrosk() { HelpText = LanguageForm.helpKrosk; } // the hole topic
-        private void OnHelpExIntersection() { HelpText = LanguageForm.helpExIntersection; }
-        private void OnHelpAxe() { HelpText = LanguageForm.helpAxe; }
-        private void OnHelpPunch() { HelpText = LanguageForm.helpPunch; }
-        private void OnHelpCoords() { HelpText = LanguageForm.helpCoords; }
-        private void OnHelpCopyLoads() { HelpText = LanguageForm.helpCopyLoads; }
-        private void OnHelpStab() { HelpText = LanguageForm.helpStab; }
-        private void OnHelpStairs() { HelpText = LanguageForm.helpStairs; }
-        private void OnHelpWallsToLoad() { HelpText = LanguageForm.helpWallsToLoad; }
-        private void OnHelpConstructionToLoad() { HelpText = LanguageForm.helpConstructionToLoad; }
+        private void OnHelpInfo() { HelpText = Lang.helpInfo; }
+        private void OnHelpWindows() { HelpText = Lang.helpWindows; }
+        private void OnHelpDoors() { HelpText = Lang.helpDoors; }
+        private void OnHelpPanelDivide() { HelpText = Lang.helpPanelDivide; }
+        private void OnHelpFit() { HelpText = Lang.helpFit; }
+        private void OnHelpDropCaps() { HelpText = Lang.helpDropCaps; }
+        private void OnHelpKrosk() { HelpText = Lang.helpKrosk; } // the hole topic
+        private void OnHelpExIntersection() { HelpText = Lang.helpExIntersection; }
+        private void OnHelpAxe() { HelpText = Lang.helpAxe; }
+        private void OnHelpPunch() { HelpText = Lang.helpPunch; }
+        private void OnHelpCoords() { HelpText = Lang.helpCoords; }
+        private void OnHelpCopyLoads() { HelpText = Lang.helpCopyLoads; }
+        private void OnHelpStab() { HelpText = Lang.helpStab; }
+        private void OnHelpStairs() { HelpText = Lang.helpStairs; }
+        private void OnHelpWallsToLoad() { HelpText = Lang.helpWallsToLoad; }
+        private void OnHelpConstructionToLoad() { HelpText = Lang.helpConstructionToLoad; }
 
         // The cancel state that IsCancelled reads is the worker's own: Cancel asks it only of a
         // running job (Done), so an idle worker leaves none pending and nothing is left to read.

@@ -1,4 +1,5 @@
 using System.Windows;
+using RoboTools.Languages;
 using RoboTools.Model;
 
 namespace RoboTools.ViewModel
@@ -15,8 +16,8 @@ namespace RoboTools.ViewModel
             #region pkp select
             if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
-                MessageBox.Show(LanguageForm.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
-                StatusLeft = LanguageForm.selectNodalMessage;
+                MessageBox.Show(Lang.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = Lang.selectNodalMessage;
                 return;
             }
 
@@ -39,8 +40,8 @@ namespace RoboTools.ViewModel
             #region pkp select rows
             if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
-                MessageBox.Show(LanguageForm.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
-                StatusLeft = LanguageForm.selectOutlinesMessage;
+                MessageBox.Show(Lang.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = Lang.selectOutlinesMessage;
                 return;
             }
 
@@ -87,8 +88,8 @@ namespace RoboTools.ViewModel
 
             if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
-                MessageBox.Show(LanguageForm.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
-                StatusLeft = LanguageForm.selectNodalMessage;
+                MessageBox.Show(Lang.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = Lang.selectNodalMessage;
                 return;
             }
 
@@ -113,7 +114,7 @@ namespace RoboTools.ViewModel
         {
             if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
             {
-                MessageBox.Show(LanguageForm.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
+                MessageBox.Show(Lang.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
 
