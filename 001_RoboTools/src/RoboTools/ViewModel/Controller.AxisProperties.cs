@@ -15,14 +15,14 @@ namespace RoboTools.ViewModel
         /// </summary>
         public string SelectedSectionCComboItem
         {
-            get => BLOCGBFOMHGPCJJABDKBGBJEPDGJEKLDKBKC;
+            get => _SelectedSectionCComboItem;
             set
             {
                 // An unchanged value returns early, so re-selecting the same item neither
                 // renotifies nor reruns the handler.
-                if (BLOCGBFOMHGPCJJABDKBGBJEPDGJEKLDKBKC == value)
+                if (_SelectedSectionCComboItem == value)
                     return;
-                BLOCGBFOMHGPCJJABDKBGBJEPDGJEKLDKBKC = value;
+                _SelectedSectionCComboItem = value;
                 // Every setter in this class announces the shared name SelectedItemCombo, not its
                 // own property name.
                 RaisePropertyChangedEvent("SelectedItemCombo");
@@ -31,12 +31,12 @@ namespace RoboTools.ViewModel
 
         public string SelectedAxeGridComboItem
         {
-            get => IAENMBBFMHKLGPHKNKODNFAGLPNHCGBNIPLP;
+            get => _SelectedAxeGridComboItem;
             set
             {
-                if (IAENMBBFMHKLGPHKNKODNFAGLPNHCGBNIPLP == value)
+                if (_SelectedAxeGridComboItem == value)
                     return;
-                IAENMBBFMHKLGPHKNKODNFAGLPNHCGBNIPLP = value;
+                _SelectedAxeGridComboItem = value;
                 // The handler runs before the notification, so listeners see state already updated
                 // by OnAxeGridChanged.
                 OnAxeGridChanged();
@@ -46,60 +46,60 @@ namespace RoboTools.ViewModel
 
         public string SelectedAxeGridIndex
         {
-            get => ILPKNEMOFMPIBAGLEEHBOGGKIALOBAFBGJMN.ToString();
+            get => _SelectedAxeGridIndex.ToString();
             set
             {
                 // If parsing fails, TryParse writes 0 into the field. For example, "abc" or an
                 // empty box becomes index 0, not the previous value.
-                int.TryParse(value, out ILPKNEMOFMPIBAGLEEHBOGGKIALOBAFBGJMN);
+                int.TryParse(value, out _SelectedAxeGridIndex);
                 RaisePropertyChangedEvent("SelectedItemCombo");
             }
         }
 
         public string SelectedAxeXIndex
         {
-            get => IGNPGBECEMMIMFDEKOOEPHFDDKNPAFAPHMBE.ToString();
+            get => _SelectedAxeXIndex.ToString();
             set
             {
                 // Changing an index alone does not recompute NewAxe. The X/Y/Z combos or the tab
                 // switch must be changed for the new index to take effect.
-                int.TryParse(value, out IGNPGBECEMMIMFDEKOOEPHFDDKNPAFAPHMBE);
+                int.TryParse(value, out _SelectedAxeXIndex);
                 RaisePropertyChangedEvent("SelectedItemCombo");
             }
         }
 
         public string SelectedAxeYIndex
         {
-            get => KBKHKCLNBBHJGGKIDPFAFBECKNCCAFIGENCH.ToString();
+            get => _SelectedAxeYIndex.ToString();
             set
             {
-                int.TryParse(value, out KBKHKCLNBBHJGGKIDPFAFBECKNCCAFIGENCH);
+                int.TryParse(value, out _SelectedAxeYIndex);
                 RaisePropertyChangedEvent("SelectedItemCombo");
             }
         }
 
         public string SelectedAxeZIndex
         {
-            get => FJDPGNDAKPNEMEFBPMLFPIILINMGFDLHBOHC.ToString();
+            get => _SelectedAxeZIndex.ToString();
             set
             {
-                int.TryParse(value, out FJDPGNDAKPNEMEFBPMLFPIILINMGFDLHBOHC);
+                int.TryParse(value, out _SelectedAxeZIndex);
                 RaisePropertyChangedEvent("SelectedItemCombo");
             }
         }
 
         public string VMSelectedTabIndex
         {
-            get => MFAGKFALOJJCAJCIALLIIFLPFHIPPKHDNENM.ToString();
+            get => _VMSelectedTabIndex.ToString();
             set
             {
                 // The tab index is stored before the validity check, so it keeps the new value
                 // even when the warning below stops the update.
-                int.TryParse(value, out MFAGKFALOJJCAJCIALLIIFLPFHIPPKHDNENM);
+                int.TryParse(value, out _VMSelectedTabIndex);
 
                 // With a selection that is present but not valid, the direction, index and NewAxe
                 // are left as they were. With no selection at all, the code goes on.
-                if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.HasSelection() && !PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IsSelectionValid)
+                if (robotLink.HasSelection() && !robotLink.IsSelectionValid)
                 {
                     MessageBox.Show("Невозможно построить построение по задачам/имени задачи из другого справочника", "Hint", MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
@@ -107,27 +107,27 @@ namespace RoboTools.ViewModel
 
                 // Tabs 0, 1 and 2 map to X, Y and Z, each with its own stored index. Any other
                 // value, including the 0 from a failed parse, falls back to X.
-                switch (MFAGKFALOJJCAJCIALLIIFLPFHIPPKHDNENM)
+                switch (_VMSelectedTabIndex)
                 {
                     case 0:
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.X;
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = IGNPGBECEMMIMFDEKOOEPHFDDKNPAFAPHMBE;
+                        robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.X;
+                        robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeXIndex;
                         break;
-                    case 1: PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Y;
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = KBKHKCLNBBHJGGKIDPFAFBECKNCCAFIGENCH;
+                    case 1: robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Y;
+                        robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeYIndex;
                         break;
-                    case 2: PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Z;
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = FJDPGNDAKPNEMEFBPMLFPIILINMGFDLHBOHC;
+                    case 2: robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Z;
+                        robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeZIndex;
                         break;
-                    default: PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.X;
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = IGNPGBECEMMIMFDEKOOEPHFDDKNPAFAPHMBE;
+                    default: robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.X;
+                        robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeXIndex;
                         break;
                 }
 
                 // The direction and index must be set before GetAxisPosition, because the coordinate
                 // is read for the current direction and index.
-                GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
-                double c = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
+                oldAxisPosition = robotLink.GetAxisPosition();
+                double c = robotLink.GetAxisPosition();
                 // F2 keeps two decimals using the current culture, so 12.345 is shown as "12.35"
                 // or "12,35" depending on the decimal separator.
                 NewAxe = c.ToString("F2");
@@ -137,17 +137,17 @@ namespace RoboTools.ViewModel
 
         public string SelectedAxeXComboItem
         {
-            get => IDFFODJPGNOLMMGJBKJOIADEFBFAJGOECLBE;
+            get => _SelectedAxeXComboItem;
             set
             {
-                if (IDFFODJPGNOLMMGJBKJOIADEFBFAJGOECLBE == value)
+                if (_SelectedAxeXComboItem == value)
                     return;
-                IDFFODJPGNOLMMGJBKJOIADEFBFAJGOECLBE = value;
+                _SelectedAxeXComboItem = value;
                 // The change is announced before the validity check, so the combo keeps its new
                 // text even when the warning stops the recompute.
                 RaisePropertyChangedEvent("SelectedItemCombo");
 
-                if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.HasSelection() && !PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IsSelectionValid)
+                if (robotLink.HasSelection() && !robotLink.IsSelectionValid)
                 {
                     MessageBox.Show("Невозможно построить построение по задачам/имени задачи из другого справочника", "Hint", MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
@@ -155,65 +155,65 @@ namespace RoboTools.ViewModel
 
                 // Selecting an X item always switches the model to X with the stored X index,
                 // whatever tab is active.
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.X;
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = IGNPGBECEMMIMFDEKOOEPHFDDKNPAFAPHMBE;
-                GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
+                robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.X;
+                robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeXIndex;
+                oldAxisPosition = robotLink.GetAxisPosition();
 
-                double b = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
+                double b = robotLink.GetAxisPosition();
                 NewAxe = b.ToString("F2");
             }
         }
 
         public string SelectedAxeYComboItem
         {
-            get => CCPNJHPGDHHKDJPNCGFCFIEAIOHKFHBPBKCH;
+            get => _SelectedAxeYComboItem;
 
             set
             {
-                if (CCPNJHPGDHHKDJPNCGFCFIEAIOHKFHBPBKCH == value)
+                if (_SelectedAxeYComboItem == value)
                     return;
-                CCPNJHPGDHHKDJPNCGFCFIEAIOHKFHBPBKCH = value;
+                _SelectedAxeYComboItem = value;
                 RaisePropertyChangedEvent("SelectedItemCombo");
 
-                if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.HasSelection() && !PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IsSelectionValid)
+                if (robotLink.HasSelection() && !robotLink.IsSelectionValid)
                 {
                     MessageBox.Show("Невозможно построить построение по задачам/имени задачи из другого справочника", "Hint", MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
 
                 // Same sequence as the X combo, using Y and the stored Y index.
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Y;
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = KBKHKCLNBBHJGGKIDPFAFBECKNCCAFIGENCH;
-                GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
+                robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Y;
+                robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeYIndex;
+                oldAxisPosition = robotLink.GetAxisPosition();
 
-                double a = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
+                double a = robotLink.GetAxisPosition();
                 NewAxe = a.ToString("F2");
             }
         }
 
         public string SelectedAxeZComboItem
         {
-            get => CAAHPNLEGCIFCDDLBMFIPFPPLMCPCFHKEJHC;
+            get => _SelectedAxeZComboItem;
 
             set
             {
-                if (CAAHPNLEGCIFCDDLBMFIPFPPLMCPCFHKEJHC == value)
+                if (_SelectedAxeZComboItem == value)
                     return;
-                CAAHPNLEGCIFCDDLBMFIPFPPLMCPCFHKEJHC = value;
+                _SelectedAxeZComboItem = value;
                 RaisePropertyChangedEvent("SelectedItemCombo");
 
-                if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.HasSelection() && !PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IsSelectionValid)
+                if (robotLink.HasSelection() && !robotLink.IsSelectionValid)
                 {
                     MessageBox.Show("Невозможно построить построение по задачам/имени задачи из другого справочника", "Hint", MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
 
                 // Same sequence as the X combo, using Z and the stored Z index.
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Z;
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = FJDPGNDAKPNEMEFBPMLFPIILINMGFDLHBOHC;
-                GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
+                robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Z;
+                robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeZIndex;
+                oldAxisPosition = robotLink.GetAxisPosition();
 
-                double a = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetAxisPosition();
+                double a = robotLink.GetAxisPosition();
                 NewAxe = a.ToString("F2");
             }
         }

@@ -431,11 +431,11 @@ namespace RoboTools.ViewModel
         /// </summary>
         internal void CollectPunchData()
         {
-            CHCES_PRECYZJI = bSurfNodes;
-            toTrue = bCreateSurfBars;
-            MODE = SurfNodes;
-            MODE_bars = SurfPanel;
-            MODE_zoom = SurfBars;
+            planeFromNodes = bSurfNodes;
+            rebuildBars = bCreateSurfBars;
+            punchNodes = SurfNodes;
+            punchPanel = SurfPanel;
+            punchBars = SurfBars;
             number_konturow.Clear();
             bars_to_update.Clear();
         }
@@ -456,9 +456,9 @@ namespace RoboTools.ViewModel
         {
             // The id resets and the Clear call are independent of one another. Their order within
             // this block does not matter, as long as all of them run before CheckState.
-            ResetIds(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
-            PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Clear();
-            ResetIds(MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
+            ResetIds(nodeNumbers);
+            objectNumbers.Clear();
+            ResetIds(barNumbers);
             ResetIds(LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK);
             ResetIds(EDLFBAFOEAOKEODCJIFGGFKIJKHKBCOCNAGD);
             // CheckState must come before IsCancelled so the check reads a freshly evaluated
@@ -477,7 +477,7 @@ namespace RoboTools.ViewModel
             }
             // The model reset runs on every path, cancelled or not, so every later step starts
             // from a reset model.
-            ResetModel(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+            ResetModel(robotLink);
         }
 
         /// <summary>
@@ -494,7 +494,7 @@ namespace RoboTools.ViewModel
                 // Collecting can end in a cancelled state. Execution is skipped then, so the punch
                 // never runs on partly collected data.
                 if (!IsCancelled())
-                    ExecutePunch(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                    ExecutePunch(robotLink);
             }
             catch (Exception exception)
             {

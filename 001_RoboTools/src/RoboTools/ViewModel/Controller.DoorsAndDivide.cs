@@ -18,7 +18,7 @@ namespace RoboTools.ViewModel
             try
             {
                 HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
-                if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                if (!wo(robotLink))
                 {
                     MessageBox.Show(vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41178), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
@@ -28,14 +28,14 @@ namespace RoboTools.ViewModel
 
                 // A selection in object mode takes priority; node mode is tried only when the
                 // object read returns false.
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref objectSelection, roboSelectionMode.geometria))
+                if (!robotLink.GetSelection(ref objectSelection, roboSelectionMode.geometria))
                 {
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH, roboSelectionMode.wezly))
+                    if (!robotLink.GetSelection(ref _WallDoorsNodes, roboSelectionMode.wezly))
                     {
                         // Reaching here means both the object and the node reads failed; an empty
                         // node string ends the run, otherwise only a property change is raised and
                         // node parsing goes on.
-                        if (GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH.Length < 1)
+                        if (_WallDoorsNodes.Length < 1)
                         {
                             MessageBox.Show(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41200), MessageBoxButton.OK, MessageBoxImage.Hand);
                             StatusLeft = vf();
@@ -45,7 +45,7 @@ namespace RoboTools.ViewModel
                     }
                     // This parse also runs when the node read succeeded, so the node text is
                     // converted whenever no object selection was found.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                    if (!robotLink.GetNodeNumbers(_WallDoorsNodes, ref nodeNumbers))
                     {
                         MessageBox.Show(ve(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41254), MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
@@ -62,42 +62,42 @@ namespace RoboTools.ViewModel
                     int.TryParse(objectSelection, out objectNumber);
                     if (objectNumber > 0)
                     {
-                        zm(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE, objectNumber);
-                        zn(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE, objectNumber);
+                        zm(robotLink, objectNumber);
+                        zn(robotLink, objectNumber);
                     }
                 }
                 else
                 {
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
-                    xa(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                    robotLink.SetNodes(ref nodeNumbers);
+                    xa(robotLink);
                 }
 
                 // The && means a failed panel read alone does not stop the run; it stops only when
                 // the read fails and the returned text is also empty.
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL, roboSelectionMode.panele)
-                    && MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL.Length < 1)
+                if (!robotLink.GetSelection(ref _WallDoorsPanel, roboSelectionMode.panele)
+                    && _WallDoorsPanel.Length < 1)
                 {
                     MessageBox.Show(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41276), MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = vf();
                     return;
                 }
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                if (!robotLink.GetObjectNumbers(_WallDoorsPanel, ref objectNumbers))
                 {
                     MessageBox.Show(Lang.sErPanelList, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41298), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
 
-                panelNumber = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
+                panelNumber = objectNumbers[0];
                 // Only the first entry of the parsed panel list is used here, so any further
                 // selected panels are ignored by this path.
-                if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE, DJFPHDPKIKJNIBJPHNMLNODMFLGPPEBAGNAL, panelNumber))
+                if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(robotLink, _DoorHeight, panelNumber))
                 {
                     StatusLeft = vy();
                     // The extra step and its status text apply only when that flag is set;
                     // otherwise the status from the successful operation stays.
-                    if (ENDENHILHHDBJPMLBBEDGCHBJHKAPKGPEHLK)
+                    if (_BDeleteNodes)
                     {
-                        xo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                        xo(robotLink);
                         StatusLeft = vv();
                     }
                 }
@@ -107,7 +107,7 @@ namespace RoboTools.ViewModel
                 }
                 // This call runs after both the success and the failure branch, but not after an
                 // early return or an exception.
-                wx(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                wx(robotLink);
             }
             catch (Exception e)
             {
@@ -125,43 +125,43 @@ namespace RoboTools.ViewModel
             {
                 // Returns silently while that flag is set, so a second start does nothing and
                 // shows no message.
-                if (GECHBCKFBOPNEDEIHMHPGHAINHLCMIJFNFFO)
+                if (jobRunning)
                 {
                     return;
                 }
                 StatusLeft = vn();
                 PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
                 HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
-                if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                if (!wo(robotLink))
                 {
                     MessageBox.Show(vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41350), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
 
-                if (HGJNLFJFCIGEBLOOPKIBCIAINIIIAAMGPODO)
+                if (_BDivideNode)
                 {
                     // As with the panel check below, both a failed read and an empty selection
                     // string are needed before the user is told nothing is selected.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF, roboSelectionMode.wezly)
-                        && DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF.Length < 1)
+                    if (!robotLink.GetSelection(ref _PanelDivideNode, roboSelectionMode.wezly)
+                        && _PanelDivideNode.Length < 1)
                     {
                         MessageBox.Show(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41372), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = vf();
                         return;
                     }
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                    if (!robotLink.GetNodeNumbers(_PanelDivideNode, ref nodeNumbers))
                     {
                         MessageBox.Show(Lang.sErNodesList, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41394), MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
                     }
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
-                    xa(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                    robotLink.SetNodes(ref nodeNumbers);
+                    xa(robotLink);
                 }
                 else
                 {
                     double coordinate = 0d;
                     // A failed parse shows a message and ends the run.
-                    if (!double.TryParse(EEIJKJFJFJOAJGCELLFJBPALFFHDKLJDEACB, out coordinate))
+                    if (!double.TryParse(_PanelDivideCoordinate, out coordinate))
                     {
                         MessageBox.Show(vz(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41416), MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
@@ -172,17 +172,17 @@ namespace RoboTools.ViewModel
                     node.X = coordinate;
                     node.Y = coordinate;
                     node.Z = coordinate;
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(node);
+                    robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(node);
                 }
 
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL, roboSelectionMode.panele)
-                    && MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL.Length < 1)
+                if (!robotLink.GetSelection(ref _PanelsToDivide, roboSelectionMode.panele)
+                    && _PanelsToDivide.Length < 1)
                 {
                     MessageBox.Show(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41438), MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = vf();
                     return;
                 }
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                if (!robotLink.GetObjectNumbers(_PanelsToDivide, ref objectNumbers))
                 {
                     MessageBox.Show(vg(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41460), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
@@ -194,10 +194,10 @@ namespace RoboTools.ViewModel
                 BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
                 // The command is set before RunWorkerAsync so the worker reads the divide command
                 // when it starts.
-                KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM = GCommand.divide;
+                workerCommand = GCommand.divide;
                 // RunWorkerAsync throws if the worker is already busy; the catch below then shows
                 // that message.
-                PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ.RunWorkerAsync();
+                worker.RunWorkerAsync();
             }
             catch (Exception e)
             {

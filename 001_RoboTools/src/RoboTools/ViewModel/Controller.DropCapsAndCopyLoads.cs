@@ -25,7 +25,7 @@ namespace RoboTools.ViewModel
 
                     HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
 
-                    if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                    if (!wo(robotLink))
                     { //Info
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                             (
@@ -42,11 +42,11 @@ namespace RoboTools.ViewModel
 
                     // Node selection is read in node mode first, because the check below validates
                     // exactly this list.
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE, RoboTools.Model.roboSelectionMode.wezly);
+                    robotLink.GetSelection(ref _DropCapsNodes, RoboTools.Model.roboSelectionMode.wezly);
 
                     // An empty or unreadable node selection stops the command here, so the job
                     // never starts without nodes.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                    if (!robotLink.GetNodeNumbers(_DropCapsNodes, ref nodeNumbers))
                     { //Info
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                             (
@@ -61,24 +61,24 @@ namespace RoboTools.ViewModel
                         return;
                     }
 
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                    robotLink.SetNodes(ref nodeNumbers);
 
-                    xa(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                    xa(robotLink);
 
                     // Panels are read in panel mode into a separate buffer so the node list kept
                     // above is not overwritten.
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA, RoboTools.Model.roboSelectionMode.panele);
+                    robotLink.GetSelection(ref _DropCapsPanel, RoboTools.Model.roboSelectionMode.panele);
 
                     // Only the first selected panel is used. When no panel can be read the value
                     // falls back to 0 instead of aborting, so the job runs with 0 in place of a
                     // panel.
-                    if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                    if (robotLink.GetObjectNumbers(_DropCapsPanel, ref objectNumbers))
                     {
-                        NOIAODGOJJFNNHMEDPKABBJNCLIBAHIPJLCI = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
+                        dropCapsPanelNumber = objectNumbers[0];
                     }
                     else
                     {
-                        NOIAODGOJJFNNHMEDPKABBJNCLIBAHIPJLCI = 0;
+                        dropCapsPanelNumber = 0;
                     }
 
                     // These steps and the command tag are set before the job is launched, so the
@@ -87,9 +87,9 @@ namespace RoboTools.ViewModel
 
                     BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
 
-                    KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM = GCommand.drops;
+                    workerCommand = GCommand.drops;
 
-                    xe(PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ);
+                    xe(worker);
                 }
                 catch (Exception t)
                 {
@@ -119,7 +119,7 @@ namespace RoboTools.ViewModel
 
                     // Both the source field and the target field must yield at least one item
                     // before any model access is attempted.
-                    if (wz(HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO) < 1 || wz(PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO) < 1)
+                    if (wz(_CopySource) < 1 || wz(_CopyDest) < 1)
                     { //Info
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                             (
@@ -145,9 +145,9 @@ namespace RoboTools.ViewModel
                     // This flag chooses whether source and targets are read through the node-style
                     // reader or through the element-style reader. Both readers are used the same
                     // way in each branch.
-                    if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN)
+                    if (robotLink.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN)
                     {
-                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                        if (!robotLink.GetNodeNumbers(_CopySource, ref nodeNumbers))
                         { //Info
                             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                                 (
@@ -166,7 +166,7 @@ namespace RoboTools.ViewModel
 
                         // More than one source item is rejected rather than silently taking the
                         // first, so the operation is never applied from an ambiguous source.
-                        if (xb(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI) > 1)
+                        if (xb(nodeNumbers) > 1)
                         { //Info
                             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                                 (
@@ -185,13 +185,13 @@ namespace RoboTools.ViewModel
 
                         // Index 0 is valid here: the read succeeded and the count was checked to
                         // be exactly one.
-                        sourceItem = KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI[0];
+                        sourceItem = nodeNumbers[0];
 
                         // This is called on the source list before the targets are read into their
                         // own list, so the two lists stay separate.
-                        wt(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                        wt(nodeNumbers);
 
-                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO, ref targetItems))
+                        if (!robotLink.GetNodeNumbers(_CopyDest, ref targetItems))
                         { //Info
                             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                                 (
@@ -210,7 +210,7 @@ namespace RoboTools.ViewModel
                     }
                     else
                     {
-                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                        if (!robotLink.GetObjectNumbers(_CopySource, ref objectNumbers))
                         { //Info
                             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                                 (
@@ -229,7 +229,7 @@ namespace RoboTools.ViewModel
 
                         // The same single-source rule applies in the element branch. In this
                         // branch the status shows the same message as the box.
-                        if (xb(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI) > 1)
+                        if (xb(objectNumbers) > 1)
                         { //Info
                             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                                 (
@@ -246,11 +246,11 @@ namespace RoboTools.ViewModel
                             return;
                         }
 
-                        sourceItem = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
+                        sourceItem = objectNumbers[0];
 
-                        wt(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+                        wt(objectNumbers);
 
-                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO, ref targetItems))
+                        if (!robotLink.GetObjectNumbers(_CopyDest, ref targetItems))
                         { //Info
                             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
                                 (
@@ -268,25 +268,25 @@ namespace RoboTools.ViewModel
                         }
                     }
 
-                    wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                    wo(robotLink);
 
                     // The flag chooses between the linked operation and applying the selected load
                     // case. The load case is looked up by the current index into the case
                     // collection, so that index must be within range when this runs.
                     if (_BCopyAllLoads)
                     {
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AddTargetsToLoadRecordsOfSource(sourceItem, ref targetItems);
+                        robotLink.AddTargetsToLoadRecordsOfSource(sourceItem, ref targetItems);
                     }
                     else
                     {
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AddTargetsToCaseRecords(sourceItem, ref targetItems, xf(EKFOKLCBNIDKKLLHAFKFODIGBOIFKNCDGOOD[SelectedSimpleLoadsComboBoxIndex]));
+                        robotLink.AddTargetsToCaseRecords(sourceItem, ref targetItems, xf(_SimpleLoads[SelectedSimpleLoadsComboBoxIndex]));
                     }
 
                     // The success status is set only after the operation has returned without an
                     // exception.
                     StatusLeft = (string)uv();
 
-                    wx(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                    wx(robotLink);
                 }
                 catch (Exception x)
                 {

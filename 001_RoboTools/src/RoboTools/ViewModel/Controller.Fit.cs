@@ -16,7 +16,7 @@ namespace RoboTools.ViewModel
 
         /// <summary>
         /// Fits each selected bar to a reference plane: the plane comes from three picked nodes or
-        /// from one contour, then every picked bar is intersected with it and, when toTrue is set,
+        /// from one contour, then every picked bar is intersected with it and, when rebuildBars is set,
         /// rebuilt to reach the meeting point. The surface punch runs it: a pick it reads from the
         /// live selection falls back to the punch's own pick when nothing is selected now.
         /// </summary>
@@ -24,7 +24,7 @@ namespace RoboTools.ViewModel
         {
             StatusLeft = "";
             HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!wo(robotLink))
             {
                 MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = "";
@@ -32,32 +32,32 @@ namespace RoboTools.ViewModel
             }
 
             RoboTools.Model.GSurface surface;
-            if (CHCES_PRECYZJI)
+            if (planeFromNodes)
             {
-                // Returns silently only when the pick fails and MODE is empty; a failed pick that
-                // leaves an earlier selection in MODE carries on with it.
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MODE, roboSelectionMode.wezly) && MODE.Length < 1) return;
+                // Returns silently only when the pick fails and punchNodes is empty; a failed pick that
+                // leaves an earlier selection in punchNodes carries on with it.
+                if (!robotLink.GetSelection(ref punchNodes, roboSelectionMode.wezly) && punchNodes.Length < 1) return;
 
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(MODE, ref number_konturow))
+                if (!robotLink.GetNodeNumbers(punchNodes, ref number_konturow))
                 {
                     MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = "";
                     return;
                 }
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref number_konturow);
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ReadNodeCoordinates();
+                robotLink.SetNodes(ref number_konturow);
+                robotLink.ReadNodeCoordinates();
                 // Needs at least three loaded nodes; only the first three define the plane.
-                surface = new RoboTools.Model.GSurface((SNode)PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0], (SNode)PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1], (SNode)PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[2]);
+                surface = new RoboTools.Model.GSurface((SNode)robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0], (SNode)robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1], (SNode)robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[2]);
             }
             else
             {
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MODE_bars, roboSelectionMode.kontury) && MODE_bars.Length < 1)
+                if (!robotLink.GetSelection(ref punchPanel, roboSelectionMode.kontury) && punchPanel.Length < 1)
                 {
                     MessageBox.Show("Nie wprowadzono zmian", "", MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = "Nie wprowadzono zmian";
                     return;
                 }
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(MODE_bars, ref bars_to_update))
+                if (!robotLink.GetObjectNumbers(punchPanel, ref bars_to_update))
                 {
                     MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = "";
@@ -70,18 +70,18 @@ namespace RoboTools.ViewModel
                     StatusLeft = "";
                     return;
                 }
-                surface = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(bars_to_update[0]);
+                surface = robotLink.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(bars_to_update[0]);
             }
             // The list is reused for the bars, so the contour number must be cleared first.
             bars_to_update.Clear();
 
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MODE_zoom, roboSelectionMode.prety) && MODE_zoom.Length < 1)
+            if (!robotLink.GetSelection(ref punchBars, roboSelectionMode.prety) && punchBars.Length < 1)
             {
                 MessageBox.Show("Nie wprowadzono zmian", "", MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = "Nie wprowadzono zmian";
                 return;
             }
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(MODE_zoom, ref bars_to_update))
+            if (!robotLink.GetObjectNumbers(punchBars, ref bars_to_update))
             {
                 MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = "";
@@ -92,7 +92,7 @@ namespace RoboTools.ViewModel
         }
 
         /// <summary>
-        /// Meets each bar of bars_to_update with the plane and, when toTrue is set, rebuilds it to
+        /// Meets each bar of bars_to_update with the plane and, when rebuildBars is set, rebuilds it to
         /// reach the meeting point.
         /// </summary>
         internal void MeetBarsWithSurface(RoboTools.Model.GSurface surface)
@@ -100,7 +100,7 @@ namespace RoboTools.ViewModel
             foreach (int bar_nr in bars_to_update)
             {
                 RoboTools.Model.GBar newBar = new RoboTools.Model.GBar();
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.createBar(ref newBar, bar_nr);
+                robotLink.createBar(ref newBar, bar_nr);
                 SNode node = surface.PointOnSurface(newBar);
                 // A null node means the bar has no meeting point with the plane; it is reported
                 // and skipped.
@@ -110,9 +110,9 @@ namespace RoboTools.ViewModel
                     continue;
                 }
                 // Gives the meeting node a number in the model, which the new bar needs below.
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.getNode(ref node);
+                robotLink.getNode(ref node);
 
-                if (toTrue)
+                if (rebuildBars)
                 {
                     oDL surface_first_distance = new oDL(newBar.BarEndNode, node);
                     oDL surface_second_distance = new oDL(newBar.BarStartNode, node);
@@ -121,11 +121,11 @@ namespace RoboTools.ViewModel
                     // the meeting node (the bar cut at the plane, or drawn out to it) and keeps the
                     // bar's direction.
                     if (surface_first_distance.dL > surface_second_distance.dL)
-                        new_bar_nr = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.createBarBetweenNodes(node.nr, newBar.BarEndNode.nr);
+                        new_bar_nr = robotLink.createBarBetweenNodes(node.nr, newBar.BarEndNode.nr);
                     else
-                        new_bar_nr = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.createBarBetweenNodes(newBar.BarStartNode.nr, node.nr);
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.setBarLabel(bar_nr, new_bar_nr);
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BKMJOGLIGKAMGFJBCKHGNNJAIIEBIGFLBJKG(bar_nr);
+                        new_bar_nr = robotLink.createBarBetweenNodes(newBar.BarStartNode.nr, node.nr);
+                    robotLink.setBarLabel(bar_nr, new_bar_nr);
+                    robotLink.BKMJOGLIGKAMGFJBCKHGNNJAIIEBIGFLBJKG(bar_nr);
                 }
 
                 StatusLeft = "" + node.nr.ToString() + "" + node.X.ToString("") + "" + node.Y.ToString("") + "" + node.Z.ToString("");
@@ -145,7 +145,7 @@ namespace RoboTools.ViewModel
                 PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
                 HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
                 number_konturow.Clear();
-                if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                if (!wo(robotLink))
                 {
                     MessageBox.Show(vc(), Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = vc();
@@ -154,11 +154,11 @@ namespace RoboTools.ViewModel
 
                 // A pick counts as its pick button stored it; ReadSelection has already added the
                 // end nodes of picked bars to the nodes.
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(BaseElements, ref number_konturow);
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(FitPanels, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(FitNodes, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                robotLink.GetObjectNumbers(BaseElements, ref number_konturow);
+                robotLink.GetObjectNumbers(FitPanels, ref objectNumbers);
+                robotLink.GetNodeNumbers(FitNodes, ref nodeNumbers);
                 // Every fit needs a base and something to bring onto it.
-                if (xb(number_konturow) == 0 || xb(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI) + xb(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI) == 0)
+                if (xb(number_konturow) == 0 || xb(objectNumbers) + xb(nodeNumbers) == 0)
                 {
                     MessageBox.Show(vf(), Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = vf();
@@ -167,8 +167,8 @@ namespace RoboTools.ViewModel
 
                 FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
                 BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
-                KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM = bJoin ? GCommand.fitA : bAlign ? GCommand.fitL : GCommand.fitS;
-                xe(PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ);
+                workerCommand = bJoin ? GCommand.fitA : bAlign ? GCommand.fitL : GCommand.fitS;
+                xe(worker);
             }
             catch (Exception e)
             {
@@ -185,21 +185,21 @@ namespace RoboTools.ViewModel
         /// </summary>
         private void FitGeometry(BackgroundWorker bw, DoWorkEventArgs e)
         {
-            MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE;
+            MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link = robotLink;
             List<int> bases = new List<int>(number_konturow);
-            List<int> panels = new List<int>(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
-            List<int> nodes = new List<int>(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+            List<int> panels = new List<int>(objectNumbers);
+            List<int> nodes = new List<int>(nodeNumbers);
             List<double> levels = new List<double>();
             double tolerance = Tolerance;
             Action<int> fitPanel = panel => link.SnapContourPoints(panel, ref bases, tolerance);
             Action<int> fitNode = node => { };
-            if (KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM == GCommand.fitS)
+            if (workerCommand == GCommand.fitS)
             {
                 GSurface plane = link.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(bases[0]);
                 fitPanel = panel => { if (plane.C == 0) link.DPKKMGDJCECFFKNMLKFBFNDGJCHFKKBNFOKL(panel, tolerance, plane); else link.ProjectPanelOnSurface(panel, tolerance, plane); };
                 fitNode = node => { if (plane.C == 0) link.OENLJMOLCDHLCPOBBNGAHJLLANOCCODNHPBN(node, tolerance, plane); else link.PBKEEMDGNGKAAOOCBJBCMBPMDOOHKBIBKFOE(node, tolerance, ref plane); };
             }
-            else if (KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM == GCommand.fitL)
+            else if (workerCommand == GCommand.fitL)
             {
                 // A sloping base panel has no level: the fit stops, and the completion reports it.
                 if (!link.TryGetPanelLevels(ref levels, ref bases))

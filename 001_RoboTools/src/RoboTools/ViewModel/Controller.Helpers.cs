@@ -22,7 +22,7 @@ namespace RoboTools.ViewModel
 		private static void xa(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { link.ReadNodeCoordinates(); }
 		private static void RefreshRobot(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { link.ClearData(); }
 		private static void ResetModel(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { link.ClearData(); }
-		private void HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI() { PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ClearData(); KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI.Clear(); PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Clear(); }
+		private void HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI() { robotLink.ClearData(); nodeNumbers.Clear(); objectNumbers.Clear(); }
 		private static string xg(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { return link.GetDescription(); }
 		private static string xi(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { return link.GetFirstNodeText(); }
 		private static string xj(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { return link.LMEDLKAFEGFLLIBFNMPGFFACOHLKKMIJENMC(); }

@@ -19,35 +19,35 @@ namespace RoboTools.ViewModel {
                 // Each selection string not equal to the value from va() is reset to empty before
                 // the selection is read again, so text from an earlier run cannot leak into the
                 // checks below.
-                if (!Equals(BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP, va()))
-                    BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP = "";
-                if (!Equals(JECDMAIEDPNBJGHDAOEKBPHGKPDDOCJNMGJN, va()))
-                    JECDMAIEDPNBJGHDAOEKBPHGKPDDOCJNMGJN = "";
-                if (!Equals(JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL, va()))
-                    JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL = "";
+                if (!Equals(_InfoPanels, va()))
+                    _InfoPanels = "";
+                if (!Equals(infoBars, va()))
+                    infoBars = "";
+                if (!Equals(_InfoNodes, va()))
+                    _InfoNodes = "";
 
-                if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                if (!wo(robotLink))
                 {
                     MessageBox.Show((string)vc(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
 
                 // selectionMode: wezly, kontury, prety
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL, roboSelectionMode.wezly)
-                    && JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL.Length < 1)
+                if (!robotLink.GetSelection(ref _InfoNodes, roboSelectionMode.wezly)
+                    && _InfoNodes.Length < 1)
                     hasNodes = false;
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP, roboSelectionMode.kontury)
-                    && BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP.Length < 1)
+                if (!robotLink.GetSelection(ref _InfoPanels, roboSelectionMode.kontury)
+                    && _InfoPanels.Length < 1)
                     hasContours = false;
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref JECDMAIEDPNBJGHDAOEKBPHGKPDDOCJNMGJN, roboSelectionMode.prety)
-                    && JECDMAIEDPNBJGHDAOEKBPHGKPDDOCJNMGJN.Length < 1)
+                if (!robotLink.GetSelection(ref infoBars, roboSelectionMode.prety)
+                    && infoBars.Length < 1)
                     hasBars = false;
 
                 // With nothing selected of any kind, the note is refreshed and the user is told,
                 // and no results are computed.
                 if (!hasNodes && !hasContours && !hasBars)
                 {
-                    InfoNote = (string)xg(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                    InfoNote = (string)xg(robotLink);
                     MessageBox.Show(Lang.sNoSelection, "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
@@ -59,7 +59,7 @@ namespace RoboTools.ViewModel {
 
                 if (hasNodes)
                 {
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                    if (!robotLink.GetNodeNumbers(_InfoNodes, ref nodeNumbers))
                     {
                         MessageBox.Show((string)vf(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                         return;
@@ -67,43 +67,43 @@ namespace RoboTools.ViewModel {
                     // Nodes are processed in this order: the selection string is parsed into the
                     // list, then the list is passed back by ref, then the parameterless call runs;
                     // the same order is used in ProcessSelectedNodes.
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ReadNodeCoordinates();
+                    robotLink.SetNodes(ref nodeNumbers);
+                    robotLink.ReadNodeCoordinates();
                 }
 
                 if (hasContours)
                 {
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                    if (!robotLink.GetObjectNumbers(_InfoPanels, ref objectNumbers))
                     {
                         MessageBox.Show((string)vg(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                         return;
                     }
-                    int nodeCount = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count;
+                    int nodeCount = robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count;
                     // A single node with a single load case reports that node's value for that
                     // case with two decimals, e.g. 3.14159 shows as "3.14".
-                    if (nodeCount == 1 && PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Count == 1)
+                    if (nodeCount == 1 && objectNumbers.Count == 1)
                     {
-                        int loadCase = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
-                        SNode pNode = (SNode)PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
-                        double uy = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CalcThickness(pNode, loadCase);
+                        int loadCase = objectNumbers[0];
+                        SNode pNode = (SNode)robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
+                        double uy = robotLink.CalcThickness(pNode, loadCase);
                         InfoNote = (string)vp() + uy.ToString("F2");
                     }
-                    else if (nodeCount == 0 && PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Count == 2)
+                    else if (nodeCount == 0 && objectNumbers.Count == 2)
                     {
                         // Exactly two load cases and no selected nodes: the two cases are combined
                         // into one value, and -1 marks a result that could not be computed, so it
                         // gets its own message instead of a number.
-                        int firstCase = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
-                        int secondCase = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[1];
-                        double uy = zw(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE, firstCase, secondCase);
+                        int firstCase = objectNumbers[0];
+                        int secondCase = objectNumbers[1];
+                        double uy = zw(robotLink, firstCase, secondCase);
                         if (uy == -1d)
                             InfoNote = (string)vq();
                         else
                             InfoNote = "Result: " + uy.ToString("F2");
                     }
-                    else if (nodeCount == 0 && PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Count == 1)
+                    else if (nodeCount == 0 && objectNumbers.Count == 1)
                     {
-                        InfoNote = (string)zl(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE, PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0]);
+                        InfoNote = (string)zl(robotLink, objectNumbers[0]);
                     }
                     else
                     {
@@ -117,18 +117,18 @@ namespace RoboTools.ViewModel {
                 // With no contours, the report depends on how many items the list holds: one, two
                 // and three each get their own text, and any other count, including zero, gets the
                 // generic note.
-                switch (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count)
+                switch (robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count)
                 {
                     case 1:
-                        InfoNote = (string)xi(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE) + " " + (string)vr();
+                        InfoNote = (string)xi(robotLink) + " " + (string)vr();
                         break;
                     case 2:
-                        InfoNote = (string)xj(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                        InfoNote = (string)xj(robotLink);
                         break;
                     case 3:
                         string ax = "";
                         string ay = "";
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.COIDJMIAMFPPHINBCNLBCJNMAPHCPKHNGNJD(ref ax, ref ay);
+                        robotLink.COIDJMIAMFPPHINBCNLBCJNMAPHCPKHNGNJD(ref ax, ref ay);
                         InfoNote = string.Concat((string)vs(), ay, " ", (string)vt(), ax);
                         break;
                     default:
@@ -148,8 +148,8 @@ namespace RoboTools.ViewModel {
         /// </summary>
         private void CancelBackgroundWorker()
         {
-            if (PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ != null && PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ.WorkerSupportsCancellation)
-                PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ.CancelAsync();
+            if (worker != null && worker.WorkerSupportsCancellation)
+                worker.CancelAsync();
         }
 
         private void ProcessSelectedNodes()
@@ -157,7 +157,7 @@ namespace RoboTools.ViewModel {
             try
             {
                 HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
-                if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                if (!wo(robotLink))
                 {
                     MessageBox.Show((string)vc(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
@@ -166,35 +166,35 @@ namespace RoboTools.ViewModel {
                 // When the node selection is read, the provider binding is refreshed. When reading
                 // fails but text remains, processing goes on with that text; only a failed read
                 // with an empty string stops here.
-                if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC, roboSelectionMode.wezly))
+                if (robotLink.GetSelection(ref _WallWindowsNodes, roboSelectionMode.wezly))
                 {
                     RaisePropertyChangedEvent("RoboToolProvider");
                 }
-                else if (DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC.Length < 1)
+                else if (_WallWindowsNodes.Length < 1)
                 {
                     MessageBox.Show((string)vf(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                     StatusLeft = (string)vf();
                     return;
                 }
 
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                if (!robotLink.GetNodeNumbers(_WallWindowsNodes, ref nodeNumbers))
                 {
                     MessageBox.Show((string)ve(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
 
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ReadNodeCoordinates();
+                robotLink.SetNodes(ref nodeNumbers);
+                robotLink.ReadNodeCoordinates();
 
                 // Stored values are applied only when this call succeeds; the optional second step
                 // runs only when the flag is set, and adds its own text to the status.
-                if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE, DONOLJICMPAKBAGILBHGBLACLDDIDFENPLOL, BFDPMFKIOGDEHGNPDEIKKHIEFCGJHHPELCPO))
+                if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(robotLink, _Level, _Height))
                 {
-                    xn(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                    xn(robotLink);
                     StatusLeft = (string)vu();
-                    if (ENDENHILHHDBJPMLBBEDGCHBJHKAPKGPEHLK)
+                    if (_BDeleteNodes)
                     {
-                        xo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                        xo(robotLink);
                         StatusLeft = StatusLeft + " " + (string)vv();
                     }
                 }
@@ -206,7 +206,7 @@ namespace RoboTools.ViewModel {
 
                 // This runs after both success and failure of the apply step, but not after the
                 // early returns above.
-                wx(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                wx(robotLink);
             }
             catch (Exception ex)
             {

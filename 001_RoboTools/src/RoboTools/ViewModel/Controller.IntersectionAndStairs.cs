@@ -23,7 +23,7 @@ namespace RoboTools.ViewModel
                 ConnectArchicad();
                 StatusLeft = Lang.archicadConnected;
                 RefreshUI();
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
+                if (!robotLink.Connect())
                 {
                     MessageBox.Show(Lang.sNoOpenRobot, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = Lang.noRobot;
@@ -31,31 +31,31 @@ namespace RoboTools.ViewModel
                 }
                 StatusLeft = Lang.robotConnected;
                 RefreshUI();
-                PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Clear();
+                objectNumbers.Clear();
                 // Aborts only when the selection call fails and also returns nothing; a failed
                 // call that still filled the selection carries on.
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ, roboSelectionMode.prety)
-                    && HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ.Length < 1)
+                if (!robotLink.GetSelection(ref _IntBars, roboSelectionMode.prety)
+                    && _IntBars.Length < 1)
                 {
                     MessageBox.Show(Lang.emptySelection, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = Lang.noSelection;
                     return;
                 }
-                if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI) == false)
+                if (robotLink.GetObjectNumbers(_IntBars, ref objectNumbers) == false)
                 {
                     MessageBox.Show(Lang.wrongSelection, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
                 // Indexes 0 and 1 are read with no count check, so a selection that yields fewer
                 // than two entries throws and is reported through the catch below.
-                GCCFGOFEDKIHBCOOCNDJLPJBJDIPINENNKOC = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
-                GMMJGOAFJGBOHDGGAMANLEMCKBDDEELLDKCM = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[1];
-                DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL = new IntersectionLine();
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.createBarsBetweenNodes(ref DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL, GCCFGOFEDKIHBCOOCNDJLPJBJDIPINENNKOC, GMMJGOAFJGBOHDGGAMANLEMCKBDDEELLDKCM);
+                firstBarNumber = objectNumbers[0];
+                secondBarNumber = objectNumbers[1];
+                intersectionLine = new IntersectionLine();
+                robotLink.createBarsBetweenNodes(ref intersectionLine, firstBarNumber, secondBarNumber);
                 // The direction must be set before CalculateIntersection, which runs on the next
                 // line.
-                DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.dir = NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD;
-                if (!DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.CalculateIntersection())
+                intersectionLine.dir = _Direction;
+                if (!intersectionLine.CalculateIntersection())
                 {
                     StatusLeft = Lang.noIntersection;
                 }
@@ -63,32 +63,32 @@ namespace RoboTools.ViewModel
                 {
                     // Both nodes are lifted before the distance check, so the distance and the
                     // reported coordinates refer to the lifted nodes.
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.getNode(ref DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1);
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.getNode(ref DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2);
+                    robotLink.getNode(ref intersectionLine.nodeOnBar1);
+                    robotLink.getNode(ref intersectionLine.nodeOnBar2);
                     // A line is added only when the flag is set and the nodes are more than 0.01
                     // apart, so coincident nodes never get a zero-length line. With no line added,
                     // LineNr keeps whatever value it already had.
                     if (_BCreateBar
-                        && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.nr, DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.nr) > 0.01)
+                        && robotLink.FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(intersectionLine.nodeOnBar1.nr, intersectionLine.nodeOnBar2.nr) > 0.01)
                     {
-                        DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.LineNr = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.createBarBetweenNodes(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.nr, DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.nr);
+                        intersectionLine.LineNr = robotLink.createBarBetweenNodes(intersectionLine.nodeOnBar1.nr, intersectionLine.nodeOnBar2.nr);
                     }
                     #region Status bar
                     // Coordinates are printed with three decimals, so 1.23456 shows as 1.235.
-                    StatusLeft = Lang.nullNode + DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.nr
-                        + " (X=" + string.Format("{0:F3}", DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.X) + "," +
-                        " Y=" + string.Format("{0:F3}", DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.Y) + "," +
-                        " Z=" + string.Format("{0:F3}", DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.Z) + ")" + " " +
-                        Lang.nullNode + DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.nr +
-                        " (X=" + string.Format("{0:F3}", DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.X) + ","
-                        + " Y=" + string.Format("{0:F3}", DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.Y) + "," +
-                        " Z=" + string.Format("{0:F3}", DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.Z);
+                    StatusLeft = Lang.nullNode + intersectionLine.nodeOnBar1.nr
+                        + " (X=" + string.Format("{0:F3}", intersectionLine.nodeOnBar1.X) + "," +
+                        " Y=" + string.Format("{0:F3}", intersectionLine.nodeOnBar1.Y) + "," +
+                        " Z=" + string.Format("{0:F3}", intersectionLine.nodeOnBar1.Z) + ")" + " " +
+                        Lang.nullNode + intersectionLine.nodeOnBar2.nr +
+                        " (X=" + string.Format("{0:F3}", intersectionLine.nodeOnBar2.X) + ","
+                        + " Y=" + string.Format("{0:F3}", intersectionLine.nodeOnBar2.Y) + "," +
+                        " Z=" + string.Format("{0:F3}", intersectionLine.nodeOnBar2.Z);
 
                     #endregion
                 }
                 // Reached on the no-intersection path as well, but not after the early returns
                 // above.
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ShowApplication();
+                robotLink.ShowApplication();
             }
             catch (Exception ex)
             {
@@ -107,16 +107,16 @@ namespace RoboTools.ViewModel
             {
                 // The result of Connect is ignored here, so a failed connection shows up only
                 // as an exception in the later calls.
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect();
+                robotLink.Connect();
                 // A LineNr of zero or below means no line was added, so only the nodes are
                 // restored.
-                if (DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.LineNr > 0)
+                if (intersectionLine.LineNr > 0)
                 {
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BKMJOGLIGKAMGFJBCKHGNNJAIIEBIGFLBJKG(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.LineNr);
+                    robotLink.BKMJOGLIGKAMGFJBCKHGNNJAIIEBIGFLBJKG(intersectionLine.LineNr);
                 }
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MKFDHPOPOGFALLBJACOEEKMIGGFJHFGIDFGN(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar1.nr);
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MKFDHPOPOGFALLBJACOEEKMIGGFJHFGIDFGN(DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL.nodeOnBar2.nr);
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ShowApplication();
+                robotLink.MKFDHPOPOGFALLBJACOEEKMIGGFJHFGIDFGN(intersectionLine.nodeOnBar1.nr);
+                robotLink.MKFDHPOPOGFALLBJACOEEKMIGGFJHFGIDFGN(intersectionLine.nodeOnBar2.nr);
+                robotLink.ShowApplication();
             }
             catch (Exception e)
             {
@@ -137,42 +137,42 @@ namespace RoboTools.ViewModel
                 StatusLeft = Lang.loadsStarted;
                 RefreshUI();
                 ConnectArchicad();
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
+                if (!robotLink.Connect())
                 {
                     MessageBox.Show(Lang.noRobotOpened, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
-                PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Clear();
+                objectNumbers.Clear();
                 // As in ArchiReconnect, the method stops only when the call fails and the
                 // selection is also empty.
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG, roboSelectionMode.kontury)
-                    && LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG.Length < 1)
+                if (!robotLink.GetSelection(ref _StairsGeometry, roboSelectionMode.kontury)
+                    && _StairsGeometry.Length < 1)
                 {
                     MessageBox.Show(Lang.wrongSelection, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                if (!robotLink.GetObjectNumbers(_StairsGeometry, ref objectNumbers))
                 {
                     MessageBox.Show(Lang.wrongSelection, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
                 // Loads go on exactly one group, so a selection that yields more than one is
                 // refused.
-                if (PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Count > 1)
+                if (objectNumbers.Count > 1)
                 {
                     MessageBox.Show(Lang.tooManyElements, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
-                group = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
+                group = objectNumbers[0];
                 // The stair's height, step height and step depth, slab thickness and landing
                 // length, as the view sets them; no input sets the sixth value.
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CreateLoads(group, _SH, _Shs, _SS, FPGIAOKHOCIBAAICDALDOFCCMOCPBIGOOMKI, _SDs, IJBNBCLCFCNOCAOMPFLENDOEJPLJHGMLPKMH))
+                if (!robotLink.CreateLoads(group, _SH, _Shs, _SS, _Dyl, _SDs, IJBNBCLCFCNOCAOMPFLENDOEJPLJHGMLPKMH))
                 {
                     MessageBox.Show(Lang.loadsNotCreated, Lang.error, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
                 // Runs even when CreateLoads fails, so the finished status appears after the error
                 // box as well.
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ShowApplication();
+                robotLink.ShowApplication();
                 StatusLeft = Lang.loadsFinished;
             }
             catch (Exception e)

@@ -16,7 +16,7 @@ namespace RoboTools.ViewModel
             {
                 // Without a connected model every later call would dereference null, so the run
                 // stops here and the status shows that no model is loaded.
-                if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                if (!wo(robotLink))
                 {
                     MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sInfo, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = Lang.sNoModel;
@@ -24,7 +24,7 @@ namespace RoboTools.ViewModel
                 }
 
                 //validation
-                if (!xp(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                if (!xp(robotLink))
                 {
                     MessageBox.Show((string)wd(), "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = "";
@@ -33,7 +33,7 @@ namespace RoboTools.ViewModel
 
                 // This check receives the levels text, so KOMAHECMALJGLFCCBMCLAIPIKPJGODCPNOLH
                 // should have filled LevelsToLoadsLoadCases before this runs.
-                if (!zc(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE, LevelsToLoadsLoadCases))
+                if (!zc(robotLink, LevelsToLoadsLoadCases))
                 {
                     MessageBox.Show((string)we(), "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = "";
@@ -42,19 +42,19 @@ namespace RoboTools.ViewModel
 
                 // Bars and nodes are extracted from the model only when no selection is already
                 // held; an existing selection is kept as is.
-                if (NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM.Length < 1)
+                if (levelContours.Length < 1)
                 {
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM, Model.roboSelectionMode.kontury);
+                    robotLink.GetSelection(ref levelContours, Model.roboSelectionMode.kontury);
                 }
 
-                if (KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE.Length < 1)
+                if (levelNodes.Length < 1)
                 {
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE, Model.roboSelectionMode.wezly);
+                    robotLink.GetSelection(ref levelNodes, Model.roboSelectionMode.wezly);
                 }
 
                 // Load cases are not extracted here, so an empty list stops the run before any
                 // background work starts.
-                if (LNGGHLJBCDPNDJMGPAFBINKNDBJNIMAMAIJN.Length < 1)
+                if (_LevelsToLoadsLoadCases.Length < 1)
                 {
                     MessageBox.Show(Lang.sNoLoadCase, "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
@@ -65,8 +65,8 @@ namespace RoboTools.ViewModel
                 // The command is set before RunWorkerAsync so the worker reads it when it starts;
                 // RunWorkerAsync throws if the worker is already busy, which the catch below
                 // reports as an update error.
-                KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM = GCommand.toLoad;
-                PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ.RunWorkerAsync();
+                workerCommand = GCommand.toLoad;
+                worker.RunWorkerAsync();
             }
             catch (Exception e)
             {
@@ -84,12 +84,12 @@ namespace RoboTools.ViewModel
         /// </summary>
         private void ElementsToLoads(BackgroundWorker bw, DoWorkEventArgs e)
         {
-            MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE;
+            MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link = robotLink;
             List<int> walls = new List<int>(), columns = new List<int>(), nodes = new List<int>(), contours = new List<int>(), cases = new List<int>();
             link.GetObjectNumbers(FloorWallsToLoad, ref walls);
             link.GetObjectNumbers(FloorColumnsToLoad, ref columns);
-            link.GetNodeNumbers(KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE, ref nodes);
-            link.GetObjectNumbers(NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM, ref contours);
+            link.GetNodeNumbers(levelNodes, ref nodes);
+            link.GetObjectNumbers(levelContours, ref contours);
             link.GetCaseNumbers(LevelsToLoadsLoadCases, ref cases);
 
             List<double> levels = new List<double>();
@@ -134,7 +134,7 @@ namespace RoboTools.ViewModel
 
         private void GGCKFEKIGOHFFGHIMLCBIGDMABBDOAEFADBH()
         {
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!wo(robotLink))
             {
                 MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = "";
@@ -143,16 +143,16 @@ namespace RoboTools.ViewModel
 
             try
             {
-                LAJFIOGFKKJCLOGPMFGBDDGEJBABODNIACGJ.Clear();
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AJDFLGCOLHFMKPPBMJIPFMPCCHBAHFCEJAAO(ref LAJFIOGFKKJCLOGPMFGBDDGEJBABODNIACGJ))
+                _Thickness.Clear();
+                if (!robotLink.AJDFLGCOLHFMKPPBMJIPFMPCCHBAHFCEJAAO(ref _Thickness))
                 {
                     MessageBox.Show((string)wf(), "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
                 // If the fill call left the list empty, indexing [0] throws; the empty catch below
                 // swallows it and the three selections keep their previous values.
-                SelectedSectionCComboItem = LAJFIOGFKKJCLOGPMFGBDDGEJBABODNIACGJ[0];
-                SelectedSectionGComboItem = LAJFIOGFKKJCLOGPMFGBDDGEJBABODNIACGJ[0];
-                SelectedSectionSComboItem = LAJFIOGFKKJCLOGPMFGBDDGEJBABODNIACGJ[0];
+                SelectedSectionCComboItem = _Thickness[0];
+                SelectedSectionGComboItem = _Thickness[0];
+                SelectedSectionSComboItem = _Thickness[0];
             }
             catch (Exception)
             {
@@ -162,7 +162,7 @@ namespace RoboTools.ViewModel
 
         private void EGAANGPMDDMELFNKEICELNHAFMNMJJNONLCB()
         {
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!wo(robotLink))
             {
                 MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -170,13 +170,13 @@ namespace RoboTools.ViewModel
 
             try
             {
-                int index = ILPKNEMOFMPIBAGLEEHBOGGKIALOBAFBGJMN;
-                GCHDKPHOJMIKFBAINDHDLIICAOMBBINIFNIB.Clear();
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.NKAEPOABGOLIFACOKELABJIPAFJAOMAGBFPB(ref GCHDKPHOJMIKFBAINDHDLIICAOMBBINIFNIB);
+                int index = _SelectedAxeGridIndex;
+                _AxeGrids.Clear();
+                robotLink.NKAEPOABGOLIFACOKELABJIPAFJAOMAGBFPB(ref _AxeGrids);
                 // The index is read before Clear and the refill, so the grid selection keeps its
                 // position; if the refilled list is shorter, the indexer throws and the empty
                 // catch leaves the old selection.
-                SelectedAxeGridComboItem = GCHDKPHOJMIKFBAINDHDLIICAOMBBINIFNIB[index];
+                SelectedAxeGridComboItem = _AxeGrids[index];
             }
             catch (Exception)
             {
@@ -186,7 +186,7 @@ namespace RoboTools.ViewModel
 
         private void FIDENBGGFFPIJKKIMLBIBNJCKBGACKCKBEDH()
         {
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!wo(robotLink))
             {
                 MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -194,13 +194,13 @@ namespace RoboTools.ViewModel
 
             try
             {
-                zp(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE, ILPKNEMOFMPIBAGLEEHBOGGKIALOBAFBGJMN);
+                zp(robotLink, _SelectedAxeGridIndex);
 
                 //Axes
-                HIEJMMMNIPPACMELHGELFHAGCGJDKBOICILF.Clear();
-                DBLEMLCCAGPDKKBCIGDIGFLIOALKMDFDBJIG.Clear();
-                GIFAIMMNIBHLDPJFJEAFHMAKFOJOMOJOEKND.Clear();
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.HEOFNLHKANKBFFMOMAACLCKGCHCLPAHKGGHM(ref HIEJMMMNIPPACMELHGELFHAGCGJDKBOICILF, ref DBLEMLCCAGPDKKBCIGDIGFLIOALKMDFDBJIG, ref GIFAIMMNIBHLDPJFJEAFHMAKFOJOMOJOEKND))
+                _AxesX.Clear();
+                _AxesY.Clear();
+                _AxesZ.Clear();
+                if (!robotLink.HEOFNLHKANKBFFMOMAACLCKGCHCLPAHKGGHM(ref _AxesX, ref _AxesY, ref _AxesZ))
                 {
                     MessageBox.Show(Lang.sErr, "Beamwise Studio" + "\n" + Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
@@ -208,14 +208,14 @@ namespace RoboTools.ViewModel
                 // Each axis list is indexed even when the fill call reported failure; an empty
                 // list throws here, so the later assignments, including NewAxe, are skipped
                 // without a message.
-                SelectedAxeXComboItem = HIEJMMMNIPPACMELHGELFHAGCGJDKBOICILF[0];
-                SelectedAxeYComboItem = DBLEMLCCAGPDKKBCIGDIGFLIOALKMDFDBJIG[0];
-                SelectedAxeZComboItem = GIFAIMMNIBHLDPJFJEAFHMAKFOJOMOJOEKND[0];
+                SelectedAxeXComboItem = _AxesX[0];
+                SelectedAxeYComboItem = _AxesY[0];
+                SelectedAxeZComboItem = _AxesZ[0];
 
-                GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI = ws(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                oldAxisPosition = ws(robotLink);
                 // ws is called a second time rather than reusing the field set above, so it runs
                 // against the model twice.
-                double axeValue = ws(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                double axeValue = ws(robotLink);
                 // The "0.#####" format rounds to five decimals and drops trailing zeros, so 2.5
                 // shows as "2.5" and zero as "0".
                 NewAxe = axeValue.ToString("0.#####");
@@ -227,7 +227,7 @@ namespace RoboTools.ViewModel
 
         private void JIFBGIGHMDAAJNMAPBEJILANLLCMLBKPOCCC()
         {
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!wo(robotLink))
             {
                 MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Lang.sGetLoadsErr;
@@ -239,8 +239,8 @@ namespace RoboTools.ViewModel
                 // Clearing first stops the fill call from appending to entries left from an
                 // earlier run; the true and false arguments fill two separate lists with the same
                 // call.
-                PJGHHHLEAEIAOHBDLGAIKMKMPGHHHKBBIIFB.Clear();
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MCPOBDDHPJIAGIMNAKPAAEKEJLPCIDFCBBAO(ref PJGHHHLEAEIAOHBDLGAIKMKMPGHHHKBBIIFB, true))
+                _Loads.Clear();
+                if (!robotLink.MCPOBDDHPJIAGIMNAKPAAEKEJLPCIDFCBBAO(ref _Loads, true))
                 {
                     MessageBox.Show((string)wh(), "Beamwise Studio" + "\n" + Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
@@ -248,8 +248,8 @@ namespace RoboTools.ViewModel
                 // contents, so it can point past the end of a short list.
                 SelectedLoadsIndex = Languages.Lang.CharLang;
 
-                EKFOKLCBNIDKKLLHAFKFODIGBOIFKNCDGOOD.Clear();
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MCPOBDDHPJIAGIMNAKPAAEKEJLPCIDFCBBAO(ref EKFOKLCBNIDKKLLHAFKFODIGBOIFKNCDGOOD, false))
+                _SimpleLoads.Clear();
+                if (!robotLink.MCPOBDDHPJIAGIMNAKPAAEKEJLPCIDFCBBAO(ref _SimpleLoads, false))
                 {
                     MessageBox.Show((string)wh(), "Beamwise Studio" + "\n" + Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
@@ -262,7 +262,7 @@ namespace RoboTools.ViewModel
 
         private void KOMAHECMALJGLFCCBMCLAIPIKPJGODCPNOLH()
         {
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!wo(robotLink))
             {
                 MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
 
@@ -274,7 +274,7 @@ namespace RoboTools.ViewModel
             {
                 // Any failure leaves the previous levels text unchanged, because the catch is
                 // empty.
-                LevelsToLoadsLoadCases = (string)xs(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                LevelsToLoadsLoadCases = (string)xs(robotLink);
             }
             catch (Exception)
             {

@@ -12,8 +12,8 @@ namespace RoboTools.ViewModel
         {
             // The link's collected data is cleared before the check, so nothing from an earlier
             // read is left.
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ClearData();
-            if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            robotLink.ClearData();
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show(RobotUnavailableText(), Strings.Get(42494), MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Strings.Get(42516);
@@ -21,7 +21,7 @@ namespace RoboTools.ViewModel
             }
             // Change is announced only when the contour read succeeds; on failure the view keeps
             // showing the previous contour text.
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref CKHJIOFBJDLNNKNPCLDIOHCPCKINCEKKODPL, roboSelectionMode.kontury))
+            if (robotLink.GetSelection(ref _BaseElements, roboSelectionMode.kontury))
             {
                 RaisePropertyChangedEvent(Strings.Get(42522));
             }
@@ -29,12 +29,12 @@ namespace RoboTools.ViewModel
 
         private void ReadSelection()
         {
-            RefreshRobot(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+            RefreshRobot(robotLink);
             // Both selection strings are emptied before the availability check, so an unavailable
             // program leaves them empty rather than stale.
-            ANNBBBKJAHMNKKHJJBDCJEDDMNPGMEGJNGPE = "";
-            PNJLHPOJLAEGJPNANFKBOHMBJDPCAJKHLEKA = "";
-            if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            _FitNodes = "";
+            _FitPanels = "";
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show(RobotUnavailableText(), Strings.Get(42550), MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Strings.Get(42572);
@@ -42,24 +42,24 @@ namespace RoboTools.ViewModel
             }
             // The results of the contour and node reads are not checked here; whatever
             // GetSelection leaves in the strings is shown.
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref PNJLHPOJLAEGJPNANFKBOHMBJDPCAJKHLEKA, roboSelectionMode.kontury);
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref ANNBBBKJAHMNKKHJJBDCJEDDMNPGMEGJNGPE, roboSelectionMode.wezly);
+            robotLink.GetSelection(ref _FitPanels, roboSelectionMode.kontury);
+            robotLink.GetSelection(ref _FitNodes, roboSelectionMode.wezly);
             string bars = "";
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref bars, roboSelectionMode.prety);
+            robotLink.GetSelection(ref bars, roboSelectionMode.prety);
             // Bars are turned into their nodes only when some bars are selected and the list
             // parses; otherwise the node string keeps only the directly selected nodes.
-            if (bars.Length > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(bars, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
+            if (bars.Length > 0 && robotLink.GetObjectNumbers(bars, ref barNumbers))
             {
                 // The node list is reused between calls, so it is cleared before the bar-to-node call
                 // fills it; otherwise nodes from an earlier read would be appended again.
-                KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI.Clear();
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
-                foreach (int node in KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI)
+                nodeNumbers.Clear();
+                robotLink.IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref nodeNumbers, ref barNumbers);
+                foreach (int node in nodeNumbers)
                 {
                     // Each bar node is appended after a separator, so the nodes of a bar also
                     // selected as a node appear twice. For example, nodes "1" and bar nodes 1 and
                     // 2 give "1", separator, "1", separator, "2".
-                    ANNBBBKJAHMNKKHJJBDCJEDDMNPGMEGJNGPE = ANNBBBKJAHMNKKHJJBDCJEDDMNPGMEGJNGPE + Strings.Get(42578) + node;
+                    _FitNodes = _FitNodes + Strings.Get(42578) + node;
                 }
             }
             // Both change notifications are raised even when the reads return nothing, so the view
@@ -74,30 +74,30 @@ namespace RoboTools.ViewModel
         /// </summary>
         private void SelectFirstNodes()
         {
-            if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show(RobotUnavailableText(), Strings.Get(42692), MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Strings.Get(42714);
                 return;
             }
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC, roboSelectionMode.wezly))
+            if (!robotLink.GetSelection(ref _WallWindowsNodes, roboSelectionMode.wezly))
             {
-                DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC = "";
+                _WallWindowsNodes = "";
             }
             RaisePropertyChangedEvent(Strings.Get(42720));
         }
 
         private void SelectSecondNodes()
         {
-            if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show(RobotUnavailableText(), Strings.Get(42756), MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Strings.Get(42778);
                 return;
             }
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH, roboSelectionMode.wezly))
+            if (!robotLink.GetSelection(ref _WallDoorsNodes, roboSelectionMode.wezly))
             {
-                GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH = "";
+                _WallDoorsNodes = "";
             }
             RaisePropertyChangedEvent(Strings.Get(42784));
         }
@@ -106,14 +106,14 @@ namespace RoboTools.ViewModel
         {
             // This branch leaves StatusLeft unchanged, while the other unavailable branches set
             // it.
-            if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show(RobotUnavailableText(), Strings.Get(42816), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE, roboSelectionMode.wezly))
+            if (!robotLink.GetSelection(ref _DropCapsNodes, roboSelectionMode.wezly))
             {
-                GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE = "";
+                _DropCapsNodes = "";
             }
             RaisePropertyChangedEvent(Strings.Get(42838));
         }
@@ -122,40 +122,40 @@ namespace RoboTools.ViewModel
         {
             // Like the other handlers, this one connects first: the selection is read through the
             // structure that only the connection sets.
-            if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show(RobotUnavailableText(), Strings.Get(42868), MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Strings.Get(42890);
                 return;
             }
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref FKFADGCALGPDNJKNEEOGBHKBBJJFBNNKMIGB, roboSelectionMode.wezly))
+            if (!robotLink.GetSelection(ref _SurfNodes, roboSelectionMode.wezly))
             {
-                FKFADGCALGPDNJKNEEOGBHKBBJJFBNNKMIGB = "";
+                _SurfNodes = "";
             }
             RaisePropertyChangedEvent(Strings.Get(42896));
         }
 
         private void SelectNodesWithBars()
         {
-            if (!IsRobotAvailable(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show(RobotUnavailableText(), Strings.Get(42918), MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Strings.Get(42940);
                 return;
             }
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG, roboSelectionMode.wezly))
+            if (!robotLink.GetSelection(ref _CoordNodes, roboSelectionMode.wezly))
             {
-                HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG = "";
+                _CoordNodes = "";
             }
             string bars = "";
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref bars, roboSelectionMode.prety);
-            if (bars.Length > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(bars, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
+            robotLink.GetSelection(ref bars, roboSelectionMode.prety);
+            if (bars.Length > 0 && robotLink.GetObjectNumbers(bars, ref barNumbers))
             {
-                KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI.Clear();
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
-                foreach (int node in KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI)
+                nodeNumbers.Clear();
+                robotLink.IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref nodeNumbers, ref barNumbers);
+                foreach (int node in nodeNumbers)
                 {
-                    HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG = HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG + Strings.Get(42946) + node;
+                    _CoordNodes = _CoordNodes + Strings.Get(42946) + node;
                 }
             }
             RaisePropertyChangedEvent(Strings.Get(42952));

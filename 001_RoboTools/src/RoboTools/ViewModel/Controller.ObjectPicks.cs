@@ -13,12 +13,12 @@ namespace RoboTools.ViewModel
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SelectNodes()
         {
-            if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (this.wo(this.robotLink))
             {
                 // A failed read leaves the selection as an empty string rather than partial text,
                 // so the bound view shows no selection.
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF, roboSelectionMode.wezly))
-                    DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF = "";
+                if (!this.robotLink.GetSelection(ref _PanelDivideNode, roboSelectionMode.wezly))
+                    _PanelDivideNode = "";
                 // Notifies the view of the changed selection; the early return skips the warning
                 // and status line.
                 RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43004));
@@ -39,10 +39,10 @@ namespace RoboTools.ViewModel
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SelectBars()
         {
-            if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (this.wo(this.robotLink))
             {
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB, roboSelectionMode.prety))
-                    HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB = "";
+                if (!this.robotLink.GetSelection(ref _SurfBars, roboSelectionMode.prety))
+                    _SurfBars = "";
                 RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43066));
                 return;
             }
@@ -54,17 +54,17 @@ namespace RoboTools.ViewModel
             if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL() && this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
                 return;
 
-            HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB = "";
+            _SurfBars = "";
             RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43066));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SelectBarsFromRobot()
         {
-            if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (this.wo(this.robotLink))
             {
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ, roboSelectionMode.prety))
-                    HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ = "";
+                if (!this.robotLink.GetSelection(ref _IntBars, roboSelectionMode.prety))
+                    _IntBars = "";
                 RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43114));
                 return;
             }
@@ -84,10 +84,10 @@ namespace RoboTools.ViewModel
             bool showMessage = this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
             if (!showMessage)
             {
-                if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                if (this.wo(this.robotLink))
                 {
-                    if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK, roboSelectionMode.prety))
-                        BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK = "";
+                    if (!this.robotLink.GetSelection(ref _StabBars, roboSelectionMode.prety))
+                        _StabBars = "";
                     RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43160));
                     return;
                 }
@@ -116,10 +116,10 @@ namespace RoboTools.ViewModel
             // The repeated helper call is evaluated again rather than reused, so its second result
             // decides this branch; the readiness check on the field is reached only when it
             // returns false.
-            if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL() && this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
+            if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL() && this.robotLink.Connect())
             {
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, roboSelectionMode.kontury))
-                    EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA = "";
+                if (!this.robotLink.GetSelection(ref _CoordPanels, roboSelectionMode.kontury))
+                    _CoordPanels = "";
                 RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43202));
                 return;
             }
@@ -130,11 +130,11 @@ namespace RoboTools.ViewModel
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SelectPanels()
         {
-            if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (this.wo(this.robotLink))
             {
                 // A successful field check goes straight to the notification loop with no warning.
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA, roboSelectionMode.panele))
-                    KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA = "";
+                if (!this.robotLink.GetSelection(ref _DropCapsPanel, roboSelectionMode.panele))
+                    _DropCapsPanel = "";
             }
             else
             {
@@ -159,7 +159,7 @@ namespace RoboTools.ViewModel
         {
             this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
             // On a failed field check the warning is shown and no selection is attempted.
-            if (!this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!this.wo(this.robotLink))
             {
                 AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43280), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -167,11 +167,11 @@ namespace RoboTools.ViewModel
 
             // When the read fails, the selection is cleared only if the second helper returns
             // true; otherwise the field keeps what the call left.
-            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL, roboSelectionMode.panele))
+            if (!this.robotLink.GetSelection(ref _PanelsToDivide, roboSelectionMode.panele))
             {
                 this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
                 if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
-                    MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL = "";
+                    _PanelsToDivide = "";
             }
 
             // The notification is raised whether or not the read succeeded.
@@ -184,7 +184,7 @@ namespace RoboTools.ViewModel
         {
             // This path uses the readiness check on the field instead of the field check used by
             // the other panel methods.
-            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
+            if (!this.robotLink.Connect())
             {
                 AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43334), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -192,11 +192,11 @@ namespace RoboTools.ViewModel
 
             // Same clearing rule as above: a failed read empties the string only when the second
             // helper returns true.
-            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL, roboSelectionMode.panele))
+            if (!this.robotLink.GetSelection(ref _WallDoorsPanel, roboSelectionMode.panele))
             {
                 this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
                 if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
-                    MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL = "";
+                    _WallDoorsPanel = "";
             }
 
             RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43356));
@@ -207,10 +207,10 @@ namespace RoboTools.ViewModel
         {
             // When ready, a failed read clears the selection and the view is notified before
             // returning.
-            if (this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
+            if (this.robotLink.Connect())
             {
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref this.KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK, roboSelectionMode.panele))
-                    this.KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK = "";
+                if (!this.robotLink.GetSelection(ref this._WallsToLoad, roboSelectionMode.panele))
+                    this._WallsToLoad = "";
                 RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43416));
                 return;
             }
@@ -244,7 +244,7 @@ namespace RoboTools.ViewModel
             }
             else
             {
-                if (!this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                if (!this.wo(this.robotLink))
                 {
                     MessageBox.Show((string)this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43442), MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43464);
@@ -253,19 +253,19 @@ namespace RoboTools.ViewModel
 
                 // Panels and contours are read into separate fields; the contour read ignores its
                 // result, so its field keeps whatever the call left in it.
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD, roboSelectionMode.panele))
-                    KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD = "";
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM, roboSelectionMode.kontury);
+                if (!this.robotLink.GetSelection(ref _FloorWallsToLoad, roboSelectionMode.panele))
+                    _FloorWallsToLoad = "";
+                robotLink.GetSelection(ref levelContours, roboSelectionMode.kontury);
                 RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43470));
             }
 
             // Bars are read on both branches, so this runs whenever the method does not return
             // early above.
-            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD, roboSelectionMode.prety))
-                PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD = "";
+            if (!this.robotLink.GetSelection(ref _FloorColumnsToLoad, roboSelectionMode.prety))
+                _FloorColumnsToLoad = "";
             RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43506));
             // The node read also ignores its result and raises no change notification after it.
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE, roboSelectionMode.wezly);
+            robotLink.GetSelection(ref levelNodes, roboSelectionMode.wezly);
         }
     }
 }

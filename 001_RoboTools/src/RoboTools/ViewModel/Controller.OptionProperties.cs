@@ -14,13 +14,13 @@ namespace RoboTools.ViewModel
 			{
 				// The text is built with the format argument held in the class, so what the user
 				// sees can differ from what they typed.
-				return FPGIAOKHOCIBAAICDALDOFCCMOCPBIGOOMKI.ToString(KEIIHHBEFIOJGHMBFEHGGANBFBGNEPBABAKH);
+				return _Dyl.ToString(numberFormat);
 			}
 			set
 			{
 				// A failed parse leaves the field at zero, because TryParse always assigns its out
 				// argument. The change notice is still raised, so the bound text shows the zero.
-				double.TryParse(value, out FPGIAOKHOCIBAAICDALDOFCCMOCPBIGOOMKI);
+				double.TryParse(value, out _Dyl);
 				RaisePropertyChangedEvent("Dyl");
 			}
 		}
@@ -30,11 +30,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return HGGHCGFMOGEBPOMEHFIPKCMKLIKAFLIAODAC;
+				return _BAxeSelectedElements;
 			}
 			set
 			{
-				HGGHCGFMOGEBPOMEHFIPKCMKLIKAFLIAODAC = value;
+				_BAxeSelectedElements = value;
 				RaisePropertyChangedEvent("bAxeSelectedElements");
 			}
 		}
@@ -44,11 +44,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return OLJHIALAKBGLKGPKNKAJFBJCEKANBIHCPLNL;
+				return _BAxeAllElements;
 			}
 			set
 			{
-				OLJHIALAKBGLKGPKNKAJFBJCEKANBIHCPLNL = value;
+				_BAxeAllElements = value;
 				RaisePropertyChangedEvent("bAxeAllElements");
 			}
 		}
@@ -58,11 +58,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return ENDENHILHHDBJPMLBBEDGCHBJHKAPKGPEHLK;
+				return _BDeleteNodes;
 			}
 			set
 			{
-				ENDENHILHHDBJPMLBBEDGCHBJHKAPKGPEHLK = value;
+				_BDeleteNodes = value;
 				RaisePropertyChangedEvent("bDeleteNodes");
 			}
 		}
@@ -72,11 +72,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return HGJNLFJFCIGEBLOOPKIBCIAINIIIAAMGPODO;
+				return _BDivideNode;
 			}
 			set
 			{
-				HGJNLFJFCIGEBLOOPKIBCIAINIIIAAMGPODO = value;
+				_BDivideNode = value;
 				RaisePropertyChangedEvent("bDivideNode");
 			}
 		}
@@ -86,11 +86,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return OLGBPCFGOEEKJPFEIDMILAAFDKJENICIHGLA;
+				return _BSurfNodes;
 			}
 			set
 			{
-				OLGBPCFGOEEKJPFEIDMILAAFDKJENICIHGLA = value;
+				_BSurfNodes = value;
 				RaisePropertyChangedEvent("bSurfNodes");
 			}
 		}
@@ -100,11 +100,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return NBOJDAPJLFIHGIPCBNCCJJLEFJOFCDFOLNHL;
+				return _BCreateSurfBars;
 			}
 			set
 			{
-				NBOJDAPJLFIHGIPCBNCCJJLEFJOFCDFOLNHL = value;
+				_BCreateSurfBars = value;
 				RaisePropertyChangedEvent("bCreateSurfBars");
 			}
 		}
@@ -114,11 +114,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return FHKIMHKJMOLCIEECIFFJGJGLLLEDDHGPEKBG;
+				return _BSurfPanel;
 			}
 			set
 			{
-				FHKIMHKJMOLCIEECIFFJGJGLLLEDDHGPEKBG = value;
+				_BSurfPanel = value;
 				RaisePropertyChangedEvent("bSurfPanel");
 			}
 		}
@@ -131,11 +131,11 @@ namespace RoboTools.ViewModel
 				// This property and bDivideNode share one field with opposite meaning. Setting
 				// either one changes both, but only the property that was set raises a notice, so
 				// a binding to the other is not refreshed.
-				return !HGJNLFJFCIGEBLOOPKIBCIAINIIIAAMGPODO;
+				return !_BDivideNode;
 			}
 			set
 			{
-				HGJNLFJFCIGEBLOOPKIBCIAINIIIAAMGPODO = !value;
+				_BDivideNode = !value;
 				RaisePropertyChangedEvent("bDivideCoord");
 			}
 		}
@@ -145,11 +145,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return KAMJGOEFJDHCKKIMKJBKAAEBHMHAHANGNDNK;
+				return _BFit;
 			}
 			set
 			{
-				KAMJGOEFJDHCKKIMKJBKAAEBHMHAHANGNDNK = value;
+				_BFit = value;
 				RaisePropertyChangedEvent("bFit");
 			}
 		}
@@ -159,11 +159,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return JOIFKMMDPKGCOKIGGBLAJNKLJPCOACJFKAJH;
+				return _BJoin;
 			}
 			set
 			{
-				JOIFKMMDPKGCOKIGGBLAJNKLJPCOACJFKAJH = value;
+				_BJoin = value;
 				RaisePropertyChangedEvent("bJoin");
 			}
 		}
@@ -173,11 +173,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return DMFMLCJCBDBMLNCNKPDOHKECKMLAEPFCDFNM;
+				return _BAlign;
 			}
 			set
 			{
-				DMFMLCJCBDBMLNCNKPDOHKECKMLAEPFCDFNM = value;
+				_BAlign = value;
 				RaisePropertyChangedEvent("bAlign");
 			}
 		}
@@ -189,11 +189,11 @@ namespace RoboTools.ViewModel
 			{
 				// The load-copy options live on a separate object rather than in this class. That
 				// object must exist before any of these properties is read or bound.
-				return PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN;
+				return robotLink.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN;
 			}
 			set
 			{
-				PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN = value;
+				robotLink.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN = value;
 				RaisePropertyChangedEvent("bCopyLoadsNode");
 			}
 		}
@@ -202,11 +202,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.HDADHECLICKAELOKAHMIKPGPPEOMABAAJNMA;
+				return robotLink.HDADHECLICKAELOKAHMIKPGPPEOMABAAJNMA;
 			}
 			set
 			{
-				PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.HDADHECLICKAELOKAHMIKPGPPEOMABAAJNMA = value;
+				robotLink.HDADHECLICKAELOKAHMIKPGPPEOMABAAJNMA = value;
 				RaisePropertyChangedEvent("bCopyLoadsBar");
 			}
 		}
@@ -215,11 +215,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CHHFBDLBEMNKFNKDPONMDOJLGCHEGDBDGHHJ;
+				return robotLink.CHHFBDLBEMNKFNKDPONMDOJLGCHEGDBDGHHJ;
 			}
 			set
 			{
-				PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CHHFBDLBEMNKFNKDPONMDOJLGCHEGDBDGHHJ = value;
+				robotLink.CHHFBDLBEMNKFNKDPONMDOJLGCHEGDBDGHHJ = value;
 				RaisePropertyChangedEvent("bCopyLoadsPanel");
 			}
 		}
@@ -228,11 +228,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MMEKIEPJPFCIALJBIJIKPBGLNAPMOKIEKFPM;
+				return robotLink.MMEKIEPJPFCIALJBIJIKPBGLNAPMOKIEKFPM;
 			}
 			set
 			{
-				PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MMEKIEPJPFCIALJBIJIKPBGLNAPMOKIEKFPM = value;
+				robotLink.MMEKIEPJPFCIALJBIJIKPBGLNAPMOKIEKFPM = value;
 				RaisePropertyChangedEvent("bOnlyVertLoads");
 			}
 		}
@@ -242,11 +242,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return HDDAAENENFGDCOMGIGEDLDALHJPFCCAMMJBN;
+				return _BPoly;
 			}
 			set
 			{
-				HDDAAENENFGDCOMGIGEDLDALHJPFCCAMMJBN = value;
+				_BPoly = value;
 				RaisePropertyChangedEvent("bPoly");
 			}
 		}
@@ -255,11 +255,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KJJNFMBMCDBMBNICFNJJDKCCLNHEFINEGOAP;
+				return robotLink.KJJNFMBMCDBMBNICFNJJDKCCLNHEFINEGOAP;
 			}
 			set
 			{
-				PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KJJNFMBMCDBMBNICFNJJDKCCLNHEFINEGOAP = value;
+				robotLink.KJJNFMBMCDBMBNICFNJJDKCCLNHEFINEGOAP = value;
 				RaisePropertyChangedEvent("bOnlyCompLoads");
 			}
 		}
@@ -269,11 +269,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return DMDPMBNHIAMGNIAJMIKDJEHAICHMLNOOCOAB;
+				return _BCorrectFlatness;
 			}
 			set
 			{
-				DMDPMBNHIAMGNIAJMIKDJEHAICHMLNOOCOAB = value;
+				_BCorrectFlatness = value;
 				RaisePropertyChangedEvent("bCorrectFlatness");
 			}
 		}
@@ -284,11 +284,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return INPLFFKCMFDJAJONGHMOPGMDNCCAGCHCNGFE;
+				return _BMoveAxe;
 			}
 			set
 			{
-				INPLFFKCMFDJAJONGHMOPGMDNCCAGCHCNGFE = value;
+				_BMoveAxe = value;
 				RaisePropertyChangedEvent("bMoveAxe");
 			}
 		}
@@ -300,7 +300,7 @@ namespace RoboTools.ViewModel
 			{
 				// bDivideX, bDivideY and bDivideZ act as a radio group over one direction field.
 				// Exactly one of them reads true at a time.
-				if (NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD == RoboTools.Model.direction.X)
+				if (_Direction == RoboTools.Model.direction.X)
 					return true;
 				else
 					return false;
@@ -311,7 +311,7 @@ namespace RoboTools.ViewModel
 				// the direction. The direction changes only when another choice is set to true.
 				if (value)
 				{
-					NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD = RoboTools.Model.direction.X;
+					_Direction = RoboTools.Model.direction.X;
 					// All three notices are raised because changing the direction changes the
 					// value of every property in the group. For example, moving from Y to X turns
 					// bDivideY false.
@@ -327,7 +327,7 @@ namespace RoboTools.ViewModel
             
 			get
 			{
-				if (NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD == RoboTools.Model.direction.Y)
+				if (_Direction == RoboTools.Model.direction.Y)
 					return true;
 				else
 					return false;
@@ -336,7 +336,7 @@ namespace RoboTools.ViewModel
 			{
 				if (value)
 				{
-					NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD = RoboTools.Model.direction.Y;
+					_Direction = RoboTools.Model.direction.Y;
 					RaisePropertyChangedEvent("bDivideX");
 					RaisePropertyChangedEvent("bDivideY");
 					RaisePropertyChangedEvent("bDivideZ");
@@ -349,7 +349,7 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				if (NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD == RoboTools.Model.direction.Z)
+				if (_Direction == RoboTools.Model.direction.Z)
 					return true;
 				else
 					return false;
@@ -358,7 +358,7 @@ namespace RoboTools.ViewModel
 			{
 				if (value)
 				{
-					NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD = RoboTools.Model.direction.Z;
+					_Direction = RoboTools.Model.direction.Z;
 					RaisePropertyChangedEvent("bDivideX");
 					RaisePropertyChangedEvent("bDivideY");
 					RaisePropertyChangedEvent("bDivideZ");
@@ -374,7 +374,7 @@ namespace RoboTools.ViewModel
 				// The bDir properties read and write the same direction field as the bDivide
 				// properties. Their setters notify only the bDir names, so bDivide bindings are
 				// not refreshed when a bDir property is set, and the reverse holds too.
-				if (NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD == RoboTools.Model.direction.X)
+				if (_Direction == RoboTools.Model.direction.X)
 					return true;
 				else
 					return false;
@@ -383,7 +383,7 @@ namespace RoboTools.ViewModel
 			{
 				if (value)
 				{
-					NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD = RoboTools.Model.direction.X;
+					_Direction = RoboTools.Model.direction.X;
 					RaisePropertyChangedEvent("bDirX");
 					RaisePropertyChangedEvent("bDirY");
 					RaisePropertyChangedEvent("bDirZ");
@@ -396,7 +396,7 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				if (NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD == RoboTools.Model.direction.Y)
+				if (_Direction == RoboTools.Model.direction.Y)
 					return true;
 				else
 					return false;
@@ -405,7 +405,7 @@ namespace RoboTools.ViewModel
 			{
 				if (value)
 				{
-					NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD = RoboTools.Model.direction.Y;
+					_Direction = RoboTools.Model.direction.Y;
 					RaisePropertyChangedEvent("bDirX");
 					RaisePropertyChangedEvent("bDirY");
 					RaisePropertyChangedEvent("bDirZ");

@@ -14,7 +14,7 @@ namespace RoboTools.ViewModel
         private void EmitterSelector()
         {
             #region pkp select
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!wo(robotLink))
             {
                 MessageBox.Show(Lang.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Lang.selectNodalMessage;
@@ -23,8 +23,8 @@ namespace RoboTools.ViewModel
 
             // A false result from GetSelection resets the stored selection to an empty string, so
             // a cancelled or failed pick never leaves the previous selection in place.
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HBEIDFJCMKNANEOFNPKKMEJMANODCPGIHHJF, roboSelectionMode.panele))
-                HBEIDFJCMKNANEOFNPKKMEJMANODCPGIHHJF = "";
+            if (!robotLink.GetSelection(ref _SurfPanel, roboSelectionMode.panele))
+                _SurfPanel = "";
 
             // The notification is raised after every completed selection, even an empty one.
             RaisePropertyChangedEvent(nameof(SurfPanel));
@@ -38,14 +38,14 @@ namespace RoboTools.ViewModel
         private void EmitterSelectorOutlines()
         {
             #region pkp select rows
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!wo(robotLink))
             {
                 MessageBox.Show(Lang.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Lang.selectOutlinesMessage;
                 return;
             }
 
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG, roboSelectionMode.kontury)) LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG = "";
+            if (!robotLink.GetSelection(ref _StairsGeometry, roboSelectionMode.kontury)) _StairsGeometry = "";
 
             RaisePropertyChangedEvent(nameof(StairsGeometry));
 
@@ -56,37 +56,37 @@ namespace RoboTools.ViewModel
         {
             #region pkp withdraw
             // The licence is withdrawn before it is given again, in that order.
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.WithdrawLicence();
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GiveLicence();
+            robotLink.WithdrawLicence();
+            robotLink.GiveLicence();
             #endregion
         }
 
         private void EmitterMasterSelector(bool firstSelection)
         {
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CheckLicence()) return;
+            if (!robotLink.CheckLicence()) return;
 
             // Defaults to outlines when no mode flag is set. The checks below run in order and the
             // last true flag wins, so nodes take precedence over bars and bars over outlines.
             roboSelectionMode selectionMode = roboSelectionMode.kontury;
 
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CHHFBDLBEMNKFNKDPONMDOJLGCHEGDBDGHHJ)
+            if (robotLink.CHHFBDLBEMNKFNKDPONMDOJLGCHEGDBDGHHJ)
             {
                 selectionMode = roboSelectionMode.kontury;
             }
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.HDADHECLICKAELOKAHMIKPGPPEOMABAAJNMA)
+            if (robotLink.HDADHECLICKAELOKAHMIKPGPPEOMABAAJNMA)
             {
                 selectionMode = roboSelectionMode.prety;
             }
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN)
+            if (robotLink.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN)
             {
                 selectionMode = roboSelectionMode.wezly;
             }
 
             // The previous selection is reset before the connection check, so it is cleared even
             // when the method then returns early with no connected model.
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ClearData();
+            robotLink.ClearData();
 
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!wo(robotLink))
             {
                 MessageBox.Show(Lang.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Lang.selectNodalMessage;
@@ -97,13 +97,13 @@ namespace RoboTools.ViewModel
             // overwrites the other.
             if (firstSelection)
             {
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO, selectionMode))
-                    HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO = "";
+                if (!robotLink.GetSelection(ref _CopySource, selectionMode))
+                    _CopySource = "";
             }
             else
             {
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO, selectionMode))
-                    PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO = "";
+                if (!robotLink.GetSelection(ref _CopyDest, selectionMode))
+                    _CopyDest = "";
             }
 
             RaisePropertyChangedEvent(firstSelection ? nameof(CopySource) : nameof(CopyDest));
@@ -112,7 +112,7 @@ namespace RoboTools.ViewModel
 
         private void UpdateUnits()
         {
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!wo(robotLink))
             {
                 MessageBox.Show(Lang.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -122,8 +122,8 @@ namespace RoboTools.ViewModel
             // previous value.
             try
             {
-                DensityUnitsLabel = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetMassPerLengthUnit();
-                LengthUnitsLabel = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetLengthUnit();
+                DensityUnitsLabel = robotLink.GetMassPerLengthUnit();
+                LengthUnitsLabel = robotLink.GetLengthUnit();
             }
             catch (System.Exception)
             {

@@ -19,12 +19,12 @@ namespace RoboTools.ViewModel
                 return;
             }
 
-            OONOEDIEMIAAPOEOKFNLEKCFPPCCILHDAAPE = wz(_CorrectionPrecision) - 2;
+            correctionDecimals = wz(_CorrectionPrecision) - 2;
             StatusLeft = (string)vn();
             PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
             HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
 
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!wo(robotLink))
             {
                 AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41750), MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41772);
@@ -33,49 +33,49 @@ namespace RoboTools.ViewModel
 
             // When this flag is set, one call fills both the node list and the contour list. The
             // else branch rebuilds both lists from the current model selection.
-            if (OLJHIALAKBGLKGPKNKAJFBJCEKANBIHCPLNL)
+            if (_BAxeAllElements)
             {
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.NEHCMPPKNIMPKGOCLILAMFADDHFOPIDELKIB(ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                robotLink.NEHCMPPKNIMPKGOCLILAMFADDHFOPIDELKIB(ref objectNumbers, ref nodeNumbers);
             }
             else
             {
                 // Each stored selection text is cleared when this comparison with va() returns
                 // true. The later reads then start from an empty string.
-                if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG, va()))
+                if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(_CoordNodes, va()))
                 {
-                    HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG = "";
+                    _CoordNodes = "";
                 }
-                if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, va()))
+                if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(_CoordPanels, va()))
                 {
-                    EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA = "";
+                    _CoordPanels = "";
                 }
 
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG, RoboTools.Model.roboSelectionMode.wezly);
+                robotLink.GetSelection(ref _CoordNodes, RoboTools.Model.roboSelectionMode.wezly);
 
                 string barsSelection = "";
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref barsSelection, RoboTools.Model.roboSelectionMode.prety);
+                robotLink.GetSelection(ref barsSelection, RoboTools.Model.roboSelectionMode.prety);
 
                 // wz is tested first, so an empty bar selection is never parsed. In that case the
                 // node text from the selection is used unchanged.
-                if (wz(barsSelection) > 0 && PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(barsSelection, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN))
+                if (wz(barsSelection) > 0 && robotLink.GetObjectNumbers(barsSelection, ref barNumbers))
                 {
                     // The node list is passed to wt before the bar-to-node call refills it.
-                    wt(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI, ref MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
+                    wt(nodeNumbers);
+                    robotLink.IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref nodeNumbers, ref barNumbers);
                     // Each node from the selected bars is appended to the node text with the same
                     // separator string. With two nodes this adds two entries, so the node text
                     // grows by two pieces.
-                    foreach (int node in KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI)
+                    foreach (int node in nodeNumbers)
                     {
-                        HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG = (string)yu(HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41778), node);
+                        _CoordNodes = (string)yu(_CoordNodes, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41778), node);
                     }
                 }
 
                 // The node list is rebuilt from the combined text. This replaces whatever the bar
                 // step left in it.
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, RoboTools.Model.roboSelectionMode.kontury);
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+                robotLink.GetNodeNumbers(_CoordNodes, ref nodeNumbers);
+                robotLink.GetSelection(ref _CoordPanels, RoboTools.Model.roboSelectionMode.kontury);
+                robotLink.GetObjectNumbers(_CoordPanels, ref objectNumbers);
                 // Both notifications are raised only on the selection-reading path, so bound views
                 // refresh after the texts change.
                 RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41784));
@@ -84,7 +84,7 @@ namespace RoboTools.ViewModel
 
             // The job needs at least one node or one contour. If both counts are zero, it warns
             // and returns before anything is started.
-            if (xb(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI) + xb(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI) == 0)
+            if (xb(nodeNumbers) + xb(objectNumbers) == 0)
             {
                 AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41834), MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = (string)vf();
@@ -95,8 +95,8 @@ namespace RoboTools.ViewModel
             // so the assignment comes before the job is handed on.
             FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
             BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
-            KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM = GCommand.correction;
-            xe(PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ);
+            workerCommand = GCommand.correction;
+            xe(worker);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -112,7 +112,7 @@ namespace RoboTools.ViewModel
                     StatusLeft = (string)vd();
                     PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
 
-                    if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                    if (!wo(robotLink))
                     {
                         MessageBox.Show((string)vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41856), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41878);
@@ -121,7 +121,7 @@ namespace RoboTools.ViewModel
 
                     // Checks the model against the entry chosen by the current index before any
                     // selection is read.
-                    if (!zo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE, xf(PJGHHHLEAEIAOHBDLGAIKMKMPGHHHKBBIIFB[SelectedLoadsComboBoxIndex])))
+                    if (!zo(robotLink, xf(_Loads[SelectedLoadsComboBoxIndex])))
                     {
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(wa(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41884), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41906);
@@ -134,8 +134,8 @@ namespace RoboTools.ViewModel
                     // empty. A failed read that still leaves text, or a successful read with empty
                     // text, goes on to parsing. A null string would throw here and land in the
                     // catch below. This early return leaves StatusLeft unchanged.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK, RoboTools.Model.roboSelectionMode.prety)
-                        && BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK.Length < 1)
+                    if (!robotLink.GetSelection(ref _StabBars, RoboTools.Model.roboSelectionMode.prety)
+                        && _StabBars.Length < 1)
                     {
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41912), MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
@@ -145,7 +145,7 @@ namespace RoboTools.ViewModel
 
                     // Converts the bar selection text into the shared list that the corrections
                     // path also uses for contours.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                    if (!robotLink.GetObjectNumbers(_StabBars, ref objectNumbers))
                     {
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vi(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41934), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41956);
@@ -154,8 +154,8 @@ namespace RoboTools.ViewModel
 
                     FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
                     BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
-                    KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM = GCommand.stab;
-                    xe(PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ);
+                    workerCommand = GCommand.stab;
+                    xe(worker);
                 }
                 catch (Exception exception1)
                 {
@@ -176,7 +176,7 @@ namespace RoboTools.ViewModel
 
                     // This test runs before any panel selection is read, so a failure here leaves
                     // the panel text untouched.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
+                    if (!robotLink.Connect())
                     {
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(Lang.sNoOpenRobot, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41998), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42020);
@@ -185,8 +185,8 @@ namespace RoboTools.ViewModel
 
                     // Same combined test as for bars. Here the length comes from wz rather than
                     // Length. Only a failed read with wz below 1 stops the command.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK, RoboTools.Model.roboSelectionMode.panele)
-                        && wz(KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK) < 1)
+                    if (!robotLink.GetSelection(ref _WallsToLoad, RoboTools.Model.roboSelectionMode.panele)
+                        && wz(_WallsToLoad) < 1)
                     {
                         MessageBox.Show((string)vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42026), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = (string)vf();
@@ -195,7 +195,7 @@ namespace RoboTools.ViewModel
 
                     // Panels are parsed into the same list that holds contours and bars, so the
                     // last command run decides its contents.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                    if (!robotLink.GetObjectNumbers(_WallsToLoad, ref objectNumbers))
                     {
                         AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vg(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42048), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42070);
@@ -204,8 +204,8 @@ namespace RoboTools.ViewModel
 
                     FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
                     BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
-                    KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM = GCommand.wall;
-                    xe(PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ);
+                    workerCommand = GCommand.wall;
+                    xe(worker);
                 }
                 catch (Exception exception1)
                 {
@@ -226,7 +226,7 @@ namespace RoboTools.ViewModel
             try
             {
                 HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
-                if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                if (!wo(robotLink))
                 {
                     AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vc(), Lang.sInfo, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = Lang.sNoOpenRobot;
@@ -234,28 +234,28 @@ namespace RoboTools.ViewModel
                 }
                 StatusLeft = (string)vn();
 
-                if (OLJHIALAKBGLKGPKNKAJFBJCEKANBIHCPLNL)
+                if (_BAxeAllElements)
                 {
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.NEHCMPPKNIMPKGOCLILAMFADDHFOPIDELKIB(ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                    robotLink.NEHCMPPKNIMPKGOCLILAMFADDHFOPIDELKIB(ref objectNumbers, ref nodeNumbers);
                 }
-                else if (HGGHCGFMOGEBPOMEHFIPKCMKLIKAFLIAODAC)
+                else if (_BAxeSelectedElements)
                 {
                     string nodes = "";
                     string contours = "";
-                    if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref nodes, RoboTools.Model.roboSelectionMode.wezly))
+                    if (robotLink.GetSelection(ref nodes, RoboTools.Model.roboSelectionMode.wezly))
                     {
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(nodes, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                        robotLink.GetNodeNumbers(nodes, ref nodeNumbers);
                     }
-                    if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref contours, RoboTools.Model.roboSelectionMode.kontury))
+                    if (robotLink.GetSelection(ref contours, RoboTools.Model.roboSelectionMode.kontury))
                     {
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(contours, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+                        robotLink.GetObjectNumbers(contours, ref objectNumbers);
                     }
                 }
 
                 FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
                 BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
-                KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM = GCommand.axe;
-                xe(PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ);
+                workerCommand = GCommand.axe;
+                xe(worker);
             }
             catch (Exception exception1)
             {

@@ -12,86 +12,86 @@ namespace RoboTools.ViewModel
                 /// </summary>
                 public string CopySource { set
             {
-                if (value == HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO) return;
-                HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO = value;
+                if (value == _CopySource) return;
+                _CopySource = value;
                 RaisePropertyChangedEvent("CopySource");
-            } get {return HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO; }}
+            } get {return _CopySource; }}
                 public string PanelDivideCoordinate { set
             {
-                if (value == EEIJKJFJFJOAJGCELLFJBPALFFHDKLJDEACB) return;
-                EEIJKJFJFJOAJGCELLFJBPALFFHDKLJDEACB = value;
+                if (value == _PanelDivideCoordinate) return;
+                _PanelDivideCoordinate = value;
                 RaisePropertyChangedEvent("PanelDivideCoordinate");
-            } get {return EEIJKJFJFJOAJGCELLFJBPALFFHDKLJDEACB; }}
+            } get {return _PanelDivideCoordinate; }}
         /// <summary>
         /// A null value is compared like any other string. Assigning null when the field is already
         /// null raises no event.
         /// </summary>
         public string NewLoadCaseName { set
             {
-                if (KMKOJFDEGGDODDDNAACIAMKFBAKIEFCGPILL == value) return;
-                KMKOJFDEGGDODDDNAACIAMKFBAKIEFCGPILL = value;
+                if (_NewLoadCaseName == value) return;
+                _NewLoadCaseName = value;
                 RaisePropertyChangedEvent("NewLoadCaseName");
-            } get {return KMKOJFDEGGDODDDNAACIAMKFBAKIEFCGPILL; }}
+            } get {return _NewLoadCaseName; }}
         public string PanelsToDivide { set
             {
-                if (value == MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL) return;
-                MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL = value;
+                if (value == _PanelsToDivide) return;
+                _PanelsToDivide = value;
                 RaisePropertyChangedEvent("PanelsToDivide");
-            } get {return MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL; }}
+            } get {return _PanelsToDivide; }}
         public string SurfPanel { set
             {
-                if (value == HBEIDFJCMKNANEOFNPKKMEJMANODCPGIHHJF) return;
-                HBEIDFJCMKNANEOFNPKKMEJMANODCPGIHHJF = value;
+                if (value == _SurfPanel) return;
+                _SurfPanel = value;
                 RaisePropertyChangedEvent("SurfPanel");
-            } get {return HBEIDFJCMKNANEOFNPKKMEJMANODCPGIHHJF; }}
+            } get {return _SurfPanel; }}
         public string SurfBars { set
             {
-                if (value == HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB) return;
-                HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB = value;
+                if (value == _SurfBars) return;
+                _SurfBars = value;
                 RaisePropertyChangedEvent("SurfBars");
-            } get {return HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB; }}
+            } get {return _SurfBars; }}
         public string StabBars { set
             {
-                if (value == BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK) return;
-                BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK = value;
+                if (value == _StabBars) return;
+                _StabBars = value;
                 RaisePropertyChangedEvent("StabBars");
-            } get {return BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK; }}
+            } get {return _StabBars; }}
         public string IntBars { set
             {
-                if (value == HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ) return;
-                HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ = value;
+                if (value == _IntBars) return;
+                _IntBars = value;
                 RaisePropertyChangedEvent("IntBars");
-            } get {return HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ; }}
+            } get {return _IntBars; }}
         public string StairsGeometry { set
             {
-                if (value == LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG) return;
-                LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG = value;
+                if (value == _StairsGeometry) return;
+                _StairsGeometry = value;
                 RaisePropertyChangedEvent("StairsGeometry");
-            } get {return LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG; }}
+            } get {return _StairsGeometry; }}
         public string BaseElements { set
             {
-                if (value == CKHJIOFBJDLNNKNPCLDIOHCPCKINCEKKODPL) return;
-                CKHJIOFBJDLNNKNPCLDIOHCPCKINCEKKODPL = value;
+                if (value == _BaseElements) return;
+                _BaseElements = value;
                 RaisePropertyChangedEvent("BaseElements");
-            } get {return CKHJIOFBJDLNNKNPCLDIOHCPCKINCEKKODPL; }}
+            } get {return _BaseElements; }}
         public string FitPanels { set
             {
-                if (value == PNJLHPOJLAEGJPNANFKBOHMBJDPCAJKHLEKA) return;
-                PNJLHPOJLAEGJPNANFKBOHMBJDPCAJKHLEKA = value;
+                if (value == _FitPanels) return;
+                _FitPanels = value;
                 RaisePropertyChangedEvent("FitPanels");
-            } get {return PNJLHPOJLAEGJPNANFKBOHMBJDPCAJKHLEKA; }}
+            } get {return _FitPanels; }}
         public string FitNodes { set
             {
-                if (value == ANNBBBKJAHMNKKHJJBDCJEDDMNPGMEGJNGPE) return;
-                ANNBBBKJAHMNKKHJJBDCJEDDMNPGMEGJNGPE = value;
+                if (value == _FitNodes) return;
+                _FitNodes = value;
                 RaisePropertyChangedEvent("FitNodes");
-            } get {return ANNBBBKJAHMNKKHJJBDCJEDDMNPGMEGJNGPE; }}
+            } get {return _FitNodes; }}
         public string WallDoorsPanel { set
             {
-                if (value == MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL) return;
-                MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL = value;
+                if (value == _WallDoorsPanel) return;
+                _WallDoorsPanel = value;
                 RaisePropertyChangedEvent("WallDoorsPanel");
-            } get {return MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL; }}
+            } get {return _WallDoorsPanel; }}
         /// <summary>
         /// Any text that does not parse as a double, including empty or null, sets the stored value
         /// to 0 rather than keeping the previous one. The change event is raised on every set, even
@@ -101,28 +101,28 @@ namespace RoboTools.ViewModel
             {
                 // Parsing follows the current culture. Where the comma is the decimal separator,
                 // "2.5" fails and stores 0, while "2,5" stores 2.5.
-                double.TryParse(value, out BFDPMFKIOGDEHGNPDEIKKHIEFCGJHHPELCPO);
+                double.TryParse(value, out _Height);
                 RaisePropertyChangedEvent("Height");
-            } get {return BFDPMFKIOGDEHGNPDEIKKHIEFCGJHHPELCPO.ToString(KEIIHHBEFIOJGHMBFEHGGANBFBGNEPBABAKH); }}
+            } get {return _Height.ToString(numberFormat); }}
         public string DoorHeight { set
             {
-                double.TryParse(value, out DJFPHDPKIKJNIBJPHNMLNODMFLGPPEBAGNAL);
+                double.TryParse(value, out _DoorHeight);
                 RaisePropertyChangedEvent("DoorHeight");
-            } get {return DJFPHDPKIKJNIBJPHNMLNODMFLGPPEBAGNAL.ToString(KEIIHHBEFIOJGHMBFEHGGANBFBGNEPBABAKH); }}
+            } get {return _DoorHeight.ToString(numberFormat); }}
         public string Level { set
             {
-                double.TryParse(value, out DONOLJICMPAKBAGILBHGBLACLDDIDFENPLOL);
+                double.TryParse(value, out _Level);
                 RaisePropertyChangedEvent("Level");
-            } get {return DONOLJICMPAKBAGILBHGBLACLDDIDFENPLOL.ToString(KEIIHHBEFIOJGHMBFEHGGANBFBGNEPBABAKH); }}
+            } get {return _Level.ToString(numberFormat); }}
 
 
         /// <summary>
         /// The getter returns the stored double formatted by the current culture. Text that does
         /// not parse reads back as "0", so the bound field shows 0 instead of what was typed.
         /// </summary>
-        public string NewAxe { set { double.TryParse(value, out PGIOJIKCOPDHLMDMIOLNLHINNMCOFBMKEDDG);
+        public string NewAxe { set { double.TryParse(value, out _NewAxe);
                 RaisePropertyChangedEvent("NewAxe");
-            } get { return PGIOJIKCOPDHLMDMIOLNLHINNMCOFBMKEDDG.ToString(); } }
+            } get { return _NewAxe.ToString(); } }
         /// <summary>
         /// Like the other numeric inputs, this is parsed with the culture-dependent TryParse. A
         /// failed parse leaves the stored value at 0.
@@ -131,10 +131,10 @@ namespace RoboTools.ViewModel
         {
             set
             {
-                double.TryParse(value, out IPKHGOCJILGJMJACNLGKDDHAKGKELJCBNLHI);
+                double.TryParse(value, out _WallDensity);
                 RaisePropertyChangedEvent("WallDensity");
             }
-            get { return IPKHGOCJILGJMJACNLGKDDHAKGKELJCBNLHI.ToString(); }
+            get { return _WallDensity.ToString(); }
         }
     }
 }

@@ -12,14 +12,14 @@ namespace RoboTools.ViewModel {
 		/// </summary>
 		public string DensityUnitsLabel {
 			get {
-				return CFBJJFACCDGLGPMBJIOCJHPBEICJMPAGDDHI;
+				return _DensityUnitsLabel;
 			}
 			set {
 				// String == compares by value, so an equal string (including null to null) returns
 				// early and raises no event; this avoids redundant binding updates.
-				if (CFBJJFACCDGLGPMBJIOCJHPBEICJMPAGDDHI == value)
+				if (_DensityUnitsLabel == value)
 					return;
-				CFBJJFACCDGLGPMBJIOCJHPBEICJMPAGDDHI = value;
+				_DensityUnitsLabel = value;
 				// The name passed must match the property name exactly, or WPF bindings on this
 				// property will not refresh.
 				RaisePropertyChangedEvent("DensityUnitsLabel");
@@ -32,10 +32,10 @@ namespace RoboTools.ViewModel {
 		/// </summary>
 		public string HelpText {
 			get {
-				return IGIAPPBGOKKFIMNBDIINMIPNFDOBKMGFMHJB;
+				return _HelpText;
 			}
 			set {
-				IGIAPPBGOKKFIMNBDIINMIPNFDOBKMGFMHJB = value;
+				_HelpText = value;
 				RaisePropertyChangedEvent("HelpText");
 			}
 		}
@@ -46,12 +46,12 @@ namespace RoboTools.ViewModel {
 		/// </summary>
 		public string WallWindowsNodes {
 			get {
-				return DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC;
+				return _WallWindowsNodes;
 			}
 			set {
-				if (DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC == value)
+				if (_WallWindowsNodes == value)
 					return;
-				DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC = value;
+				_WallWindowsNodes = value;
 				RaisePropertyChangedEvent("WallWindowsNodes");
 			}
 		}
@@ -61,119 +61,119 @@ namespace RoboTools.ViewModel {
 		/// </summary>
 		public string InfoNodes {
 			get {
-				return JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL;
+				return _InfoNodes;
 			}
 			set {
-				if (JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL == value)
+				if (_InfoNodes == value)
 					return;
-				JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL = value;
+				_InfoNodes = value;
 				RaisePropertyChangedEvent("InfoNodes");
 			}
 		}
 
 		public string WallDoorsNodes {
 			get {
-				return GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH;
+				return _WallDoorsNodes;
 			}
 			set {
-				if (GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH == value)
+				if (_WallDoorsNodes == value)
 					return;
-				GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH = value;
+				_WallDoorsNodes = value;
 				RaisePropertyChangedEvent("WallDoorsNodes");
 			}
 		}
 
 		public string DropCapsNodes {
 			get {
-				return GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE;
+				return _DropCapsNodes;
 			}
 			set {
-				if (GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE == value)
+				if (_DropCapsNodes == value)
 					return;
-				GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE = value;
+				_DropCapsNodes = value;
 				RaisePropertyChangedEvent("DropCapsNodes");
 			}
 		}
 		public string SurfNodes {
 			get {
-				return FKFADGCALGPDNJKNEEOGBHKBBJJFBNNKMIGB;
+				return _SurfNodes;
 			}
 			set {
-				if (FKFADGCALGPDNJKNEEOGBHKBBJJFBNNKMIGB == value)
+				if (_SurfNodes == value)
 					return;
-				FKFADGCALGPDNJKNEEOGBHKBBJJFBNNKMIGB = value;
+				_SurfNodes = value;
 				RaisePropertyChangedEvent("SurfNodes");
 			}
 		}
 
 		public string CoordNodes {
 			get {
-				return HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG;
+				return _CoordNodes;
 			}
 			set {
-				if (HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG == value)
+				if (_CoordNodes == value)
 					return;
-				HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG = value;
+				_CoordNodes = value;
 				RaisePropertyChangedEvent("CoordNodes");
 			}
 		}
 
 		public string DropCapsPanel {
 			get {
-				return KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA;
+				return _DropCapsPanel;
 			}
 			set {
-				if (KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA == value)
+				if (_DropCapsPanel == value)
 					return;
-				KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA = value;
+				_DropCapsPanel = value;
 				RaisePropertyChangedEvent("DropCapsPanel");
 			}
 		}
 
 		public string InfoPanels {
 			get {
-				return BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP;
+				return _InfoPanels;
 			}
 			set {
-				if (BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP == value)
+				if (_InfoPanels == value)
 					return;
-				BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP = value;
+				_InfoPanels = value;
 				RaisePropertyChangedEvent("InfoPanels");
 			}
 		}
 
 		public string WallsToLoad {
 			get {
-				return KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK;
+				return _WallsToLoad;
 			}
 			set {
-				if (KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK == value)
+				if (_WallsToLoad == value)
 					return;
-				KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK = value;
+				_WallsToLoad = value;
 				RaisePropertyChangedEvent("WallsToLoad");
 			}
 		}
 
 		public string FloorWallsToLoad {
 			get {
-				return KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD;
+				return _FloorWallsToLoad;
 			}
 			set {
-				if (KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD == value)
+				if (_FloorWallsToLoad == value)
 					return;
-				KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD = value;
+				_FloorWallsToLoad = value;
 				RaisePropertyChangedEvent("FloorWallsToLoad");
 			}
 		}
 
 		public string FloorColumnsToLoad {
 			get {
-				return PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD;
+				return _FloorColumnsToLoad;
 			}
 			set {
-				if (PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD == value)
+				if (_FloorColumnsToLoad == value)
 					return;
-				PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD = value;
+				_FloorColumnsToLoad = value;
 				RaisePropertyChangedEvent("FloorColumnsToLoad");
 			}
 		}
@@ -183,36 +183,36 @@ namespace RoboTools.ViewModel {
 		/// </summary>
 		public string LevelsToLoadsLoadCases {
 			get {
-				return LNGGHLJBCDPNDJMGPAFBINKNDBJNIMAMAIJN;
+				return _LevelsToLoadsLoadCases;
 			}
 			set {
-				if (LNGGHLJBCDPNDJMGPAFBINKNDBJNIMAMAIJN == value)
+				if (_LevelsToLoadsLoadCases == value)
 					return;
-				LNGGHLJBCDPNDJMGPAFBINKNDBJNIMAMAIJN = value;
+				_LevelsToLoadsLoadCases = value;
 				RaisePropertyChangedEvent("LevelsToLoadsLoadCases");
 			}
 		}
 
 		public string CoordPanels {
 			get {
-				return EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA;
+				return _CoordPanels;
 			}
 			set {
-				if (EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA == value)
+				if (_CoordPanels == value)
 					return;
-				EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA = value;
+				_CoordPanels = value;
 				RaisePropertyChangedEvent("CoordPanels");
 			}
 		}
 
 		public string PanelDivideNode {
 			get {
-				return DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF;
+				return _PanelDivideNode;
 			}
 			set {
-				if (DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF == value)
+				if (_PanelDivideNode == value)
 					return;
-				DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF = value;
+				_PanelDivideNode = value;
 				RaisePropertyChangedEvent("PanelDivideNode");
 			}
 		}
@@ -223,12 +223,12 @@ namespace RoboTools.ViewModel {
 		/// </summary>
 		public string CopyDest {
 			get {
-				return PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO;
+				return _CopyDest;
 			}
 			set {
-				if (PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO == value)
+				if (_CopyDest == value)
 					return;
-				PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO = value;
+				_CopyDest = value;
 				RaisePropertyChangedEvent("CopyDest");
 			}
 		}

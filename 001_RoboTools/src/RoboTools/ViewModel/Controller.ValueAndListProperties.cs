@@ -14,14 +14,14 @@ namespace RoboTools.ViewModel
         /// </summary>
         public bool bDirZ
         {
-            get { return NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD == direction.Z; }
+            get { return _Direction == direction.Z; }
             set
             {
                 // A false value is ignored, so unchecking this button never changes the direction; the
                 // direction only moves when another button is checked.
                 if (value)
                 {
-                    NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD = direction.Z;
+                    _Direction = direction.Z;
                     RaisePropertyChangedEvent(nameof(bDirX));
                     RaisePropertyChangedEvent(nameof(bDirY));
                     RaisePropertyChangedEvent(nameof(bDirZ));
@@ -229,25 +229,25 @@ namespace RoboTools.ViewModel
         /// The lists are exposed as read-only enumerables, so the view can bind to them but cannot
         /// replace them; no change is raised here when their contents are replaced.
         /// </summary>
-        public IEnumerable<string> Thickness => LAJFIOGFKKJCLOGPMFGBDDGEJBABODNIACGJ;
+        public IEnumerable<string> Thickness => _Thickness;
 
         public IEnumerable<LoadCase> Loads
         {
-            get { return PJGHHHLEAEIAOHBDLGAIKMKMPGHHHKBBIIFB; }
+            get { return _Loads; }
         }
 
         public IEnumerable<LoadCase> SimpleLoads
         {
-            get { return EKFOKLCBNIDKKLLHAFKFODIGBOIFKNCDGOOD; }
+            get { return _SimpleLoads; }
         }
 
-        public IEnumerable<string> AxeGrids { get { return GCHDKPHOJMIKFBAINDHDLIICAOMBBINIFNIB; } }
+        public IEnumerable<string> AxeGrids { get { return _AxeGrids; } }
 
-        public IEnumerable<string> AxesX { get { return HIEJMMMNIPPACMELHGELFHAGCGJDKBOICILF; } }
+        public IEnumerable<string> AxesX { get { return _AxesX; } }
 
-        public IEnumerable<string> AxesY { get { return DBLEMLCCAGPDKKBCIGDIGFLIOALKMDFDBJIG; } }
+        public IEnumerable<string> AxesY { get { return _AxesY; } }
 
-        public IEnumerable<string> AxesZ { get { return GIFAIMMNIBHLDPJFJEAFHMAKFOJOMOJOEKND; } }
+        public IEnumerable<string> AxesZ { get { return _AxesZ; } }
 
         public string SelectedLoadsComboItem
         {

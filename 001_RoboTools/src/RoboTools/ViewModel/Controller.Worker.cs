@@ -44,7 +44,7 @@ namespace RoboTools.ViewModel
         private void UpdateWorker(object sender, DoWorkEventArgs e)
         {
             BackgroundWorker bw = (BackgroundWorker)sender;
-            switch (KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM)
+            switch (workerCommand)
             {
                 case GCommand.drops: DropCaps(bw, e); break;
                 case GCommand.divide: DividePanels(bw, e); break;
@@ -78,14 +78,14 @@ namespace RoboTools.ViewModel
         // the chosen direction; the parts of one cut are cut again by the next.
         private void DividePanels(BackgroundWorker bw, DoWorkEventArgs e)
         {
-            List<int> panels = new List<int>(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+            List<int> panels = new List<int>(objectNumbers);
             for (int i = 0; i < panels.Count && Step(bw, e, i, panels.Count); i++)
             {
                 List<int> parts = new List<int> { panels[i] };
-                foreach (SNode node in PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ)
+                foreach (SNode node in robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ)
                 {
-                    double at = NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD == direction.X ? node.X : NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD == direction.Y ? node.Y : node.Z;
-                    parts = parts.SelectMany(part => PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.DividePanel(part, NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD, at)).ToList();
+                    double at = _Direction == direction.X ? node.X : _Direction == direction.Y ? node.Y : node.Z;
+                    parts = parts.SelectMany(part => robotLink.DividePanel(part, _Direction, at)).ToList();
                 }
             }
         }
@@ -94,19 +94,19 @@ namespace RoboTools.ViewModel
         // and the column part, each of its own size and section.
         private void DropCaps(BackgroundWorker bw, DoWorkEventArgs e)
         {
-            ArrayList nodes = new ArrayList(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ);
-            GSurface slab = NOIAODGOJJFNNHMEDPKABBJNCLIBAHIPJLCI > 0 ? PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(NOIAODGOJJFNNHMEDPKABBJNCLIBAHIPJLCI) : null;
+            ArrayList nodes = new ArrayList(robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ);
+            GSurface slab = dropCapsPanelNumber > 0 ? robotLink.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(dropCapsPanelNumber) : null;
             for (int i = 0; i < nodes.Count && Step(bw, e, i, nodes.Count); i++)
             {
                 SNode node = (SNode)nodes[i];
                 SNode point = new SNode(node.X, node.Y, slab == null ? node.Z : slab.ZCoordsPointOnSurface(node.X, node.Y));
                 if (_BGrzybek)
                 {
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CreatePlateContour(point, _SGrzw, _SGrzh, _CurrentActiveGrain);
+                    robotLink.CreatePlateContour(point, _SGrzw, _SGrzh, _CurrentActiveGrain);
                 }
                 if (_BColumn)
                 {
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CreatePlateContour(point, _SColw, _SColh, _CurrentColumn);
+                    robotLink.CreatePlateContour(point, _SColw, _SColh, _CurrentColumn);
                 }
             }
         }
@@ -115,22 +115,22 @@ namespace RoboTools.ViewModel
         // contours gathered move with it.
         private void MoveAxe(BackgroundWorker bw, DoWorkEventArgs e)
         {
-            List<int> nodes = new List<int>(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
-            List<int> objects = new List<int>(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
-            if (INPLFFKCMFDJAJONGHMOPGMDNCCAGCHCNGFE)
+            List<int> nodes = new List<int>(nodeNumbers);
+            List<int> objects = new List<int>(objectNumbers);
+            if (_BMoveAxe)
             {
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MoveAxis(GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI, PGIOJIKCOPDHLMDMIOLNLHINNMCOFBMKEDDG);
+                robotLink.MoveAxis(oldAxisPosition, _NewAxe);
             }
             int count = nodes.Count + objects.Count;
             for (int i = 0; i < count && Step(bw, e, i, count); i++)
             {
                 if (i < nodes.Count)
                 {
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MoveNode(GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI, PGIOJIKCOPDHLMDMIOLNLHINNMCOFBMKEDDG, nodes[i]);
+                    robotLink.MoveNode(oldAxisPosition, _NewAxe, nodes[i]);
                 }
                 else
                 {
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.MoveContourPoints(GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI, PGIOJIKCOPDHLMDMIOLNLHINNMCOFBMKEDDG, objects[i - nodes.Count]);
+                    robotLink.MoveContourPoints(oldAxisPosition, _NewAxe, objects[i - nodes.Count]);
                 }
             }
         }
@@ -139,20 +139,20 @@ namespace RoboTools.ViewModel
         // also made flat when asked.
         private void CorrectCoordinates(BackgroundWorker bw, DoWorkEventArgs e)
         {
-            List<int> nodes = new List<int>(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
-            List<int> objects = new List<int>(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+            List<int> nodes = new List<int>(nodeNumbers);
+            List<int> objects = new List<int>(objectNumbers);
             int count = nodes.Count + objects.Count;
             for (int i = 0; i < count && Step(bw, e, i, count); i++)
             {
                 if (i < nodes.Count)
                 {
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.RoundNode(nodes[i], OONOEDIEMIAAPOEOKFNLEKCFPPCCILHDAAPE);
+                    robotLink.RoundNode(nodes[i], correctionDecimals);
                     continue;
                 }
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.RoundObjectGeometry(objects[i - nodes.Count], OONOEDIEMIAAPOEOKFNLEKCFPPCCILHDAAPE);
-                if (DMDPMBNHIAMGNIAJMIKDJEHAICHMLNOOCOAB)
+                robotLink.RoundObjectGeometry(objects[i - nodes.Count], correctionDecimals);
+                if (_BCorrectFlatness)
                 {
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.RefreshSurface(objects[i - nodes.Count]);
+                    robotLink.RefreshSurface(objects[i - nodes.Count]);
                 }
             }
         }
@@ -160,11 +160,11 @@ namespace RoboTools.ViewModel
         // The two cases of imperfection forces from the chosen case's axial forces, bar by bar.
         private void StabilityForces(BackgroundWorker bw, DoWorkEventArgs e)
         {
-            List<int> bars = new List<int>(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.PBKDPDADFKCPKFEDLIKEKFMCMGLEKOOKPNHA(xf(PJGHHHLEAEIAOHBDLGAIKMKMPGHHHKBBIIFB[SelectedLoadsComboBoxIndex]), Factor1d);
+            List<int> bars = new List<int>(objectNumbers);
+            robotLink.PBKDPDADFKCPKFEDLIKEKFMCMGLEKOOKPNHA(xf(_Loads[SelectedLoadsComboBoxIndex]), Factor1d);
             for (int i = 0; i < bars.Count && Step(bw, e, i, bars.Count); i++)
             {
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.JCNEJMAGBCGMNOIANABNICIOEAEPKFNIJFBH += PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.NAKCONKEOIALGABDILLBENIEDAKMHKJNKFJK(bars[i]);
+                robotLink.JCNEJMAGBCGMNOIANABNICIOEAEPKFNIJFBH += robotLink.NAKCONKEOIALGABDILLBENIEDAKMHKJNKFJK(bars[i]);
             }
         }
 
@@ -172,11 +172,11 @@ namespace RoboTools.ViewModel
         // typed density replaces the material's when asked.
         private void WallsToLoads(BackgroundWorker bw, DoWorkEventArgs e)
         {
-            List<int> walls = new List<int>(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
-            int caseNumber = _BWNewLoadCaseName ? PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CreateCase(KMKOJFDEGGDODDDNAACIAMKFBAKIEFCGPILL) : xf(EKFOKLCBNIDKKLLHAFKFODIGBOIFKNCDGOOD[SelectedSimpleLoadsComboBoxIndex]);
+            List<int> walls = new List<int>(objectNumbers);
+            int caseNumber = _BWNewLoadCaseName ? robotLink.CreateCase(_NewLoadCaseName) : xf(_SimpleLoads[SelectedSimpleLoadsComboBoxIndex]);
             for (int i = 0; i < walls.Count && Step(bw, e, i, walls.Count); i++)
             {
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CreatePanelLineLoad(walls[i], caseNumber, _BWDensity ? IPKHGOCJILGJMJACNLGKDDHAKGKELJCBNLHI : 0);
+                robotLink.CreatePanelLineLoad(walls[i], caseNumber, _BWDensity ? _WallDensity : 0);
             }
         }
 

@@ -40,7 +40,7 @@ namespace RoboTools.ViewModel
 
         // Restores the axis selection only after a successful run of the axis command; the call
         // below repopulates the lists and would otherwise reset the chosen indices.
-        if (KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM == GCommand.axe && INPLFFKCMFDJAJONGHMOPGMDNCCAGCHCNGFE) {
+        if (workerCommand == GCommand.axe && _BMoveAxe) {
           // Remember registered selection
           var sAxeX = SelectedAxeXIndex;
           var sAxeY = SelectedAxeYIndex;
@@ -51,17 +51,17 @@ namespace RoboTools.ViewModel
           SelectedAxeZIndex = sAxeZ;
         }
         // The elements-to-loads job found no wall or column reaching the level.
-        if (KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM == GCommand.toLoad && Equals(e.Result, false)) {
+        if (workerCommand == GCommand.toLoad && Equals(e.Result, false)) {
           ShowNoVerticalElementsError();}
       }
 
       // The cleanup steps below run whatever the outcome, so a failed or cancelled run still
       // re-enables Generate and clears the progress state.
-      PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ShowApplication();
+      robotLink.ShowApplication();
       Percent = 0;
-      GECHBCKFBOPNEDEIHMHPGHAINHLCMIJFNFFO = false;
+      jobRunning = false;
       SetGenerateEnabled(true);
-      PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ = null;
+      worker = null;
     }
 
     #endregion EVENTS
