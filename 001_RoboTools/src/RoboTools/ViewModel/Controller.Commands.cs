@@ -374,7 +374,7 @@ namespace RoboTools.ViewModel
         private void OnGetBaseElements() { SelectContour(); }
         private void OnFit() { StartFitCommand(); }
         private void OnGetDropCapsPanelNodes() { SelectThirdNodes(); SelectPanels(); }
-        private void OnGetThickness() { GGCKFEKIGOHFFGHIMLCBIGDMABBDOAEFADBH(); }
+        private void OnGetThickness() { LoadThicknesses(); }
         private void OnDropCaps() { RunDropsCommand(); }
         private void OnGetContours() { EmitterSelectorOutlines(); }
         private void OnStairs() { CreateContourLoads(); }
@@ -386,20 +386,20 @@ namespace RoboTools.ViewModel
         private void OnExIntDelete() { DeleteIntersectionLine(); }
         private void OnGetCopySource() { EmitterMasterSelector(true); }
         private void OnGetCopyDest() { EmitterMasterSelector(false); }
-        private void OnGetSimpleLoads() { JIFBGIGHMDAAJNMAPBEJILANLLCMLBKPOCCC(); }
+        private void OnGetSimpleLoads() { LoadLoadCases(); }
         private void OnCopyLoads() { ApplyToSelectedItems(); }
-        private void OnGetAxes() { EGAANGPMDDMELFNKEICELNHAFMNMJJNONLCB(); FIDENBGGFFPIJKKIMLBIBNJCKBGACKCKBEDH(); }
-        private void OnAxeGridChanged() { FIDENBGGFFPIJKKIMLBIBNJCKBGACKCKBEDH(); }
+        private void OnGetAxes() { LoadAxeGrids(); LoadAxes(); }
+        private void OnAxeGridChanged() { LoadAxes(); }
         private void OnAxeTransform() { StartAxeCommand(); }
         private void OnGetCoordNodes() { SelectNodesWithBars(); }
         private void OnGetCoordPanelNode() { SelectContours(); }
         private void OnCorrection() { StartCorrectionCommand(); }
         private void OnGetWalls() { SelectPanelsFromRobot(); UpdateUnits(); }
         private void OnWallsToLoad() { StartWallCommand(); }
-        private void OnGetWallsColumns() { SelectAll(); KOMAHECMALJGLFCCBMCLAIPIKPJGODCPNOLH(); }
-        private void OnElementsToLoad() { OJLFKBMAOCFFEBDCBJGJLKHNIENJALPMMEJC(); }
+        private void OnGetWallsColumns() { SelectAll(); LoadLevelCases(); }
+        private void OnElementsToLoad() { StartElementsToLoadCommand(); }
         private void OnGetColumns() { SelectBarsChecked(); }
-        private void OnGetLoads() { JIFBGIGHMDAAJNMAPBEJILANLLCMLBKPOCCC(); }
+        private void OnGetLoads() { LoadLoadCases(); }
         private void OnStab() { StartBarCommand(); }
         private void OnInfo() { EvaluateSelection(); }
         // The help handlers put their topic's text (HTML with b and br) in HelpText, which the help view shows.
@@ -444,7 +444,7 @@ namespace RoboTools.ViewModel
         private void ExecutePunch(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link)
         {
             Dopasuj_geometrie();
-            wx(link);
+            ShowApplication(link);
         }
 
         /// <summary>

@@ -17,14 +17,14 @@ namespace RoboTools.ViewModel
             int panelNumber = 0;
             try
             {
-                HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
-                if (!wo(robotLink))
+                ClearData();
+                if (!IsRobotAvailable(robotLink))
                 {
-                    MessageBox.Show(vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41178), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(RobotUnavailableText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41178), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
-                StatusLeft = vn();
-                PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
+                StatusLeft = StartText();
+                RefreshUI();
 
                 // A selection in object mode takes priority; node mode is tried only when the
                 // object read returns false.
@@ -37,8 +37,8 @@ namespace RoboTools.ViewModel
                         // node parsing goes on.
                         if (_WallDoorsNodes.Length < 1)
                         {
-                            MessageBox.Show(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41200), MessageBoxButton.OK, MessageBoxImage.Hand);
-                            StatusLeft = vf();
+                            MessageBox.Show(NoSelectionText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41200), MessageBoxButton.OK, MessageBoxImage.Hand);
+                            StatusLeft = NoSelectionText();
                             return;
                         }
                         RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41222));
@@ -47,7 +47,7 @@ namespace RoboTools.ViewModel
                     // converted whenever no object selection was found.
                     if (!robotLink.GetNodeNumbers(_WallDoorsNodes, ref nodeNumbers))
                     {
-                        MessageBox.Show(ve(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41254), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        MessageBox.Show(NodesListErrorText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41254), MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
                     }
                 }
@@ -62,14 +62,14 @@ namespace RoboTools.ViewModel
                     int.TryParse(objectSelection, out objectNumber);
                     if (objectNumber > 0)
                     {
-                        zm(robotLink, objectNumber);
-                        zn(robotLink, objectNumber);
+                        ReadLowestPoints(robotLink, objectNumber);
+                        DeleteObject(robotLink, objectNumber);
                     }
                 }
                 else
                 {
                     robotLink.SetNodes(ref nodeNumbers);
-                    xa(robotLink);
+                    ReadNodeCoordinates(robotLink);
                 }
 
                 // The && means a failed panel read alone does not stop the run; it stops only when
@@ -77,8 +77,8 @@ namespace RoboTools.ViewModel
                 if (!robotLink.GetSelection(ref _WallDoorsPanel, roboSelectionMode.panele)
                     && _WallDoorsPanel.Length < 1)
                 {
-                    MessageBox.Show(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41276), MessageBoxButton.OK, MessageBoxImage.Hand);
-                    StatusLeft = vf();
+                    MessageBox.Show(NoSelectionText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41276), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = NoSelectionText();
                     return;
                 }
                 if (!robotLink.GetObjectNumbers(_WallDoorsPanel, ref objectNumbers))
@@ -90,24 +90,24 @@ namespace RoboTools.ViewModel
                 panelNumber = objectNumbers[0];
                 // Only the first entry of the parsed panel list is used here, so any further
                 // selected panels are ignored by this path.
-                if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(robotLink, _DoorHeight, panelNumber))
+                if (CreateDoor(robotLink, _DoorHeight, panelNumber))
                 {
-                    StatusLeft = vy();
+                    StatusLeft = DoorCreatedText();
                     // The extra step and its status text apply only when that flag is set;
                     // otherwise the status from the successful operation stays.
                     if (_BDeleteNodes)
                     {
-                        xo(robotLink);
-                        StatusLeft = vv();
+                        DeleteNodes(robotLink);
+                        StatusLeft = NodesDeletedText();
                     }
                 }
                 else
                 {
-                    StatusLeft = vx();
+                    StatusLeft = DoorNotCreatedText();
                 }
                 // This call runs after both the success and the failure branch, but not after an
                 // early return or an exception.
-                wx(robotLink);
+                ShowApplication(robotLink);
             }
             catch (Exception e)
             {
@@ -129,12 +129,12 @@ namespace RoboTools.ViewModel
                 {
                     return;
                 }
-                StatusLeft = vn();
-                PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
-                HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
-                if (!wo(robotLink))
+                StatusLeft = StartText();
+                RefreshUI();
+                ClearData();
+                if (!IsRobotAvailable(robotLink))
                 {
-                    MessageBox.Show(vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41350), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(RobotUnavailableText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41350), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
 
@@ -145,8 +145,8 @@ namespace RoboTools.ViewModel
                     if (!robotLink.GetSelection(ref _PanelDivideNode, roboSelectionMode.wezly)
                         && _PanelDivideNode.Length < 1)
                     {
-                        MessageBox.Show(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41372), MessageBoxButton.OK, MessageBoxImage.Hand);
-                        StatusLeft = vf();
+                        MessageBox.Show(NoSelectionText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41372), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        StatusLeft = NoSelectionText();
                         return;
                     }
                     if (!robotLink.GetNodeNumbers(_PanelDivideNode, ref nodeNumbers))
@@ -155,7 +155,7 @@ namespace RoboTools.ViewModel
                         return;
                     }
                     robotLink.SetNodes(ref nodeNumbers);
-                    xa(robotLink);
+                    ReadNodeCoordinates(robotLink);
                 }
                 else
                 {
@@ -163,7 +163,7 @@ namespace RoboTools.ViewModel
                     // A failed parse shows a message and ends the run.
                     if (!double.TryParse(_PanelDivideCoordinate, out coordinate))
                     {
-                        MessageBox.Show(vz(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41416), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        MessageBox.Show(NotANumberText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41416), MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
                     }
                     // All three coordinates get the same parsed value, and the node number is 0.
@@ -178,20 +178,20 @@ namespace RoboTools.ViewModel
                 if (!robotLink.GetSelection(ref _PanelsToDivide, roboSelectionMode.panele)
                     && _PanelsToDivide.Length < 1)
                 {
-                    MessageBox.Show(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41438), MessageBoxButton.OK, MessageBoxImage.Hand);
-                    StatusLeft = vf();
+                    MessageBox.Show(NoSelectionText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41438), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = NoSelectionText();
                     return;
                 }
                 if (!robotLink.GetObjectNumbers(_PanelsToDivide, ref objectNumbers))
                 {
-                    MessageBox.Show(vg(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41460), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(PanelListErrorText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41460), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
 
                 // These steps run only after every selection check has passed, so any early return
                 // leaves the background job unstarted.
-                FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
-                BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
+                SetGenerateEnabled(false);
+                CreateWorker();
                 // The command is set before RunWorkerAsync so the worker reads the divide command
                 // when it starts.
                 workerCommand = GCommand.divide;

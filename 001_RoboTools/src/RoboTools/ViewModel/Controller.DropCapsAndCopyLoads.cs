@@ -19,17 +19,17 @@ namespace RoboTools.ViewModel
             {
                 try
                 {
-                    StatusLeft = (string)vn();
+                    StatusLeft = (string)StartText();
 
-                    PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
+                    RefreshUI();
 
-                    HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+                    ClearData();
 
-                    if (!wo(robotLink))
+                    if (!IsRobotAvailable(robotLink))
                     { //Info
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                        ShowMessage
                             (
-                                vc(),
+                                RobotUnavailableText(),
                                 OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40486)
                                 ,
                                 MessageBoxButton.OK
@@ -48,9 +48,9 @@ namespace RoboTools.ViewModel
                     // never starts without nodes.
                     if (!robotLink.GetNodeNumbers(_DropCapsNodes, ref nodeNumbers))
                     { //Info
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                        ShowMessage
                             (
-                                ve(),
+                                NodesListErrorText(),
                                 OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40508)
                                 ,
                                 MessageBoxButton.OK
@@ -63,7 +63,7 @@ namespace RoboTools.ViewModel
 
                     robotLink.SetNodes(ref nodeNumbers);
 
-                    xa(robotLink);
+                    ReadNodeCoordinates(robotLink);
 
                     // Panels are read in panel mode into a separate buffer so the node list kept
                     // above is not overwritten.
@@ -83,19 +83,19 @@ namespace RoboTools.ViewModel
 
                     // These steps and the command tag are set before the job is launched, so the
                     // job sees the drops command and the prepared state when it starts.
-                    FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
+                    SetGenerateEnabled(false);
 
-                    BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
+                    CreateWorker();
 
                     workerCommand = GCommand.drops;
 
-                    xe(worker);
+                    StartWorker(worker);
                 }
                 catch (Exception t)
                 {
                     // Any exception during setup is reported here and is not rethrown, so the
                     // caller never sees it.
-                    yy(wy(t), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40530));
+                    ShowError(GetMessage(t), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40530));
                 }
             }
         }
@@ -113,17 +113,17 @@ namespace RoboTools.ViewModel
             {
                 try
                 {
-                    StatusLeft = (string)vn();
+                    StatusLeft = (string)StartText();
 
-                    PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
+                    RefreshUI();
 
                     // Both the source field and the target field must yield at least one item
                     // before any model access is attempted.
-                    if (wz(_CopySource) < 1 || wz(_CopyDest) < 1)
+                    if (GetLength(_CopySource) < 1 || GetLength(_CopyDest) < 1)
                     { //Info
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                        ShowMessage
                             (
-                                vf(),
+                                NoSelectionText(),
                                 OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40560)
                                 ,
                                 MessageBoxButton.OK
@@ -136,7 +136,7 @@ namespace RoboTools.ViewModel
                         return;
                     }
 
-                    HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+                    ClearData();
 
                     int sourceItem = 0;
 
@@ -149,9 +149,9 @@ namespace RoboTools.ViewModel
                     {
                         if (!robotLink.GetNodeNumbers(_CopySource, ref nodeNumbers))
                         { //Info
-                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                            ShowMessage
                                 (
-                                    vf(),
+                                    NoSelectionText(),
                                     OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40596)
                                     ,
                                     MessageBoxButton.OK
@@ -159,16 +159,16 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)vf();
+                            StatusLeft = (string)NoSelectionText();
 
                             return;
                         }
 
                         // More than one source item is rejected rather than silently taking the
                         // first, so the operation is never applied from an ambiguous source.
-                        if (xb(nodeNumbers) > 1)
+                        if (Count(nodeNumbers) > 1)
                         { //Info
-                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                            ShowMessage
                                 (
                                     vh(),
                                     OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40626)
@@ -178,7 +178,7 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)vf();
+                            StatusLeft = (string)NoSelectionText();
 
                             return;
                         }
@@ -189,13 +189,13 @@ namespace RoboTools.ViewModel
 
                         // This is called on the source list before the targets are read into their
                         // own list, so the two lists stay separate.
-                        wt(nodeNumbers);
+                        ResetIds(nodeNumbers);
 
                         if (!robotLink.GetNodeNumbers(_CopyDest, ref targetItems))
                         { //Info
-                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                            ShowMessage
                                 (
-                                    vf(),
+                                    NoSelectionText(),
                                     OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40656)
                                     ,
                                     MessageBoxButton.OK
@@ -203,7 +203,7 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)vf();
+                            StatusLeft = (string)NoSelectionText();
 
                             return;
                         }
@@ -212,9 +212,9 @@ namespace RoboTools.ViewModel
                     {
                         if (!robotLink.GetObjectNumbers(_CopySource, ref objectNumbers))
                         { //Info
-                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                            ShowMessage
                                 (
-                                    vf(),
+                                    NoSelectionText(),
                                     OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40686)
                                     ,
                                     MessageBoxButton.OK
@@ -222,16 +222,16 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)vf();
+                            StatusLeft = (string)NoSelectionText();
 
                             return;
                         }
 
                         // The same single-source rule applies in the element branch. In this
                         // branch the status shows the same message as the box.
-                        if (xb(objectNumbers) > 1)
+                        if (Count(objectNumbers) > 1)
                         { //Info
-                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                            ShowMessage
                                 (
                                     vh(),
                                     OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40716)
@@ -248,13 +248,13 @@ namespace RoboTools.ViewModel
 
                         sourceItem = objectNumbers[0];
 
-                        wt(objectNumbers);
+                        ResetIds(objectNumbers);
 
                         if (!robotLink.GetObjectNumbers(_CopyDest, ref targetItems))
                         { //Info
-                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                            ShowMessage
                                 (
-                                    vf(),
+                                    NoSelectionText(),
                                     OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40746)
                                     ,
                                     MessageBoxButton.OK
@@ -262,13 +262,13 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)vf();
+                            StatusLeft = (string)NoSelectionText();
 
                             return;
                         }
                     }
 
-                    wo(robotLink);
+                    IsRobotAvailable(robotLink);
 
                     // The flag chooses between the linked operation and applying the selected load
                     // case. The load case is looked up by the current index into the case
@@ -279,20 +279,20 @@ namespace RoboTools.ViewModel
                     }
                     else
                     {
-                        robotLink.AddTargetsToCaseRecords(sourceItem, ref targetItems, xf(_SimpleLoads[SelectedSimpleLoadsComboBoxIndex]));
+                        robotLink.AddTargetsToCaseRecords(sourceItem, ref targetItems, GetCaseNumber(_SimpleLoads[SelectedSimpleLoadsComboBoxIndex]));
                     }
 
                     // The success status is set only after the operation has returned without an
                     // exception.
-                    StatusLeft = (string)uv();
+                    StatusLeft = (string)LoadsCopiedText();
 
-                    wx(robotLink);
+                    ShowApplication(robotLink);
                 }
                 catch (Exception x)
                 {
                     // Failures are reported and a fallback status text is set, so the status line
                     // does not keep showing the in-progress text.
-                    yy(wy(x), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40776));
+                    ShowError(GetMessage(x), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40776));
 
                     StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40806);
                 }

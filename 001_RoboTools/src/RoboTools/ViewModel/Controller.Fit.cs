@@ -23,8 +23,8 @@ namespace RoboTools.ViewModel
         private void Dopasuj_geometrie()
         {
             StatusLeft = "";
-            HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
-            if (!wo(robotLink))
+            ClearData();
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show("", "", MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = "";
@@ -141,14 +141,14 @@ namespace RoboTools.ViewModel
         {
             try
             {
-                StatusLeft = vn();
-                PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
-                HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+                StatusLeft = StartText();
+                RefreshUI();
+                ClearData();
                 number_konturow.Clear();
-                if (!wo(robotLink))
+                if (!IsRobotAvailable(robotLink))
                 {
-                    MessageBox.Show(vc(), Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
-                    StatusLeft = vc();
+                    MessageBox.Show(RobotUnavailableText(), Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = RobotUnavailableText();
                     return;
                 }
 
@@ -158,17 +158,17 @@ namespace RoboTools.ViewModel
                 robotLink.GetObjectNumbers(FitPanels, ref objectNumbers);
                 robotLink.GetNodeNumbers(FitNodes, ref nodeNumbers);
                 // Every fit needs a base and something to bring onto it.
-                if (xb(number_konturow) == 0 || xb(objectNumbers) + xb(nodeNumbers) == 0)
+                if (Count(number_konturow) == 0 || Count(objectNumbers) + Count(nodeNumbers) == 0)
                 {
-                    MessageBox.Show(vf(), Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
-                    StatusLeft = vf();
+                    MessageBox.Show(NoSelectionText(), Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = NoSelectionText();
                     return;
                 }
 
-                FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
-                BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
+                SetGenerateEnabled(false);
+                CreateWorker();
                 workerCommand = bJoin ? GCommand.fitA : bAlign ? GCommand.fitL : GCommand.fitS;
-                xe(worker);
+                StartWorker(worker);
             }
             catch (Exception e)
             {

@@ -13,8 +13,8 @@ namespace RoboTools.ViewModel {
                 bool hasContours = true;
                 bool hasBars = true;
                 bool hasNodes = true;
-                InfoNote = (string)vn();
-                HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+                InfoNote = (string)StartText();
+                ClearData();
                 StatusLeft = "omitting this selction in next operations ...";
                 // Each selection string not equal to the value from va() is reset to empty before
                 // the selection is read again, so text from an earlier run cannot leak into the
@@ -26,9 +26,9 @@ namespace RoboTools.ViewModel {
                 if (!Equals(_InfoNodes, va()))
                     _InfoNodes = "";
 
-                if (!wo(robotLink))
+                if (!IsRobotAvailable(robotLink))
                 {
-                    MessageBox.Show((string)vc(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageBox.Show((string)RobotUnavailableText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
 
@@ -47,7 +47,7 @@ namespace RoboTools.ViewModel {
                 // and no results are computed.
                 if (!hasNodes && !hasContours && !hasBars)
                 {
-                    InfoNote = (string)xg(robotLink);
+                    InfoNote = (string)GetDescription(robotLink);
                     MessageBox.Show(Lang.sNoSelection, "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
@@ -61,7 +61,7 @@ namespace RoboTools.ViewModel {
                 {
                     if (!robotLink.GetNodeNumbers(_InfoNodes, ref nodeNumbers))
                     {
-                        MessageBox.Show((string)vf(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
+                        MessageBox.Show((string)NoSelectionText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                         return;
                     }
                     // Nodes are processed in this order: the selection string is parsed into the
@@ -75,7 +75,7 @@ namespace RoboTools.ViewModel {
                 {
                     if (!robotLink.GetObjectNumbers(_InfoPanels, ref objectNumbers))
                     {
-                        MessageBox.Show((string)vg(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
+                        MessageBox.Show((string)PanelListErrorText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                         return;
                     }
                     int nodeCount = robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count;
@@ -86,7 +86,7 @@ namespace RoboTools.ViewModel {
                         int loadCase = objectNumbers[0];
                         SNode pNode = (SNode)robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
                         double uy = robotLink.CalcThickness(pNode, loadCase);
-                        InfoNote = (string)vp() + uy.ToString("F2");
+                        InfoNote = (string)NodePanelDistanceText() + uy.ToString("F2");
                     }
                     else if (nodeCount == 0 && objectNumbers.Count == 2)
                     {
@@ -95,15 +95,15 @@ namespace RoboTools.ViewModel {
                         // gets its own message instead of a number.
                         int firstCase = objectNumbers[0];
                         int secondCase = objectNumbers[1];
-                        double uy = zw(robotLink, firstCase, secondCase);
+                        double uy = GetPanelDistance(robotLink, firstCase, secondCase);
                         if (uy == -1d)
-                            InfoNote = (string)vq();
+                            InfoNote = (string)NotParallelText();
                         else
                             InfoNote = "Result: " + uy.ToString("F2");
                     }
                     else if (nodeCount == 0 && objectNumbers.Count == 1)
                     {
-                        InfoNote = (string)zl(robotLink, objectNumbers[0]);
+                        InfoNote = (string)GetObjectExtentsText(robotLink, objectNumbers[0]);
                     }
                     else
                     {
@@ -120,16 +120,16 @@ namespace RoboTools.ViewModel {
                 switch (robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count)
                 {
                     case 1:
-                        InfoNote = (string)xi(robotLink) + " " + (string)vr();
+                        InfoNote = (string)GetFirstNodeText(robotLink) + " " + (string)vr();
                         break;
                     case 2:
-                        InfoNote = (string)xj(robotLink);
+                        InfoNote = (string)GetTwoNodesText(robotLink);
                         break;
                     case 3:
                         string ax = "";
                         string ay = "";
                         robotLink.COIDJMIAMFPPHINBCNLBCJNMAPHCPKHNGNJD(ref ax, ref ay);
-                        InfoNote = string.Concat((string)vs(), ay, " ", (string)vt(), ax);
+                        InfoNote = string.Concat((string)PerimeterText(), ay, " ", (string)AreaText(), ax);
                         break;
                     default:
                         InfoNote = (string)vh();
@@ -138,7 +138,7 @@ namespace RoboTools.ViewModel {
             }
             catch (Exception ex)
             {
-                xk(wy(ex));
+                ShowMessage(GetMessage(ex));
             }
         }
 
@@ -156,10 +156,10 @@ namespace RoboTools.ViewModel {
         {
             try
             {
-                HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
-                if (!wo(robotLink))
+                ClearData();
+                if (!IsRobotAvailable(robotLink))
                 {
-                    MessageBox.Show((string)vc(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageBox.Show((string)RobotUnavailableText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
 
@@ -172,14 +172,14 @@ namespace RoboTools.ViewModel {
                 }
                 else if (_WallWindowsNodes.Length < 1)
                 {
-                    MessageBox.Show((string)vf(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
-                    StatusLeft = (string)vf();
+                    MessageBox.Show((string)NoSelectionText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
+                    StatusLeft = (string)NoSelectionText();
                     return;
                 }
 
                 if (!robotLink.GetNodeNumbers(_WallWindowsNodes, ref nodeNumbers))
                 {
-                    MessageBox.Show((string)ve(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageBox.Show((string)NodesListErrorText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
 
@@ -188,25 +188,25 @@ namespace RoboTools.ViewModel {
 
                 // Stored values are applied only when this call succeeds; the optional second step
                 // runs only when the flag is set, and adds its own text to the status.
-                if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(robotLink, _Level, _Height))
+                if (CreateWallWindow(robotLink, _Level, _Height))
                 {
-                    xn(robotLink);
-                    StatusLeft = (string)vu();
+                    CreateWindowGuide(robotLink);
+                    StatusLeft = (string)WindowsCreatedText();
                     if (_BDeleteNodes)
                     {
-                        xo(robotLink);
-                        StatusLeft = StatusLeft + " " + (string)vv();
+                        DeleteNodes(robotLink);
+                        StatusLeft = StatusLeft + " " + (string)NodesDeletedText();
                     }
                 }
                 else
                 {
-                    StatusLeft = (string)vw();
-                    MessageBox.Show((string)ve(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
+                    StatusLeft = (string)WindowsNotCreatedText();
+                    MessageBox.Show((string)NodesListErrorText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                 }
 
                 // This runs after both success and failure of the apply step, but not after the
                 // early returns above.
-                wx(robotLink);
+                ShowApplication(robotLink);
             }
             catch (Exception ex)
             {

@@ -10,13 +10,13 @@ namespace RoboTools.ViewModel
 {
     public partial class Controller : ObservableObject
     {
-        private void OJLFKBMAOCFFEBDCBJGJLKHNIENJALPMMEJC()
+        private void StartElementsToLoadCommand()
         {
             try
             {
                 // Without a connected model every later call would dereference null, so the run
                 // stops here and the status shows that no model is loaded.
-                if (!wo(robotLink))
+                if (!IsRobotAvailable(robotLink))
                 {
                     MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sInfo, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = Lang.sNoModel;
@@ -24,18 +24,18 @@ namespace RoboTools.ViewModel
                 }
 
                 //validation
-                if (!xp(robotLink))
+                if (!IsRobotAvailable(robotLink))
                 {
                     MessageBox.Show((string)wd(), "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = "";
                     return;
                 }
 
-                // This check receives the levels text, so KOMAHECMALJGLFCCBMCLAIPIKPJGODCPNOLH
-                // should have filled LevelsToLoadsLoadCases before this runs.
-                if (!zc(robotLink, LevelsToLoadsLoadCases))
+                // This check receives the levels text, so LoadLevelCases should have filled
+                // LevelsToLoadsLoadCases before this runs.
+                if (!AreSimpleCases(robotLink, LevelsToLoadsLoadCases))
                 {
-                    MessageBox.Show((string)we(), "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show((string)CasesErrorText(), "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = "";
                     return;
                 }
@@ -60,8 +60,8 @@ namespace RoboTools.ViewModel
                     return;
                 }
 
-                FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
-                BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
+                SetGenerateEnabled(false);
+                CreateWorker();
                 // The command is set before RunWorkerAsync so the worker reads it when it starts;
                 // RunWorkerAsync throws if the worker is already busy, which the catch below
                 // reports as an update error.
@@ -132,9 +132,9 @@ namespace RoboTools.ViewModel
             link.CreateNodeLoads(ref columnLoads);
         }
 
-        private void GGCKFEKIGOHFFGHIMLCBIGDMABBDOAEFADBH()
+        private void LoadThicknesses()
         {
-            if (!wo(robotLink))
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = "";
@@ -146,7 +146,7 @@ namespace RoboTools.ViewModel
                 _Thickness.Clear();
                 if (!robotLink.AJDFLGCOLHFMKPPBMJIPFMPCCHBAHFCEJAAO(ref _Thickness))
                 {
-                    MessageBox.Show((string)wf(), "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show((string)ThicknessListErrorText(), "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
                 // If the fill call left the list empty, indexing [0] throws; the empty catch below
                 // swallows it and the three selections keep their previous values.
@@ -160,9 +160,9 @@ namespace RoboTools.ViewModel
         }
 
 
-        private void EGAANGPMDDMELFNKEICELNHAFMNMJJNONLCB()
+        private void LoadAxeGrids()
         {
-            if (!wo(robotLink))
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -184,9 +184,9 @@ namespace RoboTools.ViewModel
         }
 
 
-        private void FIDENBGGFFPIJKKIMLBIBNJCKBGACKCKBEDH()
+        private void LoadAxes()
         {
-            if (!wo(robotLink))
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -194,7 +194,7 @@ namespace RoboTools.ViewModel
 
             try
             {
-                zp(robotLink, _SelectedAxeGridIndex);
+                SelectAxisGrid(robotLink, _SelectedAxeGridIndex);
 
                 //Axes
                 _AxesX.Clear();
@@ -212,10 +212,10 @@ namespace RoboTools.ViewModel
                 SelectedAxeYComboItem = _AxesY[0];
                 SelectedAxeZComboItem = _AxesZ[0];
 
-                oldAxisPosition = ws(robotLink);
-                // ws is called a second time rather than reusing the field set above, so it runs
-                // against the model twice.
-                double axeValue = ws(robotLink);
+                oldAxisPosition = GetAxisPosition(robotLink);
+                // GetAxisPosition is called a second time rather than reusing the field set above, so it
+                // runs against the model twice.
+                double axeValue = GetAxisPosition(robotLink);
                 // The "0.#####" format rounds to five decimals and drops trailing zeros, so 2.5
                 // shows as "2.5" and zero as "0".
                 NewAxe = axeValue.ToString("0.#####");
@@ -225,9 +225,9 @@ namespace RoboTools.ViewModel
             }
         }
 
-        private void JIFBGIGHMDAAJNMAPBEJILANLLCMLBKPOCCC()
+        private void LoadLoadCases()
         {
-            if (!wo(robotLink))
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Lang.sGetLoadsErr;
@@ -242,7 +242,7 @@ namespace RoboTools.ViewModel
                 _Loads.Clear();
                 if (!robotLink.MCPOBDDHPJIAGIMNAKPAAEKEJLPCIDFCBBAO(ref _Loads, true))
                 {
-                    MessageBox.Show((string)wh(), "Beamwise Studio" + "\n" + Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show((string)LoadCasesErrorText(), "Beamwise Studio" + "\n" + Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
                 // The preselected index comes from Lang.CharLang rather than from the list
                 // contents, so it can point past the end of a short list.
@@ -251,7 +251,7 @@ namespace RoboTools.ViewModel
                 _SimpleLoads.Clear();
                 if (!robotLink.MCPOBDDHPJIAGIMNAKPAAEKEJLPCIDFCBBAO(ref _SimpleLoads, false))
                 {
-                    MessageBox.Show((string)wh(), "Beamwise Studio" + "\n" + Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show((string)LoadCasesErrorText(), "Beamwise Studio" + "\n" + Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
                 SelectedSimpleLoadsIndex = Languages.Lang.CharLang;
             }
@@ -260,9 +260,9 @@ namespace RoboTools.ViewModel
             }
         }
 
-        private void KOMAHECMALJGLFCCBMCLAIPIKPJGODCPNOLH()
+        private void LoadLevelCases()
         {
-            if (!wo(robotLink))
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show(Lang.sMaxConnect, "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
 
@@ -274,7 +274,7 @@ namespace RoboTools.ViewModel
             {
                 // Any failure leaves the previous levels text unchanged, because the catch is
                 // empty.
-                LevelsToLoadsLoadCases = (string)xs(robotLink);
+                LevelsToLoadsLoadCases = (string)GetSimpleCasesText(robotLink);
             }
             catch (Exception)
             {

@@ -29,7 +29,7 @@ namespace RoboTools.ViewModel
 
         private void ReadSelection()
         {
-            RefreshRobot(robotLink);
+            ResetModel(robotLink);
             // Both selection strings are emptied before the availability check, so an unavailable
             // program leaves them empty rather than stale.
             _FitNodes = "";

@@ -13,7 +13,7 @@ namespace RoboTools.ViewModel
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SelectNodes()
         {
-            if (this.wo(this.robotLink))
+            if (this.IsRobotAvailable(this.robotLink))
             {
                 // A failed read leaves the selection as an empty string rather than partial text,
                 // so the bound view shows no selection.
@@ -25,21 +25,21 @@ namespace RoboTools.ViewModel
                 return;
             }
 
-            this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+            this.AlwaysFalse();
             // The warning is shown only when this helper returns true; the status line is then set
             // regardless.
-            if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42976), MessageBoxButton.OK, MessageBoxImage.Hand);
+            if (this.AlwaysTrue())
+                ShowMessage(this.RobotUnavailableText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42976), MessageBoxButton.OK, MessageBoxImage.Hand);
             StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42998);
             // Called again for its effect after the status line is updated; the result is not
             // used.
-            this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM();
+            this.AlwaysTrue();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SelectBars()
         {
-            if (this.wo(this.robotLink))
+            if (this.IsRobotAvailable(this.robotLink))
             {
                 if (!this.robotLink.GetSelection(ref _SurfBars, roboSelectionMode.prety))
                     _SurfBars = "";
@@ -47,11 +47,11 @@ namespace RoboTools.ViewModel
                 return;
             }
 
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43038), MessageBoxButton.OK, MessageBoxImage.Hand);
+            ShowMessage(this.RobotUnavailableText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43038), MessageBoxButton.OK, MessageBoxImage.Hand);
             StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43060);
             // The selection string is cleared unless the first helper returns false and the second
             // true; the warning and status line are always set first.
-            if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL() && this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
+            if (!this.AlwaysFalse() && this.AlwaysTrue())
                 return;
 
             _SurfBars = "";
@@ -61,7 +61,7 @@ namespace RoboTools.ViewModel
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SelectBarsFromRobot()
         {
-            if (this.wo(this.robotLink))
+            if (this.IsRobotAvailable(this.robotLink))
             {
                 if (!this.robotLink.GetSelection(ref _IntBars, roboSelectionMode.prety))
                     _IntBars = "";
@@ -71,8 +71,8 @@ namespace RoboTools.ViewModel
 
             // Warns that the analysis program is not open only when the helper returns false; the
             // status line is set in every case after the field check fails.
-            if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL())
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(RoboTools.Languages.Lang.sNoOpenRobot, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43086), MessageBoxButton.OK, MessageBoxImage.Hand);
+            if (!this.AlwaysFalse())
+                ShowMessage(RoboTools.Languages.Lang.sNoOpenRobot, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43086), MessageBoxButton.OK, MessageBoxImage.Hand);
             StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43108);
         }
 
@@ -81,10 +81,10 @@ namespace RoboTools.ViewModel
         {
             // The helper result is read before the field check; when it is true the warning is
             // shown without attempting any selection.
-            bool showMessage = this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+            bool showMessage = this.AlwaysFalse();
             if (!showMessage)
             {
-                if (this.wo(this.robotLink))
+                if (this.IsRobotAvailable(this.robotLink))
                 {
                     if (!this.robotLink.GetSelection(ref _StabBars, roboSelectionMode.prety))
                         _StabBars = "";
@@ -94,11 +94,11 @@ namespace RoboTools.ViewModel
 
                 // Reached only when the field check failed; the warning is shown if a second
                 // helper call now returns false.
-                showMessage = !this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+                showMessage = !this.AlwaysFalse();
             }
 
             if (showMessage)
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43132), MessageBoxButton.OK, MessageBoxImage.Hand);
+                ShowMessage(this.RobotUnavailableText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43132), MessageBoxButton.OK, MessageBoxImage.Hand);
             StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43154);
         }
 
@@ -106,8 +106,8 @@ namespace RoboTools.ViewModel
         private void SelectContours()
         {
             // Called first for its effect; its return value is discarded here.
-            this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM();
-            if (this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL())
+            this.AlwaysTrue();
+            if (this.AlwaysFalse())
             {
                 RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43202));
                 return;
@@ -116,7 +116,7 @@ namespace RoboTools.ViewModel
             // The repeated helper call is evaluated again rather than reused, so its second result
             // decides this branch; the readiness check on the field is reached only when it
             // returns false.
-            if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL() && this.robotLink.Connect())
+            if (!this.AlwaysFalse() && this.robotLink.Connect())
             {
                 if (!this.robotLink.GetSelection(ref _CoordPanels, roboSelectionMode.kontury))
                     _CoordPanels = "";
@@ -124,13 +124,13 @@ namespace RoboTools.ViewModel
                 return;
             }
 
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43180), MessageBoxButton.OK, MessageBoxImage.Hand);
+            ShowMessage(this.RobotUnavailableText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43180), MessageBoxButton.OK, MessageBoxImage.Hand);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SelectPanels()
         {
-            if (this.wo(this.robotLink))
+            if (this.IsRobotAvailable(this.robotLink))
             {
                 // A successful field check goes straight to the notification loop with no warning.
                 if (!this.robotLink.GetSelection(ref _DropCapsPanel, roboSelectionMode.panele))
@@ -140,8 +140,8 @@ namespace RoboTools.ViewModel
             {
                 // The warning comes first; the notification loop below runs only if the helper
                 // returns true.
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43228), MessageBoxButton.OK, MessageBoxImage.Hand);
-                if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL())
+                ShowMessage(this.RobotUnavailableText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43228), MessageBoxButton.OK, MessageBoxImage.Hand);
+                if (!this.AlwaysFalse())
                     return;
             }
 
@@ -151,17 +151,17 @@ namespace RoboTools.ViewModel
             {
                 RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43250));
             }
-            while (!this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM());
+            while (!this.AlwaysTrue());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SelectPanelsChecked()
         {
-            this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+            this.AlwaysFalse();
             // On a failed field check the warning is shown and no selection is attempted.
-            if (!this.wo(this.robotLink))
+            if (!this.IsRobotAvailable(this.robotLink))
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43280), MessageBoxButton.OK, MessageBoxImage.Hand);
+                ShowMessage(this.RobotUnavailableText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43280), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
 
@@ -169,14 +169,14 @@ namespace RoboTools.ViewModel
             // true; otherwise the field keeps what the call left.
             if (!this.robotLink.GetSelection(ref _PanelsToDivide, roboSelectionMode.panele))
             {
-                this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
-                if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
+                this.AlwaysFalse();
+                if (this.AlwaysTrue())
                     _PanelsToDivide = "";
             }
 
             // The notification is raised whether or not the read succeeded.
             RaisePropertyChangedEvent(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43302));
-            this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+            this.AlwaysFalse();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -186,7 +186,7 @@ namespace RoboTools.ViewModel
             // the other panel methods.
             if (!this.robotLink.Connect())
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43334), MessageBoxButton.OK, MessageBoxImage.Hand);
+                ShowMessage(this.RobotUnavailableText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43334), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
 
@@ -194,8 +194,8 @@ namespace RoboTools.ViewModel
             // helper returns true.
             if (!this.robotLink.GetSelection(ref _WallDoorsPanel, roboSelectionMode.panele))
             {
-                this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
-                if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
+                this.AlwaysFalse();
+                if (this.AlwaysTrue())
                     _WallDoorsPanel = "";
             }
 
@@ -220,14 +220,14 @@ namespace RoboTools.ViewModel
             bool done;
             do
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(RoboTools.Languages.Lang.sNoOpenRobot, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43388), MessageBoxButton.OK, MessageBoxImage.Hand);
-                done = this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM();
+                ShowMessage(RoboTools.Languages.Lang.sNoOpenRobot, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43388), MessageBoxButton.OK, MessageBoxImage.Hand);
+                done = this.AlwaysTrue();
             }
-            while (!done && this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL());
+            while (!done && this.AlwaysFalse());
 
             // The status line is set only when the loop ended by the helper returning true and a
             // further call also returns true.
-            if (done && this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
+            if (done && this.AlwaysTrue())
                 StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43410);
         }
 
@@ -238,15 +238,15 @@ namespace RoboTools.ViewModel
             // and the bar and node reads below are reached only if the second returns false.
             if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(368))
             {
-                this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
-                if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
+                this.AlwaysFalse();
+                if (this.AlwaysTrue())
                     return;
             }
             else
             {
-                if (!this.wo(this.robotLink))
+                if (!this.IsRobotAvailable(this.robotLink))
                 {
-                    MessageBox.Show((string)this.vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43442), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show((string)this.RobotUnavailableText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43442), MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43464);
                     return;
                 }

@@ -14,7 +14,7 @@ namespace RoboTools.ViewModel
         private void EmitterSelector()
         {
             #region pkp select
-            if (!wo(robotLink))
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show(Lang.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Lang.selectNodalMessage;
@@ -38,7 +38,7 @@ namespace RoboTools.ViewModel
         private void EmitterSelectorOutlines()
         {
             #region pkp select rows
-            if (!wo(robotLink))
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show(Lang.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Lang.selectOutlinesMessage;
@@ -86,7 +86,7 @@ namespace RoboTools.ViewModel
             // when the method then returns early with no connected model.
             robotLink.ClearData();
 
-            if (!wo(robotLink))
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show(Lang.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = Lang.selectNodalMessage;
@@ -112,7 +112,7 @@ namespace RoboTools.ViewModel
 
         private void UpdateUnits()
         {
-            if (!wo(robotLink))
+            if (!IsRobotAvailable(robotLink))
             {
                 MessageBox.Show(Lang.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;

@@ -19,14 +19,14 @@ namespace RoboTools.ViewModel
                 return;
             }
 
-            correctionDecimals = wz(_CorrectionPrecision) - 2;
-            StatusLeft = (string)vn();
-            PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
-            HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+            correctionDecimals = GetLength(_CorrectionPrecision) - 2;
+            StatusLeft = (string)StartText();
+            RefreshUI();
+            ClearData();
 
-            if (!wo(robotLink))
+            if (!IsRobotAvailable(robotLink))
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41750), MessageBoxButton.OK, MessageBoxImage.Hand);
+                ShowMessage(RobotUnavailableText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41750), MessageBoxButton.OK, MessageBoxImage.Hand);
                 StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41772);
                 return;
             }
@@ -41,11 +41,11 @@ namespace RoboTools.ViewModel
             {
                 // Each stored selection text is cleared when this comparison with va() returns
                 // true. The later reads then start from an empty string.
-                if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(_CoordNodes, va()))
+                if (Differs(_CoordNodes, va()))
                 {
                     _CoordNodes = "";
                 }
-                if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(_CoordPanels, va()))
+                if (Differs(_CoordPanels, va()))
                 {
                     _CoordPanels = "";
                 }
@@ -55,19 +55,19 @@ namespace RoboTools.ViewModel
                 string barsSelection = "";
                 robotLink.GetSelection(ref barsSelection, RoboTools.Model.roboSelectionMode.prety);
 
-                // wz is tested first, so an empty bar selection is never parsed. In that case the
+                // GetLength is tested first, so an empty bar selection is never parsed. In that case the
                 // node text from the selection is used unchanged.
-                if (wz(barsSelection) > 0 && robotLink.GetObjectNumbers(barsSelection, ref barNumbers))
+                if (GetLength(barsSelection) > 0 && robotLink.GetObjectNumbers(barsSelection, ref barNumbers))
                 {
-                    // The node list is passed to wt before the bar-to-node call refills it.
-                    wt(nodeNumbers);
+                    // The node list is passed to ResetIds before the bar-to-node call refills it.
+                    ResetIds(nodeNumbers);
                     robotLink.IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref nodeNumbers, ref barNumbers);
                     // Each node from the selected bars is appended to the node text with the same
                     // separator string. With two nodes this adds two entries, so the node text
                     // grows by two pieces.
                     foreach (int node in nodeNumbers)
                     {
-                        _CoordNodes = (string)yu(_CoordNodes, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41778), node);
+                        _CoordNodes = (string)Concat(_CoordNodes, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41778), node);
                     }
                 }
 
@@ -84,19 +84,19 @@ namespace RoboTools.ViewModel
 
             // The job needs at least one node or one contour. If both counts are zero, it warns
             // and returns before anything is started.
-            if (xb(nodeNumbers) + xb(objectNumbers) == 0)
+            if (Count(nodeNumbers) + Count(objectNumbers) == 0)
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41834), MessageBoxButton.OK, MessageBoxImage.Hand);
-                StatusLeft = (string)vf();
+                ShowMessage(NoSelectionText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41834), MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = (string)NoSelectionText();
                 return;
             }
 
-            // All three commands end with the same order. The command kind is assigned before xe,
-            // so the assignment comes before the job is handed on.
-            FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
-            BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
+            // All three commands end with the same order. The command kind is assigned before
+            // StartWorker, so the assignment comes before the job is handed on.
+            SetGenerateEnabled(false);
+            CreateWorker();
             workerCommand = GCommand.correction;
-            xe(worker);
+            StartWorker(worker);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -108,22 +108,22 @@ namespace RoboTools.ViewModel
             {
                 try
                 {
-                    HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
-                    StatusLeft = (string)vd();
-                    PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
+                    ClearData();
+                    StatusLeft = (string)StabStartText();
+                    RefreshUI();
 
-                    if (!wo(robotLink))
+                    if (!IsRobotAvailable(robotLink))
                     {
-                        MessageBox.Show((string)vc(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41856), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        MessageBox.Show((string)RobotUnavailableText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41856), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41878);
                         return;
                     }
 
                     // Checks the model against the entry chosen by the current index before any
                     // selection is read.
-                    if (!zo(robotLink, xf(_Loads[SelectedLoadsComboBoxIndex])))
+                    if (!CaseExists(robotLink, GetCaseNumber(_Loads[SelectedLoadsComboBoxIndex])))
                     {
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(wa(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41884), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        ShowMessage(NoCaseText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41884), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41906);
                         return;
                     }
@@ -137,7 +137,7 @@ namespace RoboTools.ViewModel
                     if (!robotLink.GetSelection(ref _StabBars, RoboTools.Model.roboSelectionMode.prety)
                         && _StabBars.Length < 1)
                     {
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41912), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        ShowMessage(NoSelectionText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41912), MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
                     }
 
@@ -147,19 +147,19 @@ namespace RoboTools.ViewModel
                     // path also uses for contours.
                     if (!robotLink.GetObjectNumbers(_StabBars, ref objectNumbers))
                     {
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vi(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41934), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        ShowMessage(BarsListErrorText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41934), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41956);
                         return;
                     }
 
-                    FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
-                    BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
+                    SetGenerateEnabled(false);
+                    CreateWorker();
                     workerCommand = GCommand.stab;
-                    xe(worker);
+                    StartWorker(worker);
                 }
                 catch (Exception exception1)
                 {
-                    MessageBox.Show((string)wy(exception1), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41962));
+                    MessageBox.Show((string)GetMessage(exception1), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41962));
                     StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41992);
                 }
             }
@@ -172,24 +172,24 @@ namespace RoboTools.ViewModel
             {
                 try
                 {
-                    HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+                    ClearData();
 
                     // This test runs before any panel selection is read, so a failure here leaves
                     // the panel text untouched.
                     if (!robotLink.Connect())
                     {
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(Lang.sNoOpenRobot, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41998), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        ShowMessage(Lang.sNoOpenRobot, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41998), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42020);
                         return;
                     }
 
-                    // Same combined test as for bars. Here the length comes from wz rather than
-                    // Length. Only a failed read with wz below 1 stops the command.
+                    // Same combined test as for bars. Here the length comes from GetLength rather than
+                    // Length. Only a failed read with GetLength below 1 stops the command.
                     if (!robotLink.GetSelection(ref _WallsToLoad, RoboTools.Model.roboSelectionMode.panele)
-                        && wz(_WallsToLoad) < 1)
+                        && GetLength(_WallsToLoad) < 1)
                     {
-                        MessageBox.Show((string)vf(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42026), MessageBoxButton.OK, MessageBoxImage.Hand);
-                        StatusLeft = (string)vf();
+                        MessageBox.Show((string)NoSelectionText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42026), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        StatusLeft = (string)NoSelectionText();
                         return;
                     }
 
@@ -197,19 +197,19 @@ namespace RoboTools.ViewModel
                     // last command run decides its contents.
                     if (!robotLink.GetObjectNumbers(_WallsToLoad, ref objectNumbers))
                     {
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vg(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42048), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        ShowMessage(PanelListErrorText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42048), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42070);
                         return;
                     }
 
-                    FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
-                    BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
+                    SetGenerateEnabled(false);
+                    CreateWorker();
                     workerCommand = GCommand.wall;
-                    xe(worker);
+                    StartWorker(worker);
                 }
                 catch (Exception exception1)
                 {
-                    yy(wy(exception1), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42076));
+                    ShowError(GetMessage(exception1), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42076));
                     StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42106);
                 }
             }
@@ -225,14 +225,14 @@ namespace RoboTools.ViewModel
         {
             try
             {
-                HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
-                if (!wo(robotLink))
+                ClearData();
+                if (!IsRobotAvailable(robotLink))
                 {
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(vc(), Lang.sInfo, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    ShowMessage(RobotUnavailableText(), Lang.sInfo, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = Lang.sNoOpenRobot;
                     return;
                 }
-                StatusLeft = (string)vn();
+                StatusLeft = (string)StartText();
 
                 if (_BAxeAllElements)
                 {
@@ -252,14 +252,14 @@ namespace RoboTools.ViewModel
                     }
                 }
 
-                FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
-                BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
+                SetGenerateEnabled(false);
+                CreateWorker();
                 workerCommand = GCommand.axe;
-                xe(worker);
+                StartWorker(worker);
             }
             catch (Exception exception1)
             {
-                yy(wy(exception1), Lang.sErr);
+                ShowError(GetMessage(exception1), Lang.sErr);
                 StatusLeft = Lang.sErrorRobotGeneration;
             }
         }

@@ -10,7 +10,7 @@ namespace RoboTools.ViewModel
     public partial class Controller : ObservableObject
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal void Backg()
+        internal void CreateWorker()
         {            
             // Creates and wires the worker only once; later calls keep the existing instance, so
             // handlers are never attached twice.
@@ -161,7 +161,7 @@ namespace RoboTools.ViewModel
         private void StabilityForces(BackgroundWorker bw, DoWorkEventArgs e)
         {
             List<int> bars = new List<int>(objectNumbers);
-            robotLink.PBKDPDADFKCPKFEDLIKEKFMCMGLEKOOKPNHA(xf(_Loads[SelectedLoadsComboBoxIndex]), Factor1d);
+            robotLink.PBKDPDADFKCPKFEDLIKEKFMCMGLEKOOKPNHA(GetCaseNumber(_Loads[SelectedLoadsComboBoxIndex]), Factor1d);
             for (int i = 0; i < bars.Count && Step(bw, e, i, bars.Count); i++)
             {
                 robotLink.JCNEJMAGBCGMNOIANABNICIOEAEPKFNIJFBH += robotLink.NAKCONKEOIALGABDILLBENIEDAKMHKJNKFJK(bars[i]);
@@ -173,7 +173,7 @@ namespace RoboTools.ViewModel
         private void WallsToLoads(BackgroundWorker bw, DoWorkEventArgs e)
         {
             List<int> walls = new List<int>(objectNumbers);
-            int caseNumber = _BWNewLoadCaseName ? robotLink.CreateCase(_NewLoadCaseName) : xf(_SimpleLoads[SelectedSimpleLoadsComboBoxIndex]);
+            int caseNumber = _BWNewLoadCaseName ? robotLink.CreateCase(_NewLoadCaseName) : GetCaseNumber(_SimpleLoads[SelectedSimpleLoadsComboBoxIndex]);
             for (int i = 0; i < walls.Count && Step(bw, e, i, walls.Count); i++)
             {
                 robotLink.CreatePanelLineLoad(walls[i], caseNumber, _BWDensity ? _WallDensity : 0);
@@ -183,7 +183,7 @@ namespace RoboTools.ViewModel
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void Done(object sender, EventArgs e)
         {
-            // Nothing to cancel if Backg has not created the worker yet.
+            // Nothing to cancel if CreateWorker has not created the worker yet.
             if (this.worker is null)
             {                    
                 return;

@@ -45,7 +45,7 @@ namespace RoboTools.ViewModel
           var sAxeX = SelectedAxeXIndex;
           var sAxeY = SelectedAxeYIndex;
           var sAxeZ = SelectedAxeZIndex;
-          FIDENBGGFFPIJKKIMLBIBNJCKBGACKCKBEDH();
+          LoadAxes();
           SelectedAxeXIndex = sAxeX;
           SelectedAxeYIndex = sAxeY;
           SelectedAxeZIndex = sAxeZ;

@@ -400,7 +400,7 @@ namespace RoboTools.ViewModel
             bIsOnTop = Settings.Default.OnTop;
             IsOpacity = Settings.Default.Opacity;
             SetGenerateEnabled(true);
-            Backg();
+            CreateWorker();
         }
     }
 }
