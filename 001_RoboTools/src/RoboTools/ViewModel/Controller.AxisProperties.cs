@@ -224,15 +224,15 @@ namespace RoboTools.ViewModel
         /// Each read of a command property builds a new DelegateCommand around the matching
         /// handler.
         /// </summary>
-        public ICommand CreateCommand { get { return new DelegateCommand(OnNPCAxachLeftTopCEC); } } // кнопка создать вылавливаем метод как NPCAxachLeftTopCEC - привязка в биндинге
+        public ICommand CreateCommand { get { return new DelegateCommand(OnCreate); } } // кнопка создать вылавливаем метод как OnCreate - привязка в биндинге
 
-        public ICommand CorrectCommand { get { return new DelegateCommand(OnGetGridTextComboCEC); } }// кнопка корректировка вылавливаем метод как GetGridTextComboCEC - привязка в биндинге
+        public ICommand CorrectCommand { get { return new DelegateCommand(OnCorrect); } }// кнопка корректировка вылавливаем метод как OnCorrect - привязка в биндинге
 
-        public ICommand ConstructionCommand { get { return new DelegateCommand(OnUniversalCEC); } } // кнопка создание пересечений вылавливаем метод как UniversalCEC - привязка в биндинге
+        public ICommand ConstructionCommand { get { return new DelegateCommand(OnConstruction); } } // кнопка создание пересечений вылавливаем метод как OnConstruction - привязка в биндинге
 
-        public ICommand LoadsCommand { get { return new DelegateCommand(OnGetApplyParsKATTAMECEC); } } // кнопка создания нагрузок КАТтAME вылавливаем метод как GetApplyParsKATTAMECEC - привязка в биндинге
-        public ICommand EnglishCommand { get { return new DelegateCommand(OnENG_BACheckCEC); } }// кнопка английский ENG_BACheckCEC - привязка в биндинге
+        public ICommand LoadsCommand { get { return new DelegateCommand(OnLoads); } } // кнопка создания нагрузок КАТтAME вылавливаем метод как OnLoads - привязка в биндинге
+        public ICommand EnglishCommand { get { return new DelegateCommand(OnEnglish); } }// кнопка английский OnEnglish - привязка в биндинге
 
-        public ICommand PolishCommand { get { return new DelegateCommand(OnPOL_TableFonArmCEC); } }// кнопка польский  POL_TableFonArmCEC - привязка в биндинге
+        public ICommand PolishCommand { get { return new DelegateCommand(OnPolish); } }// кнопка польский  OnPolish - привязка в биндинге
     }
 }

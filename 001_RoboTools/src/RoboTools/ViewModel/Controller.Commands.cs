@@ -347,60 +347,60 @@ namespace RoboTools.ViewModel
 
         // The command handlers: each runs the method that carries its job; those whose job has no
         // method yet say what they will do.
-        private void OnNPCAxachLeftTopCEC() { CreationOnlyBlock(); }
-        private void OnGetGridTextComboCEC() { CorrectionOnlyBlock(); }
-        private void OnUniversalCEC() { DesignerOnlyDefinedBlock(); }
-        private void OnGetApplyParsKATTAMECEC() { LocalLoadsOnlyBlock(); }
+        private void OnCreate() { SetCreationMode(); }
+        private void OnCorrect() { SetCorrectionMode(); }
+        private void OnConstruction() { SetConstructionMode(); }
+        private void OnLoads() { SetLoadsMode(); }
         // The language handlers save the culture for the next start and say so.
         private static void ChooseCulture(string culture) { SaveCulture(culture); MessageBox.Show(Lang.languageNextStart, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Information); }
-        private void OnENG_BACheckCEC() { ChooseCulture("en"); }
-        private void OnPOL_TableFonArmCEC() { ChooseCulture("pl"); }
+        private void OnEnglish() { ChooseCulture("en"); }
+        private void OnPolish() { ChooseCulture("pl"); }
         private void OnFrench() { ChooseCulture("fr"); }
         private void OnRussian() { ChooseCulture("ru"); }
         private void OnHelp() { HelpText = Lang.help; }
         private void OnHelpLic() { ((App)Application.Current).ShowLicenseMode(); EmitterGiveLicence(); }
         private void OnAbout() { new Rbt.WindowAbout().ShowDialog(((App)Application.Current).GetParentWindow()); }
         private void OnUpdates() { ((App)Application.Current).ShowUpdates(); }
-        private void OnCancel() { Done(this, EventArgs.Empty); }
-        private void OnGetWindowsNodes() { SelectFirstNodes(); }
-        private void OnAddWindows() { ProcessSelectedNodes(); }
-        private void OnGetDoorsNodes() { SelectSecondNodes(); }
-        private void OnGetDoorsPanelNodes() { SelectPanelsIfReady(); }
-        private void OnAddDoors() { RunOnFirstPanel(); }
-        private void OnGetPanelDivideNodes() { SelectNodes(); }
-        private void OnGetPanelsToDivide() { SelectPanelsChecked(); }
+        private void OnCancel() { CancelJob(this, EventArgs.Empty); }
+        private void OnGetWindowsNodes() { SelectWindowsNodes(); }
+        private void OnAddWindows() { AddWindows(); }
+        private void OnGetDoorsNodes() { SelectDoorsNodes(); }
+        private void OnGetDoorsPanelNodes() { SelectWallDoorsPanel(); }
+        private void OnAddDoors() { AddDoors(); }
+        private void OnGetPanelDivideNodes() { SelectPanelDivideNode(); }
+        private void OnGetPanelsToDivide() { SelectPanelsToDivide(); }
         private void OnPanelDivide() { StartDividePanels(); }
-        private void OnGetFit() { ReadSelection(); }
-        private void OnGetBaseElements() { SelectContour(); }
+        private void OnGetFit() { SelectFitElements(); }
+        private void OnGetBaseElements() { SelectBaseElements(); }
         private void OnFit() { StartFitCommand(); }
-        private void OnGetDropCapsPanelNodes() { SelectThirdNodes(); SelectPanels(); }
+        private void OnGetDropCapsPanelNodes() { SelectDropCapsNodes(); SelectDropCapsPanel(); }
         private void OnGetThickness() { LoadThicknesses(); }
-        private void OnDropCaps() { RunDropsCommand(); }
-        private void OnGetContours() { EmitterSelectorOutlines(); }
+        private void OnDropCaps() { StartDropCapsCommand(); }
+        private void OnGetContours() { SelectStairsGeometry(); }
         private void OnStairs() { CreateContourLoads(); }
-        private void OnGetSurfNodes() { SelectFourthNodes(); }
-        private void OnGetSurfPanelNodes() { EmitterSelector(); }
-        private void OnGetSurfBars() { SelectBars(); }
-        private void OnGetIntBars() { SelectBarsFromRobot(); }
-        private void OnExIntersection() { ArchiReconnect(); }
+        private void OnGetSurfNodes() { SelectSurfNodes(); }
+        private void OnGetSurfPanelNodes() { SelectSurfPanel(); }
+        private void OnGetSurfBars() { SelectSurfBars(); }
+        private void OnGetIntBars() { SelectIntBars(); }
+        private void OnExIntersection() { CreateIntersectionLine(); }
         private void OnExIntDelete() { DeleteIntersectionLine(); }
-        private void OnGetCopySource() { EmitterMasterSelector(true); }
-        private void OnGetCopyDest() { EmitterMasterSelector(false); }
+        private void OnGetCopySource() { SelectCopyObjects(true); }
+        private void OnGetCopyDest() { SelectCopyObjects(false); }
         private void OnGetSimpleLoads() { LoadLoadCases(); }
-        private void OnCopyLoads() { ApplyToSelectedItems(); }
+        private void OnCopyLoads() { CopyLoads(); }
         private void OnGetAxes() { LoadAxeGrids(); LoadAxes(); }
         private void OnAxeGridChanged() { LoadAxes(); }
         private void OnAxeTransform() { StartAxeCommand(); }
-        private void OnGetCoordNodes() { SelectNodesWithBars(); }
-        private void OnGetCoordPanelNode() { SelectContours(); }
+        private void OnGetCoordNodes() { SelectCoordNodes(); }
+        private void OnGetCoordPanelNode() { SelectCoordPanels(); }
         private void OnCorrection() { StartCorrectionCommand(); }
-        private void OnGetWalls() { SelectPanelsFromRobot(); UpdateUnits(); }
+        private void OnGetWalls() { SelectWallsToLoad(); UpdateUnits(); }
         private void OnWallsToLoad() { StartWallCommand(); }
-        private void OnGetWallsColumns() { SelectAll(); LoadLevelCases(); }
+        private void OnGetWallsColumns() { SelectWallsColumns(); LoadLevelCases(); }
         private void OnElementsToLoad() { StartElementsToLoadCommand(); }
-        private void OnGetColumns() { SelectBarsChecked(); }
+        private void OnGetColumns() { SelectStabBars(); }
         private void OnGetLoads() { LoadLoadCases(); }
-        private void OnStab() { StartBarCommand(); }
+        private void OnStab() { StartStabCommand(); }
         private void OnInfo() { EvaluateSelection(); }
         // The help handlers put their topic's text (HTML with b and br) in HelpText, which the help view shows.
         private void OnHelpInfo() { HelpText = Lang.helpInfo; }
@@ -421,7 +421,7 @@ namespace RoboTools.ViewModel
         private void OnHelpConstructionToLoad() { HelpText = Lang.helpConstructionToLoad; }
 
         // The cancel state that IsCancelled reads is the worker's own: Cancel asks it only of a
-        // running job (Done), so an idle worker leaves none pending and nothing is left to read.
+        // running job (CancelJob), so an idle worker leaves none pending and nothing is left to read.
         private void CheckState() { }
 
         /// <summary>
@@ -443,7 +443,7 @@ namespace RoboTools.ViewModel
         // Meets the picked bars with the plane, then hands the host back.
         private void ExecutePunch(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link)
         {
-            Dopasuj_geometrie();
+            MeetPickedBarsWithSurface();
             ShowApplication(link);
         }
 

@@ -10,7 +10,7 @@ namespace RoboTools.ViewModel
         /// Every failure is reported in a message box and ends the method; no exception escapes to
         /// the caller.
         /// </summary>
-        private void RunOnFirstPanel()
+        private void AddDoors()
         {
             string objectSelection = "";
             int objectNumber = 0;
@@ -116,7 +116,7 @@ namespace RoboTools.ViewModel
         }
 
         /// <summary>
-        /// Unlike RunOnFirstPanel, this method clears the state before checking the link, and then
+        /// Unlike AddDoors, this method clears the state before checking the link, and then
         /// hands the panel division to a background worker.
         /// </summary>
         private void StartDividePanels()

@@ -11,7 +11,7 @@ namespace RoboTools.ViewModel
         /// reference, then hands off to a background job. Each failed check shows an error box and
         /// returns before any job state is set.
         /// </summary>
-        private void RunDropsCommand()
+        private void StartDropCapsCommand()
         {
             // The guard must pass before anything runs; if it fails the method does nothing, with
             // no message and no status change.
@@ -105,7 +105,7 @@ namespace RoboTools.ViewModel
         /// target items. The source must be exactly one node or element, and the targets must be
         /// readable as well.
         /// </summary>
-        private void ApplyToSelectedItems()
+        private void CopyLoads()
         {
             // Note the inverted test compared with the drops command: the body runs only when this
             // guard returns false.

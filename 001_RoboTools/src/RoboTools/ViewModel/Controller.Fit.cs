@@ -20,7 +20,7 @@ namespace RoboTools.ViewModel
         /// rebuilt to reach the meeting point. The surface punch runs it: a pick it reads from the
         /// live selection falls back to the punch's own pick when nothing is selected now.
         /// </summary>
-        private void Dopasuj_geometrie()
+        private void MeetPickedBarsWithSurface()
         {
             StatusLeft = "";
             ClearData();
@@ -152,7 +152,7 @@ namespace RoboTools.ViewModel
                     return;
                 }
 
-                // A pick counts as its pick button stored it; ReadSelection has already added the
+                // A pick counts as its pick button stored it; SelectFitElements has already added the
                 // end nodes of picked bars to the nodes.
                 robotLink.GetObjectNumbers(BaseElements, ref number_konturow);
                 robotLink.GetObjectNumbers(FitPanels, ref objectNumbers);

@@ -66,7 +66,7 @@ namespace RoboTools.ViewModel {
                     }
                     // Nodes are processed in this order: the selection string is parsed into the
                     // list, then the list is passed back by ref, then the parameterless call runs;
-                    // the same order is used in ProcessSelectedNodes.
+                    // the same order is used in AddWindows.
                     robotLink.SetNodes(ref nodeNumbers);
                     robotLink.ReadNodeCoordinates();
                 }
@@ -152,7 +152,7 @@ namespace RoboTools.ViewModel {
                 worker.CancelAsync();
         }
 
-        private void ProcessSelectedNodes()
+        private void AddWindows()
         {
             try
             {

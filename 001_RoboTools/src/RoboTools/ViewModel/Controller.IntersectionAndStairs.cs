@@ -16,7 +16,7 @@ namespace RoboTools.ViewModel
         /// two selected bars, and reports both nodes' coordinates in the status bar. Any exception
         /// ends up in a message box and the status shows the model as unreachable.
         /// </summary>
-        private void ArchiReconnect()
+        private void CreateIntersectionLine()
         {
             try
             {
@@ -98,8 +98,8 @@ namespace RoboTools.ViewModel
         }
 
         /// <summary>
-        /// Undoes ArchiReconnect using the line and nodes kept from its last run, so it depends on
-        /// that run having stored them.
+        /// Undoes CreateIntersectionLine using the line and nodes kept from its last run, so it
+        /// depends on that run having stored them.
         /// </summary>
         private void DeleteIntersectionLine()
         {
@@ -143,7 +143,7 @@ namespace RoboTools.ViewModel
                     return;
                 }
                 objectNumbers.Clear();
-                // As in ArchiReconnect, the method stops only when the call fails and the
+                // As in CreateIntersectionLine, the method stops only when the call fails and the
                 // selection is also empty.
                 if (!robotLink.GetSelection(ref _StairsGeometry, roboSelectionMode.kontury)
                     && _StairsGeometry.Length < 1)

@@ -8,7 +8,7 @@ namespace RoboTools.ViewModel
     {
         #region EventHandlers
 
-        private void SelectContour()
+        private void SelectBaseElements()
         {
             // The link's collected data is cleared before the check, so nothing from an earlier
             // read is left.
@@ -27,7 +27,7 @@ namespace RoboTools.ViewModel
             }
         }
 
-        private void ReadSelection()
+        private void SelectFitElements()
         {
             ResetModel(robotLink);
             // Both selection strings are emptied before the availability check, so an unavailable
@@ -72,7 +72,7 @@ namespace RoboTools.ViewModel
         /// Each Select*Nodes handler reads the current node selection into its own string and
         /// leaves it empty when the read fails, so a failed read never keeps an older selection.
         /// </summary>
-        private void SelectFirstNodes()
+        private void SelectWindowsNodes()
         {
             if (!IsRobotAvailable(robotLink))
             {
@@ -87,7 +87,7 @@ namespace RoboTools.ViewModel
             RaisePropertyChangedEvent(Strings.Get(42720));
         }
 
-        private void SelectSecondNodes()
+        private void SelectDoorsNodes()
         {
             if (!IsRobotAvailable(robotLink))
             {
@@ -102,7 +102,7 @@ namespace RoboTools.ViewModel
             RaisePropertyChangedEvent(Strings.Get(42784));
         }
 
-        private void SelectThirdNodes()
+        private void SelectDropCapsNodes()
         {
             // This branch leaves StatusLeft unchanged, while the other unavailable branches set
             // it.
@@ -118,7 +118,7 @@ namespace RoboTools.ViewModel
             RaisePropertyChangedEvent(Strings.Get(42838));
         }
 
-        private void SelectFourthNodes()
+        private void SelectSurfNodes()
         {
             // Like the other handlers, this one connects first: the selection is read through the
             // structure that only the connection sets.
@@ -135,7 +135,7 @@ namespace RoboTools.ViewModel
             RaisePropertyChangedEvent(Strings.Get(42896));
         }
 
-        private void SelectNodesWithBars()
+        private void SelectCoordNodes()
         {
             if (!IsRobotAvailable(robotLink))
             {

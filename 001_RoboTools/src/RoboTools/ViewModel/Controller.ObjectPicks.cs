@@ -11,7 +11,7 @@ namespace RoboTools.ViewModel
         /// Inlining is disabled on each selection method, so each stays a separate method frame.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectNodes()
+        private void SelectPanelDivideNode()
         {
             if (this.IsRobotAvailable(this.robotLink))
             {
@@ -37,7 +37,7 @@ namespace RoboTools.ViewModel
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectBars()
+        private void SelectSurfBars()
         {
             if (this.IsRobotAvailable(this.robotLink))
             {
@@ -59,7 +59,7 @@ namespace RoboTools.ViewModel
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectBarsFromRobot()
+        private void SelectIntBars()
         {
             if (this.IsRobotAvailable(this.robotLink))
             {
@@ -77,7 +77,7 @@ namespace RoboTools.ViewModel
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectBarsChecked()
+        private void SelectStabBars()
         {
             // The helper result is read before the field check; when it is true the warning is
             // shown without attempting any selection.
@@ -103,7 +103,7 @@ namespace RoboTools.ViewModel
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectContours()
+        private void SelectCoordPanels()
         {
             // Called first for its effect; its return value is discarded here.
             this.AlwaysTrue();
@@ -128,7 +128,7 @@ namespace RoboTools.ViewModel
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectPanels()
+        private void SelectDropCapsPanel()
         {
             if (this.IsRobotAvailable(this.robotLink))
             {
@@ -155,7 +155,7 @@ namespace RoboTools.ViewModel
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectPanelsChecked()
+        private void SelectPanelsToDivide()
         {
             this.AlwaysFalse();
             // On a failed field check the warning is shown and no selection is attempted.
@@ -180,7 +180,7 @@ namespace RoboTools.ViewModel
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectPanelsIfReady()
+        private void SelectWallDoorsPanel()
         {
             // This path uses the readiness check on the field instead of the field check used by
             // the other panel methods.
@@ -203,7 +203,7 @@ namespace RoboTools.ViewModel
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectPanelsFromRobot()
+        private void SelectWallsToLoad()
         {
             // When ready, a failed read clears the selection and the view is notified before
             // returning.
@@ -232,7 +232,7 @@ namespace RoboTools.ViewModel
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectAll()
+        private void SelectWallsColumns()
         {
             // The flag check with 368 picks the branch; when set, only the two helper calls run
             // and the bar and node reads below are reached only if the second returns false.

@@ -11,7 +11,7 @@ namespace RoboTools.ViewModel
         /// Selects panels in the host model. When the host cannot be reached it shows a message,
         /// sets the status line and leaves the stored selection unchanged.
         /// </summary>
-        private void EmitterSelector()
+        private void SelectSurfPanel()
         {
             #region pkp select
             if (!IsRobotAvailable(robotLink))
@@ -35,7 +35,7 @@ namespace RoboTools.ViewModel
         /// Same as the panel selector, but selects outlines into its own field and reports a
         /// different status message.
         /// </summary>
-        private void EmitterSelectorOutlines()
+        private void SelectStairsGeometry()
         {
             #region pkp select rows
             if (!IsRobotAvailable(robotLink))
@@ -61,7 +61,7 @@ namespace RoboTools.ViewModel
             #endregion
         }
 
-        private void EmitterMasterSelector(bool firstSelection)
+        private void SelectCopyObjects(bool firstSelection)
         {
             if (!robotLink.CheckLicence()) return;
 
@@ -136,7 +136,7 @@ namespace RoboTools.ViewModel
         /// The four mode flags are mutually exclusive. Each block sets exactly one of them and
         /// clears the other three.
         /// </summary>
-        private void CreationOnlyBlock()
+        private void SetCreationMode()
         {
             IsCreation = true;
             IsCorrection = false;
@@ -144,7 +144,7 @@ namespace RoboTools.ViewModel
             IsLoads = false;
         }
 
-        private void CorrectionOnlyBlock()
+        private void SetCorrectionMode()
         {
             IsCreation = false;
             IsCorrection = true;
@@ -152,7 +152,7 @@ namespace RoboTools.ViewModel
             IsLoads = false;
         }
 
-        private void DesignerOnlyDefinedBlock()
+        private void SetConstructionMode()
         {
             IsCreation = false;
             IsCorrection = false;
@@ -160,7 +160,7 @@ namespace RoboTools.ViewModel
             IsLoads = false;
         }
 
-        private void LocalLoadsOnlyBlock()
+        private void SetLoadsMode()
         {
             IsCreation = false;
             IsCorrection = false;

@@ -100,7 +100,7 @@ namespace RoboTools.ViewModel
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void StartBarCommand()
+        private void StartStabCommand()
         {
             // The whole bar command runs only when this check is true. Otherwise the method does
             // nothing and shows no message.

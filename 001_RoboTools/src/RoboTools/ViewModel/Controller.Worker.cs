@@ -30,7 +30,7 @@ namespace RoboTools.ViewModel
                 // ReportProgress throws unless this is true, so progress updates to
                 // bw_ProgressChanged depend on it.
                 this.worker.WorkerReportsProgress = true;
-                // CancelAsync throws InvalidOperationException unless this is true; Done relies on
+                // CancelAsync throws InvalidOperationException unless this is true; CancelJob relies on
                 // it.
                 this.worker.WorkerSupportsCancellation = true;
             }
@@ -181,7 +181,7 @@ namespace RoboTools.ViewModel
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void Done(object sender, EventArgs e)
+        private void CancelJob(object sender, EventArgs e)
         {
             // Nothing to cancel if CreateWorker has not created the worker yet.
             if (this.worker is null)
