@@ -127,10 +127,9 @@ namespace RoboTools.ViewModel
                 // The direction and index must be set before GetAxisPosition, because the coordinate
                 // is read for the current direction and index.
                 oldAxisPosition = robotLink.GetAxisPosition();
-                double c = robotLink.GetAxisPosition();
                 // F2 keeps two decimals using the current culture, so 12.345 is shown as "12.35"
                 // or "12,35" depending on the decimal separator.
-                NewAxe = c.ToString("F2");
+                NewAxe = robotLink.GetAxisPosition().ToString("F2");
                 RaisePropertyChangedEvent("SelectedItemCombo");
             }
         }
@@ -158,9 +157,7 @@ namespace RoboTools.ViewModel
                 robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.X;
                 robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeXIndex;
                 oldAxisPosition = robotLink.GetAxisPosition();
-
-                double b = robotLink.GetAxisPosition();
-                NewAxe = b.ToString("F2");
+                NewAxe = robotLink.GetAxisPosition().ToString("F2");
             }
         }
 
@@ -185,9 +182,7 @@ namespace RoboTools.ViewModel
                 robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Y;
                 robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeYIndex;
                 oldAxisPosition = robotLink.GetAxisPosition();
-
-                double a = robotLink.GetAxisPosition();
-                NewAxe = a.ToString("F2");
+                NewAxe = robotLink.GetAxisPosition().ToString("F2");
             }
         }
 
@@ -212,9 +207,7 @@ namespace RoboTools.ViewModel
                 robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Z;
                 robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeZIndex;
                 oldAxisPosition = robotLink.GetAxisPosition();
-
-                double a = robotLink.GetAxisPosition();
-                NewAxe = a.ToString("F2");
+                NewAxe = robotLink.GetAxisPosition().ToString("F2");
             }
         }
 

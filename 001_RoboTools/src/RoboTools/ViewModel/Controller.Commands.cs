@@ -345,8 +345,7 @@ namespace RoboTools.ViewModel
 
         #region Методы
 
-        // The command handlers: each runs the method that carries its job; those whose job has no
-        // method yet say what they will do.
+        // The command handlers: each runs the method that carries its job.
         private void OnCreate() { SetCreationMode(); }
         private void OnCorrect() { SetCorrectionMode(); }
         private void OnConstruction() { SetConstructionMode(); }

@@ -19,7 +19,7 @@ namespace RoboTools.ViewModel
             {
                 try
                 {
-                    StatusLeft = (string)StartText();
+                    StatusLeft = StartText();
 
                     RefreshUI();
 
@@ -91,11 +91,11 @@ namespace RoboTools.ViewModel
 
                     StartWorker(worker);
                 }
-                catch (Exception t)
+                catch (Exception e)
                 {
                     // Any exception during setup is reported here and is not rethrown, so the
                     // caller never sees it.
-                    ShowError(GetMessage(t), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40530));
+                    ShowError(GetMessage(e), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40530));
                 }
             }
         }
@@ -113,7 +113,7 @@ namespace RoboTools.ViewModel
             {
                 try
                 {
-                    StatusLeft = (string)StartText();
+                    StatusLeft = StartText();
 
                     RefreshUI();
 
@@ -159,7 +159,7 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)NoSelectionText();
+                            StatusLeft = NoSelectionText();
 
                             return;
                         }
@@ -178,7 +178,7 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)NoSelectionText();
+                            StatusLeft = NoSelectionText();
 
                             return;
                         }
@@ -203,7 +203,7 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)NoSelectionText();
+                            StatusLeft = NoSelectionText();
 
                             return;
                         }
@@ -222,7 +222,7 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)NoSelectionText();
+                            StatusLeft = NoSelectionText();
 
                             return;
                         }
@@ -241,7 +241,7 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)vh();
+                            StatusLeft = vh();
 
                             return;
                         }
@@ -262,7 +262,7 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)NoSelectionText();
+                            StatusLeft = NoSelectionText();
 
                             return;
                         }
@@ -284,15 +284,15 @@ namespace RoboTools.ViewModel
 
                     // The success status is set only after the operation has returned without an
                     // exception.
-                    StatusLeft = (string)LoadsCopiedText();
+                    StatusLeft = LoadsCopiedText();
 
                     ShowApplication(robotLink);
                 }
-                catch (Exception x)
+                catch (Exception e)
                 {
                     // Failures are reported and a fallback status text is set, so the status line
                     // does not keep showing the in-progress text.
-                    ShowError(GetMessage(x), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40776));
+                    ShowError(GetMessage(e), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40776));
 
                     StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(40806);
                 }

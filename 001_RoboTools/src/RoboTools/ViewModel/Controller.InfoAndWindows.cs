@@ -13,7 +13,7 @@ namespace RoboTools.ViewModel {
                 bool hasContours = true;
                 bool hasBars = true;
                 bool hasNodes = true;
-                InfoNote = (string)StartText();
+                InfoNote = StartText();
                 ClearData();
                 StatusLeft = "omitting this selction in next operations ...";
                 // Each selection string not equal to the value from va() is reset to empty before
@@ -28,7 +28,7 @@ namespace RoboTools.ViewModel {
 
                 if (!IsRobotAvailable(robotLink))
                 {
-                    MessageBox.Show((string)RobotUnavailableText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageBox.Show(RobotUnavailableText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
 
@@ -47,7 +47,7 @@ namespace RoboTools.ViewModel {
                 // and no results are computed.
                 if (!hasNodes && !hasContours && !hasBars)
                 {
-                    InfoNote = (string)GetDescription(robotLink);
+                    InfoNote = GetDescription(robotLink);
                     MessageBox.Show(Lang.sNoSelection, "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
@@ -61,7 +61,7 @@ namespace RoboTools.ViewModel {
                 {
                     if (!robotLink.GetNodeNumbers(_InfoNodes, ref nodeNumbers))
                     {
-                        MessageBox.Show((string)NoSelectionText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
+                        MessageBox.Show(NoSelectionText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                         return;
                     }
                     // Nodes are processed in this order: the selection string is parsed into the
@@ -75,39 +75,39 @@ namespace RoboTools.ViewModel {
                 {
                     if (!robotLink.GetObjectNumbers(_InfoPanels, ref objectNumbers))
                     {
-                        MessageBox.Show((string)PanelListErrorText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
+                        MessageBox.Show(PanelListErrorText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                         return;
                     }
                     int nodeCount = robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count;
-                    // A single node with a single load case reports that node's value for that
-                    // case with two decimals, e.g. 3.14159 shows as "3.14".
+                    // A single node with a single contour reports the node's distance to that
+                    // contour with two decimals, e.g. 3.14159 shows as "3.14".
                     if (nodeCount == 1 && objectNumbers.Count == 1)
                     {
-                        int loadCase = objectNumbers[0];
-                        SNode pNode = (SNode)robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
-                        double uy = robotLink.CalcThickness(pNode, loadCase);
-                        InfoNote = (string)NodePanelDistanceText() + uy.ToString("F2");
+                        int panel = objectNumbers[0];
+                        SNode node = (SNode)robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
+                        double distance = robotLink.CalcThickness(node, panel);
+                        InfoNote = NodePanelDistanceText() + distance.ToString("F2");
                     }
                     else if (nodeCount == 0 && objectNumbers.Count == 2)
                     {
-                        // Exactly two load cases and no selected nodes: the two cases are combined
-                        // into one value, and -1 marks a result that could not be computed, so it
-                        // gets its own message instead of a number.
-                        int firstCase = objectNumbers[0];
-                        int secondCase = objectNumbers[1];
-                        double uy = GetPanelDistance(robotLink, firstCase, secondCase);
-                        if (uy == -1d)
-                            InfoNote = (string)NotParallelText();
+                        // Exactly two contours and no selected nodes: the distance between the two
+                        // panels, where -1 marks panels that are not parallel, so it gets its own
+                        // message instead of a number.
+                        int firstPanel = objectNumbers[0];
+                        int secondPanel = objectNumbers[1];
+                        double distance = GetPanelDistance(robotLink, firstPanel, secondPanel);
+                        if (distance == -1d)
+                            InfoNote = NotParallelText();
                         else
-                            InfoNote = "Result: " + uy.ToString("F2");
+                            InfoNote = "Result: " + distance.ToString("F2");
                     }
                     else if (nodeCount == 0 && objectNumbers.Count == 1)
                     {
-                        InfoNote = (string)GetObjectExtentsText(robotLink, objectNumbers[0]);
+                        InfoNote = GetObjectExtentsText(robotLink, objectNumbers[0]);
                     }
                     else
                     {
-                        InfoNote = (string)vh();
+                        InfoNote = vh();
                     }
                     // A contour selection always ends here, so the node-count summary below runs
                     // only when no contours were selected.
@@ -120,19 +120,19 @@ namespace RoboTools.ViewModel {
                 switch (robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count)
                 {
                     case 1:
-                        InfoNote = (string)GetFirstNodeText(robotLink) + " " + (string)vr();
+                        InfoNote = GetFirstNodeText(robotLink) + " " + vr();
                         break;
                     case 2:
-                        InfoNote = (string)GetTwoNodesText(robotLink);
+                        InfoNote = GetTwoNodesText(robotLink);
                         break;
                     case 3:
-                        string ax = "";
-                        string ay = "";
-                        robotLink.COIDJMIAMFPPHINBCNLBCJNMAPHCPKHNGNJD(ref ax, ref ay);
-                        InfoNote = string.Concat((string)PerimeterText(), ay, " ", (string)AreaText(), ax);
+                        string area = "";
+                        string perimeter = "";
+                        robotLink.COIDJMIAMFPPHINBCNLBCJNMAPHCPKHNGNJD(ref area, ref perimeter);
+                        InfoNote = string.Concat(PerimeterText(), perimeter, " ", AreaText(), area);
                         break;
                     default:
-                        InfoNote = (string)vh();
+                        InfoNote = vh();
                         break;
                 }
             }
@@ -159,7 +159,7 @@ namespace RoboTools.ViewModel {
                 ClearData();
                 if (!IsRobotAvailable(robotLink))
                 {
-                    MessageBox.Show((string)RobotUnavailableText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageBox.Show(RobotUnavailableText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
 
@@ -172,14 +172,14 @@ namespace RoboTools.ViewModel {
                 }
                 else if (_WallWindowsNodes.Length < 1)
                 {
-                    MessageBox.Show((string)NoSelectionText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
-                    StatusLeft = (string)NoSelectionText();
+                    MessageBox.Show(NoSelectionText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
+                    StatusLeft = NoSelectionText();
                     return;
                 }
 
                 if (!robotLink.GetNodeNumbers(_WallWindowsNodes, ref nodeNumbers))
                 {
-                    MessageBox.Show((string)NodesListErrorText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageBox.Show(NodesListErrorText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
 
@@ -191,17 +191,17 @@ namespace RoboTools.ViewModel {
                 if (CreateWallWindow(robotLink, _Level, _Height))
                 {
                     CreateWindowGuide(robotLink);
-                    StatusLeft = (string)WindowsCreatedText();
+                    StatusLeft = WindowsCreatedText();
                     if (_BDeleteNodes)
                     {
                         DeleteNodes(robotLink);
-                        StatusLeft = StatusLeft + " " + (string)NodesDeletedText();
+                        StatusLeft = StatusLeft + " " + NodesDeletedText();
                     }
                 }
                 else
                 {
-                    StatusLeft = (string)WindowsNotCreatedText();
-                    MessageBox.Show((string)NodesListErrorText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
+                    StatusLeft = WindowsNotCreatedText();
+                    MessageBox.Show(NodesListErrorText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                 }
 
                 // This runs after both success and failure of the apply step, but not after the

@@ -9,7 +9,7 @@ namespace RoboTools.ViewModel
     {
         #region Plugin-related stuff
 
-        private void ConnectArchicad() { } // the other program's side of this link is not in these sources
+        private void ConnectArchicad() { } // nothing to connect: only the Robot side of this link is used
 
         /// <summary>
         /// Connects both programs, turns the two-element selection into a line between nodes on the

@@ -26,7 +26,7 @@ namespace RoboTools.ViewModel
                 //validation
                 if (!IsRobotAvailable(robotLink))
                 {
-                    MessageBox.Show((string)wd(), "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(wd(), "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = "";
                     return;
                 }
@@ -35,7 +35,7 @@ namespace RoboTools.ViewModel
                 // LevelsToLoadsLoadCases before this runs.
                 if (!AreSimpleCases(robotLink, LevelsToLoadsLoadCases))
                 {
-                    MessageBox.Show((string)CasesErrorText(), "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(CasesErrorText(), "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = "";
                     return;
                 }
@@ -146,7 +146,7 @@ namespace RoboTools.ViewModel
                 _Thickness.Clear();
                 if (!robotLink.AJDFLGCOLHFMKPPBMJIPFMPCCHBAHFCEJAAO(ref _Thickness))
                 {
-                    MessageBox.Show((string)ThicknessListErrorText(), "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(ThicknessListErrorText(), "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
                 // If the fill call left the list empty, indexing [0] throws; the empty catch below
                 // swallows it and the three selections keep their previous values.
@@ -215,10 +215,9 @@ namespace RoboTools.ViewModel
                 oldAxisPosition = GetAxisPosition(robotLink);
                 // GetAxisPosition is called a second time rather than reusing the field set above, so it
                 // runs against the model twice.
-                double axeValue = GetAxisPosition(robotLink);
                 // The "0.#####" format rounds to five decimals and drops trailing zeros, so 2.5
                 // shows as "2.5" and zero as "0".
-                NewAxe = axeValue.ToString("0.#####");
+                NewAxe = GetAxisPosition(robotLink).ToString("0.#####");
             }
             catch (Exception)
             {
@@ -242,7 +241,7 @@ namespace RoboTools.ViewModel
                 _Loads.Clear();
                 if (!robotLink.MCPOBDDHPJIAGIMNAKPAAEKEJLPCIDFCBBAO(ref _Loads, true))
                 {
-                    MessageBox.Show((string)LoadCasesErrorText(), "Beamwise Studio" + "\n" + Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(LoadCasesErrorText(), "Beamwise Studio" + "\n" + Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
                 // The preselected index comes from Lang.CharLang rather than from the list
                 // contents, so it can point past the end of a short list.
@@ -251,7 +250,7 @@ namespace RoboTools.ViewModel
                 _SimpleLoads.Clear();
                 if (!robotLink.MCPOBDDHPJIAGIMNAKPAAEKEJLPCIDFCBBAO(ref _SimpleLoads, false))
                 {
-                    MessageBox.Show((string)LoadCasesErrorText(), "Beamwise Studio" + "\n" + Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(LoadCasesErrorText(), "Beamwise Studio" + "\n" + Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
                 SelectedSimpleLoadsIndex = Languages.Lang.CharLang;
             }
@@ -274,7 +273,7 @@ namespace RoboTools.ViewModel
             {
                 // Any failure leaves the previous levels text unchanged, because the catch is
                 // empty.
-                LevelsToLoadsLoadCases = (string)GetSimpleCasesText(robotLink);
+                LevelsToLoadsLoadCases = GetSimpleCasesText(robotLink);
             }
             catch (Exception)
             {

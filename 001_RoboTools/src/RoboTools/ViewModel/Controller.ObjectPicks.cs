@@ -246,7 +246,7 @@ namespace RoboTools.ViewModel
             {
                 if (!this.IsRobotAvailable(this.robotLink))
                 {
-                    MessageBox.Show((string)this.RobotUnavailableText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43442), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(this.RobotUnavailableText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43442), MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(43464);
                     return;
                 }

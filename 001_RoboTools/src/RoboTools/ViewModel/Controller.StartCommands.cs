@@ -20,7 +20,7 @@ namespace RoboTools.ViewModel
             }
 
             correctionDecimals = GetLength(_CorrectionPrecision) - 2;
-            StatusLeft = (string)StartText();
+            StatusLeft = StartText();
             RefreshUI();
             ClearData();
 
@@ -87,7 +87,7 @@ namespace RoboTools.ViewModel
             if (Count(nodeNumbers) + Count(objectNumbers) == 0)
             {
                 ShowMessage(NoSelectionText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41834), MessageBoxButton.OK, MessageBoxImage.Hand);
-                StatusLeft = (string)NoSelectionText();
+                StatusLeft = NoSelectionText();
                 return;
             }
 
@@ -109,12 +109,12 @@ namespace RoboTools.ViewModel
                 try
                 {
                     ClearData();
-                    StatusLeft = (string)StabStartText();
+                    StatusLeft = StabStartText();
                     RefreshUI();
 
                     if (!IsRobotAvailable(robotLink))
                     {
-                        MessageBox.Show((string)RobotUnavailableText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41856), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        MessageBox.Show(RobotUnavailableText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41856), MessageBoxButton.OK, MessageBoxImage.Hand);
                         StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41878);
                         return;
                     }
@@ -128,7 +128,7 @@ namespace RoboTools.ViewModel
                         return;
                     }
 
-                    StatusLeft = (string)vl();
+                    StatusLeft = vl();
 
                     // The warning appears only when the read reports failure and the text is also
                     // empty. A failed read that still leaves text, or a successful read with empty
@@ -141,7 +141,7 @@ namespace RoboTools.ViewModel
                         return;
                     }
 
-                    StatusLeft = (string)wc();
+                    StatusLeft = wc();
 
                     // Converts the bar selection text into the shared list that the corrections
                     // path also uses for contours.
@@ -157,9 +157,9 @@ namespace RoboTools.ViewModel
                     workerCommand = GCommand.stab;
                     StartWorker(worker);
                 }
-                catch (Exception exception1)
+                catch (Exception exception)
                 {
-                    MessageBox.Show((string)GetMessage(exception1), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41962));
+                    MessageBox.Show(GetMessage(exception), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41962));
                     StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(41992);
                 }
             }
@@ -188,8 +188,8 @@ namespace RoboTools.ViewModel
                     if (!robotLink.GetSelection(ref _WallsToLoad, RoboTools.Model.roboSelectionMode.panele)
                         && GetLength(_WallsToLoad) < 1)
                     {
-                        MessageBox.Show((string)NoSelectionText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42026), MessageBoxButton.OK, MessageBoxImage.Hand);
-                        StatusLeft = (string)NoSelectionText();
+                        MessageBox.Show(NoSelectionText(), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42026), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        StatusLeft = NoSelectionText();
                         return;
                     }
 
@@ -207,9 +207,9 @@ namespace RoboTools.ViewModel
                     workerCommand = GCommand.wall;
                     StartWorker(worker);
                 }
-                catch (Exception exception1)
+                catch (Exception exception)
                 {
-                    ShowError(GetMessage(exception1), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42076));
+                    ShowError(GetMessage(exception), OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42076));
                     StatusLeft = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(42106);
                 }
             }
@@ -232,7 +232,7 @@ namespace RoboTools.ViewModel
                     StatusLeft = Lang.sNoOpenRobot;
                     return;
                 }
-                StatusLeft = (string)StartText();
+                StatusLeft = StartText();
 
                 if (_BAxeAllElements)
                 {
@@ -257,9 +257,9 @@ namespace RoboTools.ViewModel
                 workerCommand = GCommand.axe;
                 StartWorker(worker);
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ShowError(GetMessage(exception1), Lang.sErr);
+                ShowError(GetMessage(exception), Lang.sErr);
                 StatusLeft = Lang.sErrorRobotGeneration;
             }
         }

@@ -113,8 +113,7 @@ namespace RoboTools.ViewModel
                 // The parse result is discarded on purpose: text that does not parse, or an empty
                 // or null string, stores 0 instead of keeping the previous value or raising an
                 // error.
-                _ = double.TryParse(value, out double result);
-                _SGrzw = result;
+                double.TryParse(value, out _SGrzw);
                 RaisePropertyChangedEvent(nameof(sGrzw));
             }
         }
@@ -123,8 +122,7 @@ namespace RoboTools.ViewModel
             get { return string.Format("{0}", _SGrzh); }
             set
             {
-                _ = double.TryParse(value, out double result);
-                _SGrzh = result;
+                double.TryParse(value, out _SGrzh);
                 RaisePropertyChangedEvent(nameof(sGrzh));
             }
         }
@@ -133,8 +131,7 @@ namespace RoboTools.ViewModel
             get { return string.Format("{0}", _SColw); }
             set
             {
-                _ = double.TryParse(value, out double result);
-                _SColw = result;
+                double.TryParse(value, out _SColw);
                 RaisePropertyChangedEvent(nameof(sColw));
             }
         }
@@ -143,8 +140,7 @@ namespace RoboTools.ViewModel
             get { return string.Format("{0}", _SColh); }
             set
             {
-                _ = double.TryParse(value, out double result);
-                _SColh = result;
+                double.TryParse(value, out _SColh);
                 RaisePropertyChangedEvent(nameof(sColh));
             }
         }
@@ -153,8 +149,7 @@ namespace RoboTools.ViewModel
             get { return string.Format("{0}", _SH); }
             set
             {
-                _ = double.TryParse(value, out double result);
-                _SH = result;
+                double.TryParse(value, out _SH);
                 RaisePropertyChangedEvent(nameof(sH));
             }
         }
@@ -163,8 +158,7 @@ namespace RoboTools.ViewModel
             get { return string.Format("{0}", _Shs); }
             set
             {
-                _ = double.TryParse(value, out double result);
-                _Shs = result;
+                double.TryParse(value, out _Shs);
                 RaisePropertyChangedEvent(nameof(shs));
             }
         }
@@ -173,8 +167,7 @@ namespace RoboTools.ViewModel
             get { return string.Format("{0}", _SS); }
             set
             {
-                _ = double.TryParse(value, out double result);
-                _SS = result;
+                double.TryParse(value, out _SS);
                 RaisePropertyChangedEvent(nameof(sS));
             }
         }
@@ -183,8 +176,7 @@ namespace RoboTools.ViewModel
             get { return string.Format("{0}", _SDs); }
             set
             {
-                _ = double.TryParse(value, out double result);
-                _SDs = result;
+                double.TryParse(value, out _SDs);
                 RaisePropertyChangedEvent(nameof(sDs));
             }
         }
@@ -200,8 +192,7 @@ namespace RoboTools.ViewModel
             {
                 // Text that does not parse sets Factor1d to 0, and 0 is also what the dialog then
                 // shows.
-                _ = double.TryParse(value, out double result);
-                Factor1d = result;
+                double.TryParse(value, out Factor1d);
                 RaisePropertyChangedEvent(nameof(Factor));
             }
         }
@@ -271,8 +262,7 @@ namespace RoboTools.ViewModel
             {
                 // The return value of TryParse is ignored, so a failed parse is indistinguishable
                 // from an explicit "0".
-                int.TryParse(value, out int result);
-                SelectedLoadsComboBoxIndex = result;
+                int.TryParse(value, out SelectedLoadsComboBoxIndex);
                 RaisePropertyChangedEvent(nameof(SelectedLoadsIndex));
             }
         }
@@ -295,8 +285,7 @@ namespace RoboTools.ViewModel
             get { return SelectedSimpleLoadsComboBoxIndex.ToString(); }
             set
             {
-                int.TryParse(value, out int result);
-                SelectedSimpleLoadsComboBoxIndex = result;
+                int.TryParse(value, out SelectedSimpleLoadsComboBoxIndex);
                 RaisePropertyChangedEvent(nameof(SelectedSimpleLoadsIndex));
             }
         }

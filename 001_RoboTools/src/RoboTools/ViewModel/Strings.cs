@@ -1,7 +1,7 @@
 namespace RoboTools.ViewModel
 {
     /// <summary>
-    /// The obfuscator's string table under the name the view model reads it by.
+    /// The program's string table, read by the index of a text.
     /// </summary>
     internal static class Strings
     {
