@@ -373,7 +373,7 @@ namespace RoboTools.ViewModel
         private void OnGetBaseElements() { SelectBaseElements(); }
         private void OnFit() { StartFitCommand(); }
         private void OnGetDropCapsPanelNodes() { SelectDropCapsNodes(); SelectDropCapsPanel(); }
-        private void OnGetThickness() { LoadThicknesses(); }
+        private void OnGetThickness() { ReadThicknesses(); }
         private void OnDropCaps() { StartDropCapsCommand(); }
         private void OnGetContours() { SelectStairsGeometry(); }
         private void OnStairs() { CreateContourLoads(); }
@@ -385,20 +385,20 @@ namespace RoboTools.ViewModel
         private void OnExIntDelete() { DeleteIntersectionLine(); }
         private void OnGetCopySource() { SelectCopyObjects(true); }
         private void OnGetCopyDest() { SelectCopyObjects(false); }
-        private void OnGetSimpleLoads() { LoadLoadCases(); }
+        private void OnGetSimpleLoads() { ReadLoadCases(); }
         private void OnCopyLoads() { CopyLoads(); }
-        private void OnGetAxes() { LoadAxeGrids(); LoadAxes(); }
-        private void OnAxeGridChanged() { LoadAxes(); }
+        private void OnGetAxes() { ReadAxeGrids(); ReadAxes(); }
+        private void OnAxeGridChanged() { ReadAxes(); }
         private void OnAxeTransform() { StartAxeCommand(); }
         private void OnGetCoordNodes() { SelectCoordNodes(); }
         private void OnGetCoordPanelNode() { SelectCoordPanels(); }
         private void OnCorrection() { StartCorrectionCommand(); }
         private void OnGetWalls() { SelectWallsToLoad(); UpdateUnits(); }
         private void OnWallsToLoad() { StartWallCommand(); }
-        private void OnGetWallsColumns() { SelectWallsColumns(); LoadLevelCases(); }
+        private void OnGetWallsColumns() { SelectWallsColumns(); ReadLevelCases(); }
         private void OnElementsToLoad() { StartElementsToLoadCommand(); }
         private void OnGetColumns() { SelectStabBars(); }
-        private void OnGetLoads() { LoadLoadCases(); }
+        private void OnGetLoads() { ReadLoadCases(); }
         private void OnStab() { StartStabCommand(); }
         private void OnInfo() { EvaluateSelection(); }
         // The help handlers put their topic's text (HTML with b and br) in HelpText, which the help view shows.

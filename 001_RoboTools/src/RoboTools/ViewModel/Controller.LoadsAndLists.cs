@@ -31,7 +31,7 @@ namespace RoboTools.ViewModel
                     return;
                 }
 
-                // This check receives the levels text, so LoadLevelCases should have filled
+                // This check receives the levels text, so ReadLevelCases should have filled
                 // LevelsToLoadsLoadCases before this runs.
                 if (!AreSimpleCases(robotLink, LevelsToLoadsLoadCases))
                 {
@@ -132,7 +132,7 @@ namespace RoboTools.ViewModel
             link.CreateNodeLoads(ref columnLoads);
         }
 
-        private void LoadThicknesses()
+        private void ReadThicknesses()
         {
             if (!IsRobotAvailable(robotLink))
             {
@@ -160,7 +160,7 @@ namespace RoboTools.ViewModel
         }
 
 
-        private void LoadAxeGrids()
+        private void ReadAxeGrids()
         {
             if (!IsRobotAvailable(robotLink))
             {
@@ -184,7 +184,7 @@ namespace RoboTools.ViewModel
         }
 
 
-        private void LoadAxes()
+        private void ReadAxes()
         {
             if (!IsRobotAvailable(robotLink))
             {
@@ -224,7 +224,7 @@ namespace RoboTools.ViewModel
             }
         }
 
-        private void LoadLoadCases()
+        private void ReadLoadCases()
         {
             if (!IsRobotAvailable(robotLink))
             {
@@ -259,7 +259,7 @@ namespace RoboTools.ViewModel
             }
         }
 
-        private void LoadLevelCases()
+        private void ReadLevelCases()
         {
             if (!IsRobotAvailable(robotLink))
             {

@@ -61,7 +61,7 @@ namespace RoboTools.ViewModel
             #endregion
         }
 
-        private void SelectCopyObjects(bool firstSelection)
+        private void SelectCopyObjects(bool isSource)
         {
             if (!robotLink.CheckLicence()) return;
 
@@ -95,7 +95,7 @@ namespace RoboTools.ViewModel
 
             // The first and second selections are kept in separate fields, so picking one never
             // overwrites the other.
-            if (firstSelection)
+            if (isSource)
             {
                 if (!robotLink.GetSelection(ref _CopySource, selectionMode))
                     _CopySource = "";
@@ -106,7 +106,7 @@ namespace RoboTools.ViewModel
                     _CopyDest = "";
             }
 
-            RaisePropertyChangedEvent(firstSelection ? nameof(CopySource) : nameof(CopyDest));
+            RaisePropertyChangedEvent(isSource ? nameof(CopySource) : nameof(CopyDest));
         }
         #endregion
 

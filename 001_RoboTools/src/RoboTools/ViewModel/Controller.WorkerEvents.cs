@@ -45,7 +45,7 @@ namespace RoboTools.ViewModel
           var sAxeX = SelectedAxeXIndex;
           var sAxeY = SelectedAxeYIndex;
           var sAxeZ = SelectedAxeZIndex;
-          LoadAxes();
+          ReadAxes();
           SelectedAxeXIndex = sAxeX;
           SelectedAxeYIndex = sAxeY;
           SelectedAxeZIndex = sAxeZ;
