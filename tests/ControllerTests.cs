@@ -14,7 +14,7 @@ namespace RoboTools.Tests
 
         public ControllerTests()
         {
-            controller.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO = app;
+            controller.robotLink.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO = app;
         }
 
         [Fact]
@@ -56,7 +56,7 @@ namespace RoboTools.Tests
             Assert.Equal(0, controller.Percent);
             Assert.True(controller.bGenerate);
             Assert.False(controller.bCancel);
-            Assert.Null(controller.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO);
+            Assert.Null(controller.robotLink.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO);
         }
     }
 }

@@ -15,8 +15,8 @@ namespace RoboTools.Tests
         void Picks(int[] bases, int panel, params int[] nodes)
         {
             controller.number_konturow.AddRange(bases);
-            controller.PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Add(panel);
-            controller.KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI.AddRange(nodes);
+            controller.objectNumbers.Add(panel);
+            controller.nodeNumbers.AddRange(nodes);
         }
 
         double Z(int node) => ((RobotNode)S.Nodes.Get(node)).Z;

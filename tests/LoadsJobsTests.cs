@@ -45,7 +45,7 @@ namespace RoboTools.Tests
             // As the pick and the start method leave them.
             controller.FloorWallsToLoad = "1 2";
             controller.FloorColumnsToLoad = "30";
-            controller.NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM = "1 2";
+            controller.levelContours = "1 2";
             controller.LevelsToLoadsLoadCases = "1 2";
         }
 
@@ -89,8 +89,8 @@ namespace RoboTools.Tests
             // A picked node at Z 10 is the level, the slab is not picked. The completion's call of
             // the message throws here (no WPF under Mono), so Run hands that back.
             S.Nodes.Create(40, 9, 9, 10);
-            controller.NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM = "2";
-            controller.KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE = "40";
+            controller.levelContours = "2";
+            controller.levelNodes = "40";
             Assert.NotNull(Run(GCommand.toLoad));
             Assert.Equal(0, ((IRobotSimpleCase)S.Cases.Get(1)).Records.Count);
             Assert.Null(S.Objects.Get(3));

@@ -20,7 +20,7 @@ namespace RoboTools.Tests
             Assert.True(link.Connect());
         }
 
-        void Pick(params int[] objects) => controller.PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.AddRange(objects);
+        void Pick(params int[] objects) => controller.objectNumbers.AddRange(objects);
 
         [Fact]
         public void PanelIsDividedAtEachPickedNodeKeepingItsLabelAndLoads()
@@ -65,7 +65,7 @@ namespace RoboTools.Tests
             Thickness("S60", 0.6, "C30", 25);
             int slab = Contour(1, 0, 0, 4, 9, 0, 4, 9, 9, 4);
             link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(new SNode(2, 3, 0));
-            controller.NOIAODGOJJFNNHMEDPKABBJNCLIBAHIPJLCI = slab;
+            controller.dropCapsPanelNumber = slab;
             controller.bGrzybek = controller.bColumn = true;
             controller.sGrzw = "2";
             controller.sGrzh = "1";
@@ -83,7 +83,7 @@ namespace RoboTools.Tests
             // Without the column part, and with no panel picked: the cap alone, at the node.
             Again();
             controller.bColumn = false;
-            controller.NOIAODGOJJFNNHMEDPKABBJNCLIBAHIPJLCI = 0;
+            controller.dropCapsPanelNumber = 0;
             Assert.Null(Run(GCommand.drops));
             Assert.Equal(slab + 3, ((RobotObjServerClass)S.Objects).FreeNumber - 1);
             Assert.Equal(0.0, Points(slab + 3)[2]);
@@ -96,10 +96,10 @@ namespace RoboTools.Tests
             S.Nodes.Create(1, 3, 1, 0);
             S.Nodes.Create(2, 5, 1, 0);
             int panel = Contour(1, 3, 0, 0, 7, 0, 0, 7, 2, 0);
-            controller.GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI = 3;
+            controller.oldAxisPosition = 3;
             controller.NewAxe = "8";
             controller.bMoveAxe = true;
-            controller.KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI.AddRange(new[] { 1, 2 });
+            controller.nodeNumbers.AddRange(new[] { 1, 2 });
             Pick(panel);
 
             // The completion then reloads the axis lists, which needs WPF's message box here.
@@ -114,9 +114,9 @@ namespace RoboTools.Tests
         {
             S.Nodes.Create(1, 1.234, 5.678, 0.004);
             int panel = Contour(1, 0, 0, 0, 4.0049, 0, 0, 4, 2, 0.3, 0, 2, 0);
-            controller.KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI.Add(1);
+            controller.nodeNumbers.Add(1);
             Pick(panel);
-            controller.OONOEDIEMIAAPOEOKFNLEKCFPPCCILHDAAPE = 2;
+            controller.correctionDecimals = 2;
             controller.bCorrectFlatness = true;
 
             Assert.Null(Run(GCommand.correction));
@@ -148,7 +148,7 @@ namespace RoboTools.Tests
             Again();
             ((ObservableCollection<LoadCase>)controller.SimpleLoads).Add(new LoadCase { Nr = 1, Name = "C1" });
             controller.bWNewLoadCaseName = controller.bWDensity = false;
-            controller.PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Clear();
+            controller.objectNumbers.Clear();
             Pick(walls[1]);
             Assert.Null(Run(GCommand.wall));
             Assert.Equal(-15.0, Record(1, 1).Values[2], 9);

@@ -218,18 +218,17 @@ namespace RoboTools.ViewModel
         private string lengthUnitsLabel;
         private string DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF;
         internal BackgroundWorker worker;
-        private BackgroundWorker PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ { get { return worker; } set { worker = value; } }
-        internal GCommand KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM;
+        internal GCommand workerCommand;
         private GViewSettings viewSettings;
-        private IntersectionLine DOEJFJKFMCMHCFBCPLCKGMHBMBLCMKDGMEBL;
+        private IntersectionLine intersectionLine;
         /// <summary>
         /// The Robot link; it reaches the host only through its own connect method.
         /// </summary>
-        internal MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE;
+        internal MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA robotLink;
 
-        internal List<int> KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI;
-        internal List<int> PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI;
-        private List<int> MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN;
+        internal List<int> nodeNumbers;
+        internal List<int> objectNumbers;
+        private List<int> barNumbers;
         private List<int> LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK;
         private List<int> EDLFBAFOEAOKEODCJIFGGFKIJKHKBCOCNAGD;
         private List<int> CFFNMBAGGLDDGHAAKHAPLLLHKLLDEKDNFGJN;
@@ -238,95 +237,95 @@ namespace RoboTools.ViewModel
         internal List<int> number_konturow;
         internal List<int> bars_to_update;
 
-        private int GCCFGOFEDKIHBCOOCNDJLPJBJDIPINENNKOC;
-        internal double GLBLEPBDPANFGCECEJIONKEOHFKMAIENMPBI;
+        private int firstBarNumber;
+        internal double oldAxisPosition;
 
-        private int GMMJGOAFJGBOHDGGAMANLEMCKBDDEELLDKCM;
-        internal int NOIAODGOJJFNNHMEDPKABBJNCLIBAHIPJLCI;
-        internal int OONOEDIEMIAAPOEOKFNLEKCFPPCCILHDAAPE;
-        private int ILPKNEMOFMPIBAGLEEHBOGGKIALOBAFBGJMN;
-        private int IGNPGBECEMMIMFDEKOOEPHFDDKNPAFAPHMBE;
-        private int KBKHKCLNBBHJGGKIDPFAFBECKNCCAFIGENCH;
-        private int FJDPGNDAKPNEMEFBPMLFPIILINMGFDLHBOHC;
-        private double BFDPMFKIOGDEHGNPDEIKKHIEFCGJHHPELCPO;
-        private double DJFPHDPKIKJNIBJPHNMLNODMFLGPPEBAGNAL;
-        private double DONOLJICMPAKBAGILBHGBLACLDDIDFENPLOL;
-        private double PGIOJIKCOPDHLMDMIOLNLHINNMCOFBMKEDDG;
-        private double IPKHGOCJILGJMJACNLGKDDHAKGKELJCBNLHI;
-        private double FPGIAOKHOCIBAAICDALDOFCCMOCPBIGOOMKI;
+        private int secondBarNumber;
+        internal int dropCapsPanelNumber;
+        internal int correctionDecimals;
+        private int _SelectedAxeGridIndex;
+        private int _SelectedAxeXIndex;
+        private int _SelectedAxeYIndex;
+        private int _SelectedAxeZIndex;
+        private double _Height;
+        private double _DoorHeight;
+        private double _Level;
+        private double _NewAxe;
+        private double _WallDensity;
+        private double _Dyl;
         private double BKIOJLHOKAAMIBCFLDHNMDPCDBFGEMHCGKJJ;
         private double EOJMIPGHHOMLIHKKCAPNLFEGDDJFGPFKJFDC;
 
-        private bool HGGHCGFMOGEBPOMEHFIPKCMKLIKAFLIAODAC;
-        private bool OLJHIALAKBGLKGPKNKAJFBJCEKANBIHCPLNL;
-        private string CFBJJFACCDGLGPMBJIOCJHPBEICJMPAGDDHI;
-        private string IGIAPPBGOKKFIMNBDIINMIPNFDOBKMGFMHJB;
-        private string DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC;
-        private string JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL;
-        private string GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH;
-        private string GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE;
-        private string FKFADGCALGPDNJKNEEOGBHKBBJJFBNNKMIGB;
+        private bool _BAxeSelectedElements;
+        private bool _BAxeAllElements;
+        private string _DensityUnitsLabel;
+        private string _HelpText;
+        private string _WallWindowsNodes;
+        private string _InfoNodes;
+        private string _WallDoorsNodes;
+        private string _DropCapsNodes;
+        private string _SurfNodes;
 
         private double GPAKMIMBIHMONLIDFKJLKDHDGADLNKDPODEG;
         private double ANJDPIFMKGOECGMDLKANCJEOKOFODMDBCFLI;
         private double IJBNBCLCFCNOCAOMPFLENDOEJPLJHGMLPKMH;
         private double _Tolerance;
-        private bool ENDENHILHHDBJPMLBBEDGCHBJHKAPKGPEHLK;
-        private int MFAGKFALOJJCAJCIALLIIFLPFHIPPKHDNENM;
+        private bool _BDeleteNodes;
+        private int _VMSelectedTabIndex;
         private int SelectedLoadsComboBoxIndex;
-        private direction NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD;
-        private bool HGJNLFJFCIGEBLOOPKIBCIAINIIIAAMGPODO;
+        private direction _Direction;
+        private bool _BDivideNode;
 
         private double _SGrzw;
         private double _SGrzh;
         private double _SColw;
-        private string HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG;
+        private string _CoordNodes;
         private int SelectedSimpleLoadsComboBoxIndex;
-        private bool OLGBPCFGOEEKJPFEIDMILAAFDKJENICIHGLA;
+        private bool _BSurfNodes;
 
-        private string KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA;
-        private string BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP;
-        private string KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK;
-        private string KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD;
-        private string PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD;
-        private string LNGGHLJBCDPNDJMGPAFBINKNDBJNIMAMAIJN;
-        private string EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA;
-        private string DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF;
-        private string PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO;
-        private string HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO;
-        private string EEIJKJFJFJOAJGCELLFJBPALFFHDKLJDEACB;
-        private string KMKOJFDEGGDODDDNAACIAMKFBAKIEFCGPILL;
-        private string MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL;
-        private string HBEIDFJCMKNANEOFNPKKMEJMANODCPGIHHJF;
-        private string HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB;
-        private string BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK;
-        private string HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ;
-        private string LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG;
-        private string CKHJIOFBJDLNNKNPCLDIOHCPCKINCEKKODPL;
-        private string PNJLHPOJLAEGJPNANFKBOHMBJDPCAJKHLEKA;
-        private string ANNBBBKJAHMNKKHJJBDCJEDDMNPGMEGJNGPE;
-        private string MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL;
+        private string _DropCapsPanel;
+        private string _InfoPanels;
+        private string _WallsToLoad;
+        private string _FloorWallsToLoad;
+        private string _FloorColumnsToLoad;
+        private string _LevelsToLoadsLoadCases;
+        private string _CoordPanels;
+        private string _PanelDivideNode;
+        private string _CopyDest;
+        private string _CopySource;
+        private string _PanelDivideCoordinate;
+        private string _NewLoadCaseName;
+        private string _PanelsToDivide;
+        private string _SurfPanel;
+        private string _SurfBars;
+        private string _StabBars;
+        private string _IntBars;
+        private string _StairsGeometry;
+        private string _BaseElements;
+        private string _FitPanels;
+        private string _FitNodes;
+        private string _WallDoorsPanel;
         private string _CorrectionPrecision;
         private string _InfoNote;
         private string SelectedLoadsComboBoxItem;
         private string SelectedSimpleLoadsComboBoxItem;
         private string _CurrentActiveGrain;
         private string _CurrentColumn;
-        private string BLOCGBFOMHGPCJJABDKBGBJEPDGJEKLDKBKC;
-        private string IAENMBBFMHKLGPHKNKODNFAGLPNHCGBNIPLP;
-        private string IDFFODJPGNOLMMGJBKJOIADEFBFAJGOECLBE;
+        private string _SelectedSectionCComboItem;
+        private string _SelectedAxeGridComboItem;
+        private string _SelectedAxeXComboItem;
 
-        internal string KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE;
-        private string KEIIHHBEFIOJGHMBFEHGGANBFBGNEPBABAKH;
+        internal string levelNodes;
+        private string numberFormat;
 
-        private bool NBOJDAPJLFIHGIPCBNCCJJLEFJOFCDFOLNHL;
-        private bool FHKIMHKJMOLCIEECIFFJGJGLLLEDDHGPEKBG;
-        private bool KAMJGOEFJDHCKKIMKJBKAAEBHMHAHANGNDNK;
-        private bool JOIFKMMDPKGCOKIGGBLAJNKLJPCOACJFKAJH;
-        private bool DMFMLCJCBDBMLNCNKPDOHKECKMLAEPFCDFNM;
-        private bool HDDAAENENFGDCOMGIGEDLDALHJPFCCAMMJBN;
-        private bool DMDPMBNHIAMGNIAJMIKDJEHAICHMLNOOCOAB;
-        private bool INPLFFKCMFDJAJONGHMOPGMDNCCAGCHCNGFE;
+        private bool _BCreateSurfBars;
+        private bool _BSurfPanel;
+        private bool _BFit;
+        private bool _BJoin;
+        private bool _BAlign;
+        private bool _BPoly;
+        private bool _BCorrectFlatness;
+        private bool _BMoveAxe;
         private bool _BGrzybek;
         private bool _BColumn;
         private bool _BSMirror;
@@ -334,30 +333,30 @@ namespace RoboTools.ViewModel
         private bool _BWDensity;
         private bool _BWNewLoadCaseName;
         private bool _BCopyAllLoads;
-        private string CCPNJHPGDHHKDJPNCGFCFIEAIOHKFHBPBKCH;
-        private string CAAHPNLEGCIFCDDLBMFIPFPPLMCPCFHKEJHC;
-        private bool GECHBCKFBOPNEDEIHMHPGHAINHLCMIJFNFFO;
+        private string _SelectedAxeYComboItem;
+        private string _SelectedAxeZComboItem;
+        private bool jobRunning;
         private double _SColh;
         private double _SH;
         private double _Shs;
         private double _SS;
         private double _SDs;
         private double Factor1d;
-        private bool CHCES_PRECYZJI;
-        private bool toTrue;
-        private string MODE;
-        private string MODE_bars;
-        private string MODE_zoom;
+        private bool planeFromNodes;
+        private bool rebuildBars;
+        private string punchNodes;
+        private string punchPanel;
+        private string punchBars;
 
-        private ObservableCollection<string> LAJFIOGFKKJCLOGPMFGBDDGEJBABODNIACGJ;
-        private ObservableCollection<LoadCase> PJGHHHLEAEIAOHBDLGAIKMKMPGHHHKBBIIFB;
-        private ObservableCollection<LoadCase> EKFOKLCBNIDKKLLHAFKFODIGBOIFKNCDGOOD;
-        private ObservableCollection<string> GCHDKPHOJMIKFBAINDHDLIICAOMBBINIFNIB;
-        private ObservableCollection<string> HIEJMMMNIPPACMELHGELFHAGCGJDKBOICILF;
-        private ObservableCollection<string> DBLEMLCCAGPDKKBCIGDIGFLIOALKMDFDBJIG;
-        private ObservableCollection<string> GIFAIMMNIBHLDPJFJEAFHMAKFOJOMOJOEKND;
-        private string JECDMAIEDPNBJGHDAOEKBPHGKPDDOCJNMGJN;
-        internal string NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM;
+        private ObservableCollection<string> _Thickness;
+        private ObservableCollection<LoadCase> _Loads;
+        private ObservableCollection<LoadCase> _SimpleLoads;
+        private ObservableCollection<string> _AxeGrids;
+        private ObservableCollection<string> _AxesX;
+        private ObservableCollection<string> _AxesY;
+        private ObservableCollection<string> _AxesZ;
+        private string infoBars;
+        internal string levelContours;
 
         /// <summary>
         /// The window's data context: the Robot link (not yet connected), the lists, the empty
@@ -365,10 +364,10 @@ namespace RoboTools.ViewModel
         /// </summary>
         public Controller()
         {
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE = new MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA();
-            KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI = new List<int>();
-            PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI = new List<int>();
-            MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN = new List<int>();
+            robotLink = new MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA();
+            nodeNumbers = new List<int>();
+            objectNumbers = new List<int>();
+            barNumbers = new List<int>();
             LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK = new List<int>();
             EDLFBAFOEAOKEODCJIFGGFKIJKHKBCOCNAGD = new List<int>();
             CFFNMBAGGLDDGHAAKHAPLLLHKLLDEKDNFGJN = new List<int>();
@@ -376,32 +375,32 @@ namespace RoboTools.ViewModel
             EBAAPPLKJLHIJMDGOOFHIFPBOFIIHHDMMLHI = new List<GPanel>();
             number_konturow = new List<int>();
             bars_to_update = new List<int>();
-            LAJFIOGFKKJCLOGPMFGBDDGEJBABODNIACGJ = new ObservableCollection<string>();
-            PJGHHHLEAEIAOHBDLGAIKMKMPGHHHKBBIIFB = new ObservableCollection<LoadCase>();
-            EKFOKLCBNIDKKLLHAFKFODIGBOIFKNCDGOOD = new ObservableCollection<LoadCase>();
-            GCHDKPHOJMIKFBAINDHDLIICAOMBBINIFNIB = new ObservableCollection<string>();
-            HIEJMMMNIPPACMELHGELFHAGCGJDKBOICILF = new ObservableCollection<string>();
-            DBLEMLCCAGPDKKBCIGDIGFLIOALKMDFDBJIG = new ObservableCollection<string>();
-            GIFAIMMNIBHLDPJFJEAFHMAKFOJOMOJOEKND = new ObservableCollection<string>();
+            _Thickness = new ObservableCollection<string>();
+            _Loads = new ObservableCollection<LoadCase>();
+            _SimpleLoads = new ObservableCollection<LoadCase>();
+            _AxeGrids = new ObservableCollection<string>();
+            _AxesX = new ObservableCollection<string>();
+            _AxesY = new ObservableCollection<string>();
+            _AxesZ = new ObservableCollection<string>();
             // The pieces read the length of these texts before any pick has filled them.
-            DEJFEPIIFJNMGNIKNAADBOLGIOIIJBJNHEGC = JOIBDMCEPGMBCLAFHOAHOBJAAOAKLDBALBGL = GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH = "";
-            GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE = FKFADGCALGPDNJKNEEOGBHKBBJJFBNNKMIGB = HMHPNEOKJCONBFENDKKMAMKOCFFFNPLLDFIG = "";
-            KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA = BMBKEGEJKKKPOFKNIEHNBECMJIAELBKGAOJP = KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK = "";
-            KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD = PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD = LNGGHLJBCDPNDJMGPAFBINKNDBJNIMAMAIJN = "";
-            EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA = DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF = PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO = "";
-            HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO = MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL = HBEIDFJCMKNANEOFNPKKMEJMANODCPGIHHJF = "";
-            HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB = BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK = HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ = "";
-            LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG = CKHJIOFBJDLNNKNPCLDIOHCPCKINCEKKODPL = PNJLHPOJLAEGJPNANFKBOHMBJDPCAJKHLEKA = "";
-            ANNBBBKJAHMNKKHJJBDCJEDDMNPGMEGJNGPE = MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL = JECDMAIEDPNBJGHDAOEKBPHGKPDDOCJNMGJN = "";
-            NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM = KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE = MODE = MODE_bars = MODE_zoom = "";
+            _WallWindowsNodes = _InfoNodes = _WallDoorsNodes = "";
+            _DropCapsNodes = _SurfNodes = _CoordNodes = "";
+            _DropCapsPanel = _InfoPanels = _WallsToLoad = "";
+            _FloorWallsToLoad = _FloorColumnsToLoad = _LevelsToLoadsLoadCases = "";
+            _CoordPanels = _PanelDivideNode = _CopyDest = "";
+            _CopySource = _PanelsToDivide = _SurfPanel = "";
+            _SurfBars = _StabBars = _IntBars = "";
+            _StairsGeometry = _BaseElements = _FitPanels = "";
+            _FitNodes = _WallDoorsPanel = infoBars = "";
+            levelContours = levelNodes = punchNodes = punchPanel = punchBars = "";
             // Two decimals; the correction rounds to the length of this text less two.
             _CorrectionPrecision = "0.01";
-            _Tolerance = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
+            _Tolerance = robotLink.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
             bIsTip = Settings.Default.ToolTips;
             bIsOnTop = Settings.Default.OnTop;
             IsOpacity = Settings.Default.Opacity;
             SetGenerateEnabled(true);
-            Backg();
+            CreateWorker();
         }
     }
 }

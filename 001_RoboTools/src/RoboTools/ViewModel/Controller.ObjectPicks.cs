@@ -11,103 +11,103 @@ namespace RoboTools.ViewModel
         /// Inlining is disabled on each selection method, so each stays a separate method frame.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectNodes()
+        private void SelectPanelDivideNode()
         {
-            if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (this.IsRobotAvailable(this.robotLink))
             {
                 // A failed read leaves the selection as an empty string rather than partial text,
                 // so the bound view shows no selection.
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF, roboSelectionMode.wezly))
-                    DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF = "";
+                if (!this.robotLink.GetSelection(ref _PanelDivideNode, roboSelectionMode.wezly))
+                    _PanelDivideNode = "";
                 // Notifies the view of the changed selection; the early return skips the warning
                 // and status line.
                 RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43004));
                 return;
             }
 
-            this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+            this.AlwaysFalse();
             // The warning is shown only when this helper returns true; the status line is then set
             // regardless.
-            if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), Obfuscator.StringTable.GetString(42976), MessageBoxButton.OK, MessageBoxImage.Hand);
+            if (this.AlwaysTrue())
+                ShowMessage(this.RobotUnavailableText(), Obfuscator.StringTable.GetString(42976), MessageBoxButton.OK, MessageBoxImage.Hand);
             StatusLeft = Obfuscator.StringTable.GetString(42998);
             // Called again for its effect after the status line is updated; the result is not
             // used.
-            this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM();
+            this.AlwaysTrue();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectBars()
+        private void SelectSurfBars()
         {
-            if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (this.IsRobotAvailable(this.robotLink))
             {
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB, roboSelectionMode.prety))
-                    HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB = "";
+                if (!this.robotLink.GetSelection(ref _SurfBars, roboSelectionMode.prety))
+                    _SurfBars = "";
                 RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43066));
                 return;
             }
 
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), Obfuscator.StringTable.GetString(43038), MessageBoxButton.OK, MessageBoxImage.Hand);
+            ShowMessage(this.RobotUnavailableText(), Obfuscator.StringTable.GetString(43038), MessageBoxButton.OK, MessageBoxImage.Hand);
             StatusLeft = Obfuscator.StringTable.GetString(43060);
             // The selection string is cleared unless the first helper returns false and the second
             // true; the warning and status line are always set first.
-            if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL() && this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
+            if (!this.AlwaysFalse() && this.AlwaysTrue())
                 return;
 
-            HLBNHCENMGANLHAKLBCIFMGOIGCMEDPFGOIB = "";
+            _SurfBars = "";
             RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43066));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectBarsFromRobot()
+        private void SelectIntBars()
         {
-            if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (this.IsRobotAvailable(this.robotLink))
             {
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ, roboSelectionMode.prety))
-                    HCDJJPLPJFDCODNDLNKNLKAJPAAHMFJOANLJ = "";
+                if (!this.robotLink.GetSelection(ref _IntBars, roboSelectionMode.prety))
+                    _IntBars = "";
                 RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43114));
                 return;
             }
 
             // Warns that the analysis program is not open only when the helper returns false; the
             // status line is set in every case after the field check fails.
-            if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL())
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(RoboTools.Languages.Lang.sNoOpenRobot, Obfuscator.StringTable.GetString(43086), MessageBoxButton.OK, MessageBoxImage.Hand);
+            if (!this.AlwaysFalse())
+                ShowMessage(RoboTools.Languages.Lang.sNoOpenRobot, Obfuscator.StringTable.GetString(43086), MessageBoxButton.OK, MessageBoxImage.Hand);
             StatusLeft = Obfuscator.StringTable.GetString(43108);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectBarsChecked()
+        private void SelectStabBars()
         {
             // The helper result is read before the field check; when it is true the warning is
             // shown without attempting any selection.
-            bool showMessage = this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+            bool showMessage = this.AlwaysFalse();
             if (!showMessage)
             {
-                if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                if (this.IsRobotAvailable(this.robotLink))
                 {
-                    if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK, roboSelectionMode.prety))
-                        BEFBOMLDDECEKPPJBNNOOJPMEFDFAODCDEBK = "";
+                    if (!this.robotLink.GetSelection(ref _StabBars, roboSelectionMode.prety))
+                        _StabBars = "";
                     RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43160));
                     return;
                 }
 
                 // Reached only when the field check failed; the warning is shown if a second
                 // helper call now returns false.
-                showMessage = !this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+                showMessage = !this.AlwaysFalse();
             }
 
             if (showMessage)
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), Obfuscator.StringTable.GetString(43132), MessageBoxButton.OK, MessageBoxImage.Hand);
+                ShowMessage(this.RobotUnavailableText(), Obfuscator.StringTable.GetString(43132), MessageBoxButton.OK, MessageBoxImage.Hand);
             StatusLeft = Obfuscator.StringTable.GetString(43154);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectContours()
+        private void SelectCoordPanels()
         {
             // Called first for its effect; its return value is discarded here.
-            this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM();
-            if (this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL())
+            this.AlwaysTrue();
+            if (this.AlwaysFalse())
             {
                 RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43202));
                 return;
@@ -116,32 +116,32 @@ namespace RoboTools.ViewModel
             // The repeated helper call is evaluated again rather than reused, so its second result
             // decides this branch; the readiness check on the field is reached only when it
             // returns false.
-            if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL() && this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
+            if (!this.AlwaysFalse() && this.robotLink.Connect())
             {
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA, roboSelectionMode.kontury))
-                    EDLKLIFFEJBGINOKGEPOPHDGHHKNKOLIONPA = "";
+                if (!this.robotLink.GetSelection(ref _CoordPanels, roboSelectionMode.kontury))
+                    _CoordPanels = "";
                 RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43202));
                 return;
             }
 
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), Obfuscator.StringTable.GetString(43180), MessageBoxButton.OK, MessageBoxImage.Hand);
+            ShowMessage(this.RobotUnavailableText(), Obfuscator.StringTable.GetString(43180), MessageBoxButton.OK, MessageBoxImage.Hand);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectPanels()
+        private void SelectDropCapsPanel()
         {
-            if (this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (this.IsRobotAvailable(this.robotLink))
             {
                 // A successful field check goes straight to the notification loop with no warning.
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA, roboSelectionMode.panele))
-                    KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA = "";
+                if (!this.robotLink.GetSelection(ref _DropCapsPanel, roboSelectionMode.panele))
+                    _DropCapsPanel = "";
             }
             else
             {
                 // The warning comes first; the notification loop below runs only if the helper
                 // returns true.
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), Obfuscator.StringTable.GetString(43228), MessageBoxButton.OK, MessageBoxImage.Hand);
-                if (!this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL())
+                ShowMessage(this.RobotUnavailableText(), Obfuscator.StringTable.GetString(43228), MessageBoxButton.OK, MessageBoxImage.Hand);
+                if (!this.AlwaysFalse())
                     return;
             }
 
@@ -151,66 +151,66 @@ namespace RoboTools.ViewModel
             {
                 RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43250));
             }
-            while (!this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM());
+            while (!this.AlwaysTrue());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectPanelsChecked()
+        private void SelectPanelsToDivide()
         {
-            this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+            this.AlwaysFalse();
             // On a failed field check the warning is shown and no selection is attempted.
-            if (!this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!this.IsRobotAvailable(this.robotLink))
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), Obfuscator.StringTable.GetString(43280), MessageBoxButton.OK, MessageBoxImage.Hand);
+                ShowMessage(this.RobotUnavailableText(), Obfuscator.StringTable.GetString(43280), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
 
             // When the read fails, the selection is cleared only if the second helper returns
             // true; otherwise the field keeps what the call left.
-            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL, roboSelectionMode.panele))
+            if (!this.robotLink.GetSelection(ref _PanelsToDivide, roboSelectionMode.panele))
             {
-                this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
-                if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
-                    MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL = "";
+                this.AlwaysFalse();
+                if (this.AlwaysTrue())
+                    _PanelsToDivide = "";
             }
 
             // The notification is raised whether or not the read succeeded.
             RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43302));
-            this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
+            this.AlwaysFalse();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectPanelsIfReady()
+        private void SelectWallDoorsPanel()
         {
             // This path uses the readiness check on the field instead of the field check used by
             // the other panel methods.
-            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
+            if (!this.robotLink.Connect())
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.vc(), Obfuscator.StringTable.GetString(43334), MessageBoxButton.OK, MessageBoxImage.Hand);
+                ShowMessage(this.RobotUnavailableText(), Obfuscator.StringTable.GetString(43334), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
 
             // Same clearing rule as above: a failed read empties the string only when the second
             // helper returns true.
-            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL, roboSelectionMode.panele))
+            if (!this.robotLink.GetSelection(ref _WallDoorsPanel, roboSelectionMode.panele))
             {
-                this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
-                if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
-                    MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL = "";
+                this.AlwaysFalse();
+                if (this.AlwaysTrue())
+                    _WallDoorsPanel = "";
             }
 
             RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43356));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectPanelsFromRobot()
+        private void SelectWallsToLoad()
         {
             // When ready, a failed read clears the selection and the view is notified before
             // returning.
-            if (this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.Connect())
+            if (this.robotLink.Connect())
             {
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref this.KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK, roboSelectionMode.panele))
-                    this.KELLFDJLPPJLICJNDLHAGAEKBOIMLFFPBCJK = "";
+                if (!this.robotLink.GetSelection(ref this._WallsToLoad, roboSelectionMode.panele))
+                    this._WallsToLoad = "";
                 RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43416));
                 return;
             }
@@ -220,52 +220,52 @@ namespace RoboTools.ViewModel
             bool done;
             do
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(RoboTools.Languages.Lang.sNoOpenRobot, Obfuscator.StringTable.GetString(43388), MessageBoxButton.OK, MessageBoxImage.Hand);
-                done = this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM();
+                ShowMessage(RoboTools.Languages.Lang.sNoOpenRobot, Obfuscator.StringTable.GetString(43388), MessageBoxButton.OK, MessageBoxImage.Hand);
+                done = this.AlwaysTrue();
             }
-            while (!done && this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL());
+            while (!done && this.AlwaysFalse());
 
             // The status line is set only when the loop ended by the helper returning true and a
             // further call also returns true.
-            if (done && this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
+            if (done && this.AlwaysTrue())
                 StatusLeft = Obfuscator.StringTable.GetString(43410);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SelectAll()
+        private void SelectWallsColumns()
         {
             // The flag check with 368 picks the branch; when set, only the two helper calls run
             // and the bar and node reads below are reached only if the second returns false.
             if (Obfuscator.StringTable.GetFlag(368))
             {
-                this.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL();
-                if (this.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM())
+                this.AlwaysFalse();
+                if (this.AlwaysTrue())
                     return;
             }
             else
             {
-                if (!this.wo(this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                if (!this.IsRobotAvailable(this.robotLink))
                 {
-                    MessageBox.Show((string)this.vc(), Obfuscator.StringTable.GetString(43442), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(this.RobotUnavailableText(), Obfuscator.StringTable.GetString(43442), MessageBoxButton.OK, MessageBoxImage.Hand);
                     StatusLeft = Obfuscator.StringTable.GetString(43464);
                     return;
                 }
 
                 // Panels and contours are read into separate fields; the contour read ignores its
                 // result, so its field keeps whatever the call left in it.
-                if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD, roboSelectionMode.panele))
-                    KFHJMIOCIBLLEOHKEIIJMOMGPJBKLAJCFKCD = "";
-                PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref NOEEBBHJKIFGEGLDFBHJGPAIAOHAILMNKILM, roboSelectionMode.kontury);
+                if (!this.robotLink.GetSelection(ref _FloorWallsToLoad, roboSelectionMode.panele))
+                    _FloorWallsToLoad = "";
+                robotLink.GetSelection(ref levelContours, roboSelectionMode.kontury);
                 RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43470));
             }
 
             // Bars are read on both branches, so this runs whenever the method does not return
             // early above.
-            if (!this.PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD, roboSelectionMode.prety))
-                PEAHCNCEJKBGIEHOJOJPHGIHKPIKPANABJPD = "";
+            if (!this.robotLink.GetSelection(ref _FloorColumnsToLoad, roboSelectionMode.prety))
+                _FloorColumnsToLoad = "";
             RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(43506));
             // The node read also ignores its result and raises no change notification after it.
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KPMCDJBDKAPGLCIHNFHPLDDLFMOJHLLFMLGE, roboSelectionMode.wezly);
+            robotLink.GetSelection(ref levelNodes, roboSelectionMode.wezly);
         }
     }
 }

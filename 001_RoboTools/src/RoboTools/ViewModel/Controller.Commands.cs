@@ -1,4 +1,5 @@
 using System.Windows.Input;
+using RoboTools.Languages;
 using RoboTools.Model;
 using RoboTools.View;
 using System;
@@ -344,83 +345,82 @@ namespace RoboTools.ViewModel
 
         #region Методы
 
-        // The command handlers: each runs the method that carries its job; those whose job has no
-        // method yet say what they will do.
-        private void OnNPCAxachLeftTopCEC() { CreationOnlyBlock(); }
-        private void OnGetGridTextComboCEC() { CorrectionOnlyBlock(); }
-        private void OnUniversalCEC() { DesignerOnlyDefinedBlock(); }
-        private void OnGetApplyParsKATTAMECEC() { LocalLoadsOnlyBlock(); }
+        // The command handlers: each runs the method that carries its job.
+        private void OnCreate() { SetCreationMode(); }
+        private void OnCorrect() { SetCorrectionMode(); }
+        private void OnConstruction() { SetConstructionMode(); }
+        private void OnLoads() { SetLoadsMode(); }
         // The language handlers save the culture for the next start and say so.
-        private static void ChooseCulture(string culture) { SaveCulture(culture); MessageBox.Show(LanguageForm.languageNextStart, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Information); }
-        private void OnENG_BACheckCEC() { ChooseCulture("en"); }
-        private void OnPOL_TableFonArmCEC() { ChooseCulture("pl"); }
+        private static void ChooseCulture(string culture) { SaveCulture(culture); MessageBox.Show(Lang.languageNextStart, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Information); }
+        private void OnEnglish() { ChooseCulture("en"); }
+        private void OnPolish() { ChooseCulture("pl"); }
         private void OnFrench() { ChooseCulture("fr"); }
         private void OnRussian() { ChooseCulture("ru"); }
-        private void OnHelp() { HelpText = LanguageForm.help; }
+        private void OnHelp() { HelpText = Lang.help; }
         private void OnHelpLic() { ((App)Application.Current).ShowLicenseMode(); EmitterGiveLicence(); }
         private void OnAbout() { new Rbt.WindowAbout().ShowDialog(((App)Application.Current).GetParentWindow()); }
         private void OnUpdates() { ((App)Application.Current).ShowUpdates(); }
-        private void OnCancel() { Done(this, EventArgs.Empty); }
-        private void OnGetWindowsNodes() { SelectFirstNodes(); }
-        private void OnAddWindows() { ProcessSelectedNodes(); }
-        private void OnGetDoorsNodes() { SelectSecondNodes(); }
-        private void OnGetDoorsPanelNodes() { SelectPanelsIfReady(); }
-        private void OnAddDoors() { RunOnFirstPanel(); }
-        private void OnGetPanelDivideNodes() { SelectNodes(); }
-        private void OnGetPanelsToDivide() { SelectPanelsChecked(); }
+        private void OnCancel() { CancelJob(this, EventArgs.Empty); }
+        private void OnGetWindowsNodes() { SelectWindowsNodes(); }
+        private void OnAddWindows() { AddWindows(); }
+        private void OnGetDoorsNodes() { SelectDoorsNodes(); }
+        private void OnGetDoorsPanelNodes() { SelectWallDoorsPanel(); }
+        private void OnAddDoors() { AddDoors(); }
+        private void OnGetPanelDivideNodes() { SelectPanelDivideNode(); }
+        private void OnGetPanelsToDivide() { SelectPanelsToDivide(); }
         private void OnPanelDivide() { StartDividePanels(); }
-        private void OnGetFit() { ReadSelection(); }
-        private void OnGetBaseElements() { SelectContour(); }
+        private void OnGetFit() { SelectFitElements(); }
+        private void OnGetBaseElements() { SelectBaseElements(); }
         private void OnFit() { StartFitCommand(); }
-        private void OnGetDropCapsPanelNodes() { SelectThirdNodes(); SelectPanels(); }
-        private void OnGetThickness() { GGCKFEKIGOHFFGHIMLCBIGDMABBDOAEFADBH(); }
-        private void OnDropCaps() { RunDropsCommand(); }
-        private void OnGetContours() { EmitterSelectorOutlines(); }
+        private void OnGetDropCapsPanelNodes() { SelectDropCapsNodes(); SelectDropCapsPanel(); }
+        private void OnGetThickness() { ReadThicknesses(); }
+        private void OnDropCaps() { StartDropCapsCommand(); }
+        private void OnGetContours() { SelectStairsGeometry(); }
         private void OnStairs() { CreateContourLoads(); }
-        private void OnGetSurfNodes() { SelectFourthNodes(); }
-        private void OnGetSurfPanelNodes() { EmitterSelector(); }
-        private void OnGetSurfBars() { SelectBars(); }
-        private void OnGetIntBars() { SelectBarsFromRobot(); }
-        private void OnExIntersection() { ArchiReconnect(); }
+        private void OnGetSurfNodes() { SelectSurfNodes(); }
+        private void OnGetSurfPanelNodes() { SelectSurfPanel(); }
+        private void OnGetSurfBars() { SelectSurfBars(); }
+        private void OnGetIntBars() { SelectIntBars(); }
+        private void OnExIntersection() { CreateIntersectionLine(); }
         private void OnExIntDelete() { DeleteIntersectionLine(); }
-        private void OnGetCopySource() { EmitterMasterSelector(true); }
-        private void OnGetCopyDest() { EmitterMasterSelector(false); }
-        private void OnGetSimpleLoads() { JIFBGIGHMDAAJNMAPBEJILANLLCMLBKPOCCC(); }
-        private void OnCopyLoads() { ApplyToSelectedItems(); }
-        private void OnGetAxes() { EGAANGPMDDMELFNKEICELNHAFMNMJJNONLCB(); FIDENBGGFFPIJKKIMLBIBNJCKBGACKCKBEDH(); }
-        private void OnAxeGridChanged() { FIDENBGGFFPIJKKIMLBIBNJCKBGACKCKBEDH(); }
+        private void OnGetCopySource() { SelectCopyObjects(true); }
+        private void OnGetCopyDest() { SelectCopyObjects(false); }
+        private void OnGetSimpleLoads() { ReadLoadCases(); }
+        private void OnCopyLoads() { CopyLoads(); }
+        private void OnGetAxes() { ReadAxeGrids(); ReadAxes(); }
+        private void OnAxeGridChanged() { ReadAxes(); }
         private void OnAxeTransform() { StartAxeCommand(); }
-        private void OnGetCoordNodes() { SelectNodesWithBars(); }
-        private void OnGetCoordPanelNode() { SelectContours(); }
+        private void OnGetCoordNodes() { SelectCoordNodes(); }
+        private void OnGetCoordPanelNode() { SelectCoordPanels(); }
         private void OnCorrection() { StartCorrectionCommand(); }
-        private void OnGetWalls() { SelectPanelsFromRobot(); UpdateUnits(); }
+        private void OnGetWalls() { SelectWallsToLoad(); UpdateUnits(); }
         private void OnWallsToLoad() { StartWallCommand(); }
-        private void OnGetWallsColumns() { SelectAll(); KOMAHECMALJGLFCCBMCLAIPIKPJGODCPNOLH(); }
-        private void OnElementsToLoad() { OJLFKBMAOCFFEBDCBJGJLKHNIENJALPMMEJC(); }
-        private void OnGetColumns() { SelectBarsChecked(); }
-        private void OnGetLoads() { JIFBGIGHMDAAJNMAPBEJILANLLCMLBKPOCCC(); }
-        private void OnStab() { StartBarCommand(); }
+        private void OnGetWallsColumns() { SelectWallsColumns(); ReadLevelCases(); }
+        private void OnElementsToLoad() { StartElementsToLoadCommand(); }
+        private void OnGetColumns() { SelectStabBars(); }
+        private void OnGetLoads() { ReadLoadCases(); }
+        private void OnStab() { StartStabCommand(); }
         private void OnInfo() { EvaluateSelection(); }
         // The help handlers put their topic's text (HTML with b and br) in HelpText, which the help view shows.
-        private void OnHelpInfo() { HelpText = LanguageForm.helpInfo; }
-        private void OnHelpWindows() { HelpText = LanguageForm.helpWindows; }
-        private void OnHelpDoors() { HelpText = LanguageForm.helpDoors; }
-        private void OnHelpPanelDivide() { HelpText = LanguageForm.helpPanelDivide; }
-        private void OnHelpFit() { HelpText = LanguageForm.helpFit; }
-        private void OnHelpDropCaps() { HelpText = LanguageForm.helpDropCaps; }
-        private void OnHelpKrosk() { HelpText = LanguageForm.helpKrosk; } // the hole topic
-        private void OnHelpExIntersection() { HelpText = LanguageForm.helpExIntersection; }
-        private void OnHelpAxe() { HelpText = LanguageForm.helpAxe; }
-        private void OnHelpPunch() { HelpText = LanguageForm.helpPunch; }
-        private void OnHelpCoords() { HelpText = LanguageForm.helpCoords; }
-        private void OnHelpCopyLoads() { HelpText = LanguageForm.helpCopyLoads; }
-        private void OnHelpStab() { HelpText = LanguageForm.helpStab; }
-        private void OnHelpStairs() { HelpText = LanguageForm.helpStairs; }
-        private void OnHelpWallsToLoad() { HelpText = LanguageForm.helpWallsToLoad; }
-        private void OnHelpConstructionToLoad() { HelpText = LanguageForm.helpConstructionToLoad; }
+        private void OnHelpInfo() { HelpText = Lang.helpInfo; }
+        private void OnHelpWindows() { HelpText = Lang.helpWindows; }
+        private void OnHelpDoors() { HelpText = Lang.helpDoors; }
+        private void OnHelpPanelDivide() { HelpText = Lang.helpPanelDivide; }
+        private void OnHelpFit() { HelpText = Lang.helpFit; }
+        private void OnHelpDropCaps() { HelpText = Lang.helpDropCaps; }
+        private void OnHelpKrosk() { HelpText = Lang.helpKrosk; } // the hole topic
+        private void OnHelpExIntersection() { HelpText = Lang.helpExIntersection; }
+        private void OnHelpAxe() { HelpText = Lang.helpAxe; }
+        private void OnHelpPunch() { HelpText = Lang.helpPunch; }
+        private void OnHelpCoords() { HelpText = Lang.helpCoords; }
+        private void OnHelpCopyLoads() { HelpText = Lang.helpCopyLoads; }
+        private void OnHelpStab() { HelpText = Lang.helpStab; }
+        private void OnHelpStairs() { HelpText = Lang.helpStairs; }
+        private void OnHelpWallsToLoad() { HelpText = Lang.helpWallsToLoad; }
+        private void OnHelpConstructionToLoad() { HelpText = Lang.helpConstructionToLoad; }
 
         // The cancel state that IsCancelled reads is the worker's own: Cancel asks it only of a
-        // running job (Done), so an idle worker leaves none pending and nothing is left to read.
+        // running job (CancelJob), so an idle worker leaves none pending and nothing is left to read.
         private void CheckState() { }
 
         /// <summary>
@@ -430,11 +430,11 @@ namespace RoboTools.ViewModel
         /// </summary>
         internal void CollectPunchData()
         {
-            CHCES_PRECYZJI = bSurfNodes;
-            toTrue = bCreateSurfBars;
-            MODE = SurfNodes;
-            MODE_bars = SurfPanel;
-            MODE_zoom = SurfBars;
+            planeFromNodes = bSurfNodes;
+            rebuildBars = bCreateSurfBars;
+            punchNodes = SurfNodes;
+            punchPanel = SurfPanel;
+            punchBars = SurfBars;
             number_konturow.Clear();
             bars_to_update.Clear();
         }
@@ -442,8 +442,8 @@ namespace RoboTools.ViewModel
         // Meets the picked bars with the plane, then hands the host back.
         private void ExecutePunch(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link)
         {
-            Dopasuj_geometrie();
-            wx(link);
+            MeetPickedBarsWithSurface();
+            ShowApplication(link);
         }
 
         /// <summary>
@@ -455,9 +455,9 @@ namespace RoboTools.ViewModel
         {
             // The id resets and the Clear call are independent of one another. Their order within
             // this block does not matter, as long as all of them run before CheckState.
-            ResetIds(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
-            PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI.Clear();
-            ResetIds(MJECHGIFPGABLMBLEFBJKLOKEMHOBJGMCKGN);
+            ResetIds(nodeNumbers);
+            objectNumbers.Clear();
+            ResetIds(barNumbers);
             ResetIds(LNEOKEPGIDOKIBMNBMJEEKMFLGJIGFGHBDCK);
             ResetIds(EDLFBAFOEAOKEODCJIFGGFKIJKHKBCOCNAGD);
             // CheckState must come before IsCancelled so the check reads a freshly evaluated
@@ -476,7 +476,7 @@ namespace RoboTools.ViewModel
             }
             // The model reset runs on every path, cancelled or not, so every later step starts
             // from a reset model.
-            ResetModel(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+            ResetModel(robotLink);
         }
 
         /// <summary>
@@ -493,7 +493,7 @@ namespace RoboTools.ViewModel
                 // Collecting can end in a cancelled state. Execution is skipped then, so the punch
                 // never runs on partly collected data.
                 if (!IsCancelled())
-                    ExecutePunch(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                    ExecutePunch(robotLink);
             }
             catch (Exception exception)
             {

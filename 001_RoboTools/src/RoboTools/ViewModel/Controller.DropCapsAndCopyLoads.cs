@@ -11,7 +11,7 @@ namespace RoboTools.ViewModel
         /// reference, then hands off to a background job. Each failed check shows an error box and
         /// returns before any job state is set.
         /// </summary>
-        private void RunDropsCommand()
+        private void StartDropCapsCommand()
         {
             // The guard must pass before anything runs; if it fails the method does nothing, with
             // no message and no status change.
@@ -19,17 +19,17 @@ namespace RoboTools.ViewModel
             {
                 try
                 {
-                    StatusLeft = (string)vn();
+                    StatusLeft = StartText();
 
-                    PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
+                    RefreshUI();
 
-                    HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+                    ClearData();
 
-                    if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                    if (!IsRobotAvailable(robotLink))
                     { //Info
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                        ShowMessage
                             (
-                                vc(),
+                                RobotUnavailableText(),
                                 Obfuscator.StringTable.GetString(40486)
                                 ,
                                 MessageBoxButton.OK
@@ -42,15 +42,15 @@ namespace RoboTools.ViewModel
 
                     // Node selection is read in node mode first, because the check below validates
                     // exactly this list.
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE, RoboTools.Model.roboSelectionMode.wezly);
+                    robotLink.GetSelection(ref _DropCapsNodes, RoboTools.Model.roboSelectionMode.wezly);
 
                     // An empty or unreadable node selection stops the command here, so the job
                     // never starts without nodes.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(GJDFGLHHFHKFNDHAPFDBJBPOHMPJEDGIHEHE, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                    if (!robotLink.GetNodeNumbers(_DropCapsNodes, ref nodeNumbers))
                     { //Info
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                        ShowMessage
                             (
-                                ve(),
+                                NodesListErrorText(),
                                 Obfuscator.StringTable.GetString(40508)
                                 ,
                                 MessageBoxButton.OK
@@ -61,41 +61,41 @@ namespace RoboTools.ViewModel
                         return;
                     }
 
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                    robotLink.SetNodes(ref nodeNumbers);
 
-                    xa(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                    ReadNodeCoordinates(robotLink);
 
                     // Panels are read in panel mode into a separate buffer so the node list kept
                     // above is not overwritten.
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA, RoboTools.Model.roboSelectionMode.panele);
+                    robotLink.GetSelection(ref _DropCapsPanel, RoboTools.Model.roboSelectionMode.panele);
 
                     // Only the first selected panel is used. When no panel can be read the value
                     // falls back to 0 instead of aborting, so the job runs with 0 in place of a
                     // panel.
-                    if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(KMLCKFMACLAOIGBNEFMHJNPEMLNBEIKPMLIA, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                    if (robotLink.GetObjectNumbers(_DropCapsPanel, ref objectNumbers))
                     {
-                        NOIAODGOJJFNNHMEDPKABBJNCLIBAHIPJLCI = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
+                        dropCapsPanelNumber = objectNumbers[0];
                     }
                     else
                     {
-                        NOIAODGOJJFNNHMEDPKABBJNCLIBAHIPJLCI = 0;
+                        dropCapsPanelNumber = 0;
                     }
 
                     // These steps and the command tag are set before the job is launched, so the
                     // job sees the drops command and the prepared state when it starts.
-                    FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
+                    SetGenerateEnabled(false);
 
-                    BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
+                    CreateWorker();
 
-                    KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM = GCommand.drops;
+                    workerCommand = GCommand.drops;
 
-                    xe(PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ);
+                    StartWorker(worker);
                 }
-                catch (Exception t)
+                catch (Exception e)
                 {
                     // Any exception during setup is reported here and is not rethrown, so the
                     // caller never sees it.
-                    yy(wy(t), Obfuscator.StringTable.GetString(40530));
+                    ShowError(GetMessage(e), Obfuscator.StringTable.GetString(40530));
                 }
             }
         }
@@ -105,7 +105,7 @@ namespace RoboTools.ViewModel
         /// target items. The source must be exactly one node or element, and the targets must be
         /// readable as well.
         /// </summary>
-        private void ApplyToSelectedItems()
+        private void CopyLoads()
         {
             // Note the inverted test compared with the drops command: the body runs only when this
             // guard returns false.
@@ -113,17 +113,17 @@ namespace RoboTools.ViewModel
             {
                 try
                 {
-                    StatusLeft = (string)vn();
+                    StatusLeft = StartText();
 
-                    PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
+                    RefreshUI();
 
                     // Both the source field and the target field must yield at least one item
                     // before any model access is attempted.
-                    if (wz(HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO) < 1 || wz(PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO) < 1)
+                    if (GetLength(_CopySource) < 1 || GetLength(_CopyDest) < 1)
                     { //Info
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                        ShowMessage
                             (
-                                vf(),
+                                NoSelectionText(),
                                 Obfuscator.StringTable.GetString(40560)
                                 ,
                                 MessageBoxButton.OK
@@ -136,7 +136,7 @@ namespace RoboTools.ViewModel
                         return;
                     }
 
-                    HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
+                    ClearData();
 
                     int sourceItem = 0;
 
@@ -145,13 +145,13 @@ namespace RoboTools.ViewModel
                     // This flag chooses whether source and targets are read through the node-style
                     // reader or through the element-style reader. Both readers are used the same
                     // way in each branch.
-                    if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN)
+                    if (robotLink.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN)
                     {
-                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                        if (!robotLink.GetNodeNumbers(_CopySource, ref nodeNumbers))
                         { //Info
-                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                            ShowMessage
                                 (
-                                    vf(),
+                                    NoSelectionText(),
                                     Obfuscator.StringTable.GetString(40596)
                                     ,
                                     MessageBoxButton.OK
@@ -159,16 +159,16 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)vf();
+                            StatusLeft = NoSelectionText();
 
                             return;
                         }
 
                         // More than one source item is rejected rather than silently taking the
                         // first, so the operation is never applied from an ambiguous source.
-                        if (xb(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI) > 1)
+                        if (Count(nodeNumbers) > 1)
                         { //Info
-                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                            ShowMessage
                                 (
                                     vh(),
                                     Obfuscator.StringTable.GetString(40626)
@@ -178,24 +178,24 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)vf();
+                            StatusLeft = NoSelectionText();
 
                             return;
                         }
 
                         // Index 0 is valid here: the read succeeded and the count was checked to
                         // be exactly one.
-                        sourceItem = KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI[0];
+                        sourceItem = nodeNumbers[0];
 
                         // This is called on the source list before the targets are read into their
                         // own list, so the two lists stay separate.
-                        wt(KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
+                        ResetIds(nodeNumbers);
 
-                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO, ref targetItems))
+                        if (!robotLink.GetNodeNumbers(_CopyDest, ref targetItems))
                         { //Info
-                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                            ShowMessage
                                 (
-                                    vf(),
+                                    NoSelectionText(),
                                     Obfuscator.StringTable.GetString(40656)
                                     ,
                                     MessageBoxButton.OK
@@ -203,18 +203,18 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)vf();
+                            StatusLeft = NoSelectionText();
 
                             return;
                         }
                     }
                     else
                     {
-                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                        if (!robotLink.GetObjectNumbers(_CopySource, ref objectNumbers))
                         { //Info
-                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                            ShowMessage
                                 (
-                                    vf(),
+                                    NoSelectionText(),
                                     Obfuscator.StringTable.GetString(40686)
                                     ,
                                     MessageBoxButton.OK
@@ -222,16 +222,16 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)vf();
+                            StatusLeft = NoSelectionText();
 
                             return;
                         }
 
                         // The same single-source rule applies in the element branch. In this
                         // branch the status shows the same message as the box.
-                        if (xb(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI) > 1)
+                        if (Count(objectNumbers) > 1)
                         { //Info
-                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                            ShowMessage
                                 (
                                     vh(),
                                     Obfuscator.StringTable.GetString(40716)
@@ -241,20 +241,20 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)vh();
+                            StatusLeft = vh();
 
                             return;
                         }
 
-                        sourceItem = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
+                        sourceItem = objectNumbers[0];
 
-                        wt(PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI);
+                        ResetIds(objectNumbers);
 
-                        if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO, ref targetItems))
+                        if (!robotLink.GetObjectNumbers(_CopyDest, ref targetItems))
                         { //Info
-                            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL
+                            ShowMessage
                                 (
-                                    vf(),
+                                    NoSelectionText(),
                                     Obfuscator.StringTable.GetString(40746)
                                     ,
                                     MessageBoxButton.OK
@@ -262,37 +262,37 @@ namespace RoboTools.ViewModel
                                     MessageBoxImage.Error
                                 );
 
-                            StatusLeft = (string)vf();
+                            StatusLeft = NoSelectionText();
 
                             return;
                         }
                     }
 
-                    wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                    IsRobotAvailable(robotLink);
 
                     // The flag chooses between the linked operation and applying the selected load
                     // case. The load case is looked up by the current index into the case
                     // collection, so that index must be within range when this runs.
                     if (_BCopyAllLoads)
                     {
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AddTargetsToLoadRecordsOfSource(sourceItem, ref targetItems);
+                        robotLink.AddTargetsToLoadRecordsOfSource(sourceItem, ref targetItems);
                     }
                     else
                     {
-                        PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.AddTargetsToCaseRecords(sourceItem, ref targetItems, xf(EKFOKLCBNIDKKLLHAFKFODIGBOIFKNCDGOOD[SelectedSimpleLoadsComboBoxIndex]));
+                        robotLink.AddTargetsToCaseRecords(sourceItem, ref targetItems, GetCaseNumber(_SimpleLoads[SelectedSimpleLoadsComboBoxIndex]));
                     }
 
                     // The success status is set only after the operation has returned without an
                     // exception.
-                    StatusLeft = (string)uv();
+                    StatusLeft = LoadsCopiedText();
 
-                    wx(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                    ShowApplication(robotLink);
                 }
-                catch (Exception x)
+                catch (Exception e)
                 {
                     // Failures are reported and a fallback status text is set, so the status line
                     // does not keep showing the in-progress text.
-                    yy(wy(x), Obfuscator.StringTable.GetString(40776));
+                    ShowError(GetMessage(e), Obfuscator.StringTable.GetString(40776));
 
                     StatusLeft = Obfuscator.StringTable.GetString(40806);
                 }

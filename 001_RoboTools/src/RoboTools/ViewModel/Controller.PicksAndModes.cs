@@ -1,4 +1,5 @@
 using System.Windows;
+using RoboTools.Languages;
 using RoboTools.Model;
 
 namespace RoboTools.ViewModel
@@ -10,20 +11,20 @@ namespace RoboTools.ViewModel
         /// Selects panels in the host model. When the host cannot be reached it shows a message,
         /// sets the status line and leaves the stored selection unchanged.
         /// </summary>
-        private void EmitterSelector()
+        private void SelectSurfPanel()
         {
             #region pkp select
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!IsRobotAvailable(robotLink))
             {
-                MessageBox.Show(LanguageForm.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
-                StatusLeft = LanguageForm.selectNodalMessage;
+                MessageBox.Show(Lang.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = Lang.selectNodalMessage;
                 return;
             }
 
             // A false result from GetSelection resets the stored selection to an empty string, so
             // a cancelled or failed pick never leaves the previous selection in place.
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HBEIDFJCMKNANEOFNPKKMEJMANODCPGIHHJF, roboSelectionMode.panele))
-                HBEIDFJCMKNANEOFNPKKMEJMANODCPGIHHJF = "";
+            if (!robotLink.GetSelection(ref _SurfPanel, roboSelectionMode.panele))
+                _SurfPanel = "";
 
             // The notification is raised after every completed selection, even an empty one.
             RaisePropertyChangedEvent(nameof(SurfPanel));
@@ -34,17 +35,17 @@ namespace RoboTools.ViewModel
         /// Same as the panel selector, but selects outlines into its own field and reports a
         /// different status message.
         /// </summary>
-        private void EmitterSelectorOutlines()
+        private void SelectStairsGeometry()
         {
             #region pkp select rows
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!IsRobotAvailable(robotLink))
             {
-                MessageBox.Show(LanguageForm.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
-                StatusLeft = LanguageForm.selectOutlinesMessage;
+                MessageBox.Show(Lang.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = Lang.selectOutlinesMessage;
                 return;
             }
 
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG, roboSelectionMode.kontury)) LJFCJBDNGBEOEKKPLMLCAGALFAPFMCGLPKBG = "";
+            if (!robotLink.GetSelection(ref _StairsGeometry, roboSelectionMode.kontury)) _StairsGeometry = "";
 
             RaisePropertyChangedEvent(nameof(StairsGeometry));
 
@@ -55,65 +56,65 @@ namespace RoboTools.ViewModel
         {
             #region pkp withdraw
             // The licence is withdrawn before it is given again, in that order.
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.WithdrawLicence();
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GiveLicence();
+            robotLink.WithdrawLicence();
+            robotLink.GiveLicence();
             #endregion
         }
 
-        private void EmitterMasterSelector(bool firstSelection)
+        private void SelectCopyObjects(bool isSource)
         {
-            if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CheckLicence()) return;
+            if (!robotLink.CheckLicence()) return;
 
             // Defaults to outlines when no mode flag is set. The checks below run in order and the
             // last true flag wins, so nodes take precedence over bars and bars over outlines.
             roboSelectionMode selectionMode = roboSelectionMode.kontury;
 
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.CHHFBDLBEMNKFNKDPONMDOJLGCHEGDBDGHHJ)
+            if (robotLink.CHHFBDLBEMNKFNKDPONMDOJLGCHEGDBDGHHJ)
             {
                 selectionMode = roboSelectionMode.kontury;
             }
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.HDADHECLICKAELOKAHMIKPGPPEOMABAAJNMA)
+            if (robotLink.HDADHECLICKAELOKAHMIKPGPPEOMABAAJNMA)
             {
                 selectionMode = roboSelectionMode.prety;
             }
-            if (PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN)
+            if (robotLink.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN)
             {
                 selectionMode = roboSelectionMode.wezly;
             }
 
             // The previous selection is reset before the connection check, so it is cleared even
             // when the method then returns early with no connected model.
-            PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.ClearData();
+            robotLink.ClearData();
 
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!IsRobotAvailable(robotLink))
             {
-                MessageBox.Show(LanguageForm.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
-                StatusLeft = LanguageForm.selectNodalMessage;
+                MessageBox.Show(Lang.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
+                StatusLeft = Lang.selectNodalMessage;
                 return;
             }
 
             // The first and second selections are kept in separate fields, so picking one never
             // overwrites the other.
-            if (firstSelection)
+            if (isSource)
             {
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO, selectionMode))
-                    HJCHMFMDDOIIMIEJPEPNFKIMLJPNJHGBKEPO = "";
+                if (!robotLink.GetSelection(ref _CopySource, selectionMode))
+                    _CopySource = "";
             }
             else
             {
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO, selectionMode))
-                    PCPGGMLHOJGJNAHFHJJLJANIBMMNAMLLJFBO = "";
+                if (!robotLink.GetSelection(ref _CopyDest, selectionMode))
+                    _CopyDest = "";
             }
 
-            RaisePropertyChangedEvent(firstSelection ? nameof(CopySource) : nameof(CopyDest));
+            RaisePropertyChangedEvent(isSource ? nameof(CopySource) : nameof(CopyDest));
         }
         #endregion
 
         private void UpdateUnits()
         {
-            if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+            if (!IsRobotAvailable(robotLink))
             {
-                MessageBox.Show(LanguageForm.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
+                MessageBox.Show(Lang.selectNodal, "RoboTools", MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
 
@@ -121,8 +122,8 @@ namespace RoboTools.ViewModel
             // previous value.
             try
             {
-                DensityUnitsLabel = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetMassPerLengthUnit();
-                LengthUnitsLabel = PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetLengthUnit();
+                DensityUnitsLabel = robotLink.GetMassPerLengthUnit();
+                LengthUnitsLabel = robotLink.GetLengthUnit();
             }
             catch (System.Exception)
             {
@@ -135,7 +136,7 @@ namespace RoboTools.ViewModel
         /// The four mode flags are mutually exclusive. Each block sets exactly one of them and
         /// clears the other three.
         /// </summary>
-        private void CreationOnlyBlock()
+        private void SetCreationMode()
         {
             IsCreation = true;
             IsCorrection = false;
@@ -143,7 +144,7 @@ namespace RoboTools.ViewModel
             IsLoads = false;
         }
 
-        private void CorrectionOnlyBlock()
+        private void SetCorrectionMode()
         {
             IsCreation = false;
             IsCorrection = true;
@@ -151,7 +152,7 @@ namespace RoboTools.ViewModel
             IsLoads = false;
         }
 
-        private void DesignerOnlyDefinedBlock()
+        private void SetConstructionMode()
         {
             IsCreation = false;
             IsCorrection = false;
@@ -159,7 +160,7 @@ namespace RoboTools.ViewModel
             IsLoads = false;
         }
 
-        private void LocalLoadsOnlyBlock()
+        private void SetLoadsMode()
         {
             IsCreation = false;
             IsCorrection = false;

@@ -14,14 +14,14 @@ namespace RoboTools.ViewModel
         /// </summary>
         public bool bDirZ
         {
-            get { return NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD == direction.Z; }
+            get { return _Direction == direction.Z; }
             set
             {
                 // A false value is ignored, so unchecking this button never changes the direction; the
                 // direction only moves when another button is checked.
                 if (value)
                 {
-                    NFLDAEBOACHPLAOIPMLKNGLDPDMFMPNNDHJD = direction.Z;
+                    _Direction = direction.Z;
                     RaisePropertyChangedEvent(nameof(bDirX));
                     RaisePropertyChangedEvent(nameof(bDirY));
                     RaisePropertyChangedEvent(nameof(bDirZ));
@@ -113,8 +113,7 @@ namespace RoboTools.ViewModel
                 // The parse result is discarded on purpose: text that does not parse, or an empty
                 // or null string, stores 0 instead of keeping the previous value or raising an
                 // error.
-                _ = double.TryParse(value, out double result);
-                _SGrzw = result;
+                double.TryParse(value, out _SGrzw);
                 RaisePropertyChangedEvent(nameof(sGrzw));
             }
         }
@@ -123,8 +122,7 @@ namespace RoboTools.ViewModel
             get { return string.Format("{0}", _SGrzh); }
             set
             {
-                _ = double.TryParse(value, out double result);
-                _SGrzh = result;
+                double.TryParse(value, out _SGrzh);
                 RaisePropertyChangedEvent(nameof(sGrzh));
             }
         }
@@ -133,8 +131,7 @@ namespace RoboTools.ViewModel
             get { return string.Format("{0}", _SColw); }
             set
             {
-                _ = double.TryParse(value, out double result);
-                _SColw = result;
+                double.TryParse(value, out _SColw);
                 RaisePropertyChangedEvent(nameof(sColw));
             }
         }
@@ -143,8 +140,7 @@ namespace RoboTools.ViewModel
             get { return string.Format("{0}", _SColh); }
             set
             {
-                _ = double.TryParse(value, out double result);
-                _SColh = result;
+                double.TryParse(value, out _SColh);
                 RaisePropertyChangedEvent(nameof(sColh));
             }
         }
@@ -153,8 +149,7 @@ namespace RoboTools.ViewModel
             get { return string.Format("{0}", _SH); }
             set
             {
-                _ = double.TryParse(value, out double result);
-                _SH = result;
+                double.TryParse(value, out _SH);
                 RaisePropertyChangedEvent(nameof(sH));
             }
         }
@@ -163,8 +158,7 @@ namespace RoboTools.ViewModel
             get { return string.Format("{0}", _Shs); }
             set
             {
-                _ = double.TryParse(value, out double result);
-                _Shs = result;
+                double.TryParse(value, out _Shs);
                 RaisePropertyChangedEvent(nameof(shs));
             }
         }
@@ -173,8 +167,7 @@ namespace RoboTools.ViewModel
             get { return string.Format("{0}", _SS); }
             set
             {
-                _ = double.TryParse(value, out double result);
-                _SS = result;
+                double.TryParse(value, out _SS);
                 RaisePropertyChangedEvent(nameof(sS));
             }
         }
@@ -183,8 +176,7 @@ namespace RoboTools.ViewModel
             get { return string.Format("{0}", _SDs); }
             set
             {
-                _ = double.TryParse(value, out double result);
-                _SDs = result;
+                double.TryParse(value, out _SDs);
                 RaisePropertyChangedEvent(nameof(sDs));
             }
         }
@@ -200,8 +192,7 @@ namespace RoboTools.ViewModel
             {
                 // Text that does not parse sets Factor1d to 0, and 0 is also what the dialog then
                 // shows.
-                _ = double.TryParse(value, out double result);
-                Factor1d = result;
+                double.TryParse(value, out Factor1d);
                 RaisePropertyChangedEvent(nameof(Factor));
             }
         }
@@ -229,25 +220,25 @@ namespace RoboTools.ViewModel
         /// The lists are exposed as read-only enumerables, so the view can bind to them but cannot
         /// replace them; no change is raised here when their contents are replaced.
         /// </summary>
-        public IEnumerable<string> Thickness => LAJFIOGFKKJCLOGPMFGBDDGEJBABODNIACGJ;
+        public IEnumerable<string> Thickness => _Thickness;
 
         public IEnumerable<LoadCase> Loads
         {
-            get { return PJGHHHLEAEIAOHBDLGAIKMKMPGHHHKBBIIFB; }
+            get { return _Loads; }
         }
 
         public IEnumerable<LoadCase> SimpleLoads
         {
-            get { return EKFOKLCBNIDKKLLHAFKFODIGBOIFKNCDGOOD; }
+            get { return _SimpleLoads; }
         }
 
-        public IEnumerable<string> AxeGrids { get { return GCHDKPHOJMIKFBAINDHDLIICAOMBBINIFNIB; } }
+        public IEnumerable<string> AxeGrids { get { return _AxeGrids; } }
 
-        public IEnumerable<string> AxesX { get { return HIEJMMMNIPPACMELHGELFHAGCGJDKBOICILF; } }
+        public IEnumerable<string> AxesX { get { return _AxesX; } }
 
-        public IEnumerable<string> AxesY { get { return DBLEMLCCAGPDKKBCIGDIGFLIOALKMDFDBJIG; } }
+        public IEnumerable<string> AxesY { get { return _AxesY; } }
 
-        public IEnumerable<string> AxesZ { get { return GIFAIMMNIBHLDPJFJEAFHMAKFOJOMOJOEKND; } }
+        public IEnumerable<string> AxesZ { get { return _AxesZ; } }
 
         public string SelectedLoadsComboItem
         {
@@ -271,8 +262,7 @@ namespace RoboTools.ViewModel
             {
                 // The return value of TryParse is ignored, so a failed parse is indistinguishable
                 // from an explicit "0".
-                int.TryParse(value, out int result);
-                SelectedLoadsComboBoxIndex = result;
+                int.TryParse(value, out SelectedLoadsComboBoxIndex);
                 RaisePropertyChangedEvent(nameof(SelectedLoadsIndex));
             }
         }
@@ -295,8 +285,7 @@ namespace RoboTools.ViewModel
             get { return SelectedSimpleLoadsComboBoxIndex.ToString(); }
             set
             {
-                int.TryParse(value, out int result);
-                SelectedSimpleLoadsComboBoxIndex = result;
+                int.TryParse(value, out SelectedSimpleLoadsComboBoxIndex);
                 RaisePropertyChangedEvent(nameof(SelectedSimpleLoadsIndex));
             }
         }

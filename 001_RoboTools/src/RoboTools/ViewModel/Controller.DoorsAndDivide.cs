@@ -10,44 +10,44 @@ namespace RoboTools.ViewModel
         /// Every failure is reported in a message box and ends the method; no exception escapes to
         /// the caller.
         /// </summary>
-        private void RunOnFirstPanel()
+        private void AddDoors()
         {
             string objectSelection = "";
             int objectNumber = 0;
             int panelNumber = 0;
             try
             {
-                HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
-                if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                ClearData();
+                if (!IsRobotAvailable(robotLink))
                 {
-                    MessageBox.Show(vc(), Obfuscator.StringTable.GetString(41178), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(RobotUnavailableText(), Obfuscator.StringTable.GetString(41178), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
-                StatusLeft = vn();
-                PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
+                StatusLeft = StartText();
+                RefreshUI();
 
                 // A selection in object mode takes priority; node mode is tried only when the
                 // object read returns false.
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref objectSelection, roboSelectionMode.geometria))
+                if (!robotLink.GetSelection(ref objectSelection, roboSelectionMode.geometria))
                 {
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH, roboSelectionMode.wezly))
+                    if (!robotLink.GetSelection(ref _WallDoorsNodes, roboSelectionMode.wezly))
                     {
                         // Reaching here means both the object and the node reads failed; an empty
                         // node string ends the run, otherwise only a property change is raised and
                         // node parsing goes on.
-                        if (GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH.Length < 1)
+                        if (_WallDoorsNodes.Length < 1)
                         {
-                            MessageBox.Show(vf(), Obfuscator.StringTable.GetString(41200), MessageBoxButton.OK, MessageBoxImage.Hand);
-                            StatusLeft = vf();
+                            MessageBox.Show(NoSelectionText(), Obfuscator.StringTable.GetString(41200), MessageBoxButton.OK, MessageBoxImage.Hand);
+                            StatusLeft = NoSelectionText();
                             return;
                         }
                         RaisePropertyChangedEvent(Obfuscator.StringTable.GetString(41222));
                     }
                     // This parse also runs when the node read succeeded, so the node text is
                     // converted whenever no object selection was found.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(GFHMDHLFAAAKJOOOKLGHHLNBEKNJKKNCBLLH, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                    if (!robotLink.GetNodeNumbers(_WallDoorsNodes, ref nodeNumbers))
                     {
-                        MessageBox.Show(ve(), Obfuscator.StringTable.GetString(41254), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        MessageBox.Show(NodesListErrorText(), Obfuscator.StringTable.GetString(41254), MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
                     }
                 }
@@ -62,52 +62,52 @@ namespace RoboTools.ViewModel
                     int.TryParse(objectSelection, out objectNumber);
                     if (objectNumber > 0)
                     {
-                        zm(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE, objectNumber);
-                        zn(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE, objectNumber);
+                        ReadLowestPoints(robotLink, objectNumber);
+                        DeleteObject(robotLink, objectNumber);
                     }
                 }
                 else
                 {
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
-                    xa(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                    robotLink.SetNodes(ref nodeNumbers);
+                    ReadNodeCoordinates(robotLink);
                 }
 
                 // The && means a failed panel read alone does not stop the run; it stops only when
                 // the read fails and the returned text is also empty.
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL, roboSelectionMode.panele)
-                    && MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL.Length < 1)
+                if (!robotLink.GetSelection(ref _WallDoorsPanel, roboSelectionMode.panele)
+                    && _WallDoorsPanel.Length < 1)
                 {
-                    MessageBox.Show(vf(), Obfuscator.StringTable.GetString(41276), MessageBoxButton.OK, MessageBoxImage.Hand);
-                    StatusLeft = vf();
+                    MessageBox.Show(NoSelectionText(), Obfuscator.StringTable.GetString(41276), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = NoSelectionText();
                     return;
                 }
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(MHMAFKBHMKEFGLAJNPCEPAGMBHPPJGPEIMIL, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                if (!robotLink.GetObjectNumbers(_WallDoorsPanel, ref objectNumbers))
                 {
                     MessageBox.Show(Lang.sErPanelList, Obfuscator.StringTable.GetString(41298), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
 
-                panelNumber = PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI[0];
+                panelNumber = objectNumbers[0];
                 // Only the first entry of the parsed panel list is used here, so any further
                 // selected panels are ignored by this path.
-                if (AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE, DJFPHDPKIKJNIBJPHNMLNODMFLGPPEBAGNAL, panelNumber))
+                if (CreateDoor(robotLink, _DoorHeight, panelNumber))
                 {
-                    StatusLeft = vy();
+                    StatusLeft = DoorCreatedText();
                     // The extra step and its status text apply only when that flag is set;
                     // otherwise the status from the successful operation stays.
-                    if (ENDENHILHHDBJPMLBBEDGCHBJHKAPKGPEHLK)
+                    if (_BDeleteNodes)
                     {
-                        xo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
-                        StatusLeft = vv();
+                        DeleteNodes(robotLink);
+                        StatusLeft = NodesDeletedText();
                     }
                 }
                 else
                 {
-                    StatusLeft = vx();
+                    StatusLeft = DoorNotCreatedText();
                 }
                 // This call runs after both the success and the failure branch, but not after an
                 // early return or an exception.
-                wx(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                ShowApplication(robotLink);
             }
             catch (Exception e)
             {
@@ -116,7 +116,7 @@ namespace RoboTools.ViewModel
         }
 
         /// <summary>
-        /// Unlike RunOnFirstPanel, this method clears the state before checking the link, and then
+        /// Unlike AddDoors, this method clears the state before checking the link, and then
         /// hands the panel division to a background worker.
         /// </summary>
         private void StartDividePanels()
@@ -125,45 +125,45 @@ namespace RoboTools.ViewModel
             {
                 // Returns silently while that flag is set, so a second start does nothing and
                 // shows no message.
-                if (GECHBCKFBOPNEDEIHMHPGHAINHLCMIJFNFFO)
+                if (jobRunning)
                 {
                     return;
                 }
-                StatusLeft = vn();
-                PDJLJCBEPGPDENBDDHCABNNAFLJMKEOELKNI();
-                HGFLCKNONMBECFLOHODEMLEEGGOMKNKKCOKI();
-                if (!wo(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE))
+                StatusLeft = StartText();
+                RefreshUI();
+                ClearData();
+                if (!IsRobotAvailable(robotLink))
                 {
-                    MessageBox.Show(vc(), Obfuscator.StringTable.GetString(41350), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(RobotUnavailableText(), Obfuscator.StringTable.GetString(41350), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
 
-                if (HGJNLFJFCIGEBLOOPKIBCIAINIIIAAMGPODO)
+                if (_BDivideNode)
                 {
                     // As with the panel check below, both a failed read and an empty selection
                     // string are needed before the user is told nothing is selected.
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF, roboSelectionMode.wezly)
-                        && DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF.Length < 1)
+                    if (!robotLink.GetSelection(ref _PanelDivideNode, roboSelectionMode.wezly)
+                        && _PanelDivideNode.Length < 1)
                     {
-                        MessageBox.Show(vf(), Obfuscator.StringTable.GetString(41372), MessageBoxButton.OK, MessageBoxImage.Hand);
-                        StatusLeft = vf();
+                        MessageBox.Show(NoSelectionText(), Obfuscator.StringTable.GetString(41372), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        StatusLeft = NoSelectionText();
                         return;
                     }
-                    if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetNodeNumbers(DCCBBPMDOFKAHFNHEGADPCFIHGMHCLGHJAIF, ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI))
+                    if (!robotLink.GetNodeNumbers(_PanelDivideNode, ref nodeNumbers))
                     {
                         MessageBox.Show(Lang.sErNodesList, Obfuscator.StringTable.GetString(41394), MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
                     }
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.SetNodes(ref KCMNLMMPJPBKDBHFMEDFHMGILCLEPEOFHPMI);
-                    xa(PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE);
+                    robotLink.SetNodes(ref nodeNumbers);
+                    ReadNodeCoordinates(robotLink);
                 }
                 else
                 {
                     double coordinate = 0d;
                     // A failed parse shows a message and ends the run.
-                    if (!double.TryParse(EEIJKJFJFJOAJGCELLFJBPALFFHDKLJDEACB, out coordinate))
+                    if (!double.TryParse(_PanelDivideCoordinate, out coordinate))
                     {
-                        MessageBox.Show(vz(), Obfuscator.StringTable.GetString(41416), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        MessageBox.Show(NotANumberText(), Obfuscator.StringTable.GetString(41416), MessageBoxButton.OK, MessageBoxImage.Hand);
                         return;
                     }
                     // All three coordinates get the same parsed value, and the node number is 0.
@@ -172,32 +172,32 @@ namespace RoboTools.ViewModel
                     node.X = coordinate;
                     node.Y = coordinate;
                     node.Z = coordinate;
-                    PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(node);
+                    robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(node);
                 }
 
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetSelection(ref MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL, roboSelectionMode.panele)
-                    && MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL.Length < 1)
+                if (!robotLink.GetSelection(ref _PanelsToDivide, roboSelectionMode.panele)
+                    && _PanelsToDivide.Length < 1)
                 {
-                    MessageBox.Show(vf(), Obfuscator.StringTable.GetString(41438), MessageBoxButton.OK, MessageBoxImage.Hand);
-                    StatusLeft = vf();
+                    MessageBox.Show(NoSelectionText(), Obfuscator.StringTable.GetString(41438), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    StatusLeft = NoSelectionText();
                     return;
                 }
-                if (!PFBFMLOLNLEJIIIKBKBHGGJJHAJLEDAEAGIE.GetObjectNumbers(MFEGEIKPDOIOBGCADCGLGDDDCKHDGBPPAMKL, ref PPOLDPMKJOCPHEJMIFDNNFDOBIKJGPHBJKAI))
+                if (!robotLink.GetObjectNumbers(_PanelsToDivide, ref objectNumbers))
                 {
-                    MessageBox.Show(vg(), Obfuscator.StringTable.GetString(41460), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(PanelListErrorText(), Obfuscator.StringTable.GetString(41460), MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
 
                 // These steps run only after every selection check has passed, so any early return
                 // leaves the background job unstarted.
-                FENNNBFCCENGEJFIAJABGMAEKDICENMIEKAP(false);
-                BADFCJLKGAHNFAIDMDCGIJBDMHJJFHHPOMDB();
+                SetGenerateEnabled(false);
+                CreateWorker();
                 // The command is set before RunWorkerAsync so the worker reads the divide command
                 // when it starts.
-                KFAILIIKHIHFECLAOCNJCJJLCLGNGOFEJEAM = GCommand.divide;
+                workerCommand = GCommand.divide;
                 // RunWorkerAsync throws if the worker is already busy; the catch below then shows
                 // that message.
-                PEALOGNAEKBHGJIHNGNOOMBPGMACNIPJNFFJ.RunWorkerAsync();
+                worker.RunWorkerAsync();
             }
             catch (Exception e)
             {
