@@ -1,9 +1,9 @@
 using System;
 using RobotOM;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    internal partial class RobotLink
     {
         /// <summary>
         /// Crée un panneau rectangulaire dans le modele géométrique Robot,

@@ -5,9 +5,9 @@ using System.Runtime.CompilerServices;
 using RoboTools;
 using RoboTools.Model;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    internal partial class RobotLink
     {
         // Whether an axis grid stands at the chosen index, and whether it is the cartesian kind that
         // GetAxisPosition and MoveAxis read.

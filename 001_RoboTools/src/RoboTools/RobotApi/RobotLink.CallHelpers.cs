@@ -6,9 +6,9 @@ using System.Text;
 using System.Windows.Controls.Primitives;
 using Microsoft.CSharp.RuntimeBinder;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-	internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+	internal partial class RobotLink
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string CNFMOIPJOOIOIDNMIJHMJEKHGBOPIAMOKKPE()
@@ -66,7 +66,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA()
+		public RobotLink()
 		{
 			AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL();
 			this.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ = new ArrayList();
@@ -87,7 +87,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 		internal static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL() { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void adh(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA obj) { }
+		internal static void adh(RobotLink obj) { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object obj)

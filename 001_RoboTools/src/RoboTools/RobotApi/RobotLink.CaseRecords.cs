@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-	internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+	internal partial class RobotLink
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void AddTargetsToCaseRecords(Int32 sourceNr, ref List<Int32> targetNrs, Int32 caseNr)

@@ -3,9 +3,9 @@ using System.Runtime.CompilerServices;
 using RobotOM;
 using RoboTools;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-	internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+	internal partial class RobotLink
 	{
 		/// <summary>
 		/// Returns false without drawing when the object's definition does not have exactly four

@@ -3,9 +3,9 @@ using RobotOM;
 using RoboTools;
 using RoboTools.Model;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-    partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    partial class RobotLink
     {
         /// <summary> 墙-出现节点重合
         /// 墙-墙 出现节点重合

@@ -14,12 +14,12 @@ using RobotOM;
 using Microsoft.CSharp;
 using System.Xaml;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
     /// <summary>
     /// Менеджер коммуникации с программой фермы Robot Structural Analysis
     /// </summary>
-    partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    partial class RobotLink
     {
         /// <summary>
         /// Собирает нижние точки прямоугольника

@@ -3,9 +3,9 @@ using RobotOM;
 using System.Windows.Forms;
 using System.IO;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-	partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+	partial class RobotLink
 	{
 		/// <summary>
 		/// Builds one meshed panel whose contour starts with a segment from (0,1,0), then an arc

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using RobotOM;
 using RoboTools.Model;
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
- internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+ internal partial class RobotLink
  {
   /// <summary>
   /// Collects all panel and geometry numbers into one list, plus all node numbers. Both lists are

@@ -4,9 +4,9 @@ using RoboTools;
 using RoboTools.Model;
 using RobotOM;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    internal partial class RobotLink
     {
         /// <summary>
         /// Returns false at the first panel whose outline start points differ in Z from its first

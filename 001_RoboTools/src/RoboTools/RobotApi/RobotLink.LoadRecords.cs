@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using RobotOM;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-    partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    partial class RobotLink
     {
         /// <summary>
         /// Returns true on the first case whose number matches, and false when no case matches or

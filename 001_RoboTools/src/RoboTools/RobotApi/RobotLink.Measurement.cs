@@ -3,9 +3,9 @@ using RobotOM;
 using RoboTools;
 using RoboTools.Model;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-    partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    partial class RobotLink
     {
         /// <summary>
         /// Formats the distance between the first two entries of the shared node list as text. At

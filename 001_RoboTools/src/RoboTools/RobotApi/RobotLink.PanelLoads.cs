@@ -3,9 +3,9 @@ using RobotOM;
 using RoboTools;
 using RoboTools.Model;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    internal partial class RobotLink
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetCaseNumber(string caseName)

@@ -2,9 +2,9 @@ using RoboTools;
 using RoboTools.Model;
 using RobotOM;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-	internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+	internal partial class RobotLink
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public GSurface MGDJGKHCOJCILCHCIPNKBGEMIHKAINCDAKOA(int objectNumber)

@@ -2,12 +2,12 @@ using RobotOM;
 using RoboTools;
 using RoboTools.Model;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
 	/// <summary>
 	/// Summary description for FemMkContour.
 	/// </summary>
-	partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+	partial class RobotLink
 	{
 		public int CreatePlateContour(SNode point, double dx, double dy, string thick)
 		{

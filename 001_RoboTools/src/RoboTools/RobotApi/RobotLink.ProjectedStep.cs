@@ -4,9 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-	internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+	internal partial class RobotLink
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool JGCDMINAPFNOFJJMDINMCPKOIDOLBIKJCMEC(double height, int panelNumber)

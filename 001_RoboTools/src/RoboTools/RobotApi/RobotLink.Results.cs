@@ -9,9 +9,9 @@ using System.Windows.Controls;
 using RoboTools;
 using RoboTools.Model;
 using Microsoft.CSharp;
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-	internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+	internal partial class RobotLink
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void NGLGIHCMNGKBLJLOIMKPCGNIBFIHJAMILKFN(ref RichTextBox output)

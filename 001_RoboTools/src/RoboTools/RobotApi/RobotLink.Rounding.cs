@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using RobotOM;
 using CommunicationComponents;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    internal partial class RobotLink
     {
         public void InspectObjectGeometry(int objectNumber)
         {

@@ -1,8 +1,8 @@
 using RoboTools.Model;
 using System.Collections.Generic;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO {
-    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+namespace RoboTools.RobotApi {
+    internal partial class RobotLink
     {
         /// <summary>
         /// Returns false and leaves numbers unchanged when the text is empty, numbers is null or

@@ -5,9 +5,9 @@ using RoboTools.Languages;
 using RoboTools.Model;
 using RobotOM;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    internal partial class RobotLink
     {
         /// <summary>
         /// Writes, in a new case, the loads of a straight stair standing on the picked contour: the

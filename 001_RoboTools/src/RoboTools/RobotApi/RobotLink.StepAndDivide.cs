@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using RobotOM;
 using RoboTools.Model;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    internal partial class RobotLink
     {
         /// <summary>
         /// Функция создает плиту по данному контуру

@@ -5,9 +5,9 @@ using RobotOM;
 using RoboTools;
 using RoboTools.Model;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    internal partial class RobotLink
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public GSurface KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(int a)

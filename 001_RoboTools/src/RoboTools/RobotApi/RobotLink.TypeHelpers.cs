@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO;
+namespace RoboTools.RobotApi;
 
 using Microsoft.CSharp.RuntimeBinder;
 using System;
@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using RobotOM;
 using RoboTools.Model;
 
-    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    internal partial class RobotLink
     {
         /// <summary>
         /// Each helper takes the target as object and casts it, so a wrong argument type fails with

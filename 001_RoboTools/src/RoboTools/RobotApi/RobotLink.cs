@@ -8,9 +8,9 @@ using RoboTools;
 using RoboTools.Model;
 using System.Runtime.CompilerServices;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-    partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    partial class RobotLink
     {
         internal RobotOM.IRobotApplication OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO;
         RobotOM.RobotStructure KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB;
