@@ -12,7 +12,7 @@ namespace RoboTools.RobotApi
         public void CreatePanelWithArc()
         {
             int nbPoints = 4;
-            RobotPointsArray points = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+            RobotPointsArray points = (RobotPointsArray)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
 
             // The points array is 1-based, so indexes run from 1 to nbPoints.
             points.SetSize(nbPoints);
@@ -22,9 +22,9 @@ namespace RoboTools.RobotApi
             points.Set(4, 2, 0, 0);
 
             //Attribution du contour à l'objet robot
-            int numero = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(numero, points);
-            RobotObjObject OObject = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(numero);
+            int numero = structure.Objects.FreeNumber;
+            structure.Objects.CreateContour(numero, points);
+            RobotObjObject OObject = (RobotObjObject)structure.Objects.Get(numero);
 
             RobotGeoSegmentArc SegmentArc = new RobotGeoSegmentArc();
             RobotGeoPoint3D OP1 = new RobotGeoPoint3D();
@@ -57,7 +57,7 @@ namespace RoboTools.RobotApi
         public void CreatePanelFromContour()
         {
             int nbPoints = 3;
-            RobotPointsArray points = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+            RobotPointsArray points = (RobotPointsArray)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
 
             points.SetSize(nbPoints);
             points.Set(1, 0, 1, 0);
@@ -101,11 +101,11 @@ namespace RoboTools.RobotApi
             OContour.Initialize();
 
             //Attribution du contour à l'objet robot
-            int numero = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
+            int numero = structure.Objects.FreeNumber;
             // The triangle from the points array only creates the object under a free number. Its
             // geometry is replaced by OContour below.
-            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(numero, points);
-            RobotObjObject OObject = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(numero);
+            structure.Objects.CreateContour(numero, points);
+            RobotObjObject OObject = (RobotObjObject)structure.Objects.Get(numero);
 
             OObject.Main.Geometry = (RobotGeoObject)OContour;
             OObject.Main.Attribs.Meshed = 1;

@@ -11,20 +11,20 @@ namespace RoboTools.RobotApi
     {
         // Whether an axis grid stands at the chosen index, and whether it is the cartesian kind that
         // GetAxisPosition and MoveAxis read.
-        public bool HasSelection() { return OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO != null && GEFPNHAMOBMOJLLAOKNMHKAMLPMIINBJIMCF < OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.AxisMngr.Count; }
-        public bool IsSelectionValid { get { return OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.AxisMngr.Get(GEFPNHAMOBMOJLLAOKNMHKAMLPMIINBJIMCF + 1) is RobotOM.IRobotStructuralAxisGridCartesian; } }
+        public bool HasSelection() { return RobotApp != null && selectedGridIndex < RobotApp.Project.AxisMngr.Count; }
+        public bool IsSelectionValid { get { return RobotApp.Project.AxisMngr.Get(selectedGridIndex + 1) is RobotOM.IRobotStructuralAxisGridCartesian; } }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double GetAxisPosition()
         {
             double result = 0.0;
-            RobotOM.IRobotStructuralAxisGridMngr axisMngr = this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.AxisMngr;
+            RobotOM.IRobotStructuralAxisGridMngr axisMngr = this.RobotApp.Project.AxisMngr;
             // Grid and axis indices are stored zero-based here, while the Robot collections start
             // at 1.
-            RobotOM.IRobotStructuralAxisGrid axisGrid = axisMngr.Get(this.GEFPNHAMOBMOJLLAOKNMHKAMLPMIINBJIMCF + 1);
+            RobotOM.IRobotStructuralAxisGrid axisGrid = axisMngr.Get(this.selectedGridIndex + 1);
             RobotOM.IRobotStructuralAxisGridCartesian axisGridCartesian = (RobotOM.IRobotStructuralAxisGridCartesian)axisGrid;
             RobotOM.IRobotStructuralAxisSequenceList sequenceList;
-            direction direction = this.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH;
+            direction direction = this.Direction;
             string text;
             // Any direction other than X, Y or Z falls back to the X sequence, as in MoveAxis.
             if (direction == direction.X)
@@ -48,7 +48,7 @@ namespace RoboTools.RobotApi
             }
             // If GetAxis reports failure, the method returns 0.0, which cannot be told apart from
             // an axis really at 0.
-            if (sequenceList.GetAxis(this.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB + 1, out text, out result, out bool flag))
+            if (sequenceList.GetAxis(this.AxisIndex + 1, out text, out result, out bool flag))
             {
                 return result;
             }
@@ -58,11 +58,11 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool MoveAxis(double oldPosition, double newPosition)
         {
-            RobotOM.IRobotStructuralAxisGridMngr axisMngr = this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.AxisMngr;
-            RobotOM.IRobotStructuralAxisGrid axisGrid = axisMngr.Get(this.GEFPNHAMOBMOJLLAOKNMHKAMLPMIINBJIMCF + 1);
+            RobotOM.IRobotStructuralAxisGridMngr axisMngr = this.RobotApp.Project.AxisMngr;
+            RobotOM.IRobotStructuralAxisGrid axisGrid = axisMngr.Get(this.selectedGridIndex + 1);
             RobotOM.IRobotStructuralAxisGridCartesian axisGridCartesian = (RobotOM.IRobotStructuralAxisGridCartesian)axisGrid;
             RobotOM.IRobotStructuralAxisSequenceList sequenceList;
-            switch (this.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH)
+            switch (this.Direction)
             {
                 case direction.X:
                     sequenceList = axisGridCartesian.X;
@@ -129,7 +129,7 @@ namespace RoboTools.RobotApi
         public void MoveContourPoints(double x, double coord, int ObjNum)
         {
             // Only contour objects are edited. Any other geometry type returns without changes.
-            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(ObjNum);
+            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.structure.Objects.Get(ObjNum);
             bool flag = aci(robotObjObject.Main.GetGeometry()) == RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR;
             if (!flag)
             {
@@ -144,26 +144,26 @@ namespace RoboTools.RobotApi
                 // Only the start point P1 of each segment is checked. A closed contour's other
                 // endpoints are the P1 of the next segment.
                 RobotOM.RobotGeoPoint3D point = robotGeoSegment.P1;
-                switch (this.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH)
+                switch (this.Direction)
                 {
                     case direction.Y:
                         // The point moves only when it lies within the tolerance field of the old
                         // coordinate along the current direction. The other two coordinates are
                         // kept.
-                        if (Math.Abs(point.Y - x) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+                        if (Math.Abs(point.Y - x) < this.Tolerance)
                         {
                             robotGeoSegment.P1.Set(point.X, coord, point.Z);
                         }
                         break;
                     case direction.Z:
-                        if (Math.Abs(point.Z - x) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+                        if (Math.Abs(point.Z - x) < this.Tolerance)
                         {
                             robotGeoSegment.P1.Set(point.X, point.Y, coord);
                         }
                         break;
                     case direction.X:
                     default:
-                        if (Math.Abs(point.X - x) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+                        if (Math.Abs(point.X - x) < this.Tolerance)
                         {
                             robotGeoSegment.P1.Set(coord, point.Y, point.Z);
                         }
@@ -181,13 +181,13 @@ namespace RoboTools.RobotApi
         {
             // The node changes only when its coordinate along the current direction is within
             // tolerance of y. Otherwise it stays as it is.
-            RobotOM.RobotNode robotNode = (RobotOM.RobotNode)this.DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Get(NodNum);
-            direction direction = this.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH;
+            RobotOM.RobotNode robotNode = (RobotOM.RobotNode)this.nodeServer.Get(NodNum);
+            direction direction = this.Direction;
             switch (direction)
             {
                 case direction.X:
                     {
-                        bool flag = Math.Abs(robotNode.X - y) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
+                        bool flag = Math.Abs(robotNode.X - y) < this.Tolerance;
                         if (flag)
                         {
                             robotNode.X = pos;
@@ -196,7 +196,7 @@ namespace RoboTools.RobotApi
                     }
                 case direction.Y:
                     {
-                        bool flag3 = Math.Abs(robotNode.Y - y) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
+                        bool flag3 = Math.Abs(robotNode.Y - y) < this.Tolerance;
                         if (flag3)
                         {
                             robotNode.Y = pos;
@@ -205,7 +205,7 @@ namespace RoboTools.RobotApi
                     }
                 case direction.Z:
                     {
-                        bool flag5 = Math.Abs(robotNode.Z - y) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
+                        bool flag5 = Math.Abs(robotNode.Z - y) < this.Tolerance;
                         if (flag5)
                         {
                             robotNode.Z = pos;
@@ -214,7 +214,7 @@ namespace RoboTools.RobotApi
                     }
                 default:
                     {
-                        bool flag7 = Math.Abs(robotNode.X - y) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
+                        bool flag7 = Math.Abs(robotNode.X - y) < this.Tolerance;
                         if (flag7)
                         {
                             robotNode.X = pos;
@@ -227,7 +227,7 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void GetContourPoints(int PoligonNum, List<SNode> Points)
         {
-            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(PoligonNum);
+            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.structure.Objects.Get(PoligonNum);
             RobotOM.RobotGeoPoint3D robotGeoPoint3D = new RobotOM.RobotGeoPoint3D();
             int count = robotObjObject.Main.DefPoints.Count;
             RobotOM.RobotGeoPoint3DCollection pointCollection = (RobotOM.RobotGeoPoint3DCollection)robotObjObject.Main.DefPoints;
@@ -249,7 +249,7 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CreateHoleContour(List<SNode> KroskHolePoints)
         {
-            RobotOM.RobotPointsArray robotPointsArray = (RobotOM.RobotPointsArray)this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(RobotOM.IRobotComponentType.I_CT_POINTS_ARRAY);
+            RobotOM.RobotPointsArray robotPointsArray = (RobotOM.RobotPointsArray)this.RobotApp.CmpntFactory.Create(RobotOM.IRobotComponentType.I_CT_POINTS_ARRAY);
             // Robot points arrays are indexed from 1, so num starts at 1 and ends at Count.
             robotPointsArray.SetSize(KroskHolePoints.Count());
             int num = 1;
@@ -260,9 +260,9 @@ namespace RoboTools.RobotApi
             }
             // Takes the next unused object number so the new contour does not overwrite an
             // existing object.
-            int freeNumber = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-            this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(freeNumber, robotPointsArray);
-            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(freeNumber);
+            int freeNumber = this.structure.Objects.FreeNumber;
+            this.structure.Objects.CreateContour(freeNumber, robotPointsArray);
+            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.structure.Objects.Get(freeNumber);
             // Setting Meshed to 0 leaves the contour unmeshed. Initialize then applies the
             // attribute change to the object.
             robotObjObject.Main.Attribs.Meshed = 0;

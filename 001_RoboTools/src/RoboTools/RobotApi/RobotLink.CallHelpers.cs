@@ -13,7 +13,7 @@ namespace RoboTools.RobotApi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string CNFMOIPJOOIOIDNMIJHMJEKHGBOPIAMOKKPE()
 		{
-			RobotOM.IRobotCaseServer caseServer = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
+			RobotOM.IRobotCaseServer caseServer = this.structure.Cases;
 			RobotOM.IRobotCaseCollection cases = caseServer.GetAll();
 			// With no simple cases in the model the result stays an empty string.
 			string result = "";
@@ -41,8 +41,8 @@ namespace RoboTools.RobotApi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool CGKKAMMAMOJKJLBJPNOBHGMKKOBNGCJMHFDE(string caseSelection)
 		{
-			RobotOM.IRobotCaseServer caseServer = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
-			RobotOM.RobotSelection selection = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(RobotOM.IRobotObjectType.I_OT_CASE);
+			RobotOM.IRobotCaseServer caseServer = this.structure.Cases;
+			RobotOM.RobotSelection selection = this.structure.Selections.Create(RobotOM.IRobotObjectType.I_OT_CASE);
 			// The selection text is parsed by Robot; numbers that match no case add nothing, so a
 			// selection of only unknown numbers ends up with zero cases.
 			selection.AddText(caseSelection);
@@ -69,12 +69,12 @@ namespace RoboTools.RobotApi
 		public RobotLink()
 		{
 			AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL();
-			this.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ = new ArrayList();
-			this.DCPIAFMHAELHINCOLNCPKLNJCHLIOHLLBGPO = new ArrayList();
+			this.Nodes = new ArrayList();
+			this.windows = new ArrayList();
 			// Default numeric setting of 0.02 used by the rest of the class.
-			this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO = 0.02;
+			this.Tolerance = 0.02;
 			this.CHJBFNMJAPCECBFKJNDLFPFCMBMNEAKOJNKD = true;
-			this.CHHFBDLBEMNKFNKDPONMDOJLGCHEGDBDGHHJ = true;
+			this.CopyPanelLoads = true;
 			// Runs last, after every field above has been assigned.
 			adh(this);
 		}

@@ -19,7 +19,7 @@ namespace RoboTools.RobotApi
 			RobotOM.IRobotLoadRecordType recordType;
 			RobotOM.RobotSelection selection;
 			numbers=new List<Int32>();
-			caseServer=KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
+			caseServer=structure.Cases;
 			cases=caseServer.GetAll();
 			caseCount=cases.Count;
 			// RobotOM collections are 1-based, so both loops run from 1 to Count inclusive.
@@ -53,7 +53,7 @@ namespace RoboTools.RobotApi
 					if(!numbers.Exists(delegate(Int32 number){return number == sourceNr;}))continue;
 					// When the flag is set, only node-force records receive the targets. Otherwise
 					// every record that lists the source does.
-					if(BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN==false || recordType == RobotOM.IRobotLoadRecordType.I_LRT_NODE_FORCE)
+					if(CopyNodeLoads==false || recordType == RobotOM.IRobotLoadRecordType.I_LRT_NODE_FORCE)
 					{
 						foreach (Int32 target in targetNrs)
 						{
@@ -71,7 +71,7 @@ namespace RoboTools.RobotApi
 			RobotOM.IRobotCaseServer caseServer;
 			RobotOM.IRobotSimpleCase simpleCase;
 			RobotOM.IRobotLoadRecord2 record;
-			caseServer=KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
+			caseServer=structure.Cases;
 			simpleCase=(RobotOM.IRobotSimpleCase)caseServer.Get(caseNr);
 			// Only the first record is inspected. The case must be a simple case with at least one
 			// record.
@@ -108,7 +108,7 @@ namespace RoboTools.RobotApi
 			segment=null;
 			notFlat=false;
 			hasArc=false;
-			robotObject=(RobotOM.RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(objectNr);
+			robotObject=(RobotOM.RobotObjObject)structure.Objects.Get(objectNr);
 			if(robotObject.Main.GetGeometry().Type != RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR) 
 			{
 				return true;
@@ -165,7 +165,7 @@ namespace RoboTools.RobotApi
 			RobotOM.RobotGeoSegmentCollection otherSegments;
 			RobotOM.RobotGeoSegment otherSegment;
 			Int32 otherCount,otherIndex;
-			robotObject=(RobotOM.RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(objectNr);
+			robotObject=(RobotOM.RobotObjObject)structure.Objects.Get(objectNr);
 			contour = (RobotOM.RobotGeoContour)robotObject.Main.GetGeometry();
 			segments=(RobotOM.RobotGeoSegmentCollection)contour.Segments;
 			segmentCount=segments.Count;
@@ -179,7 +179,7 @@ namespace RoboTools.RobotApi
 					otherNr=item;
 					// Skipping the object itself keeps it from snapping onto its own vertices.
 					if(otherNr == objectNr)continue;
-					otherObject=(RobotOM.RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(otherNr);
+					otherObject=(RobotOM.RobotObjObject)structure.Objects.Get(otherNr);
 					otherContour = (RobotOM.RobotGeoContour)otherObject.Main.GetGeometry();
 					otherSegments=(RobotOM.RobotGeoSegmentCollection)otherContour.Segments;
 					otherCount=otherSegments.Count;

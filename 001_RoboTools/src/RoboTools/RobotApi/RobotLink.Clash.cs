@@ -15,7 +15,7 @@ namespace RoboTools.RobotApi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool LookForClash(int locObj, double textHeight, double textTopOffset, double addSurcharge, double addClashSize, string scale, bool isHorz)
 		{
-			RobotObjObject pa2objObject = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(locObj);
+			RobotObjObject pa2objObject = (RobotObjObject)structure.Objects.Get(locObj);
 			RobotGeoPoint3D topLeft = new RobotGeoPoint3D();
 			RobotGeoPoint3D topRight = new RobotGeoPoint3D();
 			RobotGeoPoint3D bottomRight = new RobotGeoPoint3D();
@@ -38,67 +38,67 @@ namespace RoboTools.RobotApi
 			p4 = (RobotGeoPoint3D)punktyElementu.Get(4);
 
 			// Corner with the smallest X and the largest Y
-			if (abb(p1) <= abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abb(p1) <= abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abb(p1) <= p4.X + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO
-				&& abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p2) && abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p3) && abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p4))
+			if (abb(p1) <= abb(p2) + Tolerance && abb(p1) <= abb(p3) + Tolerance && abb(p1) <= p4.X + Tolerance
+				&& abc(p1) + Tolerance >= abc(p2) && abc(p1) + Tolerance >= abc(p3) && abc(p1) + Tolerance >= abc(p4))
 			{
 				topLeft = (RobotGeoPoint3D)punktyElementu.Get(1);
 			}
-			else if (abb(p2) <= abb(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abb(p2) <= abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abb(p2) <= abb(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO
-				&& p2.Y + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p1) && abc(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p3) && abc(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p4))
+			else if (abb(p2) <= abb(p1) + Tolerance && abb(p2) <= abb(p3) + Tolerance && abb(p2) <= abb(p4) + Tolerance
+				&& p2.Y + Tolerance >= abc(p1) && abc(p2) + Tolerance >= abc(p3) && abc(p2) + Tolerance >= abc(p4))
 			{
 				topLeft = (RobotGeoPoint3D)punktyElementu.Get(2);
 			}
-			else if (abb(p3) <= abb(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abb(p3) <= abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abb(p3) <= p4.X + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO
-				&& abc(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p1) && abc(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p2) && abc(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p4))
+			else if (abb(p3) <= abb(p1) + Tolerance && abb(p3) <= abb(p2) + Tolerance && abb(p3) <= p4.X + Tolerance
+				&& abc(p3) + Tolerance >= abc(p1) && abc(p3) + Tolerance >= abc(p2) && abc(p3) + Tolerance >= abc(p4))
 			{
 				topLeft = (RobotGeoPoint3D)punktyElementu.Get(3);
 			}
-			else if (abb(p4) <= abb(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abb(p4) <= abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abb(p4) <= abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO
-				&& abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p1) && abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p2) && abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p3))
+			else if (abb(p4) <= abb(p1) + Tolerance && abb(p4) <= abb(p2) + Tolerance && abb(p4) <= abb(p3) + Tolerance
+				&& abc(p4) + Tolerance >= abc(p1) && abc(p4) + Tolerance >= abc(p2) && abc(p4) + Tolerance >= abc(p3))
 			{
 				topLeft = (RobotGeoPoint3D)punktyElementu.Get(4);
 			}
 
 			// Corner with the largest X and the largest Y
-			if (abb(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p2) && abb(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p3) && p1.X + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p4.X
-				&& abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p2) && abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p3) && abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p4))
+			if (abb(p1) + Tolerance >= abb(p2) && abb(p1) + Tolerance >= abb(p3) && p1.X + Tolerance >= p4.X
+				&& abc(p1) + Tolerance >= abc(p2) && abc(p1) + Tolerance >= abc(p3) && abc(p1) + Tolerance >= abc(p4))
 			{
 				topRight = (RobotGeoPoint3D)punktyElementu.Get(1);
 			}
-			else if (abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p1) && abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p3.X && abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p4)
-				&& p2.Y + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p1) && p2.Y + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p3) && abc(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p4.Y)
+			else if (abb(p2) + Tolerance >= abb(p1) && abb(p2) + Tolerance >= p3.X && abb(p2) + Tolerance >= abb(p4)
+				&& p2.Y + Tolerance >= abc(p1) && p2.Y + Tolerance >= abc(p3) && abc(p2) + Tolerance >= p4.Y)
 			{
 				topRight = (RobotGeoPoint3D)punktyElementu.Get(2);
 			}
-			else if (abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p1) && abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p2) && abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p4)
-				&& abc(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p1) && p3.Y + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p2) && abc(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p4))
+			else if (abb(p3) + Tolerance >= abb(p1) && abb(p3) + Tolerance >= abb(p2) && abb(p3) + Tolerance >= abb(p4)
+				&& abc(p3) + Tolerance >= abc(p1) && p3.Y + Tolerance >= abc(p2) && abc(p3) + Tolerance >= abc(p4))
 			{
 				topRight = (RobotGeoPoint3D)punktyElementu.Get(3);
 			}
-			else if (abb(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p1.X && abb(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p2) && abb(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p3)
-				&& abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p1.Y && abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abc(p2) && abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p3.Y)
+			else if (abb(p4) + Tolerance >= p1.X && abb(p4) + Tolerance >= abb(p2) && abb(p4) + Tolerance >= abb(p3)
+				&& abc(p4) + Tolerance >= p1.Y && abc(p4) + Tolerance >= abc(p2) && abc(p4) + Tolerance >= p3.Y)
 			{
 				topRight = (RobotGeoPoint3D)punktyElementu.Get(4);
 			}
 
 			// Corner with the largest X and the smallest Y
-			if (p1.X + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p2.X && abb(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p3) && abb(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p4)
-				&& abc(p1) <= abc(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abc(p1) <= abc(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abc(p1) <= abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+			if (p1.X + Tolerance >= p2.X && abb(p1) + Tolerance >= abb(p3) && abb(p1) + Tolerance >= abb(p4)
+				&& abc(p1) <= abc(p2) + Tolerance && abc(p1) <= abc(p3) + Tolerance && abc(p1) <= abc(p4) + Tolerance)
 			{
 				bottomRight = (RobotGeoPoint3D)punktyElementu.Get(1);
 			}
-			else if (abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p1) && abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p3.X && abb(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p4)
-				&& abc(p2) <= abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abc(p2) <= abc(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abc(p2) <= abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+			else if (abb(p2) + Tolerance >= abb(p1) && abb(p2) + Tolerance >= p3.X && abb(p2) + Tolerance >= abb(p4)
+				&& abc(p2) <= abc(p1) + Tolerance && abc(p2) <= abc(p3) + Tolerance && abc(p2) <= abc(p4) + Tolerance)
 			{
 				bottomRight = (RobotGeoPoint3D)punktyElementu.Get(2);
 			}
-			else if (abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p1) && abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p2) && abb(p3) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p4)
-				&& abc(p3) <= abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abc(p3) <= abc(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abc(p3) <= abc(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+			else if (abb(p3) + Tolerance >= abb(p1) && abb(p3) + Tolerance >= abb(p2) && abb(p3) + Tolerance >= abb(p4)
+				&& abc(p3) <= abc(p1) + Tolerance && abc(p3) <= abc(p2) + Tolerance && abc(p3) <= abc(p4) + Tolerance)
 			{
 				bottomRight = (RobotGeoPoint3D)punktyElementu.Get(3);
 			}
-			else if (abb(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= abb(p1) && abb(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p2.X && abb(p4) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO >= p3.X
-				&& abc(p4) <= abc(p1) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abc(p4) <= abc(p2) + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && abc(p4) <= p3.Y + HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+			else if (abb(p4) + Tolerance >= abb(p1) && abb(p4) + Tolerance >= p2.X && abb(p4) + Tolerance >= p3.X
+				&& abc(p4) <= abc(p1) + Tolerance && abc(p4) <= abc(p2) + Tolerance && abc(p4) <= p3.Y + Tolerance)
 			{
 				bottomRight = (RobotGeoPoint3D)punktyElementu.Get(4);
 			}
@@ -109,12 +109,12 @@ namespace RoboTools.RobotApi
 			p2 = topRight;
 			p3 = bottomRight;
 			// Rectangle check: the two top corners must share Y and the two right corners must
-			// share X, each within HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO. A rotated or skewed quad fails here and nothing is drawn.
-			if (Math.Abs(abc(p1) - abc(p2)) > HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+			// share X, each within Tolerance. A rotated or skewed quad fails here and nothing is drawn.
+			if (Math.Abs(abc(p1) - abc(p2)) > Tolerance)
 			{
 				return false;
 			}
-			if (Math.Abs(p2.X - abb(p3)) > HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+			if (Math.Abs(p2.X - abb(p3)) > Tolerance)
 			{
 				return false;
 			}
@@ -244,11 +244,11 @@ namespace RoboTools.RobotApi
 		/// </summary>
 		private void _d(SNode start, SNode end, string scale)
 		{
-			RobotPointsArray points = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+			RobotPointsArray points = (RobotPointsArray)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
 			points.SetSize(2);
 			points.Set(1, start.X, start.Y, start.Z);
 			points.Set(2, end.X, end.Y, end.Z);
-			KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreatePolyline(KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber, points);
+			structure.Objects.CreatePolyline(structure.Objects.FreeNumber, points);
 		}
 
 		private void _mi(SNode start, SNode end, string scale)

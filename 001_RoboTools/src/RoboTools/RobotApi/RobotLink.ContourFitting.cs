@@ -19,10 +19,10 @@ namespace RoboTools.RobotApi
             RobotGeoPoint3D pGeoPoint3D = null;
             // The node is moved in place for every corner within tolerance, so the last matching
             // corner wins, and later distance checks measure from the already moved node.
-            pRobotNode = (RobotNode)this.DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Get(selectObj);
+            pRobotNode = (RobotNode)this.nodeServer.Get(selectObj);
             foreach (int num in selectNode)
             {
-                RobotObjObject robotObjObject = (RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(num);
+                RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(num);
                 RobotGeoContour profile = (RobotGeoContour)robotObjObject.Main.GetGeometry();
                 RobotGeoSegmentCollection segments = (RobotGeoSegmentCollection)profile.Segments;
                 int num2 = segments.Count;
@@ -59,7 +59,7 @@ namespace RoboTools.RobotApi
             SNode myself2 = new SNode();
             SNode myself3 = null;
 
-            RobotObjObject robotObjObject = (RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(selectObj);
+            RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(selectObj);
             RobotGeoContour robotGeoContour = (RobotGeoContour)robotObjObject.Main.GetGeometry();
             RobotGeoSegmentCollection robotGeoSegmentCollection = (RobotGeoSegmentCollection)robotGeoContour.Segments;
             RobotGeoPoint3DCollection robotGeoPoint3DCollection = (RobotGeoPoint3DCollection)robotObjObject.Main.DefPoints;
@@ -92,7 +92,7 @@ namespace RoboTools.RobotApi
 
             foreach (int num2 in selectNode)
             {
-                RobotObjObject robotObjObject2 = (RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(num2);
+                RobotObjObject robotObjObject2 = (RobotObjObject)this.structure.Objects.Get(num2);
                 RobotGeoContour robotGeoContour2 = (RobotGeoContour)robotObjObject2.Main.GetGeometry();
                 RobotGeoSegmentCollection robotGeoSegmentCollection2 = (RobotGeoSegmentCollection)robotGeoContour2.Segments;
                 int num3 = robotGeoSegmentCollection2.Count;

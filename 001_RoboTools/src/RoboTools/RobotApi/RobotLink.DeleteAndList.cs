@@ -28,7 +28,7 @@ namespace RoboTools.RobotApi
         /// <returns></returns>
         public void KIOPJOOLPFFJBNPEPEEIDCCNFAMPGAEBNPHA(int id)
         {
-            RobotObjObject rectangle = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(id);
+            RobotObjObject rectangle = (RobotObjObject)structure.Objects.Get(id);
             RobotGeoPoint3D defPoint;
             double minZ;
             double tolerance = 0.01;
@@ -38,7 +38,7 @@ namespace RoboTools.RobotApi
 
             // The list is replaced on every call. Points gathered for an earlier panel are dropped
             // and not merged.
-            IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ = new ArrayList();
+            Nodes = new ArrayList();
 
             pointNumber = rectangle.Main.DefPoints.Count;
             points = rectangle.Main.DefPoints;
@@ -68,7 +68,7 @@ namespace RoboTools.RobotApi
                     node.X = Math.Round((double)defPoint.X, 6);
                     node.Y = Math.Round((double)defPoint.Y, 6);
                     node.Z = Math.Round((double)defPoint.Z, 6);
-                    IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(node);
+                    Nodes.Add(node);
                 }
             }
         }
@@ -81,9 +81,9 @@ namespace RoboTools.RobotApi
         {
             // This works only on the list filled by the gathering method. It removes each node by
             // its nr, and an empty list deletes nothing.
-            foreach (SNode node in IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ)
+            foreach (SNode node in Nodes)
             {
-                DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Delete(node.nr);
+                nodeServer.Delete(node.nr);
             }
         }
 
@@ -94,7 +94,7 @@ namespace RoboTools.RobotApi
         /// <returns></returns>
         public void MKFDHPOPOGFALLBJACOEEKMIGGFJHFGIDFGN(int id)
         {
-            DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Delete(id);
+            nodeServer.Delete(id);
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace RoboTools.RobotApi
         /// <returns></returns>
         public void BKMJOGLIGKAMGFJBCKHGNNJAIIEBIGFLBJKG(int id)
         {
-            LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA.Delete(id);
+            barServer.Delete(id);
         }
 
         /// <summary>
@@ -114,7 +114,7 @@ namespace RoboTools.RobotApi
         /// <returns></returns>
         public void EKNIHNHFJLHGCHEOBODCMAHHMCODNHHHMNFN(int id)
         {
-            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Delete(id);
+            structure.Objects.Delete(id);
         }
 
 
@@ -126,7 +126,7 @@ namespace RoboTools.RobotApi
         {
             // True means the application object is missing, so callers should not use the other
             // members.
-            return OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO == null;
+            return RobotApp == null;
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace RoboTools.RobotApi
             int thicknessNumber;
 
             // Only names the model reports as available for panel thickness labels are read.
-            availableThicknesses = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Labels.GetAvailableNames(IRobotLabelType.I_LT_PANEL_THICKNESS);
+            availableThicknesses = structure.Labels.GetAvailableNames(IRobotLabelType.I_LT_PANEL_THICKNESS);
             for (thicknessNumber = 1; thicknessNumber <= availableThicknesses.Count; thicknessNumber++)
             {
                 // Names are appended to the caller's collection, and existing entries stay in
@@ -170,7 +170,7 @@ namespace RoboTools.RobotApi
             IRobotCaseCombination constantLoadCase;
 
 
-            project = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
+            project = structure.Cases;
             loadCasesR = project.GetAll();
             loadCasesNumber = loadCasesR.Count;
             for (i = 1; i <= loadCasesNumber; i++)

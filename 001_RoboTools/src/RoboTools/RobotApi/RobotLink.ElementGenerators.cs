@@ -28,22 +28,22 @@ namespace RoboTools.RobotApi
 
 			// FreeNumber supplies an object number not yet in use, so Create makes a new object
 			// rather than replacing an existing one.
-			eeCaseNum = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
+			eeCaseNum = structure.Objects.FreeNumber;
 
 			CurrEEContour = new RobotGeoContour();
 
-			CurrEEObject = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Create(eeCaseNum);
+			CurrEEObject = structure.Objects.Create(eeCaseNum);
 
-			EESegLine = (RobotGeoSegment)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT);
-			EESegLine1 = (RobotGeoSegment)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT);
-			EESegLine2 = (RobotGeoSegment)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT);
-			EESegArc = (RobotGeoSegmentArc)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT_ARC);
+			EESegLine = (RobotGeoSegment)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT);
+			EESegLine1 = (RobotGeoSegment)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT);
+			EESegLine2 = (RobotGeoSegment)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT);
+			EESegArc = (RobotGeoSegmentArc)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT_ARC);
 
-			EEStartPoint = (RobotGeoPoint3D)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
-			EEEndPoint = (RobotGeoPoint3D)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
-			EEArcPointStart = (RobotGeoPoint3D)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
-			EEArcPointEnd = (RobotGeoPoint3D)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
-			EEArcPointMiddle = (RobotGeoPoint3D)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
+			EEStartPoint = (RobotGeoPoint3D)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
+			EEEndPoint = (RobotGeoPoint3D)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
+			EEArcPointStart = (RobotGeoPoint3D)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
+			EEArcPointEnd = (RobotGeoPoint3D)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
+			EEArcPointMiddle = (RobotGeoPoint3D)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
 
 			EEStartPoint.Set(0, 1, 0);
 			EEEndPoint.Set(1, 1, 0);

@@ -15,10 +15,10 @@ namespace RoboTools.RobotApi
   {
    RobotSelection selection;
    IRobotCollection collection;
-   selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.CreateFull(IRobotObjectType.I_OT_PANEL);
+   selection = structure.Selections.CreateFull(IRobotObjectType.I_OT_PANEL);
    if (selection.Count > 0)
    {
-    collection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.GetMany(selection);
+    collection = structure.Objects.GetMany(selection);
     // Robot collections are indexed from 1 up to Count inclusive.
     for (int i = 1; i <= collection.Count; i++)
     {
@@ -26,17 +26,17 @@ namespace RoboTools.RobotApi
      objectNumbers.Add(panel.Number);
     }
    }
-   selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.CreateFull(IRobotObjectType.I_OT_GEOMETRY);
+   selection = structure.Selections.CreateFull(IRobotObjectType.I_OT_GEOMETRY);
    if (selection.Count > 0)
    {
-    collection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.GetMany(selection);
+    collection = structure.Objects.GetMany(selection);
     for (int i = 1; i <= collection.Count; i++)
     {
      RobotObjObject geometry = (RobotObjObject)collection.Get(i);
      objectNumbers.Add(geometry.Number);
     }
    }
-   collection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Nodes.GetAll();
+   collection = structure.Nodes.GetAll();
    for (int i = 1; i <= collection.Count; i++)
    {
     RobotNode node = (RobotNode)collection.Get(i);
@@ -56,22 +56,22 @@ namespace RoboTools.RobotApi
    {
     if (allObjects)
     {
-     selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.CreateFull(IRobotObjectType.I_OT_GEOMETRY);
+     selection = structure.Selections.CreateFull(IRobotObjectType.I_OT_GEOMETRY);
     }
     else
     {
-     selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(IRobotObjectType.I_OT_GEOMETRY);
+     selection = structure.Selections.Get(IRobotObjectType.I_OT_GEOMETRY);
     }
    }
    else
    {
     if (allObjects)
     {
-     selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.CreateFull(IRobotObjectType.I_OT_PANEL);
+     selection = structure.Selections.CreateFull(IRobotObjectType.I_OT_PANEL);
     }
     else
     {
-     selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(IRobotObjectType.I_OT_PANEL);
+     selection = structure.Selections.Get(IRobotObjectType.I_OT_PANEL);
     }
    }
    // With nothing to process, false is returned and no object is changed.
@@ -79,13 +79,13 @@ namespace RoboTools.RobotApi
    {
     return false;
    }
-   collection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.GetMany(selection);
+   collection = structure.Objects.GetMany(selection);
    for (int i = 1; i <= collection.Count; i++)
    {
     RobotObjObject selected = (RobotObjObject)collection.Get(i);
     // Each object is fetched again by its number so that the edits and the Update below act on the
     // model object.
-    RobotObjObject obj = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(selected.Number);
+    RobotObjObject obj = (RobotObjObject)structure.Objects.Get(selected.Number);
     if (obj.Main.GetGeometry().Type == IRobotGeoObjectType.I_GOT_CONTOUR)
     {
      RobotGeoContour contour = (RobotGeoContour)obj.Main.GetGeometry();
@@ -142,7 +142,7 @@ namespace RoboTools.RobotApi
    IRobotStructuralAxisGridMngr gridManager;
    int index;
    IRobotStructuralAxisGrid grid;
-   gridManager = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.AxisMngr;
+   gridManager = RobotApp.Project.AxisMngr;
    for (index = 1; index <= gridManager.Count; index++)
    {
     grid = gridManager.Get(index);
@@ -152,15 +152,15 @@ namespace RoboTools.RobotApi
 
   public void IDKMAHNOMJPBLINJAHCDGHDCINEAAMOABLNA(int gridIndex)
   {
-   GEFPNHAMOBMOJLLAOKNMHKAMLPMIINBJIMCF = gridIndex;
+   selectedGridIndex = gridIndex;
   }
 
   public bool HEOFNLHKANKBFFMOMAACLCKGCHCLPAHKGGHM(ref ObservableCollection<string> xAxes, ref ObservableCollection<string> yAxes, ref ObservableCollection<string> zAxes)
   {
-   IRobotStructuralAxisGridMngr gridManager = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.AxisMngr;
+   IRobotStructuralAxisGridMngr gridManager = RobotApp.Project.AxisMngr;
    // The stored grid index is zero-based while the axis manager counts from 1, so one is added
    // here.
-   IRobotStructuralAxisGrid grid = gridManager.Get(GEFPNHAMOBMOJLLAOKNMHKAMLPMIINBJIMCF + 1);
+   IRobotStructuralAxisGrid grid = gridManager.Get(selectedGridIndex + 1);
    // The cast assumes the chosen grid is cartesian; any other grid kind fails at this cast.
    IRobotStructuralAxisGridCartesian cartesianGrid = (IRobotStructuralAxisGridCartesian)grid;
    IRobotStructuralAxisSequenceList sequence = cartesianGrid.X;
@@ -169,8 +169,8 @@ namespace RoboTools.RobotApi
    IIEAHELELENPPBGOKFFJEEJPHAMNNJLNKEEH(ref yAxes, ref sequence);
    sequence = cartesianGrid.Z;
    IIEAHELELENPPBGOKFFJEEJPHAMNNJLNKEEH(ref zAxes, ref sequence);
-   DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.X;
-   KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = 0;
+   Direction = direction.X;
+   AxisIndex = 0;
    return true;
   }
 

@@ -18,7 +18,7 @@ namespace RoboTools.RobotApi
             foreach (int panelNumber in panelNumbers)
             {
                 RobotObjObject robotObjObject =
-                    (RobotObjObject)(this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(panelNumber));
+                    (RobotObjObject)(this.structure.Objects.Get(panelNumber));
                 RobotGeoContour robotGeoContour = (RobotGeoContour)robotObjObject.Main.GetGeometry();
                 RobotGeoSegmentCollection robotGeoSegmentCollection = (RobotGeoSegmentCollection)robotGeoContour.Segments;
                 RobotGeoSegment robotGeoSegment =
@@ -34,7 +34,7 @@ namespace RoboTools.RobotApi
                 {
                     robotGeoSegment =
                         (RobotGeoSegment)robotGeoSegmentCollection.Get(i);
-                    if (Math.Abs(robotGeoSegment.P1.Z - level) > this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+                    if (Math.Abs(robotGeoSegment.P1.Z - level) > this.Tolerance)
                     {
                         return false;
                     }
@@ -49,7 +49,7 @@ namespace RoboTools.RobotApi
         public void SnapNodeToLevels(ref List<double> levels, int nodeNumber, double tolerance)
         {
             RobotNode robotNode =
-                (RobotNode)(this.DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Get(nodeNumber));
+                (RobotNode)(this.nodeServer.Get(nodeNumber));
             // Every level within tolerance is applied in turn, so when two levels are both close
             // the node ends on the last one in list order, not the nearest. Comparison uses the
             // updated Z, so after a snap later levels are measured from the new value.
@@ -68,7 +68,7 @@ namespace RoboTools.RobotApi
         public void SnapPanelsToLevels(ref List<double> levels, int panelNumber, double tolerance)
         {
             RobotObjObject robotObjObject =
-                (RobotObjObject)(this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(panelNumber));
+                (RobotObjObject)(this.structure.Objects.Get(panelNumber));
             RobotGeoContour robotGeoContour = (RobotGeoContour)robotObjObject.Main.GetGeometry();
             RobotGeoSegmentCollection robotGeoSegmentCollection =
                 (RobotGeoSegmentCollection)robotGeoContour.Segments;
@@ -101,7 +101,7 @@ namespace RoboTools.RobotApi
         public void ProjectPanelOnSurface(int panelNumber, double tolerance, GSurface gsurface)
         {
             RobotObjObject robotObjObject =
-                (RobotObjObject)(this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(panelNumber));
+                (RobotObjObject)(this.structure.Objects.Get(panelNumber));
             {
                 RobotGeoContour robotGeoContour = (RobotGeoContour)robotObjObject.Main.GetGeometry();
                 RobotGeoSegmentCollection robotGeoSegmentCollection =
@@ -141,7 +141,7 @@ namespace RoboTools.RobotApi
             foreach (int panelNumber in panelNumbers)
             {
                 RobotObjObject robotObjObject =
-                    (RobotObjObject)(this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(panelNumber));
+                    (RobotObjObject)(this.structure.Objects.Get(panelNumber));
                 RobotGeoContour robotGeoContour = (RobotGeoContour)robotObjObject.Main.GetGeometry();
                 RobotGeoSegmentCollection robotGeoSegmentCollection = (RobotGeoSegmentCollection)robotGeoContour
                     .Segments;
@@ -177,7 +177,7 @@ namespace RoboTools.RobotApi
         /// </summary>
         private int CreateRectangularPanel(SNode mynode, double width, double height, string thicknessLabel)
         {
-            RobotPointsArray robotPointsArray = (RobotPointsArray)this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(
+            RobotPointsArray robotPointsArray = (RobotPointsArray)this.RobotApp.CmpntFactory.Create(
                 IRobotComponentType.I_CT_POINTS_ARRAY)
             ;
             robotPointsArray.SetSize(4);
@@ -187,9 +187,9 @@ namespace RoboTools.RobotApi
             robotPointsArray.Set(4, mynode.X, mynode.Y - height, mynode.Z);
             // The panel takes the model's next free object number, which is returned to the
             // caller.
-            int panelNumber = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-            this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(panelNumber, robotPointsArray);
-            RobotObjObject robotObjObject = (RobotObjObject)(this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(
+            int panelNumber = this.structure.Objects.FreeNumber;
+            this.structure.Objects.CreateContour(panelNumber, robotPointsArray);
+            RobotObjObject robotObjObject = (RobotObjObject)(this.structure.Objects.Get(
                 panelNumber));
             // Meshing is switched on and the thickness label set before Initialize so both are in
             // place when the panel is built.

@@ -18,12 +18,12 @@ namespace RoboTools.RobotApi
 
             foreach (GWLoad lineLoad in gwLoads)
             {
-                IRobotCaseServer cases = this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases;
+                IRobotCaseServer cases = this.RobotApp.Project.Structure.Cases;
                 foreach (LineLoads lineLoads in lineLoad.Loads)
                 {
                     // When this flag is set, only negative nyy values are applied; zero and
                     // positive ones are skipped.
-                    if (this.KJJNFMBMCDBMBNICFNJJDKCCLNHEFINEGOAP && lineLoads.nyy >= 0.0)
+                    if (this.OnlyCompressiveLoads && lineLoads.nyy >= 0.0)
                     {
                         continue;
                     }
@@ -34,7 +34,7 @@ namespace RoboTools.RobotApi
                     // Values are scaled by 1000 before they reach the record.
                     robotLoadRecord.SetValue(2, lineLoads.nyy * 1000.0);
                     // When this flag is set, only the nyy component is written.
-                    if (!this.MMEKIEPJPFCIALJBIJIKPBGLNAPMOKIEKFPM)
+                    if (!this.OnlyVerticalLoads)
                     {
                         robotLoadRecord.SetValue(3, lineLoads.myy * 1000.0);
                         robotLoadRecord.SetValue(1, lineLoads.vzz * 1000.0);
@@ -53,15 +53,15 @@ namespace RoboTools.RobotApi
 
             foreach (GWLoad lineLoad in gwLoads)
             {
-                int row = abl(this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Nodes);
+                int row = abl(this.structure.Nodes);
                 // The new node sits at the plan midpoint of the edge and takes the start Z, so a
                 // sloped edge is not averaged in height.
-                this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Nodes.Create(row, 0.5 * (lineLoad.Start.X + lineLoad.End.X), 0.5 * (lineLoad.Start.Y + lineLoad.End.Y), lineLoad.Start.Z);
+                this.structure.Nodes.Create(row, 0.5 * (lineLoad.Start.X + lineLoad.End.X), 0.5 * (lineLoad.Start.Y + lineLoad.End.Y), lineLoad.Start.Z);
                 double length = adw(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(lineLoad.End.X - lineLoad.Start.X, 2.0) + AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(lineLoad.End.Y - lineLoad.Start.Y, 2.0));
-                IRobotCaseServer cases = this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases;
+                IRobotCaseServer cases = this.RobotApp.Project.Structure.Cases;
                 foreach (LineLoads lineLoads in lineLoad.Loads)
                 {
-                    if (this.KJJNFMBMCDBMBNICFNJJDKCCLNHEFINEGOAP && lineLoads.nyy >= 0.0)
+                    if (this.OnlyCompressiveLoads && lineLoads.nyy >= 0.0)
                     {
                         continue;
                     }
@@ -73,7 +73,7 @@ namespace RoboTools.RobotApi
                     // length to become one nodal force; 1.5 per metre over 4 m gives 6000 after
                     // the 1000 factor.
                     robotLoadRecord.SetValue(2, lineLoads.nyy * 1000.0 * length);
-                    if (!this.MMEKIEPJPFCIALJBIJIKPBGLNAPMOKIEKFPM)
+                    if (!this.OnlyVerticalLoads)
                     {
                         // Shear is split along the wall normal's X and Y parts, so a unit normal
                         // keeps the full edge force; a normal of (0.6, 0.8) with 2 kN/m over 5 m

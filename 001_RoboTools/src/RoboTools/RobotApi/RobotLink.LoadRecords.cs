@@ -13,7 +13,7 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool CaseExists(int caseNumber)
         {
-            IRobotCaseServer caseServer = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
+            IRobotCaseServer caseServer = structure.Cases;
             IRobotCaseCollection cases = caseServer.GetAll();
             int caseCount = abr(cases);
             // Case collections are indexed from 1 to the count inclusive.
@@ -32,7 +32,7 @@ namespace RoboTools.RobotApi
         public void AddTargetsToLoadRecordsOfSource(int sourceNr, ref List<int> targets)
         {
             List<int> recordObjects = new List<int>();
-            IRobotCaseServer caseServer = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
+            IRobotCaseServer caseServer = structure.Cases;
             IRobotCaseCollection cases = caseServer.GetAll();
             int caseCount = abr(cases);
             for (int caseIndex = 1; caseIndex <= caseCount; caseIndex++)
@@ -71,7 +71,7 @@ namespace RoboTools.RobotApi
                         }
                         // While this flag is set, only node force records are extended; every
                         // other record type is left unchanged even when it holds the source.
-                        if (BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN && recordType != IRobotLoadRecordType.I_LRT_NODE_FORCE)
+                        if (CopyNodeLoads && recordType != IRobotLoadRecordType.I_LRT_NODE_FORCE)
                         {
                             continue;
                         }
@@ -89,7 +89,7 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddTargetsToLoadRecordsContaining(int objectNumber, ref List<int> targets)
         {
-            IRobotCaseServer caseServer = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
+            IRobotCaseServer caseServer = structure.Cases;
             IRobotCaseCollection cases = caseServer.GetAll();
             int caseCount = abr(cases);
             for (int caseIndex = 1; caseIndex <= caseCount; caseIndex++)
@@ -110,7 +110,7 @@ namespace RoboTools.RobotApi
                         {
                             continue;
                         }
-                        if (BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN && recordType != IRobotLoadRecordType.I_LRT_NODE_FORCE)
+                        if (CopyNodeLoads && recordType != IRobotLoadRecordType.I_LRT_NODE_FORCE)
                         {
                             continue;
                         }

@@ -19,8 +19,8 @@ namespace RoboTools.RobotApi
             string result;
             string[] strMyString = new string[8];
 
-            nodeA = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
-            nodeB = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1];
+            nodeA = (SNode)Nodes[0];
+            nodeB = (SNode)Nodes[1];
 
             distance = new oDL(nodeA, nodeB);
 
@@ -52,7 +52,7 @@ namespace RoboTools.RobotApi
 
             RobotObjObject robotObject;
             // The cast throws if the object number does not resolve to a RobotObjObject.
-            robotObject = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(nObject);
+            robotObject = (RobotObjObject)structure.Objects.Get(nObject);
 
             int pointCount;
             pointCount = aba(robotObject.Main.DefPoints);
@@ -120,7 +120,7 @@ namespace RoboTools.RobotApi
             SNode node1, node2;
             oDL distance;
 
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(Nodes);
 
             node1 = new SNode();
             node1.nr = nNumberNode1;
@@ -128,8 +128,8 @@ namespace RoboTools.RobotApi
             node2 = new SNode();
             node2.nr = nNumberNode2;
 
-            adj(IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ, node1);
-            adj(IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ, node2);
+            adj(Nodes, node1);
+            adj(Nodes, node2);
 
             ReadNodeCoordinates();
 
@@ -216,9 +216,9 @@ namespace RoboTools.RobotApi
             GTriangle triangle;
             double triangleResult;
 
-            nodeA = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
-            nodeB = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1];
-            nodeC = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[2];
+            nodeA = (SNode)Nodes[0];
+            nodeB = (SNode)Nodes[1];
+            nodeC = (SNode)Nodes[2];
 
             distance = new oDL(nodeA, nodeB);
             sideAB = distance.dL;

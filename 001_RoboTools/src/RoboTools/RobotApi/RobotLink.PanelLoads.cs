@@ -10,7 +10,7 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetCaseNumber(string caseName)
         {
-            IRobotCaseServer iRobotCaseServer = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
+            IRobotCaseServer iRobotCaseServer = structure.Cases;
             IRobotCaseCollection iRobotCaseCollection = iRobotCaseServer.GetAll();
             int num = iRobotCaseCollection.Count;
 
@@ -59,10 +59,10 @@ namespace RoboTools.RobotApi
 
             // FreeNumber is read right before creation, so the returned number is the new
             // polyline's own.
-            int num = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreatePolyline(num, robotPointsArray);
+            int num = structure.Objects.FreeNumber;
+            structure.Objects.CreatePolyline(num, robotPointsArray);
 
-            IRobotCaseServer iRobotCaseServer = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases;
+            IRobotCaseServer iRobotCaseServer = RobotApp.Project.Structure.Cases;
             IRobotSimpleCase iRobotSimpleCase = (IRobotSimpleCase)iRobotCaseServer.Get(caseNumber);
             RobotLoadRecord robotLoadRecord = (RobotLoadRecord)iRobotSimpleCase.Records.Create(IRobotLoadRecordType.I_LRT_LINEAR_ON_EDGES);
             robotLoadRecord.Objects.AddOne(num);
@@ -75,7 +75,7 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int CreateCase(string pCaseName)
         {
-            IRobotCaseServer iRobotCaseServer = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases;
+            IRobotCaseServer iRobotCaseServer = RobotApp.Project.Structure.Cases;
             int num = iRobotCaseServer.FreeNumber;
             iRobotCaseServer.CreateSimple(num, pCaseName, IRobotCaseNature.I_CN_EXPLOATATION, IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
             return num;
@@ -84,7 +84,7 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ReadPanel(int positionNumber, ref GPanel _panel)
         {
-            RobotObjObject robotObjObject = (RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(positionNumber);
+            RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(positionNumber);
             IRobotLabel iRobotLabel = robotObjObject.GetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS);
 
             // Panels that are not a single contour are left unread, so the caller's panel keeps no
@@ -132,14 +132,14 @@ namespace RoboTools.RobotApi
                 _panel.th = robotThicknessOrthoData.H;
             }
 
-            RobotMaterialQuantitySurvey materials = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.QuantitySurvey.Materials;
+            RobotMaterialQuantitySurvey materials = structure.QuantitySurvey.Materials;
             // The loop does not stop at a match, so if names repeat the last one sets the density.
             for (int num2 = 1; num2 <= materials.Count; num2++)
             {
                 string text = materials.GetName(num2);
                 if (text == _panel.MaterialName)
                 {
-                    IRobotLabel iRobotLabel2 = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Labels.Get(IRobotLabelType.I_LT_BAR_MATERIAL, materials.GetName(num2));
+                    IRobotLabel iRobotLabel2 = structure.Labels.Get(IRobotLabelType.I_LT_BAR_MATERIAL, materials.GetName(num2));
                     RobotMaterialData robotMaterialData = (RobotMaterialData)iRobotLabel2.Data;
                     _panel.density = robotMaterialData.RO;
                 }

@@ -12,7 +12,7 @@ namespace RoboTools.RobotApi
 			SNode firstNode = new SNode();
 			SNode secondNode = new SNode();
 			SNode lastNode = new SNode();
-			RobotObjObject robotObject = (RobotObjObject)(object)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(objectNumber);
+			RobotObjObject robotObject = (RobotObjObject)(object)structure.Objects.Get(objectNumber);
 			int pointCount = aba((object)robotObject.Main.DefPoints);
 			RobotGeoPoint3DCollection points = (RobotGeoPoint3DCollection)(object)robotObject.Main.DefPoints;
 			RobotGeoPoint3D point = new RobotGeoPoint3D();
@@ -49,7 +49,7 @@ namespace RoboTools.RobotApi
 			SNode firstEnd = new SNode();
 			// Each panel reduces to a plane through its first, second and last outline points; the
 			// other points are not read.
-			RobotObjObject robotObject = (RobotObjObject)(object)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(firstObjectNumber);
+			RobotObjObject robotObject = (RobotObjObject)(object)structure.Objects.Get(firstObjectNumber);
 			int pointCount = aba((object)robotObject.Main.DefPoints);
 			RobotGeoPoint3DCollection points = (RobotGeoPoint3DCollection)(object)robotObject.Main.DefPoints;
 			RobotGeoPoint3D point = new RobotGeoPoint3D();
@@ -74,7 +74,7 @@ namespace RoboTools.RobotApi
 			SNode secondStart = new SNode();
 			SNode secondMiddle = new SNode();
 			SNode secondEnd = new SNode();
-			robotObject = (RobotObjObject)(object)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(secondObjectNumber);
+			robotObject = (RobotObjObject)(object)structure.Objects.Get(secondObjectNumber);
 			pointCount = aba((object)robotObject.Main.DefPoints);
 			points = (RobotGeoPoint3DCollection)(object)robotObject.Main.DefPoints;
 

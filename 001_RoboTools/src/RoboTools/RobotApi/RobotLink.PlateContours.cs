@@ -12,21 +12,21 @@ namespace RoboTools.RobotApi
 		public int CreatePlateContour(SNode point, double dx, double dy, string thick)
 		{
 			// create contour
-			RobotPointsArray p = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+			RobotPointsArray p = (RobotPointsArray)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
 			p.SetSize(4);
 
 			// The next free object number is used as the new object number, so it must be read
 			// before the contour is created.
-			int num = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
+			int num = structure.Objects.FreeNumber;
 			// set points coordinates
 			p.Set(1, point.X - 0.5 * dx, point.Y - 0.5 * dy, point.Z);
 			p.Set(2, point.X - 0.5 * dx, point.Y + 0.5 * dy, point.Z);
 			p.Set(3, point.X + 0.5 * dx, point.Y + 0.5 * dy, point.Z);
 			p.Set(4, point.X + 0.5 * dx, point.Y - 0.5 * dy, point.Z);
 
-			KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(num, p);
+			structure.Objects.CreateContour(num, p);
 
-			RobotObjObject obj = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(num);
+			RobotObjObject obj = (RobotObjObject)structure.Objects.Get(num);
 			obj.Main.Attribs.Meshed=1;
 
 			// set plate thickness
@@ -45,17 +45,17 @@ namespace RoboTools.RobotApi
 		/// </summary>
 		public void CreateMatchingContour(int startPlateId, int targetPlateId)
 		{
-			RobotObjObject source = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(startPlateId);
+			RobotObjObject source = (RobotObjObject)structure.Objects.Get(startPlateId);
 			int numSourceCountour = source.Main.DefPoints.Count;
 
-			RobotObjObject target = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(targetPlateId);
+			RobotObjObject target = (RobotObjObject)structure.Objects.Get(targetPlateId);
 			int numTargetContour = target.Main.DefPoints.Count;
 
 			RobotGeoPoint3DCollection points = (RobotGeoPoint3DCollection)source.Main.DefPoints;
 			RobotGeoPoint3DCollection targetPoints = (RobotGeoPoint3DCollection)target.Main.DefPoints;
 
 			// points collection
-			RobotPointsArray p = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+			RobotPointsArray p = (RobotPointsArray)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
 			p.SetSize(numSourceCountour + numTargetContour);
 
 			// update points of source contour
@@ -81,17 +81,17 @@ namespace RoboTools.RobotApi
 			string name = label.Name;
 
 			// create the contour
-			int num = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-			KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(num, p);
+			int num = structure.Objects.FreeNumber;
+			structure.Objects.CreateContour(num, p);
 
 			// set label of the source
-			RobotObjObject newPlate = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(num);
+			RobotObjObject newPlate = (RobotObjObject)structure.Objects.Get(num);
 			newPlate.Main.Attribs.Meshed=1;
 			newPlate.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, name);
 			newPlate.Initialize();
 
 			// delete source
-			KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Delete(startPlateId);
+			structure.Objects.Delete(startPlateId);
 		}
 		
 		public double CalcThickness(SNode sn, int PlId)
@@ -100,7 +100,7 @@ namespace RoboTools.RobotApi
 			SNode endPoint = new SNode();
 			SNode nextPoint = new SNode();
 
-			RobotObjObject ob = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(PlId);
+			RobotObjObject ob = (RobotObjObject)structure.Objects.Get(PlId);
 			int count = ob.Main.DefPoints.Count;
 			RobotGeoPoint3DCollection points = (RobotGeoPoint3DCollection)ob.Main.DefPoints;
 

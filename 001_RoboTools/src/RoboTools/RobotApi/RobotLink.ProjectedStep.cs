@@ -15,12 +15,12 @@ namespace RoboTools.RobotApi
 			double tolerance = 0.01;
 			// Exactly two selected nodes define the step; any other count leaves the model
 			// untouched.
-			if (IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count != 2)
+			if (Nodes.Count != 2)
 			{
 				return false;
 			}
-			SNode startNode = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
-			SNode endNode = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1];
+			SNode startNode = (SNode)Nodes[0];
+			SNode endNode = (SNode)Nodes[1];
 			oDL delta = new oDL(startNode, endNode);
 			// Rejects segments whose X and Y extents sum below the tolerance, so a vertical or
 			// zero-length selection is refused.
@@ -29,12 +29,12 @@ namespace RoboTools.RobotApi
 				return false;
 			}
 			GBar gBar = new GBar();
-			RobotOM.RobotObjObject panel = (RobotOM.RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(panelNumber);
+			RobotOM.RobotObjObject panel = (RobotOM.RobotObjObject)structure.Objects.Get(panelNumber);
 			RobotOM.RobotGeoPoint3D point = new RobotOM.RobotGeoPoint3D();
 			RobotOM.RobotGeoPoint3D nextPoint = new RobotOM.RobotGeoPoint3D();
 			int pointCount = panel.Main.DefPoints.Count;
 			RobotOM.RobotGeoPoint3DCollection points = (RobotOM.RobotGeoPoint3DCollection)panel.Main.DefPoints;
-			RobotOM.RobotPointsArray contour = (RobotOM.RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(RobotOM.IRobotComponentType.I_CT_POINTS_ARRAY);
+			RobotOM.RobotPointsArray contour = (RobotOM.RobotPointsArray)RobotApp.CmpntFactory.Create(RobotOM.IRobotComponentType.I_CT_POINTS_ARRAY);
 			int extraPoints = 4;
 			contour.SetSize(pointCount + extraPoints);
 			int offset = 0;
@@ -174,9 +174,9 @@ namespace RoboTools.RobotApi
 			// The thickness label and structural type are copied before the old panel is deleted.
 			RobotOM.IRobotLabel label = panel.GetLabel(RobotOM.IRobotLabelType.I_LT_PANEL_THICKNESS);
 			string name = label.Name;
-			int newNumber = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-			KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(newNumber, contour);
-			RobotOM.RobotObjObject newPanel = (RobotOM.RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(newNumber);
+			int newNumber = structure.Objects.FreeNumber;
+			structure.Objects.CreateContour(newNumber, contour);
+			RobotOM.RobotObjObject newPanel = (RobotOM.RobotObjObject)structure.Objects.Get(newNumber);
 			newPanel.Main.Attribs.Meshed = 1;
 			newPanel.SetLabel(RobotOM.IRobotLabelType.I_LT_PANEL_THICKNESS, name);
 			newPanel.StructuralType = panel.StructuralType;
@@ -185,7 +185,7 @@ namespace RoboTools.RobotApi
 			list.Add(newNumber);
 			// Data must move to the new panel before the original number is removed.
 			AddTargetsToLoadRecordsContaining(panelNumber, ref list);
-			KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Delete(panelNumber);
+			structure.Objects.Delete(panelNumber);
 			RefreshView();
 			return true;
 		}

@@ -18,10 +18,10 @@ namespace RoboTools.RobotApi
 		{
 			// The number of selected items picks the report: one node, two nodes, three nodes, or
 			// a message for any other count, including zero.
-			if (IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count == 1)
+			if (Nodes.Count == 1)
 			{
 				// Selected items must be SNode, or the cast throws.
-				SNode node = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
+				SNode node = (SNode)Nodes[0];
 				output.AppendText(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44828));
 				output.AppendText(node.X.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44836)));
 				output.AppendText(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44858));
@@ -29,10 +29,10 @@ namespace RoboTools.RobotApi
 				output.AppendText(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44892));
 				output.AppendText(node.Z.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(44904)));
 			}
-			else if (IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count == 2)
+			else if (Nodes.Count == 2)
 			{
-				SNode startNode = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
-				SNode endNode = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1];
+				SNode startNode = (SNode)Nodes[0];
+				SNode endNode = (SNode)Nodes[1];
 				// The distance object gives per-axis components and the total length between the
 				// two nodes in the order selected.
 				oDL distance = new oDL(startNode, endNode);
@@ -45,11 +45,11 @@ namespace RoboTools.RobotApi
 				output.AppendText(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45030));
 				output.AppendText(distance.dL.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45054)));
 			}
-			else if (IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count == 3)
+			else if (Nodes.Count == 3)
 			{
-				SNode firstNode = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
-				SNode secondNode = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1];
-				SNode thirdNode = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[2];
+				SNode firstNode = (SNode)Nodes[0];
+				SNode secondNode = (SNode)Nodes[1];
+				SNode thirdNode = (SNode)Nodes[2];
 				// The sides are first-second, second-third and first-third, and they are passed to
 				// VecAng in that order.
 				double firstSide = new oDL(firstNode, secondNode).dL;
@@ -73,7 +73,7 @@ namespace RoboTools.RobotApi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void NAKCONKEOIALGABDILLBENIEDAKMHKJNKFJK(ref ArrayList bars, int caseNumber, double factor)
 		{
-			IRobotCaseServer iRobotCaseServer = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases;
+			IRobotCaseServer iRobotCaseServer = RobotApp.Project.Structure.Cases;
 			int firstNumber = iRobotCaseServer.FreeNumber;
 			// The new case number is the free number read just before creation. It is read again
 			// after the first case exists, so the second case gets the next number. With cases 1
@@ -85,13 +85,13 @@ namespace RoboTools.RobotApi
 			double startPosition = 0.0;
 			double force = 0.0;
 			// The running total is reset so it covers only the bars of this call.
-			JCNEJMAGBCGMNOIANABNICIOEAEPKFNIJFBH = 0.0;
+			TotalForce = 0.0;
 			// Each element is cast to int, so the list must hold boxed ints.
 			foreach (int bar in bars)
 			{
 				// The axial force is read at relative position 1.0 of the given source case, not
 				// one of the two new cases.
-				IRobotBarForceData iRobotBarForceData = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Results.Bars.Forces.Value(bar, caseNumber, endPosition);
+				IRobotBarForceData iRobotBarForceData = structure.Results.Bars.Forces.Value(bar, caseNumber, endPosition);
 				force = iRobotBarForceData.FX;
 				// Each bar gets factor*FX at its end and the negated value at its start, so each
 				// pair of forces on a bar sums to zero. For FX = 10 and factor 0.5, that is +5 at
@@ -103,7 +103,7 @@ namespace RoboTools.RobotApi
 				AddConcentratedForce(firstCase, startPosition, -1.0 * factor * force, bar, true);
 				AddConcentratedForce(secondCase, startPosition, -1.0 * factor * force, bar, false);
 				// The total adds the unscaled FX, not factor*FX.
-				JCNEJMAGBCGMNOIANABNICIOEAEPKFNIJFBH += force;
+				TotalForce += force;
 			}
 		}
 
@@ -112,13 +112,13 @@ namespace RoboTools.RobotApi
 		{
 			// Stores the factor, source case number and both new cases so the single-bar overload
 			// can add loads later. This must run before that overload, which reads these fields.
-			HCGHGMKEOMBEMMHOANPINDJKMKFGAENKBGPL = factor;
-			KKKIHAGBDECDDGFLNCJFCEOKLIFAAIMOEJNA = caseNumber;
-			IRobotCaseServer iRobotCaseServer = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases;
+			stabilityFactor = factor;
+			stabilitySourceCase = caseNumber;
+			IRobotCaseServer iRobotCaseServer = RobotApp.Project.Structure.Cases;
 			int firstNumber = iRobotCaseServer.FreeNumber;
-			MIOFOKFKHMLFDOPHHGDNDDNNNOMIFCNADKJO = iRobotCaseServer.CreateSimple(firstNumber, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45252) + caseNumber + OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45270), RobotOM.IRobotCaseNature.I_CN_EXPLOATATION, RobotOM.IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
+			firstStabilityCase = iRobotCaseServer.CreateSimple(firstNumber, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45252) + caseNumber + OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45270), RobotOM.IRobotCaseNature.I_CN_EXPLOATATION, RobotOM.IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
 			int secondNumber = iRobotCaseServer.FreeNumber;
-			BMIHLIEFNNPGMBCFHLENAHEJGJIODCHFAKMP = iRobotCaseServer.CreateSimple(secondNumber, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45276) + caseNumber + OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45294), RobotOM.IRobotCaseNature.I_CN_EXPLOATATION, RobotOM.IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
+			secondStabilityCase = iRobotCaseServer.CreateSimple(secondNumber, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45276) + caseNumber + OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(45294), RobotOM.IRobotCaseNature.I_CN_EXPLOATATION, RobotOM.IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -128,12 +128,12 @@ namespace RoboTools.RobotApi
 			double startPosition = 0.0;
 			double force = 0.0;
 			// This uses the source case number stored by the method that created the pair.
-			IRobotBarForceData iRobotBarForceData = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Results.Bars.Forces.Value(bar, KKKIHAGBDECDDGFLNCJFCEOKLIFAAIMOEJNA, endPosition);
+			IRobotBarForceData iRobotBarForceData = structure.Results.Bars.Forces.Value(bar, stabilitySourceCase, endPosition);
 			force = iRobotBarForceData.FX;
-			AddConcentratedForce(MIOFOKFKHMLFDOPHHGDNDDNNNOMIFCNADKJO, endPosition, HCGHGMKEOMBEMMHOANPINDJKMKFGAENKBGPL * force, bar, true);
-			AddConcentratedForce(BMIHLIEFNNPGMBCFHLENAHEJGJIODCHFAKMP, endPosition, HCGHGMKEOMBEMMHOANPINDJKMKFGAENKBGPL * force, bar, false);
-			AddConcentratedForce(MIOFOKFKHMLFDOPHHGDNDDNNNOMIFCNADKJO, startPosition, -1.0 * HCGHGMKEOMBEMMHOANPINDJKMKFGAENKBGPL * force, bar, true);
-			AddConcentratedForce(BMIHLIEFNNPGMBCFHLENAHEJGJIODCHFAKMP, startPosition, -1.0 * HCGHGMKEOMBEMMHOANPINDJKMKFGAENKBGPL * force, bar, false);
+			AddConcentratedForce(firstStabilityCase, endPosition, stabilityFactor * force, bar, true);
+			AddConcentratedForce(secondStabilityCase, endPosition, stabilityFactor * force, bar, false);
+			AddConcentratedForce(firstStabilityCase, startPosition, -1.0 * stabilityFactor * force, bar, true);
+			AddConcentratedForce(secondStabilityCase, startPosition, -1.0 * stabilityFactor * force, bar, false);
 			// This returns the unscaled FX so the caller can keep its own total.
 			return force;
 		}
@@ -170,19 +170,19 @@ namespace RoboTools.RobotApi
 		{
 			List<SNode> points = new List<SNode>();
 			GetContourPoints(panel, points);
-			if (points.TrueForAll(p => Math.Abs(p.Z - points[0].Z) <= HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO))
+			if (points.TrueForAll(p => Math.Abs(p.Z - points[0].Z) <= Tolerance))
 			{
 				return;
 			}
 			List<GNodeEx> nodes = ReadPanelNodeForces(panel, cases);
 			List<SNode> at = nodes.ConvertAll(x => new SNode { nr = x.node_num });
-			at.ForEach(n => n.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP));
+			at.ForEach(n => n.GetCoords(ref nodeServer));
 			for (int i = 0; i < points.Count; i++)
 			{
 				SNode a = points[i];
 				SNode b = points[(i + 1) % points.Count];
 				double length = adw(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(b.X - a.X, 2.0) + AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(b.Y - a.Y, 2.0));
-				if (!IsOnLevel(levels, a.Z) || !IsOnLevel(levels, b.Z) || length <= HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+				if (!IsOnLevel(levels, a.Z) || !IsOnLevel(levels, b.Z) || length <= Tolerance)
 				{
 					continue;
 				}
@@ -190,7 +190,7 @@ namespace RoboTools.RobotApi
 				GBar edge = new GBar(a, b);
 				for (int j = 0; j < nodes.Count; j++)
 				{
-					nodes[j].IsOnEdge = Math.Abs(at[j].Z - a.Z) <= HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO && edge.IsNodeInsideBar(at[j]);
+					nodes[j].IsOnEdge = Math.Abs(at[j].Z - a.Z) <= Tolerance && edge.IsNodeInsideBar(at[j]);
 				}
 				GWLoad load = new GWLoad { Start = a, End = b };
 				load.normal.X = (a.Y - b.Y) / length;
@@ -218,11 +218,11 @@ namespace RoboTools.RobotApi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ReadColumnLoads(int bar, List<double> levels, List<int> cases, List<GCLoad> loads)
 		{
-			IRobotBar robotBar = (IRobotBar)LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA.Get(bar);
+			IRobotBar robotBar = (IRobotBar)barServer.Get(bar);
 			SNode start = new SNode { nr = robotBar.StartNode };
 			SNode end = new SNode { nr = robotBar.EndNode };
-			start.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
-			end.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
+			start.GetCoords(ref nodeServer);
+			end.GetCoords(ref nodeServer);
 			if (IsOnLevel(levels, start.Z) == IsOnLevel(levels, end.Z))
 			{
 				return;
@@ -231,8 +231,8 @@ namespace RoboTools.RobotApi
 			GCLoad load = new GCLoad { NodeNr = node.nr, Start = new Point3D(node.X, node.Y, node.Z) };
 			foreach (int caseNumber in cases)
 			{
-				IRobotBarForceData force = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Results.Bars.Forces.Value(bar, caseNumber, node == start ? 0.0 : 1.0);
-				if (KJJNFMBMCDBMBNICFNJJDKCCLNHEFINEGOAP && force.FX <= 0.0)
+				IRobotBarForceData force = structure.Results.Bars.Forces.Value(bar, caseNumber, node == start ? 0.0 : 1.0);
+				if (OnlyCompressiveLoads && force.FX <= 0.0)
 				{
 					continue;
 				}
@@ -243,7 +243,7 @@ namespace RoboTools.RobotApi
 
 		private bool IsOnLevel(List<double> levels, double z)
 		{
-			return levels.Exists(level => Math.Abs(z - level) <= HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO);
+			return levels.Exists(level => Math.Abs(z - level) <= Tolerance);
 		}
 
 		/// <summary>
@@ -253,10 +253,10 @@ namespace RoboTools.RobotApi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private List<GNodeEx> ReadPanelNodeForces(int panel, List<int> cases)
 		{
-			IRobotResultQueryParams query = (IRobotResultQueryParams)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_RESULT_QUERY_PARAMS);
-			RobotSelection panels = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(IRobotObjectType.I_OT_PANEL);
+			IRobotResultQueryParams query = (IRobotResultQueryParams)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_RESULT_QUERY_PARAMS);
+			RobotSelection panels = structure.Selections.Create(IRobotObjectType.I_OT_PANEL);
 			panels.AddOne(panel);
-			RobotSelection caseSelection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(IRobotObjectType.I_OT_CASE);
+			RobotSelection caseSelection = structure.Selections.Create(IRobotObjectType.I_OT_CASE);
 			cases.ForEach(caseSelection.AddOne);
 			query.Selection.Set(IRobotObjectType.I_OT_PANEL, panels);
 			query.Selection.Set(IRobotObjectType.I_OT_CASE, caseSelection);
@@ -271,7 +271,7 @@ namespace RoboTools.RobotApi
 			// A large result comes in parts: the query is repeated until it is done.
 			do
 			{
-				state = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Results.Query(query, rows);
+				state = structure.Results.Query(query, rows);
 				for (bool more = MoveFirst(rows); more; more = MoveNext(rows))
 				{
 					RobotResultRow row = rows.CurrentRow;

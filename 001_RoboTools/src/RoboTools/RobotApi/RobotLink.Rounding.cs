@@ -19,7 +19,7 @@ namespace RoboTools.RobotApi
             int s;
             int count;
             int u;
-            obj = (RobotOM.RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(objectNumber);
+            obj = (RobotOM.RobotObjObject)structure.Objects.Get(objectNumber);
             // Arc segments are only read here, and the DefPoints loop below also changes no
             // values.
             if (((RobotGeoObject)obj.Main.GetGeometry()).Type == RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR)
@@ -55,7 +55,7 @@ namespace RoboTools.RobotApi
             RobotSelectionFactory factory;
             RobotNode node;
             int i;
-            factory = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections;
+            factory = structure.Selections;
 
 
             // By default the nodes currently selected in the model are used; when allNodes is
@@ -69,7 +69,7 @@ namespace RoboTools.RobotApi
                 return (false);
 
 
-            nodes = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Nodes.GetMany(selection);
+            nodes = structure.Nodes.GetMany(selection);
             // Robot collections are 1-based, so the loop runs from 1 to Count inclusive.
             for (i = 1; i <= nodes.Count; i++)
             {
@@ -91,7 +91,7 @@ namespace RoboTools.RobotApi
         public bool RoundNode(int nodeNumber, int decimals)
         {
             RobotNode node;
-            node = (RobotOM.RobotNode)(DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Get(nodeNumber));
+            node = (RobotOM.RobotNode)(nodeServer.Get(nodeNumber));
             node.X = System.Math.Round(node.X, decimals);
             node.Y = System.Math.Round(node.Y, decimals);
             node.Z = System.Math.Round(node.Z, decimals);
@@ -106,7 +106,7 @@ namespace RoboTools.RobotApi
         public bool RoundObjectGeometry(int objectNumber, int decimals)
         {
             RobotObjObject obj;
-            obj = (RobotOM.RobotObjObject)(KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(objectNumber));
+            obj = (RobotOM.RobotObjObject)(structure.Objects.Get(objectNumber));
             object geometry;
             geometry = obj.Main.GetGeometry();
             if (((RobotGeoObject)geometry).Type == RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR)

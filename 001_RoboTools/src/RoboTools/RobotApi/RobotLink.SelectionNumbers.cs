@@ -18,9 +18,9 @@ namespace RoboTools.RobotApi {
 			{
 				if (numbers != null)
 				{
-					selection = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(RobotOM.IRobotObjectType.I_OT_OBJECT); 
+					selection = this.structure.Selections.Create(RobotOM.IRobotObjectType.I_OT_OBJECT); 
 					selection.AddText(selectionText);
-					specific = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.GetMany(selection);
+					specific = this.structure.Objects.GetMany(selection);
 					if (specific.Count >= 1)
 					{
 						// Robot collections are 1-based, so the loop runs from 1 up to and
@@ -47,9 +47,9 @@ namespace RoboTools.RobotApi {
 			{
 				if (numbers != null)
 				{
-					selection = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(RobotOM.IRobotObjectType.I_OT_NODE);
+					selection = this.structure.Selections.Create(RobotOM.IRobotObjectType.I_OT_NODE);
 					selection.AddText(selectionText);
-                    specific = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Nodes.GetMany(selection);
+                    specific = this.structure.Nodes.GetMany(selection);
 					if (specific.Count >= 1)
 					{
 		                for (i = 1; i <= specific.Count; i++)
@@ -73,9 +73,9 @@ namespace RoboTools.RobotApi {
 			{
 				if (numbers != null)
 				{
-					selection = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(RobotOM.IRobotObjectType.I_OT_CASE);
+					selection = this.structure.Selections.Create(RobotOM.IRobotObjectType.I_OT_CASE);
 					selection.AddText(selectionText);
-					specific = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases.GetMany(selection);
+					specific = this.structure.Cases.GetMany(selection);
 					if (specific.Count >= 1)
 					{
 						for (i = 1; i <= specific.Count; i++)
@@ -99,7 +99,7 @@ namespace RoboTools.RobotApi {
 			foreach (GCLoad tempLoop_groupLoad in groupLoads)
 			{
 				groupLoad = tempLoop_groupLoad;
-				objRobotCases = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases;
+				objRobotCases = RobotApp.Project.Structure.Cases;
 				foreach (PointLoads pointLoad in groupLoad.Loads)
 				{
 					// The case is looked up by its number and cast to a simple case. A case number
@@ -108,10 +108,10 @@ namespace RoboTools.RobotApi {
 					RobotOM.RobotLoadRecord loadd = (RobotOM.RobotLoadRecord)ccase.Records.Create(RobotOM.IRobotLoadRecordType.I_LRT_NODE_FORCE);
 					loadd.Objects.AddOne(groupLoad.NodeNr);
 					// Only the Z component is always written. When
-					// MMEKIEPJPFCIALJBIJIKPBGLNAPMOKIEKFPM is true, the record keeps just this
+					// OnlyVerticalLoads is true, the record keeps just this
 					// value and the other five components are left unset.
 					loadd.SetValue(2, pointLoad.fz * -1000);
-					if (MMEKIEPJPFCIALJBIJIKPBGLNAPMOKIEKFPM)
+					if (OnlyVerticalLoads)
 					{
 						continue;
 					}
@@ -132,17 +132,17 @@ namespace RoboTools.RobotApi {
 
 			if (StringNotEquals(oldMember, ""))
 			{
-				selectionMembers = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(RobotOM.IRobotObjectType.I_OT_OBJECT);
+				selectionMembers = this.structure.Selections.Create(RobotOM.IRobotObjectType.I_OT_OBJECT);
 				selectionMembers.AddText(oldMember);
-				this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.DeleteMany(selectionMembers);
+				this.structure.Objects.DeleteMany(selectionMembers);
 			}
             if (StringNotEquals(newMember, ""))
             {
                 // New members are picked with a bar selection, while old members use an object
                 // selection.
-                selectionNewMembers = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(RobotOM.IRobotObjectType.I_OT_BAR);
+                selectionNewMembers = this.structure.Selections.Create(RobotOM.IRobotObjectType.I_OT_BAR);
                 selectionNewMembers.AddText(newMember);
-                this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.DeleteMany(selectionNewMembers);
+                this.structure.Objects.DeleteMany(selectionNewMembers);
             }
 		}
 		
@@ -152,10 +152,10 @@ namespace RoboTools.RobotApi {
 			RobotOM.RobotSelection Selectiontodelete;
 			if (StringNotEquals(oldNode, ""))
 			{
-				Selectiontodelete = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(RobotOM.IRobotObjectType.I_OT_NODE);
+				Selectiontodelete = this.structure.Selections.Create(RobotOM.IRobotObjectType.I_OT_NODE);
 
 				Selectiontodelete.AddText(oldNode);
-				this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Nodes.DeleteMany(Selectiontodelete);
+				this.structure.Nodes.DeleteMany(Selectiontodelete);
 			}
 		}
 
@@ -166,14 +166,14 @@ namespace RoboTools.RobotApi {
 			foreach (GWLoad tempLoop_groupLoad in groupLoads)
 			{
                 GWLoad groupLoad = tempLoop_groupLoad;
-                RobotOM.RobotPointsArray polyPoints = (RobotOM.RobotPointsArray)this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(RobotOM.IRobotComponentType.I_CT_POINTS_ARRAY);
+                RobotOM.RobotPointsArray polyPoints = (RobotOM.RobotPointsArray)this.RobotApp.CmpntFactory.Create(RobotOM.IRobotComponentType.I_CT_POINTS_ARRAY);
 				polyPoints.SetSize(2);
 				polyPoints.Set(1, groupLoad.Start.X, groupLoad.Start.Y, groupLoad.Start.Z);
 				polyPoints.Set(2, groupLoad.End.X, groupLoad.End.Y, groupLoad.End.Z);
                 // The bar number is taken from abo before the bar is created, and the same number
                 // is stored back on the load in elementNr.
-                int barNumber = abo(this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects);
-				this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreatePolyline(barNumber, polyPoints);
+                int barNumber = abo(this.structure.Objects);
+				this.structure.Objects.CreatePolyline(barNumber, polyPoints);
 				groupLoad.elementNr = barNumber;
                 // Each new bar number is appended to the running text, so after the loop it lists
                 // every bar this call created.
@@ -182,7 +182,7 @@ namespace RoboTools.RobotApi {
 			
 			// The collected text is added to the geometry selection so the new bars end up
 			// selected. Nothing is added to it when the list is empty.
-			RobotOM.RobotSelection s = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(RobotOM.IRobotObjectType.I_OT_GEOMETRY);
+			RobotOM.RobotSelection s = this.structure.Selections.Get(RobotOM.IRobotObjectType.I_OT_GEOMETRY);
 			s.AddText(text);
 		}
 	}

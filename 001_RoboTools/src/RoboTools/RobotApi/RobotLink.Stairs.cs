@@ -23,14 +23,14 @@ namespace RoboTools.RobotApi
         {
             List<SNode> points = new List<SNode>();
             GetContourPoints(contour, points);
-            RobotObjObject robotObjObject = (RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(contour);
+            RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(contour);
             if (points.Count < 3 || stepHeight <= 0.0 || stepDepth <= 0.0 || robotObjObject.GetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS) == null)
             {
                 return false;
             }
             double depth = adw(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(points[2].X - points[1].X, 2.0) + AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(points[2].Y - points[1].Y, 2.0));
             double run = height * stepDepth / stepHeight;
-            if (run + landingLength > depth + this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+            if (run + landingLength > depth + this.Tolerance)
             {
                 return false;
             }
@@ -57,7 +57,7 @@ namespace RoboTools.RobotApi
             double dx = points[2].X - b.X;
             double dy = points[2].Y - b.Y;
             double dz = points[2].Z - b.Z;
-            IRobotSimpleCase iRobotSimpleCase = (IRobotSimpleCase)this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases.Get(caseNumber);
+            IRobotSimpleCase iRobotSimpleCase = (IRobotSimpleCase)this.RobotApp.Project.Structure.Cases.Get(caseNumber);
             IRobotLoadRecordInContour robotLoadRecord = (IRobotLoadRecordInContour)iRobotSimpleCase.Records.Create(IRobotLoadRecordType.I_LRT_IN_CONTOUR);
             robotLoadRecord.SetContourPoint(1, a.X + from * dx, a.Y + from * dy, a.Z + from * dz);
             robotLoadRecord.SetContourPoint(2, b.X + from * dx, b.Y + from * dy, b.Z + from * dz);
@@ -75,7 +75,7 @@ namespace RoboTools.RobotApi
         /// </summary>
         private int CreatePanelAlongX(SNode a, SNode b, string c)
         {
-            RobotPointsArray robotPointsArray = (RobotPointsArray)this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+            RobotPointsArray robotPointsArray = (RobotPointsArray)this.RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
             robotPointsArray.SetSize(4);
             robotPointsArray.Set(1, a.X, a.Y, a.Z);
             robotPointsArray.Set(2, b.X, a.Y, a.Z);
@@ -83,9 +83,9 @@ namespace RoboTools.RobotApi
             robotPointsArray.Set(4, a.X, b.Y, b.Z);
             // The free number is read before the contour is created, so the same number can fetch
             // the object and be returned.
-            int num = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-            this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(num, robotPointsArray);
-            RobotObjObject robotObjObject = (RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(num);
+            int num = this.structure.Objects.FreeNumber;
+            this.structure.Objects.CreateContour(num, robotPointsArray);
+            RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(num);
             robotObjObject.Main.Attribs.Meshed = 1;
             robotObjObject.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, c);
             // Runs after the meshing flag and thickness label are set.
@@ -95,7 +95,7 @@ namespace RoboTools.RobotApi
 
         private int CreatePanelAlongY(SNode a, SNode b, string c)
         {
-            RobotPointsArray robotPointsArray = (RobotPointsArray)this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+            RobotPointsArray robotPointsArray = (RobotPointsArray)this.RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
             robotPointsArray.SetSize(4);
             robotPointsArray.Set(1, a.X, a.Y, a.Z);
             // The first edge runs along Y here, so the corners wind the opposite way to
@@ -103,9 +103,9 @@ namespace RoboTools.RobotApi
             robotPointsArray.Set(2, a.X, b.Y, a.Z);
             robotPointsArray.Set(3, b.X, b.Y, b.Z);
             robotPointsArray.Set(4, b.X, a.Y, b.Z);
-            int num = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-            this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(num, robotPointsArray);
-            RobotObjObject robotObjObject = (RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(num);
+            int num = this.structure.Objects.FreeNumber;
+            this.structure.Objects.CreateContour(num, robotPointsArray);
+            RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(num);
             robotObjObject.Main.Attribs.Meshed = 1;
             robotObjObject.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, c);
             robotObjObject.Initialize();

@@ -36,12 +36,12 @@ namespace RoboTools.RobotApi
             tolerance = 0.01;
 
             // Exactly two picked nodes are required.
-            if (IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count != 2)
+            if (Nodes.Count != 2)
             {
                 return false;
             }
-            firstNode = (RoboTools.SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
-            secondNode = (RoboTools.SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1];
+            firstNode = (RoboTools.SNode)Nodes[0];
+            secondNode = (RoboTools.SNode)Nodes[1];
             line = new RoboTools.oDL(firstNode, secondNode);
             // The pick is rejected when dLx plus dLy is under 0.01.
             if ((line.dLx + line.dLy) < tolerance)
@@ -59,11 +59,11 @@ namespace RoboTools.RobotApi
             }
 
             edge = new RoboTools.Model.GBar();
-            panel = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(panelId);
+            panel = (RobotObjObject)structure.Objects.Get(panelId);
 
             pointCount = panel.Main.DefPoints.Count;
             defPoints = (RobotGeoPoint3DCollection)panel.Main.DefPoints;
-            contour = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+            contour = (RobotPointsArray)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
             addedPoints = 4;
             // The new outline holds every old corner plus the four step points.
             contour.SetSize(pointCount + addedPoints);
@@ -192,7 +192,7 @@ namespace RoboTools.RobotApi
             newPanels.Add(newPanelId);
             // Data is moved while the old panel still exists. It is deleted only afterwards.
             AddTargetsToLoadRecordsContaining(panelId, ref newPanels);
-            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Delete(panelId);
+            structure.Objects.Delete(panelId);
             RefreshView();
             return true;
         }
@@ -206,7 +206,7 @@ namespace RoboTools.RobotApi
         public List<int> DividePanel(int panelId, direction dir, double at)
         {
             double tolerance = 0.01;
-            RobotObjObject panel = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(panelId);
+            RobotObjObject panel = (RobotObjObject)structure.Objects.Get(panelId);
             RobotGeoPoint3DCollection defPoints = (RobotGeoPoint3DCollection)panel.Main.DefPoints;
             int pointCount = defPoints.Count;
             List<double[]> below = new List<double[]>();
@@ -247,7 +247,7 @@ namespace RoboTools.RobotApi
             string thicknessName = panel.GetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS).Name;
             foreach (List<double[]> part in new[] { below, above })
             {
-                RobotPointsArray contour = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+                RobotPointsArray contour = (RobotPointsArray)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
                 contour.SetSize(part.Count);
                 for (int i = 0; i < part.Count; i++)
                 {
@@ -257,7 +257,7 @@ namespace RoboTools.RobotApi
             }
             // As in CreatePanelStep, the loads are moved before the old panel is deleted.
             AddTargetsToLoadRecordsContaining(panelId, ref newPanels);
-            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Delete(panelId);
+            structure.Objects.Delete(panelId);
             return newPanels;
         }
 
@@ -265,9 +265,9 @@ namespace RoboTools.RobotApi
         // type of the given panel.
         private int CreatePanelLike(RobotObjObject panel, string thicknessName, RobotPointsArray contour)
         {
-            int newPanelId = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(newPanelId, contour);
-            RobotObjObject newPanel = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(newPanelId);
+            int newPanelId = structure.Objects.FreeNumber;
+            structure.Objects.CreateContour(newPanelId, contour);
+            RobotObjObject newPanel = (RobotObjObject)structure.Objects.Get(newPanelId);
             newPanel.Main.Attribs.Meshed = 1;
             // Thickness is copied by label name, not by value.
             newPanel.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, thicknessName);

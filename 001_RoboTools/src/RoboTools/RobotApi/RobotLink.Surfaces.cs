@@ -16,7 +16,7 @@ namespace RoboTools.RobotApi
             SNode A = new SNode();
             SNode C = new SNode();
             SNode D = new SNode();
-            RobotObjObject obj = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(a);
+            RobotObjObject obj = (RobotObjObject)structure.Objects.Get(a);
             RobotGeoContour contour = (RobotGeoContour)obj.Main.GetGeometry();
             RobotGeoSegmentCollection kolekcjaSegmentow = (RobotGeoSegmentCollection)contour.Segments;
             RobotGeoPoint3DCollection points = (RobotGeoPoint3DCollection)obj.Main.DefPoints;
@@ -45,7 +45,7 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void OENLJMOLCDHLCPOBBNGAHJLLANOCCODNHPBN(int a, double plateLevelZ, GSurface result)
         {
-            RobotNode C2 = (RobotNode)DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Get(a);
+            RobotNode C2 = (RobotNode)nodeServer.Get(a);
             SNode c21 = new SNode();
             c21.X=C2.X;
             c21.Y=C2.Y;
@@ -72,7 +72,7 @@ namespace RoboTools.RobotApi
             SNode A = new SNode();
             SNode c112 = new SNode();
             SNode c113 = new SNode();
-            RobotObjObject r = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(a);
+            RobotObjObject r = (RobotObjObject)structure.Objects.Get(a);
             RobotGeoContour contour = (RobotGeoContour)r.Main.GetGeometry();
             RobotGeoSegmentCollection kolekcjaSegmentow = (RobotGeoSegmentCollection)contour.Segments;
             int ostatni = kolekcjaSegmentow.Count;
@@ -115,7 +115,7 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void PBKEEMDGNGKAAOOCBJBCMBPMDOOHKBIBKFOE(int a, double overZ, ref GSurface result)
         {
-            RobotNode C2 = (RobotNode)DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Get(a);
+            RobotNode C2 = (RobotNode)nodeServer.Get(a);
             double minZ = result.ZCoordsPointOnSurface(C2.X, C2.Y);
                 
             // A value of -1000 from the surface is treated as having no level at this X, Y, and
@@ -136,7 +136,7 @@ namespace RoboTools.RobotApi
         {
             foreach (int barNr in pointNrs)
             {
-                GBar bar = new GBar(barNr, ref LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA);
+                GBar bar = new GBar(barNr, ref barServer);
                 barNrs.Add(bar.BarStartNode.nr);
 
                 barNrs.Add(bar.BarEndNode.nr);

@@ -17,12 +17,12 @@ namespace RoboTools.RobotApi
         {
             wayLine.Bar1.nr = nodeStrartNr;
             wayLine.Bar2.nr = nodeEndNr;
-            wayLine.Bar1.GetBarNodes(ref LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA);
-            wayLine.Bar2.GetBarNodes(ref LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA);
-            wayLine.Bar1.BarStartNode.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
-            wayLine.Bar1.BarEndNode.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
-            wayLine.Bar2.BarStartNode.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
-            wayLine.Bar2.BarEndNode.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
+            wayLine.Bar1.GetBarNodes(ref barServer);
+            wayLine.Bar2.GetBarNodes(ref barServer);
+            wayLine.Bar1.BarStartNode.GetCoords(ref nodeServer);
+            wayLine.Bar1.BarEndNode.GetCoords(ref nodeServer);
+            wayLine.Bar2.BarStartNode.GetCoords(ref nodeServer);
+            wayLine.Bar2.BarEndNode.GetCoords(ref nodeServer);
             wayLine.Bar1.CalcAB();
             wayLine.Bar2.CalcAB();
         }
@@ -30,9 +30,9 @@ namespace RoboTools.RobotApi
         public void createBar(ref GBar bar, int barNumber)
         {
             bar.nr = barNumber;
-            bar.GetBarNodes(ref LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA);
-            bar.BarStartNode.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
-            bar.BarEndNode.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
+            bar.GetBarNodes(ref barServer);
+            bar.BarStartNode.GetCoords(ref nodeServer);
+            bar.BarEndNode.GetCoords(ref nodeServer);
             bar.CalcAB();
         }
 
@@ -40,27 +40,27 @@ namespace RoboTools.RobotApi
         {
             string szna40 = "";
             RobotSelection pNewSelection = default(RobotSelection);
-            HGINFHEABAMPHPPGGBLFJHHDOKLKOLEHBFJL = (IRobotBar)LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA.Get(barNumber);
-            LMNIEFODADCPDPFEBKCIOPDGKJLPBPKGKIHG = HGINFHEABAMPHPPGGBLFJHHDOKLKOLEHBFJL.GetLabel(IRobotLabelType.I_LT_BAR_SECTION);
-            szna40 = LMNIEFODADCPDPFEBKCIOPDGKJLPBPKGKIHG.Name;
+            sourceBar = (IRobotBar)barServer.Get(barNumber);
+            sourceLabel = sourceBar.GetLabel(IRobotLabelType.I_LT_BAR_SECTION);
+            szna40 = sourceLabel.Name;
             // A one-bar selection is needed because SetLabel applies the label to a selection.
-            pNewSelection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(IRobotObjectType.I_OT_BAR);
+            pNewSelection = structure.Selections.Create(IRobotObjectType.I_OT_BAR);
             pNewSelection.AddOne(targetBarNumber);
-            LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA.SetLabel(pNewSelection, IRobotLabelType.I_LT_BAR_SECTION, szna40);
+            barServer.SetLabel(pNewSelection, IRobotLabelType.I_LT_BAR_SECTION, szna40);
         }
 
         public void getNode(ref SNode node)
         {
             // The first free node number is taken and written back into the caller's node.
-            int nr = DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.FreeNumber;
-            DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Create(nr, node.X, node.Y, node.Z);
+            int nr = nodeServer.FreeNumber;
+            nodeServer.Create(nr, node.X, node.Y, node.Z);
             node.nr = nr;
         }
 
         public int createBarBetweenNodes(int nodeStartNr, int nodeEndNr)
         {
-            int num = LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA.FreeNumber;
-            LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA.Create(num, nodeStartNr, nodeEndNr);
+            int num = barServer.FreeNumber;
+            barServer.Create(num, nodeStartNr, nodeEndNr);
             return num;
         }
 
@@ -70,21 +70,21 @@ namespace RoboTools.RobotApi
         /// </summary>
         public bool createWallWindow(double width, double height)
         {
-            if (IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count < 2)
+            if (Nodes.Count < 2)
             {
                 return false;
             }
-            if (!isEven(IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count))
+            if (!isEven(Nodes.Count))
             {
                 return false;
             }
             // The list is cleared first. If a later pair fails, the windows added before it stay
             // in the list.
-            DCPIAFMHAELHINCOLNCPKLNJCHLIOHLLBGPO.Clear();
+            windows.Clear();
             SNode startNode = new SNode();
             SNode endNode = new SNode();
             bool hasStartNode = false;
-            foreach (SNode node in IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ)
+            foreach (SNode node in Nodes)
             {
                 if (!hasStartNode)
                 {
@@ -97,12 +97,12 @@ namespace RoboTools.RobotApi
                     oDL line = new oDL(startNode, endNode);
                     // A pair is rejected when dLx plus dLy falls below this limit. Only the sum is
                     // checked, not each part.
-                    if (line.dLx + line.dLy < HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+                    if (line.dLx + line.dLy < Tolerance)
                     {
                         return false;
                     }
                     WallWindow ww = new WallWindow(startNode, endNode, width, height);
-                    DCPIAFMHAELHINCOLNCPKLNJCHLIOHLLBGPO.Add(ww);
+                    windows.Add(ww);
                     hasStartNode = false;
                 }
             }
@@ -111,7 +111,7 @@ namespace RoboTools.RobotApi
 
         public void createWindowGuide()
         {
-            foreach (WallWindow item in DCPIAFMHAELHINCOLNCPKLNJCHLIOHLLBGPO)
+            foreach (WallWindow item in windows)
             {
                 setWindowObjects(item);
             }
@@ -122,7 +122,7 @@ namespace RoboTools.RobotApi
 
         private void setWindowObjects(WallWindow item)
         {
-            RobotPointsArray pointsArray = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+            RobotPointsArray pointsArray = (RobotPointsArray)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
             pointsArray.SetSize(4);
             // The corners go n1 bottom, n1 top, n2 top, n2 bottom, so the contour runs round a
             // vertical rectangle between the two nodes. It spans from Z + level up to Z + level +
@@ -131,9 +131,9 @@ namespace RoboTools.RobotApi
             pointsArray.Set(2, item.n1.X, item.n1.Y, item.n1.Z + item.level + item.height);
             pointsArray.Set(3, item.n2.X, item.n2.Y, item.n2.Z + item.level + item.height);
             pointsArray.Set(4, item.n2.X, item.n2.Y, item.n2.Z + item.level);
-            int objectTypeNumber = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(objectTypeNumber, pointsArray);
-            RobotObjObject robotObjObject = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(objectTypeNumber);
+            int objectTypeNumber = structure.Objects.FreeNumber;
+            structure.Objects.CreateContour(objectTypeNumber, pointsArray);
+            RobotObjObject robotObjObject = (RobotObjObject)structure.Objects.Get(objectTypeNumber);
             // The contour is set unmeshed, and Update applies that attribute to the object.
             robotObjObject.Main.Attribs.Meshed = 0;
             robotObjObject.Update();
@@ -147,7 +147,7 @@ namespace RoboTools.RobotApi
         public void createWindowBarsBetweenNodes(double barWidth, double barHeight, string szna40, int windowColumnNr)
         {
             List<int> listOfBarNumbers = new List<int>();
-            foreach (SNode node in IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ)
+            foreach (SNode node in Nodes)
             {
                 createNodes(node, barWidth, barHeight);
                 listOfBarNumbers.Add(createWindowBar(node, barWidth, barHeight, szna40));
@@ -166,15 +166,15 @@ namespace RoboTools.RobotApi
         /// </summary>
         public void createNodes(SNode node, double barWidth, double barHeight)
         {
-            RobotPointsArray p = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+            RobotPointsArray p = (RobotPointsArray)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
             p.SetSize(4);
             p.Set(1, node.X - 0.5 * barWidth, node.Y - 0.5 * barHeight, node.Z);
             p.Set(2, node.X - 0.5 * barWidth, node.Y + 0.5 * barHeight, node.Z);
             p.Set(3, node.X + 0.5 * barWidth, node.Y + 0.5 * barHeight, node.Z);
             p.Set(4, node.X + 0.5 * barWidth, node.Y - 0.5 * barHeight, node.Z);
-            int objectTypeNumber = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(objectTypeNumber, p);
-            RobotObjObject robotObjObject = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(objectTypeNumber);
+            int objectTypeNumber = structure.Objects.FreeNumber;
+            structure.Objects.CreateContour(objectTypeNumber, p);
+            RobotObjObject robotObjObject = (RobotObjObject)structure.Objects.Get(objectTypeNumber);
             robotObjObject.Main.Attribs.Meshed = 0;
             robotObjObject.Update();
         }
@@ -187,9 +187,9 @@ namespace RoboTools.RobotApi
             SNode top = new SNode(node.X, node.Y, node.Z + barHeight);
             getNode(ref top);
             int barNumber = createBarBetweenNodes(node.nr, top.nr);
-            RobotSelection selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Create(IRobotObjectType.I_OT_BAR);
+            RobotSelection selection = structure.Selections.Create(IRobotObjectType.I_OT_BAR);
             selection.AddOne(barNumber);
-            LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA.SetLabel(selection, IRobotLabelType.I_LT_BAR_SECTION, szna40);
+            barServer.SetLabel(selection, IRobotLabelType.I_LT_BAR_SECTION, szna40);
             return barNumber;
         }
 

@@ -12,63 +12,63 @@ namespace RoboTools.RobotApi
 {
     partial class RobotLink
     {
-        internal RobotOM.IRobotApplication OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO;
-        RobotOM.RobotStructure KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB;
-        RobotOM.RobotNodeServer DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP;
-        RobotOM.IRobotBarServer LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA;
-        private RobotOM.IRobotBar HGINFHEABAMPHPPGGBLFJHHDOKLKOLEHBFJL;
-        private RobotOM.IRobotLabel LMNIEFODADCPDPFEBKCIOPDGKJLPBPKGKIHG;
+        internal RobotOM.IRobotApplication RobotApp;
+        RobotOM.RobotStructure structure;
+        RobotOM.RobotNodeServer nodeServer;
+        RobotOM.IRobotBarServer barServer;
+        private RobotOM.IRobotBar sourceBar;
+        private RobotOM.IRobotLabel sourceLabel;
         private RobotOM.RobotSelection selection;
 
-        public double JCNEJMAGBCGMNOIANABNICIOEAEPKFNIJFBH;
-        public ArrayList IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ;
-        private ArrayList DCPIAFMHAELHINCOLNCPKLNJCHLIOHLLBGPO;
-        public double HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
+        public double TotalForce;
+        public ArrayList Nodes;
+        private ArrayList windows;
+        public double Tolerance;
         private bool initialized;
         private int counter;
-        private IRobotSimpleCase MIOFOKFKHMLFDOPHHGDNDDNNNOMIFCNADKJO;
-        private RobotOM.IRobotSimpleCase BMIHLIEFNNPGMBCFHLENAHEJGJIODCHFAKMP;
-        private double HCGHGMKEOMBEMMHOANPINDJKMKFGAENKBGPL;
-        public direction DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH;
+        private IRobotSimpleCase firstStabilityCase;
+        private RobotOM.IRobotSimpleCase secondStabilityCase;
+        private double stabilityFactor;
+        public direction Direction;
         public int FirstCase;
         public int SecondCase;
-        public bool BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN;
-        public bool HDADHECLICKAELOKAHMIKPGPPEOMABAAJNMA;
-        public bool CHHFBDLBEMNKFNKDPONMDOJLGCHEGDBDGHHJ;
-        public bool MMEKIEPJPFCIALJBIJIKPBGLNAPMOKIEKFPM;
-        public bool KJJNFMBMCDBMBNICFNJJDKCCLNHEFINEGOAP;
+        public bool CopyNodeLoads;
+        public bool CopyBarLoads;
+        public bool CopyPanelLoads;
+        public bool OnlyVerticalLoads;
+        public bool OnlyCompressiveLoads;
         public bool CHJBFNMJAPCECBFKJNDLFPFCMBMNEAKOJNKD;
-        private int KKKIHAGBDECDDGFLNCJFCEOKLIFAAIMOEJNA;
-        private int GEFPNHAMOBMOJLLAOKNMHKAMLPMIINBJIMCF;
-        public int KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB;
+        private int stabilitySourceCase;
+        private int selectedGridIndex;
+        public int AxisIndex;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ClearData()
         {
             // Resets the collected nodes, bars and the running total together so that a new run
             // starts from zero.
-            IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Clear();
-            DCPIAFMHAELHINCOLNCPKLNJCHLIOHLLBGPO.Clear();
-            JCNEJMAGBCGMNOIANABNICIOEAEPKFNIJFBH = 0.0;
+            Nodes.Clear();
+            windows.Clear();
+            TotalForce = 0.0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Connect()
         {
             // Creates the Robot application COM object from its class id, unless one was handed in
-            // through OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO. Every other member works through it.
-            if (OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO == null) OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO = (RobotOM.RobotApplication)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("{BE696100-A718-11D1-97DE-00C04F363D01}")));
+            // through RobotApp. Every other member works through it.
+            if (RobotApp == null) RobotApp = (RobotOM.RobotApplication)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("{BE696100-A718-11D1-97DE-00C04F363D01}")));
             // With no active project, interactive mode is switched back on and false is returned.
             // The structure and the node and bar servers then stay unset, so the selection and coordinate methods
             // must only follow a true result.
-            if (OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.IsActive == 0)
+            if (RobotApp.Project.IsActive == 0)
             {
                 SetInteractive(1);
                 return false;
             }
-            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure;
-            DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Nodes;
-            LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Bars;
+            structure = RobotApp.Project.Structure;
+            nodeServer = structure.Nodes;
+            barServer = structure.Bars;
             return true;
         }
 
@@ -81,7 +81,7 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetLengthUnit()
         {
-            IRobotUnitMngr r = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Preferences.Units;
+            IRobotUnitMngr r = RobotApp.Project.Preferences.Units;
             RobotUnitData unit = r.Get(RobotOM.IRobotUnitType.I_UT_STRUCTURE_DIMENSION);
             return unit.Name;
         }
@@ -89,7 +89,7 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetMassPerLengthUnit()
         {
-            IRobotUnitMngr r = OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Preferences.Units;
+            IRobotUnitMngr r = RobotApp.Project.Preferences.Units;
 
             RobotUnitData unitMass = r.Get(RobotOM.IRobotUnitType.I_UT_MASS);
 
@@ -103,26 +103,26 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RefreshView()
         {
-            OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.ViewMngr.Refresh();
+            RobotApp.Project.ViewMngr.Refresh();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ShowApplication()
         {
-            OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Interactive = 1;
-            OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Window.Activate();
-            OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.UserControl = true;
-            OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Visible = 1;
+            RobotApp.Interactive = 1;
+            RobotApp.Window.Activate();
+            RobotApp.UserControl = true;
+            RobotApp.Visible = 1;
             RefreshView();
             // Drops the application reference after handing control to the user. Any later call
             // needs Connect again, or it throws on the null reference.
-            OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO = null;
+            RobotApp = null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetInteractive(int a)
         {
-            OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Interactive = a;
+            RobotApp.Interactive = a;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -130,12 +130,12 @@ namespace RoboTools.RobotApi
         {
             // Returns an empty string when no project is open, so callers can tell that case apart
             // from a described project.
-            if (OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.IsActive == 0)
+            if (RobotApp.Project.IsActive == 0)
             {
                 return "";
             }
-            string r = " Version " + OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.ProgramVersion;
-            r = r + "File" + OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.FileName;
+            string r = " Version " + RobotApp.ProgramVersion;
+            r = r + "File" + RobotApp.Project.FileName;
             return r;
         }
 
@@ -146,9 +146,9 @@ namespace RoboTools.RobotApi
             {
                 // Contour mode joins the panel selection text and the geometry selection text,
                 // with a space between them.
-                selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(IRobotObjectType.I_OT_PANEL);
+                selection = structure.Selections.Get(IRobotObjectType.I_OT_PANEL);
                 string geometria = selection.ToText();
-                selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(IRobotObjectType.I_OT_GEOMETRY);
+                selection = structure.Selections.Get(IRobotObjectType.I_OT_GEOMETRY);
                 geometria = (geometria + " " + selection.ToText()).Trim();
                 if (geometria.Length == 0)
                 {
@@ -160,23 +160,23 @@ namespace RoboTools.RobotApi
 
             if (selectionMode == RoboTools.Model.roboSelectionMode.wezly)
             {
-                selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(IRobotObjectType.I_OT_NODE);
+                selection = structure.Selections.Get(IRobotObjectType.I_OT_NODE);
             }
             else if (selectionMode == RoboTools.Model.roboSelectionMode.prety)
             {
-                selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(IRobotObjectType.I_OT_BAR);
+                selection = structure.Selections.Get(IRobotObjectType.I_OT_BAR);
             }
             else if (selectionMode == RoboTools.Model.roboSelectionMode.panele)
             {
-                selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(IRobotObjectType.I_OT_PANEL);
+                selection = structure.Selections.Get(IRobotObjectType.I_OT_PANEL);
             }
             else if (selectionMode == RoboTools.Model.roboSelectionMode.geometria)
             {
-                selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(IRobotObjectType.I_OT_GEOMETRY);
+                selection = structure.Selections.Get(IRobotObjectType.I_OT_GEOMETRY);
             }
             else if (selectionMode == RoboTools.Model.roboSelectionMode.obiekty)
             {
-                selection = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections.Get(IRobotObjectType.I_OT_OBJECT);
+                selection = structure.Selections.Get(IRobotObjectType.I_OT_OBJECT);
             }
 
             // If the mode matches none of the branches above, the selection from the previous call
@@ -196,22 +196,22 @@ namespace RoboTools.RobotApi
         {
             // Replaces any earlier nodes. Duplicate numbers in n are kept as separate entries, in
             // list order.
-            IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Clear();
+            Nodes.Clear();
             foreach (var nalt in n)
             {
                 var node = new SNode {nr = nalt};
-                IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(node);
+                Nodes.Add(node);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ReadNodeCoordinates()
         {
-            foreach (SNode node in IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ)
+            foreach (SNode node in Nodes)
             {
                 // Each node reads its own coordinates through the shared node server, which is
                 // only set once Connect has succeeded.
-                node.GetCoords(ref DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP);
+                node.GetCoords(ref nodeServer);
             }
         }
 
@@ -220,7 +220,7 @@ namespace RoboTools.RobotApi
         {
             // Requires at least one node in the node list, otherwise the indexer throws. Only the first
             // node is used.
-            SNode n = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
+            SNode n = (SNode)Nodes[0];
             string[] NURBSLINE = new string[6];
             NURBSLINE[0] = @"\V1 x1=";
             NURBSLINE[1] = n.X + " y1=";
