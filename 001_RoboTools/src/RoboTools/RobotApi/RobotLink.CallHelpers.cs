@@ -11,7 +11,7 @@ namespace RoboTools.RobotApi
 	internal partial class RobotLink
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public string CNFMOIPJOOIOIDNMIJHMJEKHGBOPIAMOKKPE()
+		public string GetSimpleCasesText()
 		{
 			RobotOM.IRobotCaseServer caseServer = this.structure.Cases;
 			RobotOM.IRobotCaseCollection cases = caseServer.GetAll();
@@ -39,7 +39,7 @@ namespace RoboTools.RobotApi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public bool CGKKAMMAMOJKJLBJPNOBHGMKKOBNGCJMHFDE(string caseSelection)
+		public bool AreSimpleCases(string caseSelection)
 		{
 			RobotOM.IRobotCaseServer caseServer = this.structure.Cases;
 			RobotOM.RobotSelection selection = this.structure.Selections.Create(RobotOM.IRobotObjectType.I_OT_CASE);
@@ -95,12 +95,12 @@ namespace RoboTools.RobotApi
 			((ArrayList)obj).Clear();
 		}
 
-		internal static bool DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM()
+		internal static bool AlwaysTrue()
 		{
 			return true;
 		}
 
-		internal static bool HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL()
+		internal static bool AlwaysFalse()
 		{
 			return false;
 		}

@@ -147,8 +147,8 @@ namespace RoboTools.RobotApi
 		public void RefreshSurface(Int32 objectNr)
 		{
 			RoboTools.Model.GSurface surface;
-			surface =  KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(objectNr);
-			DPKKMGDJCECFFKNMLKFBFNDGJCHFKKBNFOKL(objectNr,1.0,surface);
+			surface =  GetPanelSurface(objectNr);
+			ProjectContourOnSurface(objectNr,1.0,surface);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void SnapContourPoints(Int32 objectNr, ref List<Int32> otherObjectNrs, Double tolerance)
@@ -189,7 +189,7 @@ namespace RoboTools.RobotApi
 						otherPoint = otherSegment.P1;
 						// The test is strictly below the tolerance. Every match overwrites the
 						// point, so the last matching vertex scanned wins.
-						if (FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(point, otherPoint) < tolerance)
+						if (GetDistance(point, otherPoint) < tolerance)
 						{
 							segment.P1.Set(otherPoint.X, otherPoint.Y, otherPoint.Z);
 						}

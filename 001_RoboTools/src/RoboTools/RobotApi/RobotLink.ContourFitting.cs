@@ -33,7 +33,7 @@ namespace RoboTools.RobotApi
                     // Only the start point P1 of each segment is tested, because in a closed
                     // contour each segment's end is the next segment's start.
                     pGeoPoint3D = robotGeoSegment.P1;
-                    if (FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(pRobotNode, pGeoPoint3D) < effctiveDistance)
+                    if (GetDistance(pRobotNode, pGeoPoint3D) < effctiveDistance)
                     {
                         pRobotNode.X = pGeoPoint3D.X;
                         pRobotNode.Y = pGeoPoint3D.Y;

@@ -26,7 +26,7 @@ namespace RoboTools.RobotApi
         /// </summary>
         /// <param name="id">Номер панели</param>
         /// <returns></returns>
-        public void KIOPJOOLPFFJBNPEPEEIDCCNFAMPGAEBNPHA(int id)
+        public void CollectBottomPoints(int id)
         {
             RobotObjObject rectangle = (RobotObjObject)structure.Objects.Get(id);
             RobotGeoPoint3D defPoint;
@@ -77,7 +77,7 @@ namespace RoboTools.RobotApi
         /// Удаляет узлы на прямоугольнике
         /// </summary>
         /// <returns></returns>
-        public void ABHMANJOHKPLMFMBJEFOHGJNKKJGMGJCJGLF()
+        public void DeleteCollectedNodes()
         {
             // This works only on the list filled by the gathering method. It removes each node by
             // its nr, and an empty list deletes nothing.
@@ -92,7 +92,7 @@ namespace RoboTools.RobotApi
         /// </summary>
         /// <param name="id">Номер узла</param>
         /// <returns></returns>
-        public void MKFDHPOPOGFALLBJACOEEKMIGGFJHFGIDFGN(int id)
+        public void DeleteNode(int id)
         {
             nodeServer.Delete(id);
         }
@@ -102,7 +102,7 @@ namespace RoboTools.RobotApi
         /// </summary>
         /// <param name="id">Номер стержня</param>
         /// <returns></returns>
-        public void BKMJOGLIGKAMGFJBCKHGNNJAIIEBIGFLBJKG(int id)
+        public void DeleteBar(int id)
         {
             barServer.Delete(id);
         }
@@ -112,7 +112,7 @@ namespace RoboTools.RobotApi
         /// </summary>
         /// <param name="id">Номер вырезки</param>
         /// <returns></returns>
-        public void EKNIHNHFJLHGCHEOBODCMAHHMCODNHHHMNFN(int id)
+        public void DeleteObject(int id)
         {
             structure.Objects.Delete(id);
         }
@@ -122,7 +122,7 @@ namespace RoboTools.RobotApi
         /// Проверяет, что объект приложения не инициирован
         /// </summary>
         /// <returns></returns>
-        public bool AOOPHHFCHFELCIGPMHMJGJEHJMJKKNDNNBBJ()
+        public bool IsApplicationMissing()
         {
             // True means the application object is missing, so callers should not use the other
             // members.
@@ -134,7 +134,7 @@ namespace RoboTools.RobotApi
         /// </summary>
         /// <param name="labels">Список для пополнения</param>
         /// <returns></returns>
-        public bool AJDFLGCOLHFMKPPBMJIPFMPCCHBAHFCEJAAO(ref ObservableCollection<string> labels)
+        public bool GetThicknessLabels(ref ObservableCollection<string> labels)
         {
             IRobotNamesArray availableThicknesses;
             int thicknessNumber;
@@ -158,7 +158,7 @@ namespace RoboTools.RobotApi
         /// <param name="loadCases">Список для пополнения</param>
         /// <param name="addCombinations">Опция на добавление комбинаций нагружений</param>
         /// <returns></returns>
-        public bool MCPOBDDHPJIAGIMNAKPAAEKEJLPCIDFCBBAO(ref ObservableCollection<LoadCase> loadCases, bool addCombinations)
+        public bool GetLoadCases(ref ObservableCollection<LoadCase> loadCases, bool addCombinations)
         {
             IRobotCaseServer project;
             IRobotCaseCollection loadCasesR;

@@ -11,7 +11,7 @@ namespace RoboTools.RobotApi
   /// Collects all panel and geometry numbers into one list, plus all node numbers. Both lists are
   /// appended to and never cleared, so repeated calls add duplicates.
   /// </summary>
-  public void NEHCMPPKNIMPKGOCLILAMFADDHFOPIDELKIB(ref List<int> objectNumbers, ref List<int> nodeNumbers)
+  public void GetAllPanelsAndNodes(ref List<int> objectNumbers, ref List<int> nodeNumbers)
   {
    RobotSelection selection;
    IRobotCollection collection;
@@ -44,7 +44,7 @@ namespace RoboTools.RobotApi
    }
   }
 
-  public bool CMLIAMLGGFBDGPFPNLECJIIMGMLLKDKNBMHM(bool allObjects, int decimals, bool geometryObjects)
+  public bool RoundObjects(bool allObjects, int decimals, bool geometryObjects)
   {
    RobotSelection selection;
    IRobotCollection collection;
@@ -137,7 +137,7 @@ namespace RoboTools.RobotApi
   /// Names are appended in manager order, so a list position minus one is the index later passed to
   /// the setter below.
   /// </summary>
-  public void NKAEPOABGOLIFACOKELABJIPAFJAOMAGBFPB(ref ObservableCollection<string> gridNames)
+  public void GetGridNames(ref ObservableCollection<string> gridNames)
   {
    IRobotStructuralAxisGridMngr gridManager;
    int index;
@@ -150,12 +150,12 @@ namespace RoboTools.RobotApi
    }
   }
 
-  public void IDKMAHNOMJPBLINJAHCDGHDCINEAAMOABLNA(int gridIndex)
+  public void SelectGrid(int gridIndex)
   {
    selectedGridIndex = gridIndex;
   }
 
-  public bool HEOFNLHKANKBFFMOMAACLCKGCHCLPAHKGGHM(ref ObservableCollection<string> xAxes, ref ObservableCollection<string> yAxes, ref ObservableCollection<string> zAxes)
+  public bool GetGridAxes(ref ObservableCollection<string> xAxes, ref ObservableCollection<string> yAxes, ref ObservableCollection<string> zAxes)
   {
    IRobotStructuralAxisGridMngr gridManager = RobotApp.Project.AxisMngr;
    // The stored grid index is zero-based while the axis manager counts from 1, so one is added
@@ -164,17 +164,17 @@ namespace RoboTools.RobotApi
    // The cast assumes the chosen grid is cartesian; any other grid kind fails at this cast.
    IRobotStructuralAxisGridCartesian cartesianGrid = (IRobotStructuralAxisGridCartesian)grid;
    IRobotStructuralAxisSequenceList sequence = cartesianGrid.X;
-   IIEAHELELENPPBGOKFFJEEJPHAMNNJLNKEEH(ref xAxes, ref sequence);
+   AddAxisLabels(ref xAxes, ref sequence);
    sequence = cartesianGrid.Y;
-   IIEAHELELENPPBGOKFFJEEJPHAMNNJLNKEEH(ref yAxes, ref sequence);
+   AddAxisLabels(ref yAxes, ref sequence);
    sequence = cartesianGrid.Z;
-   IIEAHELELENPPBGOKFFJEEJPHAMNNJLNKEEH(ref zAxes, ref sequence);
+   AddAxisLabels(ref zAxes, ref sequence);
    Direction = direction.X;
    AxisIndex = 0;
    return true;
   }
 
-  private void IIEAHELELENPPBGOKFFJEEJPHAMNNJLNKEEH(ref ObservableCollection<string> axes, ref IRobotStructuralAxisSequenceList sequence)
+  private void AddAxisLabels(ref ObservableCollection<string> axes, ref IRobotStructuralAxisSequenceList sequence)
   {
    string label = "";
    bool flag = false;

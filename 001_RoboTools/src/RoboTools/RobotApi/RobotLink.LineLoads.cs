@@ -9,7 +9,7 @@ namespace RoboTools.RobotApi
     internal partial class RobotLink
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void BENHNLHLGKGKCANFDOFOCABGPFGAFMFMOIJP(ref List<GWLoad> gwLoads)
+        public void CreateLineLoads(ref List<GWLoad> gwLoads)
         {
             if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(684))
             {
@@ -44,7 +44,7 @@ namespace RoboTools.RobotApi
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void AIKBPMJDEGNABCIBGONNCHDNFHNJFCHGNPNE(ref List<GWLoad> gwLoads)
+        public void CreateMidpointNodeLoads(ref List<GWLoad> gwLoads)
         {
             if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(688))
             {

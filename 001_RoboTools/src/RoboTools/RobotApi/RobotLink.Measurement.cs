@@ -12,7 +12,7 @@ namespace RoboTools.RobotApi
         /// least two entries must be present, and both must be SNode, or the indexing or the cast
         /// throws.
         /// </summary>
-        public String LMEDLKAFEGFLLIBFNMPGFFACOHLKKMIJENMC()
+        public String GetDistanceText()
         {
             SNode nodeA, nodeB;
             oDL distance;
@@ -42,7 +42,7 @@ namespace RoboTools.RobotApi
         /// the loop starts from point 1 and then runs over points 2 to pointCount. With only one
         /// point, min and max stay equal.
         /// </summary>
-        public String MKGCFMPAFLIMCGGIJIHBCIFIPGNDOCFOLKHM(int nObject)
+        public String GetExtentsText(int nObject)
         {
             SNode maxNode;
             maxNode = new SNode();
@@ -115,7 +115,7 @@ namespace RoboTools.RobotApi
         /// numbered nodes are added to it. Both SNode objects then go through adj and
         /// ReadNodeCoordinates before any distance is read from them.
         /// </summary>
-        public Double FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(int nNumberNode1, int nNumberNode2)
+        public Double GetDistance(int nNumberNode1, int nNumberNode2)
         {
             SNode node1, node2;
             oDL distance;
@@ -138,7 +138,7 @@ namespace RoboTools.RobotApi
 
             return distance.dL;
         }
-        public Double FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(RobotGeoPoint3D robotNodeA, RobotGeoPoint3D robotNodeB)
+        public Double GetDistance(RobotGeoPoint3D robotNodeA, RobotGeoPoint3D robotNodeB)
         {
             SNode nodeA, nodeB;
             oDL distance;
@@ -160,7 +160,7 @@ namespace RoboTools.RobotApi
 
             return distance.dL;
         }
-        public Double FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(RobotNode robotNodeA, RobotGeoPoint3D robotNodeB)
+        public Double GetDistance(RobotNode robotNodeA, RobotGeoPoint3D robotNodeB)
         {
 
             SNode nodeA, nodeB;
@@ -182,7 +182,7 @@ namespace RoboTools.RobotApi
 
             return distance.dL;
         }
-        public Double FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(RobotNode robotNodeA, RobotNode robotNodeB)
+        public Double GetDistance(RobotNode robotNodeA, RobotNode robotNodeB)
         {
             SNode nodeA, nodeB;
             oDL distance;
@@ -208,7 +208,7 @@ namespace RoboTools.RobotApi
         /// three must be present. strVerticalForce receives the perimeter, for example sides 3, 4
         /// and 5 give 12. strHorizontalForce receives the result of the triangle call.
         /// </summary>
-        public void COIDJMIAMFPPHINBCNLBCJNMAPHCPKHNGNJD(ref string strHorizontalForce, ref string strVerticalForce)
+        public void GetPerimeterAndArea(ref string strHorizontalForce, ref string strVerticalForce)
         {
             SNode nodeA, nodeB, nodeC;
             oDL distance;

@@ -55,7 +55,7 @@ namespace RoboTools.RobotApi
 
             // The panel is passed to this call before the free object number is read, so any
             // change it makes to the model comes first.
-            EKNIHNHFJLHGCHEOBODCMAHHMCODNHHHMNFN(panelNumber);
+            DeleteObject(panelNumber);
 
             // FreeNumber is read right before creation, so the returned number is the new
             // polyline's own.

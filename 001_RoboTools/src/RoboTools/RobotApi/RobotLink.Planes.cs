@@ -7,7 +7,7 @@ namespace RoboTools.RobotApi
 	internal partial class RobotLink
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public GSurface MGDJGKHCOJCILCHCIPNKBGEMIHKAINCDAKOA(int objectNumber)
+		public GSurface GetObjectSurface(int objectNumber)
 		{
 			SNode firstNode = new SNode();
 			SNode secondNode = new SNode();
@@ -42,7 +42,7 @@ namespace RoboTools.RobotApi
 		/// the second panel's first point against the first panel's plane.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public double DBDIALNHHIDJGJJJLBEKGGBAFJHBPMIAGHDP(int firstObjectNumber, int secondObjectNumber)
+		public double GetPanelDistance(int firstObjectNumber, int secondObjectNumber)
 		{
 			SNode firstStart = new SNode();
 			SNode firstMiddle = new SNode();

@@ -9,7 +9,7 @@ namespace RoboTools.RobotApi
 	internal partial class RobotLink
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public bool JGCDMINAPFNOFJJMDINMCPKOIDOLBIKJCMEC(double height, int panelNumber)
+		public bool CreateProjectedPanelStep(double height, int panelNumber)
 		{
 			bool flag = false;
 			double tolerance = 0.01;

@@ -14,7 +14,7 @@ namespace RoboTools.RobotApi
 	internal partial class RobotLink
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void NGLGIHCMNGKBLJLOIMKPCGNIBFIHJAMILKFN(ref RichTextBox output)
+		public void ReportSelectedNodes(ref RichTextBox output)
 		{
 			// The number of selected items picks the report: one node, two nodes, three nodes, or
 			// a message for any other count, including zero.
@@ -71,7 +71,7 @@ namespace RoboTools.RobotApi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void NAKCONKEOIALGABDILLBENIEDAKMHKJNKFJK(ref ArrayList bars, int caseNumber, double factor)
+		public void AddStabilityLoads(ref ArrayList bars, int caseNumber, double factor)
 		{
 			IRobotCaseServer iRobotCaseServer = RobotApp.Project.Structure.Cases;
 			int firstNumber = iRobotCaseServer.FreeNumber;
@@ -108,7 +108,7 @@ namespace RoboTools.RobotApi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void PBKDPDADFKCPKFEDLIKEKFMCMGLEKOOKPNHA(int caseNumber, double factor)
+		public void CreateStabilityCases(int caseNumber, double factor)
 		{
 			// Stores the factor, source case number and both new cases so the single-bar overload
 			// can add loads later. This must run before that overload, which reads these fields.
@@ -122,7 +122,7 @@ namespace RoboTools.RobotApi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public double NAKCONKEOIALGABDILLBENIEDAKMHKJNKFJK(int bar)
+		public double AddStabilityLoads(int bar)
 		{
 			double endPosition = 1.0;
 			double startPosition = 0.0;

@@ -10,7 +10,7 @@ namespace RoboTools.RobotApi
     internal partial class RobotLink
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public GSurface KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(int a)
+        public GSurface GetPanelSurface(int a)
         {
             RobotGeoPoint3D P = new RobotGeoPoint3D();
             SNode A = new SNode();
@@ -43,7 +43,7 @@ namespace RoboTools.RobotApi
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void OENLJMOLCDHLCPOBBNGAHJLLANOCCODNHPBN(int a, double plateLevelZ, GSurface result)
+        public void ProjectNodeOnSurface(int a, double plateLevelZ, GSurface result)
         {
             RobotNode C2 = (RobotNode)nodeServer.Get(a);
             SNode c21 = new SNode();
@@ -64,7 +64,7 @@ namespace RoboTools.RobotApi
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void DPKKMGDJCECFFKNMLKFBFNDGJCHFKKBNFOKL(int a, double plateLevelZ, GSurface result)
+        public void ProjectContourOnSurface(int a, double plateLevelZ, GSurface result)
         {
             RobotGeoPoint3D P = new RobotGeoPoint3D();
             RobotGeoPoint3D P1;
@@ -113,7 +113,7 @@ namespace RoboTools.RobotApi
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void PBKEEMDGNGKAAOOCBJBCMBPMDOOHKBIBKFOE(int a, double overZ, ref GSurface result)
+        public void SnapNodeToSurface(int a, double overZ, ref GSurface result)
         {
             RobotNode C2 = (RobotNode)nodeServer.Get(a);
             double minZ = result.ZCoordsPointOnSurface(C2.X, C2.Y);
@@ -132,7 +132,7 @@ namespace RoboTools.RobotApi
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref List<int> barNrs, ref List<int> pointNrs)
+        public void GetNodesOfBars(ref List<int> barNrs, ref List<int> pointNrs)
         {
             foreach (int barNr in pointNrs)
             {
