@@ -130,7 +130,7 @@ namespace RoboTools.RobotApi
         {
             // Only contour objects are edited. Any other geometry type returns without changes.
             RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.structure.Objects.Get(ObjNum);
-            bool flag = aci(robotObjObject.Main.GetGeometry()) == RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR;
+            bool flag = GetGeometryType(robotObjObject.Main.GetGeometry()) == RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR;
             if (!flag)
             {
                 return;
@@ -172,8 +172,8 @@ namespace RoboTools.RobotApi
             }
             // The geometry changes are applied to the object only after every segment has been
             // visited.
-            abn(robotObjObject);
-            aca(robotObjObject);
+            InitializeObject(robotObjObject);
+            UpdateObject(robotObjObject);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -32,7 +32,7 @@ namespace RoboTools.RobotApi
 					// Each simple case appends a separator fetched by index, then its number, so
 					// the text starts with the separator and has no trailing one; the exact
 					// separator text comes from the lookup, not from this method.
-					result = (string)adi(result, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(50642), simpleCase.Number);
+					result = (string)ConcatValues(result, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(50642), simpleCase.Number);
 				}
 			}
 			return result;
@@ -68,7 +68,7 @@ namespace RoboTools.RobotApi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public RobotLink()
 		{
-			AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL();
+			BeforeInit();
 			this.Nodes = new ArrayList();
 			this.windows = new ArrayList();
 			// Default numeric setting of 0.02 used by the rest of the class.
@@ -76,21 +76,20 @@ namespace RoboTools.RobotApi
 			this.CHJBFNMJAPCECBFKJNDLFPFCMBMNEAKOJNKD = true;
 			this.CopyPanelLoads = true;
 			// Runs last, after every field above has been assigned.
-			adh(this);
+			AfterInit(this);
 		}
 
 		/// <summary>
-		/// The obfuscator's hooks, run by the constructor before and after the fields are set; they do
-		/// nothing.
+		/// Hooks run by the constructor before and after the fields are set; they do nothing.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL() { }
+		internal static void BeforeInit() { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void adh(RobotLink obj) { }
+		internal static void AfterInit(RobotLink obj) { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object obj)
+		internal static void ClearList(object obj)
 		{
 			((ArrayList)obj).Clear();
 		}
@@ -106,19 +105,19 @@ namespace RoboTools.RobotApi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(Type obj)
+		internal static object CreateInstance(Type obj)
 		{
 			return Activator.CreateInstance(obj);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int aar(object obj)
+		internal static int GetIsActive(object obj)
 		{
 			return ((RobotOM.IRobotProject)obj).IsActive;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object obj, object obj2, object result)
+		internal static object JoinStrings(object obj, object obj2, object result)
 		{
 			// Joins three strings; a null part counts as empty, and an argument that is not a
 			// string throws on the cast.
@@ -126,45 +125,45 @@ namespace RoboTools.RobotApi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void aas(object obj)
+		internal static void RefreshViewManager(object obj)
 		{
 			((RobotOM.IRobotViewMngr)obj).Refresh();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void aat(object obj)
+		internal static void ActivateWindow(object obj)
 		{
 			((RobotOM.IRobotWindow)obj).Activate();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object obj, object obj1)
+		internal static object JoinStrings(object obj, object obj1)
 		{
 			return (string)obj + (string)obj1;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int aau(object obj)
+		internal static int GetLength(object obj)
 		{
 			return ((string)obj).Length;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object obj, int startIndex, int length)
+		internal static object Substring(object obj, int startIndex, int length)
 		{
 			// Throws if startIndex plus length runs past the end of the string.
 			return ((string)obj).Substring(startIndex, length);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int adj(object obj, object value)
+		internal static int AddToList(object obj, object value)
 		{
 			// Returns the index at which the value was placed.
 			return ((ArrayList)obj).Add(value);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object aav(object obj)
+		internal static object GetListEnumerator(object obj)
 		{
 			// The single helpers below let callers walk an ArrayList: MoveNext before each
 			// Current, and Dispose at the end when the enumerator supports it.
@@ -172,44 +171,44 @@ namespace RoboTools.RobotApi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object aaw(object obj)
+		internal static object GetEnumeratorCurrent(object obj)
 		{
 			return ((IEnumerator)obj).Current;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool aax(object obj)
+		internal static bool MoveEnumeratorNext(object obj)
 		{
 			return ((IEnumerator)obj).MoveNext();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void aay(object obj)
+		internal static void DisposeObject(object obj)
 		{
 			((IDisposable)obj).Dispose();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object obj, int value)
+		internal static object GetListItem(object obj, int value)
 		{
 			// Zero-based index into the ArrayList, unlike the 1-based Robot collections.
 			return ((ArrayList)obj)[value];
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object aaz(object obj)
+		internal static object ConcatStrings(object obj)
 		{
 			return string.Concat((string[])obj);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int aba(object obj)
+		internal static int GetCollectionCount(object obj)
 		{
 			return ((RobotOM.IRobotCollection)obj).Count;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Type AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(Guid guid)
+		internal static Type GetTypeFromClsid(Guid guid)
 		{
 			// Looks up a COM type by class id; it is used with the Activator helper to start a COM
 			// object.
@@ -217,80 +216,80 @@ namespace RoboTools.RobotApi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static RuntimeTypeHandle AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(int token)
+		internal static RuntimeTypeHandle GetTypeHandle(int token)
 		{
 			return RuntimeTokens.TokenResolver.GetTypeHandle(token);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Type AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(RuntimeTypeHandle handle)
+		internal static Type GetTypeFromHandle(RuntimeTypeHandle handle)
 		{
 			return Type.GetTypeFromHandle(handle);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(CSharpBinderFlags flags, Type type, Type context)
+		internal static object CreateConvertBinder(CSharpBinderFlags flags, Type type, Type context)
 		{
 			// Builds a runtime binder for a dynamic conversion to the given type.
 			return Binder.Convert(flags, type, context);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double abb(object obj)
+		internal static double GetPointX(object obj)
 		{
 			return ((RobotOM.IRobotGeoPoint3D)obj).X;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double abc(object obj)
+		internal static double GetPointY(object obj)
 		{
 			return ((RobotOM.IRobotGeoPoint3D)obj).Y;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double abd(object obj)
+		internal static double GetPointZ(object obj)
 		{
 			return ((RobotOM.IRobotGeoPoint3D)obj).Z;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double abe(object obj)
+		internal static double GetNodeX(object obj)
 		{
 			return ((RobotOM.IRobotNode)obj).X;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double abf(object obj)
+		internal static double GetNodeY(object obj)
 		{
 			return ((RobotOM.IRobotNode)obj).Y;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double abg(object obj)
+		internal static double GetNodeZ(object obj)
 		{
 			return ((RobotOM.IRobotNode)obj).Z;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object obj, double X1, double Y1, double Z1)
+		internal static double CalcTriangleSurface(object obj, double X1, double Y1, double Z1)
 		{
 			return ((RoboTools.Model.GTriangle)obj).CalcSurface(X1, Y1, Z1);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int abh(object obj)
+		internal static int GetListCount(object obj)
 		{
 			return ((ArrayList)obj).Count;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void adk(object obj, object strMessage)
+		internal static void AppendText(object obj, object strMessage)
 		{
 			((TextBoxBase)obj).AppendText((string)strMessage);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int abi(object obj)
+		internal static int GetFreeCaseNumber(object obj)
 		{
 			// Asks the server for the next unused number, so a new object does not take an
 			// existing number.
@@ -298,7 +297,7 @@ namespace RoboTools.RobotApi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object adi(object obj, object obj1, object obj2)
+		internal static object ConcatValues(object obj, object obj1, object obj2)
 		{
 			// Unlike the three-string join, string.Concat on objects accepts any value and uses
 			// its text form, which is how a case number can be appended directly.
@@ -306,74 +305,74 @@ namespace RoboTools.RobotApi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double abj(object obj)
+		internal static double GetForceFX(object obj)
 		{
 			return ((RobotOM.IRobotBarForceData)obj).FX;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void abk(object obj)
+		internal static void CalcBarAB(object obj)
 		{
 			((RoboTools.Model.GBar)obj).CalcAB();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int abl(object obj)
+		internal static int GetFreeNodeNumber(object obj)
 		{
 			return ((RobotOM.IRobotNodeServer)obj).FreeNumber;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int abm(object obj)
+		internal static int GetFreeBarNumber(object obj)
 		{
 			return ((RobotOM.IRobotBarServer)obj).FreeNumber;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void abn(object obj)
+		internal static void InitializeObject(object obj)
 		{
 			((RobotOM.IRobotObjObject)obj).Initialize();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int abo(object obj)
+		internal static int GetFreeObjectNumber(object obj)
 		{
 			return ((RobotOM.IRobotObjObjectServer)obj).FreeNumber;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double adl(object obj, object obj2)
+		internal static double GetDistanceFromSurface(object obj, object obj2)
 		{
 			return ((RoboTools.Model.GSurface)obj).DlPointFromSurface((RoboTools.SNode)obj2);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool adm(object obj, object obj2)
+		internal static bool IsSurfaceParallel(object obj, object obj2)
 		{
 			return ((RoboTools.Model.GSurface)obj).IsSurfaceParallel((RoboTools.Model.GSurface)obj2);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(double d)
+		internal static double Abs(double d)
 		{
 			return Math.Abs(d);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool adn(object obj, object obj2)
+		internal static bool IsNodeInsideBar(object obj, object obj2)
 		{
 			return ((RoboTools.Model.GBar)obj).IsNodeInsideBar((RoboTools.SNode)obj2);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(double d, double y)
+		internal static double Pow(double d, double y)
 		{
 			// Math.Pow returns NaN for a negative base with a non-whole exponent.
 			return Math.Pow(d, y);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double adw(double d)
+		internal static double Sqrt(double d)
 		{
 			// Math.Sqrt returns NaN for negative input, for example from a rounding error just
 			// below zero.
@@ -381,37 +380,37 @@ namespace RoboTools.RobotApi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static RobotOM.IRobotObjectStructuralType abp(object obj)
+		internal static RobotOM.IRobotObjectStructuralType GetStructuralType(object obj)
 		{
 			return ((RobotOM.IRobotObjObject)obj).StructuralType;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ado(object obj, object obj2)
+		internal static object GetPointOnSurface(object obj, object obj2)
 		{
 			return ((RoboTools.Model.GSurface)obj).ParallelPointOnSurface((RoboTools.SNode)obj2);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int abq(object obj)
+		internal static int GetNamesCount(object obj)
 		{
 			return ((RobotOM.IRobotNamesArray)obj).Count;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int abr(object obj)
+		internal static int GetCaseCount(object obj)
 		{
 			return ((RobotOM.IRobotCaseCollection)obj).Count;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static RobotOM.IRobotCaseType abs(object obj)
+		internal static RobotOM.IRobotCaseType GetCaseType(object obj)
 		{
 			return ((RobotOM.IRobotCase)obj).Type;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int abt(object obj)
+		internal static int GetSimpleCaseNumber(object obj)
 		{
 			// Reads the number through the simple-case interface; the object must already be known
 			// to be a simple case.
@@ -419,104 +418,104 @@ namespace RoboTools.RobotApi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void adt(object obj, int value)
+		internal static void SetLoadCaseNumber(object obj, int value)
 		{
 			((RoboTools.Model.LoadCase)obj).Nr = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void adp(object obj, object name)
+		internal static void SetLoadCaseName(object obj, object name)
 		{
 			((RoboTools.Model.LoadCase)obj).Name = (string)name;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int abu(object obj)
+		internal static int GetCombinationNumber(object obj)
 		{
 			// The number of a combination, read through the combination interface.
 			return ((RobotOM.IRobotCaseCombination)obj).Number;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static RobotOM.IRobotGeoSegmentType abv(object obj)
+		internal static RobotOM.IRobotGeoSegmentType GetSegmentType(object obj)
 		{
 			return ((RobotOM.IRobotGeoSegment)obj).Type;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool abw(object obj)
+		internal static bool CanCalcArc(object obj)
 		{
 			return ((RoboTools.Model.GArc)obj).CanCalcArc();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object obj, double K)
+		internal static double CalcBarY(object obj, double K)
 		{
 			return ((RoboTools.Model.GBar)obj).CalcY(K);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double ady(object obj, double K)
+		internal static double CalcBarZ(object obj, double K)
 		{
 			return ((RoboTools.Model.GBar)obj).CalcZ(K);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double adz(object obj, double x)
+		internal static double GetArcY(object obj, double x)
 		{
 			return ((RoboTools.Model.GArc)obj).Y(x);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double aea(object obj, double K)
+		internal static double CalcBarX2p(object obj, double K)
 		{
 			return ((RoboTools.Model.GBar)obj).CalcX2p(K);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double aeb(object obj, double y)
+		internal static double GetArcX(object obj, double y)
 		{
 			return ((RoboTools.Model.GArc)obj).X(y);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void abx(object obj)
+		internal static void InitializeContour(object obj)
 		{
 			((RobotOM.IRobotGeoContour)obj).Initialize();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int aby(object obj)
+		internal static int GetDirZ(object obj)
 		{
 			return ((RobotOM.IRobotObjAttributes)obj).DirZ;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int abz(object obj)
+		internal static int GetMeshed(object obj)
 		{
 			return ((RobotOM.IRobotObjAttributes)obj).Meshed;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void aca(object obj)
+		internal static void UpdateObject(object obj)
 		{
 			((RobotOM.IRobotObjObject)obj).Update();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int acb(object obj)
+		internal static int GetNumberOfCase(object obj)
 		{
 			return ((RobotOM.IRobotCase)obj).Number;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int acc(object obj)
+		internal static int GetRecordCount(object obj)
 		{
 			return ((RobotOM.IRobotLoadRecordMngr)obj).Count;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void acd(object obj)
+		internal static void ClearNumbers(object obj)
 		{
 			((List<int>)obj).Clear();
 		}
@@ -525,50 +524,50 @@ namespace RoboTools.RobotApi
 		/// Gives the type of one load record, which lets callers tell records apart before casting.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static RobotOM.IRobotLoadRecordType ace(object obj)
+		internal static RobotOM.IRobotLoadRecordType GetRecordType(object obj)
 		{
 			return ((RobotOM.IRobotLoadRecord)obj).Type;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int acf(object obj)
+		internal static int GetSelectionCount(object obj)
 		{
 			return ((RobotOM.IRobotSelection)obj).Count;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object obj, double X, double Y)
+		internal static double GetSurfaceZ(object obj, double X, double Y)
 		{
 			return ((RoboTools.Model.GSurface)obj).ZCoordsPointOnSurface(X, Y);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void acg(object obj)
+		internal static void SortNumbers(object obj)
 		{
 			((List<int>)obj).Sort();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int ach(object obj)
+		internal static int GetNumberCount(object obj)
 		{
 			return ((List<int>)obj).Count;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static RobotOM.IRobotGeoObjectType aci(object obj)
+		internal static RobotOM.IRobotGeoObjectType GetGeometryType(object obj)
 		{
 			return ((RobotOM.IRobotGeoObject)obj).Type;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(double d, int position)
+		internal static double Round(double d, int position)
 		{
 			// Math.Round uses banker's rounding by default, so 2.125 to two places gives 2.12.
 			return Math.Round(d, position);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int acj(object obj)
+		internal static int GetObjectNumber(object obj)
 		{
 			return ((RobotOM.IRobotObjObject)obj).Number;
 		}

@@ -25,7 +25,7 @@ namespace RoboTools.RobotApi
 			RobotGeoPoint3D p4 = new RobotGeoPoint3D();
 			// Only four-cornered objects are handled. Any other point count returns false before
 			// the points are read.
-			int num = aba(pa2objObject.Main.DefPoints);
+			int num = GetCollectionCount(pa2objObject.Main.DefPoints);
 			if (num != 4)
 			{
 				return false;
@@ -38,67 +38,67 @@ namespace RoboTools.RobotApi
 			p4 = (RobotGeoPoint3D)punktyElementu.Get(4);
 
 			// Corner with the smallest X and the largest Y
-			if (abb(p1) <= abb(p2) + Tolerance && abb(p1) <= abb(p3) + Tolerance && abb(p1) <= p4.X + Tolerance
-				&& abc(p1) + Tolerance >= abc(p2) && abc(p1) + Tolerance >= abc(p3) && abc(p1) + Tolerance >= abc(p4))
+			if (GetPointX(p1) <= GetPointX(p2) + Tolerance && GetPointX(p1) <= GetPointX(p3) + Tolerance && GetPointX(p1) <= p4.X + Tolerance
+				&& GetPointY(p1) + Tolerance >= GetPointY(p2) && GetPointY(p1) + Tolerance >= GetPointY(p3) && GetPointY(p1) + Tolerance >= GetPointY(p4))
 			{
 				topLeft = (RobotGeoPoint3D)punktyElementu.Get(1);
 			}
-			else if (abb(p2) <= abb(p1) + Tolerance && abb(p2) <= abb(p3) + Tolerance && abb(p2) <= abb(p4) + Tolerance
-				&& p2.Y + Tolerance >= abc(p1) && abc(p2) + Tolerance >= abc(p3) && abc(p2) + Tolerance >= abc(p4))
+			else if (GetPointX(p2) <= GetPointX(p1) + Tolerance && GetPointX(p2) <= GetPointX(p3) + Tolerance && GetPointX(p2) <= GetPointX(p4) + Tolerance
+				&& p2.Y + Tolerance >= GetPointY(p1) && GetPointY(p2) + Tolerance >= GetPointY(p3) && GetPointY(p2) + Tolerance >= GetPointY(p4))
 			{
 				topLeft = (RobotGeoPoint3D)punktyElementu.Get(2);
 			}
-			else if (abb(p3) <= abb(p1) + Tolerance && abb(p3) <= abb(p2) + Tolerance && abb(p3) <= p4.X + Tolerance
-				&& abc(p3) + Tolerance >= abc(p1) && abc(p3) + Tolerance >= abc(p2) && abc(p3) + Tolerance >= abc(p4))
+			else if (GetPointX(p3) <= GetPointX(p1) + Tolerance && GetPointX(p3) <= GetPointX(p2) + Tolerance && GetPointX(p3) <= p4.X + Tolerance
+				&& GetPointY(p3) + Tolerance >= GetPointY(p1) && GetPointY(p3) + Tolerance >= GetPointY(p2) && GetPointY(p3) + Tolerance >= GetPointY(p4))
 			{
 				topLeft = (RobotGeoPoint3D)punktyElementu.Get(3);
 			}
-			else if (abb(p4) <= abb(p1) + Tolerance && abb(p4) <= abb(p2) + Tolerance && abb(p4) <= abb(p3) + Tolerance
-				&& abc(p4) + Tolerance >= abc(p1) && abc(p4) + Tolerance >= abc(p2) && abc(p4) + Tolerance >= abc(p3))
+			else if (GetPointX(p4) <= GetPointX(p1) + Tolerance && GetPointX(p4) <= GetPointX(p2) + Tolerance && GetPointX(p4) <= GetPointX(p3) + Tolerance
+				&& GetPointY(p4) + Tolerance >= GetPointY(p1) && GetPointY(p4) + Tolerance >= GetPointY(p2) && GetPointY(p4) + Tolerance >= GetPointY(p3))
 			{
 				topLeft = (RobotGeoPoint3D)punktyElementu.Get(4);
 			}
 
 			// Corner with the largest X and the largest Y
-			if (abb(p1) + Tolerance >= abb(p2) && abb(p1) + Tolerance >= abb(p3) && p1.X + Tolerance >= p4.X
-				&& abc(p1) + Tolerance >= abc(p2) && abc(p1) + Tolerance >= abc(p3) && abc(p1) + Tolerance >= abc(p4))
+			if (GetPointX(p1) + Tolerance >= GetPointX(p2) && GetPointX(p1) + Tolerance >= GetPointX(p3) && p1.X + Tolerance >= p4.X
+				&& GetPointY(p1) + Tolerance >= GetPointY(p2) && GetPointY(p1) + Tolerance >= GetPointY(p3) && GetPointY(p1) + Tolerance >= GetPointY(p4))
 			{
 				topRight = (RobotGeoPoint3D)punktyElementu.Get(1);
 			}
-			else if (abb(p2) + Tolerance >= abb(p1) && abb(p2) + Tolerance >= p3.X && abb(p2) + Tolerance >= abb(p4)
-				&& p2.Y + Tolerance >= abc(p1) && p2.Y + Tolerance >= abc(p3) && abc(p2) + Tolerance >= p4.Y)
+			else if (GetPointX(p2) + Tolerance >= GetPointX(p1) && GetPointX(p2) + Tolerance >= p3.X && GetPointX(p2) + Tolerance >= GetPointX(p4)
+				&& p2.Y + Tolerance >= GetPointY(p1) && p2.Y + Tolerance >= GetPointY(p3) && GetPointY(p2) + Tolerance >= p4.Y)
 			{
 				topRight = (RobotGeoPoint3D)punktyElementu.Get(2);
 			}
-			else if (abb(p3) + Tolerance >= abb(p1) && abb(p3) + Tolerance >= abb(p2) && abb(p3) + Tolerance >= abb(p4)
-				&& abc(p3) + Tolerance >= abc(p1) && p3.Y + Tolerance >= abc(p2) && abc(p3) + Tolerance >= abc(p4))
+			else if (GetPointX(p3) + Tolerance >= GetPointX(p1) && GetPointX(p3) + Tolerance >= GetPointX(p2) && GetPointX(p3) + Tolerance >= GetPointX(p4)
+				&& GetPointY(p3) + Tolerance >= GetPointY(p1) && p3.Y + Tolerance >= GetPointY(p2) && GetPointY(p3) + Tolerance >= GetPointY(p4))
 			{
 				topRight = (RobotGeoPoint3D)punktyElementu.Get(3);
 			}
-			else if (abb(p4) + Tolerance >= p1.X && abb(p4) + Tolerance >= abb(p2) && abb(p4) + Tolerance >= abb(p3)
-				&& abc(p4) + Tolerance >= p1.Y && abc(p4) + Tolerance >= abc(p2) && abc(p4) + Tolerance >= p3.Y)
+			else if (GetPointX(p4) + Tolerance >= p1.X && GetPointX(p4) + Tolerance >= GetPointX(p2) && GetPointX(p4) + Tolerance >= GetPointX(p3)
+				&& GetPointY(p4) + Tolerance >= p1.Y && GetPointY(p4) + Tolerance >= GetPointY(p2) && GetPointY(p4) + Tolerance >= p3.Y)
 			{
 				topRight = (RobotGeoPoint3D)punktyElementu.Get(4);
 			}
 
 			// Corner with the largest X and the smallest Y
-			if (p1.X + Tolerance >= p2.X && abb(p1) + Tolerance >= abb(p3) && abb(p1) + Tolerance >= abb(p4)
-				&& abc(p1) <= abc(p2) + Tolerance && abc(p1) <= abc(p3) + Tolerance && abc(p1) <= abc(p4) + Tolerance)
+			if (p1.X + Tolerance >= p2.X && GetPointX(p1) + Tolerance >= GetPointX(p3) && GetPointX(p1) + Tolerance >= GetPointX(p4)
+				&& GetPointY(p1) <= GetPointY(p2) + Tolerance && GetPointY(p1) <= GetPointY(p3) + Tolerance && GetPointY(p1) <= GetPointY(p4) + Tolerance)
 			{
 				bottomRight = (RobotGeoPoint3D)punktyElementu.Get(1);
 			}
-			else if (abb(p2) + Tolerance >= abb(p1) && abb(p2) + Tolerance >= p3.X && abb(p2) + Tolerance >= abb(p4)
-				&& abc(p2) <= abc(p1) + Tolerance && abc(p2) <= abc(p3) + Tolerance && abc(p2) <= abc(p4) + Tolerance)
+			else if (GetPointX(p2) + Tolerance >= GetPointX(p1) && GetPointX(p2) + Tolerance >= p3.X && GetPointX(p2) + Tolerance >= GetPointX(p4)
+				&& GetPointY(p2) <= GetPointY(p1) + Tolerance && GetPointY(p2) <= GetPointY(p3) + Tolerance && GetPointY(p2) <= GetPointY(p4) + Tolerance)
 			{
 				bottomRight = (RobotGeoPoint3D)punktyElementu.Get(2);
 			}
-			else if (abb(p3) + Tolerance >= abb(p1) && abb(p3) + Tolerance >= abb(p2) && abb(p3) + Tolerance >= abb(p4)
-				&& abc(p3) <= abc(p1) + Tolerance && abc(p3) <= abc(p2) + Tolerance && abc(p3) <= abc(p4) + Tolerance)
+			else if (GetPointX(p3) + Tolerance >= GetPointX(p1) && GetPointX(p3) + Tolerance >= GetPointX(p2) && GetPointX(p3) + Tolerance >= GetPointX(p4)
+				&& GetPointY(p3) <= GetPointY(p1) + Tolerance && GetPointY(p3) <= GetPointY(p2) + Tolerance && GetPointY(p3) <= GetPointY(p4) + Tolerance)
 			{
 				bottomRight = (RobotGeoPoint3D)punktyElementu.Get(3);
 			}
-			else if (abb(p4) + Tolerance >= abb(p1) && abb(p4) + Tolerance >= p2.X && abb(p4) + Tolerance >= p3.X
-				&& abc(p4) <= abc(p1) + Tolerance && abc(p4) <= abc(p2) + Tolerance && abc(p4) <= p3.Y + Tolerance)
+			else if (GetPointX(p4) + Tolerance >= GetPointX(p1) && GetPointX(p4) + Tolerance >= p2.X && GetPointX(p4) + Tolerance >= p3.X
+				&& GetPointY(p4) <= GetPointY(p1) + Tolerance && GetPointY(p4) <= GetPointY(p2) + Tolerance && GetPointY(p4) <= p3.Y + Tolerance)
 			{
 				bottomRight = (RobotGeoPoint3D)punktyElementu.Get(4);
 			}
@@ -110,11 +110,11 @@ namespace RoboTools.RobotApi
 			p3 = bottomRight;
 			// Rectangle check: the two top corners must share Y and the two right corners must
 			// share X, each within Tolerance. A rotated or skewed quad fails here and nothing is drawn.
-			if (Math.Abs(abc(p1) - abc(p2)) > Tolerance)
+			if (Math.Abs(GetPointY(p1) - GetPointY(p2)) > Tolerance)
 			{
 				return false;
 			}
-			if (Math.Abs(p2.X - abb(p3)) > Tolerance)
+			if (Math.Abs(p2.X - GetPointX(p3)) > Tolerance)
 			{
 				return false;
 			}
@@ -137,22 +137,22 @@ namespace RoboTools.RobotApi
 				if (isHorz)
 				{
 					textPoint.X = p3.X;
-					textPoint.Y = abc(p3);
+					textPoint.Y = GetPointY(p3);
 					// The label sits textTopOffset below the corner in Z, and the marker ends are
 					// offset in Z by textHeight or textTopOffset.
-					textPoint.Z = abd(p3) - textTopOffset;
-					start1.X = abb(p3) - addClashSize;
-					start1.Y = abc(p3) + addSurcharge;
-					start1.Z = abd(p1) - textTopOffset;
-					end1.X = abb(p1) + 0.5 * width;
+					textPoint.Z = GetPointZ(p3) - textTopOffset;
+					start1.X = GetPointX(p3) - addClashSize;
+					start1.Y = GetPointY(p3) + addSurcharge;
+					start1.Z = GetPointZ(p1) - textTopOffset;
+					end1.X = GetPointX(p1) + 0.5 * width;
 					end1.Y = p1.Y;
-					end1.Z = abd(p1) - textHeight;
-					start2.X = abb(p1) + addClashSize;
-					start2.Y = abc(p3) + addSurcharge;
-					start2.Z = abd(p1) - textTopOffset;
-					end2.X = abb(p2) - 0.5 * width;
-					end2.Y = abc(p1);
-					end2.Z = abd(p1);
+					end1.Z = GetPointZ(p1) - textHeight;
+					start2.X = GetPointX(p1) + addClashSize;
+					start2.Y = GetPointY(p3) + addSurcharge;
+					start2.Z = GetPointZ(p1) - textTopOffset;
+					end2.X = GetPointX(p2) - 0.5 * width;
+					end2.Y = GetPointY(p1);
+					end2.Z = GetPointZ(p1);
 					// In horizontal layout the size and surcharge passed to the label are negated,
 					// which reverses their direction. addSurcharge is a by-value parameter, so the
 					// caller's value stays unchanged.
@@ -161,21 +161,21 @@ namespace RoboTools.RobotApi
 				}
 				else
 				{
-					textPoint.X = abb(p1);
-					textPoint.Y = abc(p1);
-					textPoint.Z = abd(p1) - textTopOffset;
+					textPoint.X = GetPointX(p1);
+					textPoint.Y = GetPointY(p1);
+					textPoint.Z = GetPointZ(p1) - textTopOffset;
 					start1.X = p1.X + addClashSize;
-					start1.Y = abc(p3);
-					start1.Z = abd(p1) - textHeight;
-					end1.X = abb(p1) + 0.5 * width;
-					end1.Y = abc(p1) - addSurcharge;
-					end1.Z = abd(p1) - textTopOffset;
-					start2.X = abb(p1) + 0.5 * width;
-					start2.Y = abc(p1) - addSurcharge;
+					start1.Y = GetPointY(p3);
+					start1.Z = GetPointZ(p1) - textHeight;
+					end1.X = GetPointX(p1) + 0.5 * width;
+					end1.Y = GetPointY(p1) - addSurcharge;
+					end1.Z = GetPointZ(p1) - textTopOffset;
+					start2.X = GetPointX(p1) + 0.5 * width;
+					start2.Y = GetPointY(p1) - addSurcharge;
 					start2.Z = p1.Z - textTopOffset;
-					end2.X = abb(p2) - addClashSize;
-					end2.Y = abc(p3);
-					end2.Z = abd(p1);
+					end2.X = GetPointX(p2) - addClashSize;
+					end2.Y = GetPointY(p3);
+					end2.Z = GetPointZ(p1);
 				}
 				// In this branch the label takes size before surcharge. The height branch passes
 				// them in the opposite order, and its lines are drawn with _mi instead of _d.
@@ -189,20 +189,20 @@ namespace RoboTools.RobotApi
 			if (isHorz)
 			{
 				textPoint.X = p3.X;
-				textPoint.Y = abc(p3);
+				textPoint.Y = GetPointY(p3);
 				textPoint.Z = p3.Z - textTopOffset;
-				start1.X = abb(p2) - addSurcharge;
-				start1.Y = abc(p2) - addClashSize;
-				start1.Z = abd(p2) - textTopOffset;
-				end1.X = abb(p1);
-				end1.Y = abc(p1) - 0.5 * height;
+				start1.X = GetPointX(p2) - addSurcharge;
+				start1.Y = GetPointY(p2) - addClashSize;
+				start1.Z = GetPointZ(p2) - textTopOffset;
+				end1.X = GetPointX(p1);
+				end1.Y = GetPointY(p1) - 0.5 * height;
 				end1.Z = p2.Z - textHeight;
-				start2.X = abb(p3) - addSurcharge;
+				start2.X = GetPointX(p3) - addSurcharge;
 				start2.Y = p3.Y + 0.5 * height;
-				start2.Z = abd(p1) - textTopOffset;
-				end2.X = abb(p1);
-				end2.Y = abc(p3) + addClashSize;
-				end2.Z = abd(p1);
+				start2.Z = GetPointZ(p1) - textTopOffset;
+				end2.X = GetPointX(p1);
+				end2.Y = GetPointY(p3) + addClashSize;
+				end2.Z = GetPointZ(p1);
 				// The same negation happens in the height branch, so horizontal layout always
 				// hands the label negated values.
 				size = -size;
@@ -212,18 +212,18 @@ namespace RoboTools.RobotApi
 			{
 				textPoint.X = p1.X;
 				textPoint.Y = p1.Y;
-				textPoint.Z = abd(p1) - textTopOffset;
-				start1.X = abb(p1) + addSurcharge;
-				start1.Y = abc(p1) - addClashSize;
-				start1.Z = abd(p1) - textTopOffset;
-				end1.X = abb(p2);
-				end1.Y = abc(p2) - 0.5 * height;
+				textPoint.Z = GetPointZ(p1) - textTopOffset;
+				start1.X = GetPointX(p1) + addSurcharge;
+				start1.Y = GetPointY(p1) - addClashSize;
+				start1.Z = GetPointZ(p1) - textTopOffset;
+				end1.X = GetPointX(p2);
+				end1.Y = GetPointY(p2) - 0.5 * height;
 				end1.Z = p2.Z - textHeight;
 				start2.X = p1.X + addSurcharge;
-				start2.Y = abc(p1) - 0.5 * height;
-				start2.Z = abd(p1) - textTopOffset;
-				end2.X = abb(p3);
-				end2.Y = abc(p3) + addClashSize;
+				start2.Y = GetPointY(p1) - 0.5 * height;
+				start2.Z = GetPointZ(p1) - textTopOffset;
+				end2.X = GetPointX(p3);
+				end2.Y = GetPointY(p3) + addClashSize;
 				end2.Z = p1.Z;
 			}
 			this._text(textPoint, addSurcharge, size, scale);

@@ -53,11 +53,11 @@ namespace RoboTools.RobotApi
 
             foreach (GWLoad lineLoad in gwLoads)
             {
-                int row = abl(this.structure.Nodes);
+                int row = GetFreeNodeNumber(this.structure.Nodes);
                 // The new node sits at the plan midpoint of the edge and takes the start Z, so a
                 // sloped edge is not averaged in height.
                 this.structure.Nodes.Create(row, 0.5 * (lineLoad.Start.X + lineLoad.End.X), 0.5 * (lineLoad.Start.Y + lineLoad.End.Y), lineLoad.Start.Z);
-                double length = adw(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(lineLoad.End.X - lineLoad.Start.X, 2.0) + AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(lineLoad.End.Y - lineLoad.Start.Y, 2.0));
+                double length = Sqrt(Pow(lineLoad.End.X - lineLoad.Start.X, 2.0) + Pow(lineLoad.End.Y - lineLoad.Start.Y, 2.0));
                 IRobotCaseServer cases = this.RobotApp.Project.Structure.Cases;
                 foreach (LineLoads lineLoads in lineLoad.Loads)
                 {

@@ -15,12 +15,12 @@ namespace RoboTools.RobotApi
         {
             IRobotCaseServer caseServer = structure.Cases;
             IRobotCaseCollection cases = caseServer.GetAll();
-            int caseCount = abr(cases);
+            int caseCount = GetCaseCount(cases);
             // Case collections are indexed from 1 to the count inclusive.
             for (int caseIndex = 1; caseIndex <= caseCount; caseIndex++)
             {
                 IRobotCase robotCase = (IRobotCase)cases.Get(caseIndex);
-                if (acb(robotCase) == caseNumber)
+                if (GetNumberOfCase(robotCase) == caseNumber)
                 {
                     return true;
                 }
@@ -34,23 +34,23 @@ namespace RoboTools.RobotApi
             List<int> recordObjects = new List<int>();
             IRobotCaseServer caseServer = structure.Cases;
             IRobotCaseCollection cases = caseServer.GetAll();
-            int caseCount = abr(cases);
+            int caseCount = GetCaseCount(cases);
             for (int caseIndex = 1; caseIndex <= caseCount; caseIndex++)
             {
                 IRobotCase robotCase = (IRobotCase)cases.Get(caseIndex);
                 // Only simple cases hold load records; other case types are passed over.
-                if (abs(robotCase) == IRobotCaseType.I_CT_SIMPLE)
+                if (GetCaseType(robotCase) == IRobotCaseType.I_CT_SIMPLE)
                 {
                     IRobotSimpleCase simpleCase = (IRobotSimpleCase)cases.Get(caseIndex);
-                    int recordCount = acc(simpleCase.Records);
+                    int recordCount = GetRecordCount(simpleCase.Records);
                     for (int recordIndex = 1; recordIndex <= recordCount; recordIndex++)
                     {
                         // The list is reused across records, so it is cleared first; otherwise
                         // numbers from an earlier record would still match the source.
-                        acd(recordObjects);
+                        ClearNumbers(recordObjects);
                         IRobotLoadRecord record = simpleCase.Records.Get(recordIndex);
                         RobotSelection selection = record.Objects;
-                        IRobotLoadRecordType recordType = ace(record);
+                        IRobotLoadRecordType recordType = GetRecordType(record);
                         // Node force selections are parsed by a different routine than all other
                         // record types, so the two kinds of selection text are read each their own
                         // way.
@@ -91,19 +91,19 @@ namespace RoboTools.RobotApi
         {
             IRobotCaseServer caseServer = structure.Cases;
             IRobotCaseCollection cases = caseServer.GetAll();
-            int caseCount = abr(cases);
+            int caseCount = GetCaseCount(cases);
             for (int caseIndex = 1; caseIndex <= caseCount; caseIndex++)
             {
                 IRobotCase robotCase = (IRobotCase)cases.Get(caseIndex);
-                if (abs(robotCase) == IRobotCaseType.I_CT_SIMPLE)
+                if (GetCaseType(robotCase) == IRobotCaseType.I_CT_SIMPLE)
                 {
                     IRobotSimpleCase simpleCase = (IRobotSimpleCase)cases.Get(caseIndex);
-                    int recordCount = acc(simpleCase.Records);
+                    int recordCount = GetRecordCount(simpleCase.Records);
                     for (int recordIndex = 1; recordIndex <= recordCount; recordIndex++)
                     {
                         IRobotLoadRecord record = simpleCase.Records.Get(recordIndex);
                         RobotSelection selection = record.Objects;
-                        IRobotLoadRecordType recordType = ace(record);
+                        IRobotLoadRecordType recordType = GetRecordType(record);
                         // This tests the live selection directly instead of parsing its text, so
                         // no list of numbers is built here.
                         if (!selection.Contains(objectNumber))

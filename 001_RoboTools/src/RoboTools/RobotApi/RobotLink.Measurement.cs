@@ -33,7 +33,7 @@ namespace RoboTools.RobotApi
             strMyString[5] = distance.dLz.ToString("F2");
             strMyString[6] = "m X=";
             strMyString[7] = distance.dL.ToString("F2");
-            result = (string)aaz(strMyString);
+            result = (string)ConcatStrings(strMyString);
 
             return result;
         }
@@ -55,7 +55,7 @@ namespace RoboTools.RobotApi
             robotObject = (RobotObjObject)structure.Objects.Get(nObject);
 
             int pointCount;
-            pointCount = aba(robotObject.Main.DefPoints);
+            pointCount = GetCollectionCount(robotObject.Main.DefPoints);
 
             RobotGeoPoint3DCollection points;
             points = (RobotGeoPoint3DCollection)robotObject.Main.DefPoints;
@@ -67,33 +67,33 @@ namespace RoboTools.RobotApi
             // feed min and max.
             point = (RobotGeoPoint3D)points.Get(1);
 
-            maxNode.X = abb(point);
-            maxNode.Y = abc(point);
-            maxNode.Z = abd(point);
+            maxNode.X = GetPointX(point);
+            maxNode.Y = GetPointY(point);
+            maxNode.Z = GetPointZ(point);
 
-            minNode.X = abb(point);
-            minNode.Y = abc(point);
-            minNode.Z = abd(point);
+            minNode.X = GetPointX(point);
+            minNode.Y = GetPointY(point);
+            minNode.Z = GetPointZ(point);
 
             for (int i = 2; i <= pointCount; i++)
             {
                 point = (RobotGeoPoint3D)points.Get(i);
 
-                if (maxNode.X < abb(point))
-                    maxNode.X = abb(point);
-                if (maxNode.Y < abc(point))
-                    maxNode.Y = abc(point);
-                if (maxNode.Z < abd(point))
-                    maxNode.Z = abd(point);
+                if (maxNode.X < GetPointX(point))
+                    maxNode.X = GetPointX(point);
+                if (maxNode.Y < GetPointY(point))
+                    maxNode.Y = GetPointY(point);
+                if (maxNode.Z < GetPointZ(point))
+                    maxNode.Z = GetPointZ(point);
 
-                if (minNode.X > abb(point))
-                    minNode.X = abb(point);
+                if (minNode.X > GetPointX(point))
+                    minNode.X = GetPointX(point);
                 // Unlike the other axes, this test reads point.Y directly, while the assignment
-                // uses abc.
+                // uses GetPointY.
                 if (minNode.Y > point.Y)
-                    minNode.Y = abc(point);
-                if (minNode.Z > abd(point))
-                    minNode.Z = abd(point);
+                    minNode.Y = GetPointY(point);
+                if (minNode.Z > GetPointZ(point))
+                    minNode.Z = GetPointZ(point);
             }
 
             string[] strMyString = new string[8];
@@ -106,13 +106,13 @@ namespace RoboTools.RobotApi
             strMyString[5] = minNode.Z.ToString("F2");
             strMyString[6] = "\r\nXmax:";
             strMyString[7] = maxNode.X.ToString("F2");
-            string result = (string)aaz(strMyString);
+            string result = (string)ConcatStrings(strMyString);
 
             return result;
         }
         /// <summary>
-        /// The shared node list is passed to AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL before the two
-        /// numbered nodes are added to it. Both SNode objects then go through adj and
+        /// The shared node list is passed to ClearList before the two
+        /// numbered nodes are added to it. Both SNode objects then go through AddToList and
         /// ReadNodeCoordinates before any distance is read from them.
         /// </summary>
         public Double GetDistance(int nNumberNode1, int nNumberNode2)
@@ -120,7 +120,7 @@ namespace RoboTools.RobotApi
             SNode node1, node2;
             oDL distance;
 
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(Nodes);
+            ClearList(Nodes);
 
             node1 = new SNode();
             node1.nr = nNumberNode1;
@@ -128,8 +128,8 @@ namespace RoboTools.RobotApi
             node2 = new SNode();
             node2.nr = nNumberNode2;
 
-            adj(Nodes, node1);
-            adj(Nodes, node2);
+            AddToList(Nodes, node1);
+            AddToList(Nodes, node2);
 
             ReadNodeCoordinates();
 
@@ -146,14 +146,14 @@ namespace RoboTools.RobotApi
             nodeA = new SNode();
             nodeB = new SNode();
 
-            nodeA.X = abb(robotNodeA);
-            nodeA.Y = abc(robotNodeA);
-            nodeA.Z = abd(robotNodeA);
+            nodeA.X = GetPointX(robotNodeA);
+            nodeA.Y = GetPointY(robotNodeA);
+            nodeA.Z = GetPointZ(robotNodeA);
 
-            nodeB.X = abb(robotNodeB);
-            // The Y coordinate is read directly here, where the other coordinates go through abc.
+            nodeB.X = GetPointX(robotNodeB);
+            // The Y coordinate is read directly here, where the other coordinates go through GetPointY.
             nodeB.Y = robotNodeB.Y;
-            nodeB.Z = abd(robotNodeB);
+            nodeB.Z = GetPointZ(robotNodeB);
 
             distance = new oDL(nodeA, nodeB); //passa os dois pontos
 
@@ -169,13 +169,13 @@ namespace RoboTools.RobotApi
             nodeA = new SNode();
             nodeB = new SNode();
 
-            nodeA.X = abe(robotNodeA);
-            nodeA.Y = abf(robotNodeA);
-            nodeA.Z = abg(robotNodeA);
+            nodeA.X = GetNodeX(robotNodeA);
+            nodeA.Y = GetNodeY(robotNodeA);
+            nodeA.Z = GetNodeZ(robotNodeA);
 
-            nodeB.X = abb(robotNodeB);
-            nodeB.Y = abc(robotNodeB);
-            nodeB.Z = abd(robotNodeB);
+            nodeB.X = GetPointX(robotNodeB);
+            nodeB.Y = GetPointY(robotNodeB);
+            nodeB.Z = GetPointZ(robotNodeB);
 
             distance = new oDL(nodeA, nodeB);
 
@@ -190,13 +190,13 @@ namespace RoboTools.RobotApi
             nodeA = new SNode();
             nodeB = new SNode();
 
-            nodeA.X = abe(robotNodeA);
-            nodeA.Y = abf(robotNodeA);
-            nodeA.Z = abg(robotNodeA);
+            nodeA.X = GetNodeX(robotNodeA);
+            nodeA.Y = GetNodeY(robotNodeA);
+            nodeA.Z = GetNodeZ(robotNodeA);
 
-            nodeB.X = abe(robotNodeB);
-            nodeB.Y = abf(robotNodeB);
-            nodeB.Z = abg(robotNodeB);
+            nodeB.X = GetNodeX(robotNodeB);
+            nodeB.Y = GetNodeY(robotNodeB);
+            nodeB.Z = GetNodeZ(robotNodeB);
 
             distance = new oDL(nodeA, nodeB);
 
@@ -232,7 +232,7 @@ namespace RoboTools.RobotApi
             perimeter = sideAB + sideBC + sideAC;
 
             triangle = new GTriangle();
-            triangleResult = AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(triangle, sideAB, sideBC, sideAC);
+            triangleResult = CalcTriangleSurface(triangle, sideAB, sideBC, sideAC);
 
             // Both values are written with two decimals.
             strVerticalForce = perimeter.ToString("F2");

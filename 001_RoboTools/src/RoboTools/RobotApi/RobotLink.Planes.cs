@@ -13,32 +13,32 @@ namespace RoboTools.RobotApi
 			SNode secondNode = new SNode();
 			SNode lastNode = new SNode();
 			RobotObjObject robotObject = (RobotObjObject)(object)structure.Objects.Get(objectNumber);
-			int pointCount = aba((object)robotObject.Main.DefPoints);
+			int pointCount = GetCollectionCount((object)robotObject.Main.DefPoints);
 			RobotGeoPoint3DCollection points = (RobotGeoPoint3DCollection)(object)robotObject.Main.DefPoints;
 			RobotGeoPoint3D point = new RobotGeoPoint3D();
 
 			// The collection is indexed from 1, so pointCount is the index of the last point.
 			point = (RobotGeoPoint3D)points.Get(1);
-			firstNode.X = abb((object)point);
-			firstNode.Y = abc((object)point);
-			firstNode.Z = abd((object)point);
+			firstNode.X = GetPointX((object)point);
+			firstNode.Y = GetPointY((object)point);
+			firstNode.Z = GetPointZ((object)point);
 
 			point = (RobotGeoPoint3D)points.Get(2);
-			secondNode.X = abb((object)point);
-			secondNode.Y = abc((object)point);
-			secondNode.Z = abd((object)point);
+			secondNode.X = GetPointX((object)point);
+			secondNode.Y = GetPointY((object)point);
+			secondNode.Z = GetPointZ((object)point);
 
 			point = (RobotGeoPoint3D)points.Get(pointCount);
-			lastNode.X = abb((object)point);
-			lastNode.Y = abc((object)point);
-			lastNode.Z = abd((object)point);
+			lastNode.X = GetPointX((object)point);
+			lastNode.Y = GetPointY((object)point);
+			lastNode.Z = GetPointZ((object)point);
 
 			GSurface surface = new GSurface(firstNode, secondNode, lastNode);
 			return surface;
 		}
 
 		/// <summary>
-		/// Returns -1 when the two panel planes fail the adm check, otherwise the adl result for
+		/// Returns -1 when the two panel planes fail the IsSurfaceParallel check, otherwise the GetDistanceFromSurface result for
 		/// the second panel's first point against the first panel's plane.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -50,23 +50,23 @@ namespace RoboTools.RobotApi
 			// Each panel reduces to a plane through its first, second and last outline points; the
 			// other points are not read.
 			RobotObjObject robotObject = (RobotObjObject)(object)structure.Objects.Get(firstObjectNumber);
-			int pointCount = aba((object)robotObject.Main.DefPoints);
+			int pointCount = GetCollectionCount((object)robotObject.Main.DefPoints);
 			RobotGeoPoint3DCollection points = (RobotGeoPoint3DCollection)(object)robotObject.Main.DefPoints;
 			RobotGeoPoint3D point = new RobotGeoPoint3D();
 
 			point = (RobotGeoPoint3D)points.Get(1);
-			firstStart.X = abb((object)point);
+			firstStart.X = GetPointX((object)point);
 			firstStart.Y = point.Y;
-			firstStart.Z = abd((object)point);
+			firstStart.Z = GetPointZ((object)point);
 
 			point = (RobotGeoPoint3D)points.Get(2);
-			firstMiddle.X = abb((object)point);
-			firstMiddle.Y = abc((object)point);
-			firstMiddle.Z = abd((object)point);
+			firstMiddle.X = GetPointX((object)point);
+			firstMiddle.Y = GetPointY((object)point);
+			firstMiddle.Z = GetPointZ((object)point);
 
 			point = (RobotGeoPoint3D)points.Get(pointCount);
-			firstEnd.X = abb((object)point);
-			firstEnd.Y = abc((object)point);
+			firstEnd.X = GetPointX((object)point);
+			firstEnd.Y = GetPointY((object)point);
 			firstEnd.Z = point.Z;
 
 			GSurface firstSurface = new GSurface(firstStart, firstMiddle, firstEnd);
@@ -75,34 +75,34 @@ namespace RoboTools.RobotApi
 			SNode secondMiddle = new SNode();
 			SNode secondEnd = new SNode();
 			robotObject = (RobotObjObject)(object)structure.Objects.Get(secondObjectNumber);
-			pointCount = aba((object)robotObject.Main.DefPoints);
+			pointCount = GetCollectionCount((object)robotObject.Main.DefPoints);
 			points = (RobotGeoPoint3DCollection)(object)robotObject.Main.DefPoints;
 
 			point = (RobotGeoPoint3D)points.Get(1);
-			secondStart.X = abb((object)point);
-			secondStart.Y = abc((object)point);
-			secondStart.Z = abd((object)point);
+			secondStart.X = GetPointX((object)point);
+			secondStart.Y = GetPointY((object)point);
+			secondStart.Z = GetPointZ((object)point);
 
 			point = (RobotGeoPoint3D)points.Get(2);
-			secondMiddle.X = abb((object)point);
-			secondMiddle.Y = abc((object)point);
+			secondMiddle.X = GetPointX((object)point);
+			secondMiddle.Y = GetPointY((object)point);
 			secondMiddle.Z = point.Z;
 
 			point = (RobotGeoPoint3D)points.Get(pointCount);
 			secondEnd.X = point.X;
-			secondEnd.Y = abc((object)point);
-			secondEnd.Z = abd((object)point);
+			secondEnd.Y = GetPointY((object)point);
+			secondEnd.Z = GetPointZ((object)point);
 
 			GSurface secondSurface = new GSurface(secondStart, secondMiddle, secondEnd);
 
 			// Callers must test for -1 before using the result as a distance.
-			if (!adm((object)firstSurface, (object)secondSurface))
+			if (!IsSurfaceParallel((object)firstSurface, (object)secondSurface))
 			{
 				return -1.0;
 			}
-			// Only secondStart is passed; this relies on adm having passed, so any point of the
+			// Only secondStart is passed; this relies on IsSurfaceParallel having passed, so any point of the
 			// second panel would serve.
-			return adl((object)firstSurface, (object)secondStart);
+			return GetDistanceFromSurface((object)firstSurface, (object)secondStart);
 		}
 	}
 }

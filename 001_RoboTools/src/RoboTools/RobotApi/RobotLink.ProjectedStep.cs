@@ -57,8 +57,8 @@ namespace RoboTools.RobotApi
 			// The plane is taken from the first, second and last outline points, which assumes
 			// they are not collinear.
 			GSurface gSurface = new GSurface(firstNode, secondNode, lastNode);
-			startNode = (SNode)ado(gSurface, startNode);
-			endNode = (SNode)ado(gSurface, endNode);
+			startNode = (SNode)GetPointOnSurface(gSurface, startNode);
+			endNode = (SNode)GetPointOnSurface(gSurface, endNode);
 
 			double maxZ = point.Z;
 			double minZ = point.Z;

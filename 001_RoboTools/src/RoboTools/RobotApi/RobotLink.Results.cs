@@ -181,7 +181,7 @@ namespace RoboTools.RobotApi
 			{
 				SNode a = points[i];
 				SNode b = points[(i + 1) % points.Count];
-				double length = adw(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(b.X - a.X, 2.0) + AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(b.Y - a.Y, 2.0));
+				double length = Sqrt(Pow(b.X - a.X, 2.0) + Pow(b.Y - a.Y, 2.0));
 				if (!IsOnLevel(levels, a.Z) || !IsOnLevel(levels, b.Z) || length <= Tolerance)
 				{
 					continue;

@@ -28,7 +28,7 @@ namespace RoboTools.RobotApi {
 						for (j = 1; j <= specific.Count; j++)
 						{
 							RobotOM.RobotObjObject theobj = (RobotOM.RobotObjObject)specific.Get(j);
-							numbers.Add(acj(theobj));
+							numbers.Add(GetObjectNumber(theobj));
 						}
 						return true;
 					}
@@ -81,7 +81,7 @@ namespace RoboTools.RobotApi {
 						for (i = 1; i <= specific.Count; i++)
 						{
 							RobotOM.IRobotCase robobj = (RobotOM.IRobotCase)specific.Get(i);
-							numbers.Add(acb(robobj));
+							numbers.Add(GetNumberOfCase(robobj));
 						}
 						return true;
 					}
@@ -170,14 +170,14 @@ namespace RoboTools.RobotApi {
 				polyPoints.SetSize(2);
 				polyPoints.Set(1, groupLoad.Start.X, groupLoad.Start.Y, groupLoad.Start.Z);
 				polyPoints.Set(2, groupLoad.End.X, groupLoad.End.Y, groupLoad.End.Z);
-                // The bar number is taken from abo before the bar is created, and the same number
+                // The bar number is taken from GetFreeObjectNumber before the bar is created, and the same number
                 // is stored back on the load in elementNr.
-                int barNumber = abo(this.structure.Objects);
+                int barNumber = GetFreeObjectNumber(this.structure.Objects);
 				this.structure.Objects.CreatePolyline(barNumber, polyPoints);
 				groupLoad.elementNr = barNumber;
                 // Each new bar number is appended to the running text, so after the loop it lists
                 // every bar this call created.
-                text = (string)adi(text, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(50194), barNumber);
+                text = (string)ConcatValues(text, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(50194), barNumber);
 			}
 			
 			// The collected text is added to the geometry selection so the new bars end up

@@ -28,7 +28,7 @@ namespace RoboTools.RobotApi
             {
                 return false;
             }
-            double depth = adw(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(points[2].X - points[1].X, 2.0) + AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(points[2].Y - points[1].Y, 2.0));
+            double depth = Sqrt(Pow(points[2].X - points[1].X, 2.0) + Pow(points[2].Y - points[1].Y, 2.0));
             double run = height * stepDepth / stepHeight;
             if (run + landingLength > depth + this.Tolerance)
             {
@@ -36,7 +36,7 @@ namespace RoboTools.RobotApi
             }
             GPanel gPanel = new GPanel();
             ReadPanel(contour, ref gPanel);
-            double flight = gPanel.density * (slabThickness * adw(1.0 + AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(stepHeight / stepDepth, 2.0)) + 0.5 * stepHeight);
+            double flight = gPanel.density * (slabThickness * Sqrt(1.0 + Pow(stepHeight / stepDepth, 2.0)) + 0.5 * stepHeight);
             int caseNumber = CreateCase(Lang.detailsOnCommand);
             CreateContourPartLoad(contour, caseNumber, points, 0.0, run / depth, flight);
             if (landingLength > 0.0)
