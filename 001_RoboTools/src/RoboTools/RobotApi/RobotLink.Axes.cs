@@ -126,12 +126,11 @@ namespace RoboTools.RobotApi
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void MoveContourPoints(double x, double coord, int ObjNum)
+        public void MoveContourPoints(double oldPosition, double newPosition, int objectNumber)
         {
             // Only contour objects are edited. Any other geometry type returns without changes.
-            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.structure.Objects.Get(ObjNum);
-            bool flag = GetGeometryType(robotObjObject.Main.GetGeometry()) == RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR;
-            if (!flag)
+            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.structure.Objects.Get(objectNumber);
+            if (GetGeometryType(robotObjObject.Main.GetGeometry()) != RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR)
             {
                 return;
             }
@@ -150,22 +149,22 @@ namespace RoboTools.RobotApi
                         // The point moves only when it lies within the tolerance field of the old
                         // coordinate along the current direction. The other two coordinates are
                         // kept.
-                        if (Math.Abs(point.Y - x) < this.Tolerance)
+                        if (Math.Abs(point.Y - oldPosition) < this.Tolerance)
                         {
-                            robotGeoSegment.P1.Set(point.X, coord, point.Z);
+                            robotGeoSegment.P1.Set(point.X, newPosition, point.Z);
                         }
                         break;
                     case direction.Z:
-                        if (Math.Abs(point.Z - x) < this.Tolerance)
+                        if (Math.Abs(point.Z - oldPosition) < this.Tolerance)
                         {
-                            robotGeoSegment.P1.Set(point.X, point.Y, coord);
+                            robotGeoSegment.P1.Set(point.X, point.Y, newPosition);
                         }
                         break;
                     case direction.X:
                     default:
-                        if (Math.Abs(point.X - x) < this.Tolerance)
+                        if (Math.Abs(point.X - oldPosition) < this.Tolerance)
                         {
-                            robotGeoSegment.P1.Set(coord, point.Y, point.Z);
+                            robotGeoSegment.P1.Set(newPosition, point.Y, point.Z);
                         }
                         break;
                 }
@@ -177,47 +176,42 @@ namespace RoboTools.RobotApi
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void MoveNode(double y, double pos, int NodNum)
+        public void MoveNode(double oldPosition, double newPosition, int nodeNumber)
         {
             // The node changes only when its coordinate along the current direction is within
-            // tolerance of y. Otherwise it stays as it is.
-            RobotOM.RobotNode robotNode = (RobotOM.RobotNode)this.nodeServer.Get(NodNum);
-            direction direction = this.Direction;
-            switch (direction)
+            // tolerance of oldPosition. Otherwise it stays as it is.
+            RobotOM.RobotNode robotNode = (RobotOM.RobotNode)this.nodeServer.Get(nodeNumber);
+            switch (this.Direction)
             {
                 case direction.X:
                     {
-                        bool flag = Math.Abs(robotNode.X - y) < this.Tolerance;
-                        if (flag)
+                        if (Math.Abs(robotNode.X - oldPosition) < this.Tolerance)
                         {
-                            robotNode.X = pos;
+                            robotNode.X = newPosition;
                         }
                         break;
                     }
                 case direction.Y:
                     {
-                        bool flag3 = Math.Abs(robotNode.Y - y) < this.Tolerance;
-                        if (flag3)
+                        if (Math.Abs(robotNode.Y - oldPosition) < this.Tolerance)
                         {
-                            robotNode.Y = pos;
+                            robotNode.Y = newPosition;
                         }
                         break;
                     }
                 case direction.Z:
                     {
-                        bool flag5 = Math.Abs(robotNode.Z - y) < this.Tolerance;
-                        if (flag5)
+                        if (Math.Abs(robotNode.Z - oldPosition) < this.Tolerance)
                         {
-                            robotNode.Z = pos;
+                            robotNode.Z = newPosition;
                         }
                         break;
                     }
                 default:
                     {
-                        bool flag7 = Math.Abs(robotNode.X - y) < this.Tolerance;
-                        if (flag7)
+                        if (Math.Abs(robotNode.X - oldPosition) < this.Tolerance)
                         {
-                            robotNode.X = pos;
+                            robotNode.X = newPosition;
                         }
                         break;
                     }
@@ -225,14 +219,14 @@ namespace RoboTools.RobotApi
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void GetContourPoints(int PoligonNum, List<SNode> Points)
+        public void GetContourPoints(int objectNumber, List<SNode> points)
         {
-            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.structure.Objects.Get(PoligonNum);
+            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.structure.Objects.Get(objectNumber);
             RobotOM.RobotGeoPoint3D robotGeoPoint3D = new RobotOM.RobotGeoPoint3D();
             int count = robotObjObject.Main.DefPoints.Count;
-            RobotOM.RobotGeoPoint3DCollection pointCollection = (RobotOM.RobotGeoPoint3DCollection)robotObjObject.Main.DefPoints;
+            RobotOM.RobotGeoPoint3DCollection pointCollection = robotObjObject.Main.DefPoints;
             // Definition points are numbered from 1. Results are appended, so anything already in
-            // Points is kept.
+            // points is kept.
             for (int i = 1; i <= count; i++)
             {
                 robotGeoPoint3D = (RobotOM.RobotGeoPoint3D)pointCollection.Get(i);
@@ -242,18 +236,18 @@ namespace RoboTools.RobotApi
                     Y = robotGeoPoint3D.Y,
                     Z = robotGeoPoint3D.Z
                 };
-                Points.Add(item);
+                points.Add(item);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void CreateHoleContour(List<SNode> KroskHolePoints)
+        public void CreateHoleContour(List<SNode> holePoints)
         {
             RobotOM.RobotPointsArray robotPointsArray = (RobotOM.RobotPointsArray)this.RobotApp.CmpntFactory.Create(RobotOM.IRobotComponentType.I_CT_POINTS_ARRAY);
             // Robot points arrays are indexed from 1, so num starts at 1 and ends at Count.
-            robotPointsArray.SetSize(KroskHolePoints.Count());
+            robotPointsArray.SetSize(holePoints.Count());
             int num = 1;
-            foreach (SNode sNode in KroskHolePoints)
+            foreach (SNode sNode in holePoints)
             {
                 robotPointsArray.Set(num, sNode.X, sNode.Y, sNode.Z);
                 num++;

@@ -84,11 +84,9 @@ namespace RoboTools.RobotApi
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private bool ContainsNumber(Int32 number, ref List<Int32> numbers)
 		{
-			Int32 current;
 			foreach (Int32 item in numbers)
 			{
-				current=item;
-				if (current == number) 
+				if (item == number) 
 				{
 					return true;
 				}
@@ -159,7 +157,7 @@ namespace RoboTools.RobotApi
 			RobotOM.RobotGeoContour contour;
 			RobotOM.RobotGeoSegmentCollection segments;
 			RobotOM.RobotGeoSegment segment;
-			Int32 segmentCount,segmentIndex,otherNr;
+			Int32 segmentCount,segmentIndex;
 			RobotOM.RobotObjObject otherObject;
 			RobotOM.RobotGeoContour otherContour;
 			RobotOM.RobotGeoSegmentCollection otherSegments;
@@ -174,9 +172,8 @@ namespace RoboTools.RobotApi
 				segment=(RobotOM.RobotGeoSegment)segments.Get(segmentIndex);
 				// Only the start point of each segment is compared and moved.
 				point = segment.P1;
-				foreach (Int32 item in otherObjectNrs)
+				foreach (Int32 otherNr in otherObjectNrs)
 				{
-					otherNr=item;
 					// Skipping the object itself keeps it from snapping onto its own vertices.
 					if(otherNr == objectNr)continue;
 					otherObject=(RobotOM.RobotObjObject)structure.Objects.Get(otherNr);

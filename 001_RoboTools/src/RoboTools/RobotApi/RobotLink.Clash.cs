@@ -30,7 +30,7 @@ namespace RoboTools.RobotApi
 			{
 				return false;
 			}
-			RobotGeoPoint3DCollection punktyElementu = (RobotGeoPoint3DCollection)pa2objObject.Main.DefPoints;
+			RobotGeoPoint3DCollection punktyElementu = pa2objObject.Main.DefPoints;
 			// The point collection is 1-based, so indices 1 to 4 cover all four corners.
 			p1 = (RobotGeoPoint3D)punktyElementu.Get(1);
 			p2 = (RobotGeoPoint3D)punktyElementu.Get(2);
@@ -109,7 +109,8 @@ namespace RoboTools.RobotApi
 			p2 = topRight;
 			p3 = bottomRight;
 			// Rectangle check: the two top corners must share Y and the two right corners must
-			// share X, each within Tolerance. A rotated or skewed quad fails here and nothing is drawn.
+			// share X, each within Tolerance. A rotated or skewed quad fails here and nothing is
+			// drawn.
 			if (Math.Abs(GetPointY(p1) - GetPointY(p2)) > Tolerance)
 			{
 				return false;

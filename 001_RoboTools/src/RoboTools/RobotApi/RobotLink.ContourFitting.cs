@@ -62,7 +62,7 @@ namespace RoboTools.RobotApi
             RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(selectObj);
             RobotGeoContour robotGeoContour = (RobotGeoContour)robotObjObject.Main.GetGeometry();
             RobotGeoSegmentCollection robotGeoSegmentCollection = (RobotGeoSegmentCollection)robotGeoContour.Segments;
-            RobotGeoPoint3DCollection robotGeoPoint3DCollection = (RobotGeoPoint3DCollection)robotObjObject.Main.DefPoints;
+            RobotGeoPoint3DCollection robotGeoPoint3DCollection = robotObjObject.Main.DefPoints;
             int num = robotGeoSegmentCollection.Count;
 
             RobotGeoPoint3D robotGeoPoint3D = (RobotGeoPoint3D)robotGeoPoint3DCollection.Get(1);

@@ -43,15 +43,15 @@ namespace RoboTools.RobotApi
             pointNumber = rectangle.Main.DefPoints.Count;
             points = rectangle.Main.DefPoints;
             defPoint = (RobotGeoPoint3D)points.Get(1);
-            minZ = (double)defPoint.Z;
+            minZ = defPoint.Z;
             // Robot collections are 1-based, so the loops run from 1 to Count inclusive.
             for (int i = 1; i <= pointNumber; i++)
             {
                 defPoint = (RobotGeoPoint3D)points.Get(i);
                 // minZ becomes the lowest Z of all points.
-                if ((double)defPoint.Z < minZ)
+                if (defPoint.Z < minZ)
                 {
-                    minZ = (double)defPoint.Z;
+                    minZ = defPoint.Z;
                 }
             }
 
@@ -60,14 +60,14 @@ namespace RoboTools.RobotApi
             for (int i = 1; i <= pointNumber; i++)
             {
                 defPoint = (RobotGeoPoint3D)points.Get(i);
-                if ((double)defPoint.Z <= minZ + tolerance)
+                if (defPoint.Z <= minZ + tolerance)
                 {
                     node = new SNode();
                     // Rounding to 6 decimals keeps tiny floating noise out of the coordinates. For
                     // example, 1.23456789 becomes 1.234568.
-                    node.X = Math.Round((double)defPoint.X, 6);
-                    node.Y = Math.Round((double)defPoint.Y, 6);
-                    node.Z = Math.Round((double)defPoint.Z, 6);
+                    node.X = Math.Round(defPoint.X, 6);
+                    node.Y = Math.Round(defPoint.Y, 6);
+                    node.Z = Math.Round(defPoint.Z, 6);
                     Nodes.Add(node);
                 }
             }

@@ -17,23 +17,23 @@ namespace RoboTools.RobotApi
             SNode nodeA, nodeB;
             oDL distance;
             string result;
-            string[] strMyString = new string[8];
+            string[] parts = new string[8];
 
             nodeA = (SNode)Nodes[0];
             nodeB = (SNode)Nodes[1];
 
             distance = new oDL(nodeA, nodeB);
 
-            strMyString[0] = "LimitConditionsGeometry ";
+            parts[0] = "LimitConditionsGeometry ";
             // Each length is written with two decimals.
-            strMyString[1] = distance.dLx.ToString("F2");
-            strMyString[2] = "m, ";
-            strMyString[3] = distance.dLy.ToString("F2");
-            strMyString[4] = "m, ";
-            strMyString[5] = distance.dLz.ToString("F2");
-            strMyString[6] = "m X=";
-            strMyString[7] = distance.dL.ToString("F2");
-            result = (string)ConcatStrings(strMyString);
+            parts[1] = distance.dLx.ToString("F2");
+            parts[2] = "m, ";
+            parts[3] = distance.dLy.ToString("F2");
+            parts[4] = "m, ";
+            parts[5] = distance.dLz.ToString("F2");
+            parts[6] = "m X=";
+            parts[7] = distance.dL.ToString("F2");
+            result = (string)ConcatStrings(parts);
 
             return result;
         }
@@ -42,7 +42,7 @@ namespace RoboTools.RobotApi
         /// the loop starts from point 1 and then runs over points 2 to pointCount. With only one
         /// point, min and max stay equal.
         /// </summary>
-        public String GetExtentsText(int nObject)
+        public String GetExtentsText(int objectNumber)
         {
             SNode maxNode;
             maxNode = new SNode();
@@ -52,13 +52,13 @@ namespace RoboTools.RobotApi
 
             RobotObjObject robotObject;
             // The cast throws if the object number does not resolve to a RobotObjObject.
-            robotObject = (RobotObjObject)structure.Objects.Get(nObject);
+            robotObject = (RobotObjObject)structure.Objects.Get(objectNumber);
 
             int pointCount;
             pointCount = GetCollectionCount(robotObject.Main.DefPoints);
 
             RobotGeoPoint3DCollection points;
-            points = (RobotGeoPoint3DCollection)robotObject.Main.DefPoints;
+            points = robotObject.Main.DefPoints;
 
             RobotGeoPoint3D point;
             point = new RobotGeoPoint3D();
@@ -96,24 +96,24 @@ namespace RoboTools.RobotApi
                     minNode.Z = GetPointZ(point);
             }
 
-            string[] strMyString = new string[8];
+            string[] parts = new string[8];
 
-            strMyString[0] = "Xmin:";
-            strMyString[1] = minNode.X.ToString("F2");
-            strMyString[2] = "\r\nYmin:";
-            strMyString[3] = minNode.Y.ToString("F2");
-            strMyString[4] = "\r\nZmin:";
-            strMyString[5] = minNode.Z.ToString("F2");
-            strMyString[6] = "\r\nXmax:";
-            strMyString[7] = maxNode.X.ToString("F2");
-            string result = (string)ConcatStrings(strMyString);
+            parts[0] = "Xmin:";
+            parts[1] = minNode.X.ToString("F2");
+            parts[2] = "\r\nYmin:";
+            parts[3] = minNode.Y.ToString("F2");
+            parts[4] = "\r\nZmin:";
+            parts[5] = minNode.Z.ToString("F2");
+            parts[6] = "\r\nXmax:";
+            parts[7] = maxNode.X.ToString("F2");
+            string result = (string)ConcatStrings(parts);
 
             return result;
         }
         /// <summary>
-        /// The shared node list is passed to ClearList before the two
-        /// numbered nodes are added to it. Both SNode objects then go through AddToList and
-        /// ReadNodeCoordinates before any distance is read from them.
+        /// The shared node list is cleared before the two numbered nodes are added to it. Both
+        /// SNode objects then get their coordinates through ReadNodeCoordinates before any
+        /// distance is read from them.
         /// </summary>
         public Double GetDistance(int nNumberNode1, int nNumberNode2)
         {
@@ -151,7 +151,8 @@ namespace RoboTools.RobotApi
             nodeA.Z = GetPointZ(robotNodeA);
 
             nodeB.X = GetPointX(robotNodeB);
-            // The Y coordinate is read directly here, where the other coordinates go through GetPointY.
+            // The Y coordinate is read directly here, where the other coordinates go through the
+            // helpers.
             nodeB.Y = robotNodeB.Y;
             nodeB.Z = GetPointZ(robotNodeB);
 
@@ -205,16 +206,16 @@ namespace RoboTools.RobotApi
         }
         /// <summary>
         /// The first three entries of the shared node list are taken as triangle corners. At least
-        /// three must be present. strVerticalForce receives the perimeter, for example sides 3, 4
-        /// and 5 give 12. strHorizontalForce receives the result of the triangle call.
+        /// three must be present. perimeterText receives the perimeter, for example sides 3, 4
+        /// and 5 give 12. areaText receives the area from the triangle's sides.
         /// </summary>
-        public void GetPerimeterAndArea(ref string strHorizontalForce, ref string strVerticalForce)
+        public void GetAreaAndPerimeter(ref string areaText, ref string perimeterText)
         {
             SNode nodeA, nodeB, nodeC;
             oDL distance;
             Double sideAB, sideBC, sideAC, perimeter;
             GTriangle triangle;
-            double triangleResult;
+            double area;
 
             nodeA = (SNode)Nodes[0];
             nodeB = (SNode)Nodes[1];
@@ -232,11 +233,11 @@ namespace RoboTools.RobotApi
             perimeter = sideAB + sideBC + sideAC;
 
             triangle = new GTriangle();
-            triangleResult = CalcTriangleSurface(triangle, sideAB, sideBC, sideAC);
+            area = CalcTriangleSurface(triangle, sideAB, sideBC, sideAC);
 
             // Both values are written with two decimals.
-            strVerticalForce = perimeter.ToString("F2");
-            strHorizontalForce = triangleResult.ToString("F2");
+            perimeterText = perimeter.ToString("F2");
+            areaText = area.ToString("F2");
         }
     }
 }

@@ -51,8 +51,8 @@ namespace RoboTools.RobotApi
 			RobotObjObject target = (RobotObjObject)structure.Objects.Get(targetPlateId);
 			int numTargetContour = target.Main.DefPoints.Count;
 
-			RobotGeoPoint3DCollection points = (RobotGeoPoint3DCollection)source.Main.DefPoints;
-			RobotGeoPoint3DCollection targetPoints = (RobotGeoPoint3DCollection)target.Main.DefPoints;
+			RobotGeoPoint3DCollection points = source.Main.DefPoints;
+			RobotGeoPoint3DCollection targetPoints = target.Main.DefPoints;
 
 			// points collection
 			RobotPointsArray p = (RobotPointsArray)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
@@ -102,7 +102,7 @@ namespace RoboTools.RobotApi
 
 			RobotObjObject ob = (RobotObjObject)structure.Objects.Get(PlId);
 			int count = ob.Main.DefPoints.Count;
-			RobotGeoPoint3DCollection points = (RobotGeoPoint3DCollection)ob.Main.DefPoints;
+			RobotGeoPoint3DCollection points = ob.Main.DefPoints;
 
 			startPoint.X = ((RobotGeoPoint3D)points.Get(1)).X;
 			startPoint.Y = ((RobotGeoPoint3D)points.Get(1)).Y;

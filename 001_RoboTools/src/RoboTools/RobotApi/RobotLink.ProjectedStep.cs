@@ -33,7 +33,7 @@ namespace RoboTools.RobotApi
 			RobotOM.RobotGeoPoint3D point = new RobotOM.RobotGeoPoint3D();
 			RobotOM.RobotGeoPoint3D nextPoint = new RobotOM.RobotGeoPoint3D();
 			int pointCount = panel.Main.DefPoints.Count;
-			RobotOM.RobotGeoPoint3DCollection points = (RobotOM.RobotGeoPoint3DCollection)panel.Main.DefPoints;
+			RobotOM.RobotGeoPoint3DCollection points = panel.Main.DefPoints;
 			RobotOM.RobotPointsArray contour = (RobotOM.RobotPointsArray)RobotApp.CmpntFactory.Create(RobotOM.IRobotComponentType.I_CT_POINTS_ARRAY);
 			int extraPoints = 4;
 			contour.SetSize(pointCount + extraPoints);

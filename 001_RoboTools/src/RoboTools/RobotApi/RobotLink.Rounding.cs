@@ -34,7 +34,7 @@ namespace RoboTools.RobotApi
                     }
                 }
             }
-            points = (RobotOM.RobotGeoPoint3DCollection)obj.Main.DefPoints;
+            points = obj.Main.DefPoints;
             count = points.Count;
             point = new RobotGeoPoint3D();
             for (u = 1; u <= count; u++)

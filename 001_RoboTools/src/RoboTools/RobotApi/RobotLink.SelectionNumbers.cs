@@ -92,13 +92,11 @@ namespace RoboTools.RobotApi {
 
 		public void CreateNodeLoads(ref List<GCLoad> groupLoads)
 		{
-            GCLoad groupLoad;
 			RobotOM.IRobotCaseServer objRobotCases;
 
 			// The same case server is fetched once for every group load.
-			foreach (GCLoad tempLoop_groupLoad in groupLoads)
+			foreach (GCLoad groupLoad in groupLoads)
 			{
-				groupLoad = tempLoop_groupLoad;
 				objRobotCases = RobotApp.Project.Structure.Cases;
 				foreach (PointLoads pointLoad in groupLoad.Loads)
 				{
@@ -107,9 +105,8 @@ namespace RoboTools.RobotApi {
 					RobotOM.IRobotSimpleCase ccase = (RobotOM.IRobotSimpleCase)objRobotCases.Get(pointLoad.lcnr);
 					RobotOM.RobotLoadRecord loadd = (RobotOM.RobotLoadRecord)ccase.Records.Create(RobotOM.IRobotLoadRecordType.I_LRT_NODE_FORCE);
 					loadd.Objects.AddOne(groupLoad.NodeNr);
-					// Only the Z component is always written. When
-					// OnlyVerticalLoads is true, the record keeps just this
-					// value and the other five components are left unset.
+					// Only the Z component is always written. When OnlyVerticalLoads is true,
+					// the record keeps just this value and the other five components are left unset.
 					loadd.SetValue(2, pointLoad.fz * -1000);
 					if (OnlyVerticalLoads)
 					{
@@ -124,9 +121,8 @@ namespace RoboTools.RobotApi {
 			}
 		}
 
-		public void DeleteMembers(string elementO, string newMember)
+		public void DeleteMembers(string oldMember, string newMember)
 		{
-			string oldMember = elementO;
             RobotOM.RobotSelection selectionMembers;
             RobotOM.RobotSelection selectionNewMembers;
 
@@ -146,9 +142,8 @@ namespace RoboTools.RobotApi {
             }
 		}
 		
-		public void DeleteNodes(string removeNode)
+		public void DeleteNodes(string oldNode)
 		{
-			string oldNode = removeNode;
 			RobotOM.RobotSelection Selectiontodelete;
 			if (StringNotEquals(oldNode, ""))
 			{
@@ -163,15 +158,14 @@ namespace RoboTools.RobotApi {
         {
             string text = "";
 
-			foreach (GWLoad tempLoop_groupLoad in groupLoads)
+			foreach (GWLoad groupLoad in groupLoads)
 			{
-                GWLoad groupLoad = tempLoop_groupLoad;
                 RobotOM.RobotPointsArray polyPoints = (RobotOM.RobotPointsArray)this.RobotApp.CmpntFactory.Create(RobotOM.IRobotComponentType.I_CT_POINTS_ARRAY);
 				polyPoints.SetSize(2);
 				polyPoints.Set(1, groupLoad.Start.X, groupLoad.Start.Y, groupLoad.Start.Z);
 				polyPoints.Set(2, groupLoad.End.X, groupLoad.End.Y, groupLoad.End.Z);
-                // The bar number is taken from GetFreeObjectNumber before the bar is created, and the same number
-                // is stored back on the load in elementNr.
+                // The bar number is the free object number read before the bar is created, and the
+                // same number is stored back on the load in elementNr.
                 int barNumber = GetFreeObjectNumber(this.structure.Objects);
 				this.structure.Objects.CreatePolyline(barNumber, polyPoints);
 				groupLoad.elementNr = barNumber;

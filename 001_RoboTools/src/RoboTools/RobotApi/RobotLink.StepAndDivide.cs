@@ -62,7 +62,7 @@ namespace RoboTools.RobotApi
             panel = (RobotObjObject)structure.Objects.Get(panelId);
 
             pointCount = panel.Main.DefPoints.Count;
-            defPoints = (RobotGeoPoint3DCollection)panel.Main.DefPoints;
+            defPoints = panel.Main.DefPoints;
             contour = (RobotPointsArray)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
             addedPoints = 4;
             // The new outline holds every old corner plus the four step points.
@@ -207,7 +207,7 @@ namespace RoboTools.RobotApi
         {
             double tolerance = 0.01;
             RobotObjObject panel = (RobotObjObject)structure.Objects.Get(panelId);
-            RobotGeoPoint3DCollection defPoints = (RobotGeoPoint3DCollection)panel.Main.DefPoints;
+            RobotGeoPoint3DCollection defPoints = panel.Main.DefPoints;
             int pointCount = defPoints.Count;
             List<double[]> below = new List<double[]>();
             List<double[]> above = new List<double[]>();

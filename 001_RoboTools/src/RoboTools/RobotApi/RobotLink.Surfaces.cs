@@ -19,7 +19,7 @@ namespace RoboTools.RobotApi
             RobotObjObject obj = (RobotObjObject)structure.Objects.Get(a);
             RobotGeoContour contour = (RobotGeoContour)obj.Main.GetGeometry();
             RobotGeoSegmentCollection kolekcjaSegmentow = (RobotGeoSegmentCollection)contour.Segments;
-            RobotGeoPoint3DCollection points = (RobotGeoPoint3DCollection)obj.Main.DefPoints;
+            RobotGeoPoint3DCollection points = obj.Main.DefPoints;
             int lastNr = kolekcjaSegmentow.Count;
             P = (RobotGeoPoint3D)points.Get(1);
             A.X = P.X;

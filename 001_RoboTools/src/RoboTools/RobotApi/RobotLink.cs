@@ -81,19 +81,19 @@ namespace RoboTools.RobotApi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetLengthUnit()
         {
-            IRobotUnitMngr r = RobotApp.Project.Preferences.Units;
-            RobotUnitData unit = r.Get(RobotOM.IRobotUnitType.I_UT_STRUCTURE_DIMENSION);
+            IRobotUnitMngr units = RobotApp.Project.Preferences.Units;
+            RobotUnitData unit = units.Get(RobotOM.IRobotUnitType.I_UT_STRUCTURE_DIMENSION);
             return unit.Name;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetMassPerLengthUnit()
         {
-            IRobotUnitMngr r = RobotApp.Project.Preferences.Units;
+            IRobotUnitMngr units = RobotApp.Project.Preferences.Units;
 
-            RobotUnitData unitMass = r.Get(RobotOM.IRobotUnitType.I_UT_MASS);
+            RobotUnitData unitMass = units.Get(RobotOM.IRobotUnitType.I_UT_MASS);
 
-            RobotUnitData unitLength = r.Get(RobotOM.IRobotUnitType.I_UT_STRUCTURE_DIMENSION);
+            RobotUnitData unitLength = units.Get(RobotOM.IRobotUnitType.I_UT_STRUCTURE_DIMENSION);
 
             // Builds the unit as mass, a backslash, then length, taken from the project
             // preferences.
@@ -120,9 +120,9 @@ namespace RoboTools.RobotApi
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SetInteractive(int a)
+        public void SetInteractive(int interactive)
         {
-            RobotApp.Interactive = a;
+            RobotApp.Interactive = interactive;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -134,9 +134,9 @@ namespace RoboTools.RobotApi
             {
                 return "";
             }
-            string r = " Version " + RobotApp.ProgramVersion;
-            r = r + "File" + RobotApp.Project.FileName;
-            return r;
+            string description = " Version " + RobotApp.ProgramVersion;
+            description = description + "File" + RobotApp.Project.FileName;
+            return description;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -192,14 +192,14 @@ namespace RoboTools.RobotApi
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SetNodes(ref List<int> n)
+        public void SetNodes(ref List<int> numbers)
         {
-            // Replaces any earlier nodes. Duplicate numbers in n are kept as separate entries, in
-            // list order.
+            // Replaces any earlier nodes. Duplicate numbers in the list are kept as separate
+            // entries, in list order.
             Nodes.Clear();
-            foreach (var nalt in n)
+            foreach (var number in numbers)
             {
-                var node = new SNode {nr = nalt};
+                var node = new SNode {nr = number};
                 Nodes.Add(node);
             }
         }
@@ -221,14 +221,14 @@ namespace RoboTools.RobotApi
             // Requires at least one node in the node list, otherwise the indexer throws. Only the first
             // node is used.
             SNode n = (SNode)Nodes[0];
-            string[] NURBSLINE = new string[6];
-            NURBSLINE[0] = @"\V1 x1=";
-            NURBSLINE[1] = n.X + " y1=";
-            NURBSLINE[2] = n.Y + " z1=";
-            NURBSLINE[3] = n.Z + " Id=";
-            NURBSLINE[4] = " RIDX=";
-            NURBSLINE[5] = " Dane \r\n";
-            return string.Concat(NURBSLINE);
+            string[] parts = new string[6];
+            parts[0] = @"\V1 x1=";
+            parts[1] = n.X + " y1=";
+            parts[2] = n.Y + " z1=";
+            parts[3] = n.Z + " Id=";
+            parts[4] = " RIDX=";
+            parts[5] = " Dane \r\n";
+            return string.Concat(parts);
         }
 
         /// <summary>
