@@ -15,7 +15,7 @@ namespace RoboTools.RobotApi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool LookForClash(int locObj, double textHeight, double textTopOffset, double addSurcharge, double addClashSize, string scale, bool isHorz)
 		{
-			RobotObjObject pa2objObject = (RobotObjObject)structure.Objects.Get(locObj);
+			RobotObjObject robotObject = (RobotObjObject)structure.Objects.Get(locObj);
 			RobotGeoPoint3D topLeft = new RobotGeoPoint3D();
 			RobotGeoPoint3D topRight = new RobotGeoPoint3D();
 			RobotGeoPoint3D bottomRight = new RobotGeoPoint3D();
@@ -25,12 +25,12 @@ namespace RoboTools.RobotApi
 			RobotGeoPoint3D p4 = new RobotGeoPoint3D();
 			// Only four-cornered objects are handled. Any other point count returns false before
 			// the points are read.
-			int num = GetCollectionCount(pa2objObject.Main.DefPoints);
-			if (num != 4)
+			int pointCount = GetCollectionCount(robotObject.Main.DefPoints);
+			if (pointCount != 4)
 			{
 				return false;
 			}
-			RobotGeoPoint3DCollection punktyElementu = pa2objObject.Main.DefPoints;
+			RobotGeoPoint3DCollection punktyElementu = robotObject.Main.DefPoints;
 			// The point collection is 1-based, so indices 1 to 4 cover all four corners.
 			p1 = (RobotGeoPoint3D)punktyElementu.Get(1);
 			p2 = (RobotGeoPoint3D)punktyElementu.Get(2);
@@ -123,8 +123,8 @@ namespace RoboTools.RobotApi
 			// Width runs top-left to top-right and height runs top-right to bottom-right. For
 			// corners (0,5), (4,5), (4,0) that gives width 4 and height 5, so the width branch is
 			// taken.
-			double width = this.distXY(p1, p2);
-			double height = this.distXY(p2, p3);
+			double width = this.PlanDistance(p1, p2);
+			double height = this.PlanDistance(p2, p3);
 			SNode textPoint = new SNode();
 			SNode start1 = new SNode();
 			SNode end1 = new SNode();
@@ -179,10 +179,11 @@ namespace RoboTools.RobotApi
 					end2.Z = GetPointZ(p1);
 				}
 				// In this branch the label takes size before surcharge. The height branch passes
-				// them in the opposite order, and its lines are drawn with _mi instead of _d.
-				this._text(textPoint, size, addSurcharge, scale);
-				this._d(start1, end1, scale);
-				this._d(start2, end2, scale);
+				// them in the opposite order, and its lines are drawn with DrawMarkLine instead of
+				// DrawLine.
+				this.DrawLabel(textPoint, size, addSurcharge, scale);
+				this.DrawLine(start1, end1, scale);
+				this.DrawLine(start2, end2, scale);
 				return true;
 			}
 
@@ -227,23 +228,23 @@ namespace RoboTools.RobotApi
 				end2.Y = GetPointY(p3) + addClashSize;
 				end2.Z = p1.Z;
 			}
-			this._text(textPoint, addSurcharge, size, scale);
-			this._mi(start1, end1, scale);
-			this._mi(start2, end2, scale);
+			this.DrawLabel(textPoint, addSurcharge, size, scale);
+			this.DrawMarkLine(start1, end1, scale);
+			this.DrawMarkLine(start2, end2, scale);
 			return true;
 		}
 
 		/// <summary>Plan distance between two points.</summary>
-		private double distXY(RobotGeoPoint3D a, RobotGeoPoint3D b)
+		private double PlanDistance(RobotGeoPoint3D a, RobotGeoPoint3D b)
 		{
 			return System.Math.Sqrt((b.X - a.X) * (b.X - a.X) + (b.Y - a.Y) * (b.Y - a.Y));
 		}
 
 		/// <summary>
 		/// Draws a mark from start to end as a polyline object in the model; the scale text is not
-		/// kept there. _mi draws the same way.
+		/// kept there. DrawMarkLine draws the same way.
 		/// </summary>
-		private void _d(SNode start, SNode end, string scale)
+		private void DrawLine(SNode start, SNode end, string scale)
 		{
 			RobotPointsArray points = (RobotPointsArray)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
 			points.SetSize(2);
@@ -252,15 +253,15 @@ namespace RoboTools.RobotApi
 			structure.Objects.CreatePolyline(structure.Objects.FreeNumber, points);
 		}
 
-		private void _mi(SNode start, SNode end, string scale)
+		private void DrawMarkLine(SNode start, SNode end, string scale)
 		{
-			_d(start, end, scale);
+			DrawLine(start, end, scale);
 		}
 
 		/// <summary>
 		/// The label of a mark: the host model has no text object, so nothing is written.
 		/// </summary>
-		private void _text(SNode point, double first, double second, string scale)
+		private void DrawLabel(SNode point, double first, double second, string scale)
 		{
 		}
 	}

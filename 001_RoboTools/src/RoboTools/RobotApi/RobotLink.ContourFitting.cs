@@ -20,16 +20,16 @@ namespace RoboTools.RobotApi
             // The node is moved in place for every corner within tolerance, so the last matching
             // corner wins, and later distance checks measure from the already moved node.
             pRobotNode = (RobotNode)this.nodeServer.Get(selectObj);
-            foreach (int num in selectNode)
+            foreach (int objectNumber in selectNode)
             {
-                RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(num);
+                RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(objectNumber);
                 RobotGeoContour profile = (RobotGeoContour)robotObjObject.Main.GetGeometry();
                 RobotGeoSegmentCollection segments = (RobotGeoSegmentCollection)profile.Segments;
-                int num2 = segments.Count;
+                int segmentCount = segments.Count;
                 // Robot collections are 1-based, so the loop runs from 1 to Count inclusive.
-                for (int num3 = 1; num3 <= num2; num3++)
+                for (int i = 1; i <= segmentCount; i++)
                 {
-                    RobotGeoSegment robotGeoSegment = (RobotGeoSegment)segments.Get(num3);
+                    RobotGeoSegment robotGeoSegment = (RobotGeoSegment)segments.Get(i);
                     // Only the start point P1 of each segment is tested, because in a closed
                     // contour each segment's end is the next segment's start.
                     pGeoPoint3D = robotGeoSegment.P1;
@@ -51,38 +51,38 @@ namespace RoboTools.RobotApi
         /// <param name="effctiveDistance"></param>
         public void FiberContourNodeNNearX(int selectObj, ref List<int> selectNode, double effctiveDistance)
         {
-            SNode robotNode = new SNode();
-            SNode robotNode2 = new SNode();
-            SNode myself = new SNode();
-            SNode robotNode3 = new SNode();
-            SNode robotNode4 = new SNode();
-            SNode myself2 = new SNode();
-            SNode myself3 = null;
+            SNode firstPoint = new SNode();
+            SNode secondPoint = new SNode();
+            SNode lastPoint = new SNode();
+            SNode otherFirst = new SNode();
+            SNode otherSecond = new SNode();
+            SNode otherLast = new SNode();
+            SNode projected = null;
 
             RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(selectObj);
             RobotGeoContour robotGeoContour = (RobotGeoContour)robotObjObject.Main.GetGeometry();
             RobotGeoSegmentCollection robotGeoSegmentCollection = (RobotGeoSegmentCollection)robotGeoContour.Segments;
             RobotGeoPoint3DCollection robotGeoPoint3DCollection = robotObjObject.Main.DefPoints;
-            int num = robotGeoSegmentCollection.Count;
+            int segmentCount = robotGeoSegmentCollection.Count;
 
             RobotGeoPoint3D robotGeoPoint3D = (RobotGeoPoint3D)robotGeoPoint3DCollection.Get(1);
-            robotNode.X = robotGeoPoint3D.X;
-            robotNode.Y = robotGeoPoint3D.Y;
-            robotNode.Z = robotGeoPoint3D.Z;
+            firstPoint.X = robotGeoPoint3D.X;
+            firstPoint.Y = robotGeoPoint3D.Y;
+            firstPoint.Z = robotGeoPoint3D.Z;
 
             robotGeoPoint3D = (RobotGeoPoint3D)robotGeoPoint3DCollection.Get(2);
-            robotNode2.X = robotGeoPoint3D.X;
-            robotNode2.Y = robotGeoPoint3D.Y;
-            robotNode2.Z = robotGeoPoint3D.Z;
+            secondPoint.X = robotGeoPoint3D.X;
+            secondPoint.Y = robotGeoPoint3D.Y;
+            secondPoint.Z = robotGeoPoint3D.Z;
 
             // The reference plane is built from definition points 1, 2 and the point at the index
             // equal to the segment count. For a four-sided panel that is points 1, 2 and 4.
-            robotGeoPoint3D = (RobotGeoPoint3D)robotGeoPoint3DCollection.Get(num);
-            myself.X = robotGeoPoint3D.X;
-            myself.Y = robotGeoPoint3D.Y;
-            myself.Z = robotGeoPoint3D.Z;
+            robotGeoPoint3D = (RobotGeoPoint3D)robotGeoPoint3DCollection.Get(segmentCount);
+            lastPoint.X = robotGeoPoint3D.X;
+            lastPoint.Y = robotGeoPoint3D.Y;
+            lastPoint.Z = robotGeoPoint3D.Z;
 
-            GSurface gSurface = new GSurface(robotNode, robotNode2, myself);
+            GSurface gSurface = new GSurface(firstPoint, secondPoint, lastPoint);
             // Any C within 0.001 of zero is set to exactly 0.0. This keeps a near-zero
             // coefficient from skewing the distance and projection results.
             if (System.Math.Abs(gSurface.C) < 0.001)
@@ -90,32 +90,32 @@ namespace RoboTools.RobotApi
                 gSurface.C = 0.0;
             }
 
-            foreach (int num2 in selectNode)
+            foreach (int otherNumber in selectNode)
             {
-                RobotObjObject robotObjObject2 = (RobotObjObject)this.structure.Objects.Get(num2);
+                RobotObjObject robotObjObject2 = (RobotObjObject)this.structure.Objects.Get(otherNumber);
                 RobotGeoContour robotGeoContour2 = (RobotGeoContour)robotObjObject2.Main.GetGeometry();
                 RobotGeoSegmentCollection robotGeoSegmentCollection2 = (RobotGeoSegmentCollection)robotGeoContour2.Segments;
-                int num3 = robotGeoSegmentCollection2.Count;
+                int otherSegmentCount = robotGeoSegmentCollection2.Count;
 
                 RobotGeoSegment robotGeoSegment = (RobotGeoSegment)robotGeoSegmentCollection2.Get(1);
                 robotGeoPoint3D = robotGeoSegment.P1;
-                robotNode3.X = robotGeoPoint3D.X;
-                robotNode3.Y = robotGeoPoint3D.Y;
-                robotNode3.Z = robotGeoPoint3D.Z;
+                otherFirst.X = robotGeoPoint3D.X;
+                otherFirst.Y = robotGeoPoint3D.Y;
+                otherFirst.Z = robotGeoPoint3D.Z;
 
                 robotGeoSegment = (RobotGeoSegment)robotGeoSegmentCollection2.Get(2);
                 robotGeoPoint3D = robotGeoSegment.P1;
-                robotNode4.X = robotGeoPoint3D.X;
-                robotNode4.Y = robotGeoPoint3D.Y;
-                robotNode4.Z = robotGeoPoint3D.Z;
+                otherSecond.X = robotGeoPoint3D.X;
+                otherSecond.Y = robotGeoPoint3D.Y;
+                otherSecond.Z = robotGeoPoint3D.Z;
 
-                robotGeoSegment = (RobotGeoSegment)robotGeoSegmentCollection2.Get(num3);
+                robotGeoSegment = (RobotGeoSegment)robotGeoSegmentCollection2.Get(otherSegmentCount);
                 robotGeoPoint3D = robotGeoSegment.P1;
-                myself2.X = robotGeoPoint3D.X;
-                myself2.Y = robotGeoPoint3D.Y;
-                myself2.Z = robotGeoPoint3D.Z;
+                otherLast.X = robotGeoPoint3D.X;
+                otherLast.Y = robotGeoPoint3D.Y;
+                otherLast.Z = robotGeoPoint3D.Z;
 
-                GSurface gSurface2 = new GSurface(robotNode3, robotNode4, myself2);
+                GSurface gSurface2 = new GSurface(otherFirst, otherSecond, otherLast);
                 if (System.Math.Abs(gSurface2.C) < 0.001)
                 {
                     gSurface2.C = 0.0;
@@ -124,26 +124,26 @@ namespace RoboTools.RobotApi
                 // One SNode is reused for every contour point, and its coordinates are overwritten
                 // on each pass.
                 SNode pointNode = new SNode();
-                for (int i = 1; i <= num3; i++)
+                for (int i = 1; i <= otherSegmentCount; i++)
                 {
                     robotGeoSegment = (RobotGeoSegment)robotGeoSegmentCollection2.Get(i);
                     RobotGeoPoint3D robotGeoPoint3D2 = robotGeoSegment.P1;
                     pointNode.X = robotGeoPoint3D2.X;
                     pointNode.Y = robotGeoPoint3D2.Y;
                     pointNode.Z = robotGeoPoint3D2.Z;
-                    double num4 = gSurface.DlPointFromSurface(pointNode);
+                    double distance = gSurface.DlPointFromSurface(pointNode);
                     // Points whose distance to the reference plane is at or above the tolerance
                     // are left where they are.
-                    if (num4 < effctiveDistance)
+                    if (distance < effctiveDistance)
                     {
-                        myself3 = gSurface.ParallelPointOnSurface(pointNode);
-                        // GetPoint may return null, in which case the contour point is left
+                        projected = gSurface.ParallelPointOnSurface(pointNode);
+                        // ParallelPointOnSurface may return null, in which case the contour point is left
                         // unchanged.
-                        if (myself3 != null)
+                        if (projected != null)
                         {
                             // This writes the projected coordinates straight into the segment of
                             // the panel's geometry.
-                            robotGeoSegment.P1.Set(myself3.X, myself3.Y, myself3.Z);
+                            robotGeoSegment.P1.Set(projected.X, projected.Y, projected.Z);
                         }
                     }
                 }

@@ -160,18 +160,18 @@ namespace RoboTools.RobotApi
         /// <returns></returns>
         public bool GetLoadCases(ref ObservableCollection<LoadCase> loadCases, bool addCombinations)
         {
-            IRobotCaseServer project;
+            IRobotCaseServer caseServer;
             IRobotCaseCollection loadCasesR;
             int loadCasesNumber;
             int i;
             IRobotCase lCase;
             LoadCase loadCase;
             IRobotSimpleCase simpleLoadCase;
-            IRobotCaseCombination constantLoadCase;
+            IRobotCaseCombination combination;
 
 
-            project = structure.Cases;
-            loadCasesR = project.GetAll();
+            caseServer = structure.Cases;
+            loadCasesR = caseServer.GetAll();
             loadCasesNumber = loadCasesR.Count;
             for (i = 1; i <= loadCasesNumber; i++)
             {
@@ -195,9 +195,9 @@ namespace RoboTools.RobotApi
                     // added unmarked.
                     if (!addCombinations)
                         continue;
-                    constantLoadCase = (IRobotCaseCombination)lCase;
-                    loadCase.Nr = constantLoadCase.Number;
-                    loadCase.Name = constantLoadCase.Name;
+                    combination = (IRobotCaseCombination)lCase;
+                    loadCase.Nr = combination.Number;
+                    loadCase.Name = combination.Name;
                     // IsSimple is not set here, so it keeps the LoadCase default.
                     loadCase.sgn = true;
                     loadCases.Add(loadCase);

@@ -15,7 +15,7 @@ namespace RoboTools.RobotApi
 		{
 
 
-			int eeCaseNum;
+			int eeObjectNum;
 			RobotGeoContour CurrEEContour;
 			RobotObjObject CurrEEObject;
 			RobotGeoSegment EESegLine, EESegLine1, EESegLine2;
@@ -28,11 +28,11 @@ namespace RoboTools.RobotApi
 
 			// FreeNumber supplies an object number not yet in use, so Create makes a new object
 			// rather than replacing an existing one.
-			eeCaseNum = structure.Objects.FreeNumber;
+			eeObjectNum = structure.Objects.FreeNumber;
 
 			CurrEEContour = new RobotGeoContour();
 
-			CurrEEObject = structure.Objects.Create(eeCaseNum);
+			CurrEEObject = structure.Objects.Create(eeObjectNum);
 
 			EESegLine = (RobotGeoSegment)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT);
 			EESegLine1 = (RobotGeoSegment)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT);

@@ -53,10 +53,10 @@ namespace RoboTools.RobotApi
 
             foreach (GWLoad lineLoad in gwLoads)
             {
-                int row = GetFreeNodeNumber(this.structure.Nodes);
+                int nodeNumber = GetFreeNodeNumber(this.structure.Nodes);
                 // The new node sits at the plan midpoint of the edge and takes the start Z, so a
                 // sloped edge is not averaged in height.
-                this.structure.Nodes.Create(row, 0.5 * (lineLoad.Start.X + lineLoad.End.X), 0.5 * (lineLoad.Start.Y + lineLoad.End.Y), lineLoad.Start.Z);
+                this.structure.Nodes.Create(nodeNumber, 0.5 * (lineLoad.Start.X + lineLoad.End.X), 0.5 * (lineLoad.Start.Y + lineLoad.End.Y), lineLoad.Start.Z);
                 double length = Sqrt(Pow(lineLoad.End.X - lineLoad.Start.X, 2.0) + Pow(lineLoad.End.Y - lineLoad.Start.Y, 2.0));
                 IRobotCaseServer cases = this.RobotApp.Project.Structure.Cases;
                 foreach (LineLoads lineLoads in lineLoad.Loads)
@@ -68,7 +68,7 @@ namespace RoboTools.RobotApi
 
                     IRobotSimpleCase robotSimpleCase = (IRobotSimpleCase)cases.Get(lineLoads.lcnr);
                     RobotLoadRecord robotLoadRecord = (RobotLoadRecord)robotSimpleCase.Records.Create(IRobotLoadRecordType.I_LRT_NODE_FORCE);
-                    robotLoadRecord.Objects.AddOne(row);
+                    robotLoadRecord.Objects.AddOne(nodeNumber);
                     // Line values are per unit length, so they are multiplied by the plan edge
                     // length to become one nodal force; 1.5 per metre over 4 m gives 6000 after
                     // the 1000 factor.

@@ -12,11 +12,11 @@ namespace RoboTools.RobotApi
         {
             IRobotCaseServer iRobotCaseServer = structure.Cases;
             IRobotCaseCollection iRobotCaseCollection = iRobotCaseServer.GetAll();
-            int num = iRobotCaseCollection.Count;
+            int count = iRobotCaseCollection.Count;
 
-            for (int num2 = 1; num2 <= num; num2++)
+            for (int i = 1; i <= count; i++)
             {
-                IRobotCase iRobotCase = (IRobotCase)iRobotCaseCollection.Get(num2);
+                IRobotCase iRobotCase = (IRobotCase)iRobotCaseCollection.Get(i);
                 if (iRobotCase.Type != IRobotCaseType.I_CT_SIMPLE)
                 {
                     continue;
@@ -24,7 +24,7 @@ namespace RoboTools.RobotApi
 
                 // The collection is read again at the same index so the simple-case cast applies
                 // only to entries already checked as simple.
-                IRobotSimpleCase iRobotSimpleCase = (IRobotSimpleCase)iRobotCaseCollection.Get(num2);
+                IRobotSimpleCase iRobotSimpleCase = (IRobotSimpleCase)iRobotCaseCollection.Get(i);
                 if (caseName == iRobotSimpleCase.Name)
                 {
                     return iRobotSimpleCase.Number;
@@ -59,30 +59,30 @@ namespace RoboTools.RobotApi
 
             // FreeNumber is read right before creation, so the returned number is the new
             // polyline's own.
-            int num = structure.Objects.FreeNumber;
-            structure.Objects.CreatePolyline(num, robotPointsArray);
+            int objectNumber = structure.Objects.FreeNumber;
+            structure.Objects.CreatePolyline(objectNumber, robotPointsArray);
 
             IRobotCaseServer iRobotCaseServer = RobotApp.Project.Structure.Cases;
             IRobotSimpleCase iRobotSimpleCase = (IRobotSimpleCase)iRobotCaseServer.Get(caseNumber);
             RobotLoadRecord robotLoadRecord = (RobotLoadRecord)iRobotSimpleCase.Records.Create(IRobotLoadRecordType.I_LRT_LINEAR_ON_EDGES);
-            robotLoadRecord.Objects.AddOne(num);
+            robotLoadRecord.Objects.AddOne(objectNumber);
             // Value slot 2 is given the negated load-line force, so a positive force becomes a
             // load in the negative direction.
             robotLoadRecord.SetValue(2, -1.0 * gPanel.loadLineForce);
-            return num;
+            return objectNumber;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int CreateCase(string pCaseName)
+        public int CreateCase(string caseName)
         {
             IRobotCaseServer iRobotCaseServer = RobotApp.Project.Structure.Cases;
-            int num = iRobotCaseServer.FreeNumber;
-            iRobotCaseServer.CreateSimple(num, pCaseName, IRobotCaseNature.I_CN_EXPLOATATION, IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
-            return num;
+            int caseNumber = iRobotCaseServer.FreeNumber;
+            iRobotCaseServer.CreateSimple(caseNumber, caseName, IRobotCaseNature.I_CN_EXPLOATATION, IRobotCaseAnalizeType.I_CAT_STATIC_LINEAR);
+            return caseNumber;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void ReadPanel(int positionNumber, ref GPanel _panel)
+        public void ReadPanel(int positionNumber, ref GPanel panel)
         {
             RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(positionNumber);
             IRobotLabel iRobotLabel = robotObjObject.GetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS);
@@ -97,14 +97,14 @@ namespace RoboTools.RobotApi
             RobotGeoContour robotGeoContour = (RobotGeoContour)robotObjObject.Main.GetGeometry();
             RobotGeoSegmentCollection robotGeoSegmentCollection = (RobotGeoSegmentCollection)robotGeoContour.Segments;
 
-            for (int num = 1; num <= robotGeoSegmentCollection.Count; num++)
+            for (int i = 1; i <= robotGeoSegmentCollection.Count; i++)
             {
-                RobotGeoSegment robotGeoSegment = (RobotGeoSegment)robotGeoSegmentCollection.Get(num);
+                RobotGeoSegment robotGeoSegment = (RobotGeoSegment)robotGeoSegmentCollection.Get(i);
                 SNode sNode = new SNode();
                 sNode.X = robotGeoSegment.P1.X;
                 sNode.Y = robotGeoSegment.P1.Y;
                 sNode.Z = robotGeoSegment.P1.Z;
-                _panel.Points.Add(sNode);
+                panel.Points.Add(sNode);
             }
 
             // The first point is appended again to close the outline; a contour with four segments
@@ -114,34 +114,34 @@ namespace RoboTools.RobotApi
             sNode2.X = robotGeoSegment2.P1.X;
             sNode2.Y = robotGeoSegment2.P1.Y;
             sNode2.Z = robotGeoSegment2.P1.Z;
-            _panel.Points.Add(sNode2);
+            panel.Points.Add(sNode2);
             // This fallback is overwritten in both branches below once the thickness label is
             // read.
-            _panel.th = 0.25;
+            panel.th = 0.25;
 
             IRobotThicknessData robotThicknessData = (RobotThicknessData)iRobotLabel.Data;
-            _panel.MaterialName = robotThicknessData.MaterialName;
+            panel.MaterialName = robotThicknessData.MaterialName;
             if (robotThicknessData.ThicknessType == IRobotThicknessType.I_TT_HOMOGENEOUS)
             {
                 IRobotThicknessHomoData robotThicknessHomoData = (RobotThicknessHomoData)robotThicknessData.Data;
-                _panel.th = robotThicknessHomoData.ThickConst;
+                panel.th = robotThicknessHomoData.ThickConst;
             }
             else
             {
                 IRobotThicknessOrthoData robotThicknessOrthoData = (RobotThicknessOrthoData)robotThicknessData.Data;
-                _panel.th = robotThicknessOrthoData.H;
+                panel.th = robotThicknessOrthoData.H;
             }
 
             RobotMaterialQuantitySurvey materials = structure.QuantitySurvey.Materials;
             // The loop does not stop at a match, so if names repeat the last one sets the density.
-            for (int num2 = 1; num2 <= materials.Count; num2++)
+            for (int i = 1; i <= materials.Count; i++)
             {
-                string text = materials.GetName(num2);
-                if (text == _panel.MaterialName)
+                string text = materials.GetName(i);
+                if (text == panel.MaterialName)
                 {
-                    IRobotLabel iRobotLabel2 = structure.Labels.Get(IRobotLabelType.I_LT_BAR_MATERIAL, materials.GetName(num2));
+                    IRobotLabel iRobotLabel2 = structure.Labels.Get(IRobotLabelType.I_LT_BAR_MATERIAL, materials.GetName(i));
                     RobotMaterialData robotMaterialData = (RobotMaterialData)iRobotLabel2.Data;
-                    _panel.density = robotMaterialData.RO;
+                    panel.density = robotMaterialData.RO;
                 }
             }
         }

@@ -11,7 +11,7 @@ namespace RoboTools.RobotApi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool CreateProjectedPanelStep(double height, int panelNumber)
 		{
-			bool flag = false;
+			bool edgeFound = false;
 			double tolerance = 0.01;
 			// Exactly two selected nodes define the step; any other count leaves the model
 			// untouched.
@@ -140,7 +140,7 @@ namespace RoboTools.RobotApi
 				{
 					continue;
 				}
-				flag = true;
+				edgeFound = true;
 				double dxStart = Math.Sqrt(Math.Pow(startNode.X - point.X, 2.0));
 				double dyStart = Math.Sqrt(Math.Pow(startNode.Y - point.Y, 2.0));
 				double dxEnd = Math.Sqrt(Math.Pow(endNode.X - point.X, 2.0));
@@ -167,7 +167,7 @@ namespace RoboTools.RobotApi
 				offset = extraPoints;
 			}
 
-			if (!flag)
+			if (!edgeFound)
 			{
 				return false;
 			}

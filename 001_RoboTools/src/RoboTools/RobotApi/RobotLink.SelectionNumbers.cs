@@ -102,21 +102,21 @@ namespace RoboTools.RobotApi {
 				{
 					// The case is looked up by its number and cast to a simple case. A case number
 					// that does not exist or is not a simple case fails here.
-					RobotOM.IRobotSimpleCase ccase = (RobotOM.IRobotSimpleCase)objRobotCases.Get(pointLoad.lcnr);
-					RobotOM.RobotLoadRecord loadd = (RobotOM.RobotLoadRecord)ccase.Records.Create(RobotOM.IRobotLoadRecordType.I_LRT_NODE_FORCE);
-					loadd.Objects.AddOne(groupLoad.NodeNr);
+					RobotOM.IRobotSimpleCase simpleCase = (RobotOM.IRobotSimpleCase)objRobotCases.Get(pointLoad.lcnr);
+					RobotOM.RobotLoadRecord record = (RobotOM.RobotLoadRecord)simpleCase.Records.Create(RobotOM.IRobotLoadRecordType.I_LRT_NODE_FORCE);
+					record.Objects.AddOne(groupLoad.NodeNr);
 					// Only the Z component is always written. When OnlyVerticalLoads is true,
 					// the record keeps just this value and the other five components are left unset.
-					loadd.SetValue(2, pointLoad.fz * -1000);
+					record.SetValue(2, pointLoad.fz * -1000);
 					if (OnlyVerticalLoads)
 					{
 						continue;
 					}
-					loadd.SetValue(0, pointLoad.fx * -1000);
-					loadd.SetValue(1, pointLoad.fy * -1000);
-					loadd.SetValue(3, pointLoad.mx * -1000);
-					loadd.SetValue(4, pointLoad.my * -1000);
-					loadd.SetValue(5, pointLoad.mz * -1000);
+					record.SetValue(0, pointLoad.fx * -1000);
+					record.SetValue(1, pointLoad.fy * -1000);
+					record.SetValue(3, pointLoad.mx * -1000);
+					record.SetValue(4, pointLoad.my * -1000);
+					record.SetValue(5, pointLoad.mz * -1000);
 				}
 			}
 		}

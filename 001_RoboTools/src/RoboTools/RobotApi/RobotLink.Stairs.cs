@@ -73,7 +73,7 @@ namespace RoboTools.RobotApi
         /// edge sits at b's Y and Z. For example, a=(0,0,0) and b=(5,0,3) give (0,0,0), (5,0,0),
         /// (5,0,3), (0,0,3), a vertical wall.
         /// </summary>
-        private int CreatePanelAlongX(SNode a, SNode b, string c)
+        private int CreatePanelAlongX(SNode a, SNode b, string thicknessLabel)
         {
             RobotPointsArray robotPointsArray = (RobotPointsArray)this.RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
             robotPointsArray.SetSize(4);
@@ -87,13 +87,13 @@ namespace RoboTools.RobotApi
             this.structure.Objects.CreateContour(num, robotPointsArray);
             RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(num);
             robotObjObject.Main.Attribs.Meshed = 1;
-            robotObjObject.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, c);
+            robotObjObject.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, thicknessLabel);
             // Runs after the meshing flag and thickness label are set.
             robotObjObject.Initialize();
             return num;
         }
 
-        private int CreatePanelAlongY(SNode a, SNode b, string c)
+        private int CreatePanelAlongY(SNode a, SNode b, string thicknessLabel)
         {
             RobotPointsArray robotPointsArray = (RobotPointsArray)this.RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
             robotPointsArray.SetSize(4);
@@ -107,7 +107,7 @@ namespace RoboTools.RobotApi
             this.structure.Objects.CreateContour(num, robotPointsArray);
             RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(num);
             robotObjObject.Main.Attribs.Meshed = 1;
-            robotObjObject.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, c);
+            robotObjObject.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, thicknessLabel);
             robotObjObject.Initialize();
             return num;
         }

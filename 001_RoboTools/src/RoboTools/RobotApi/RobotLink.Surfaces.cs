@@ -10,13 +10,13 @@ namespace RoboTools.RobotApi
     internal partial class RobotLink
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public GSurface GetPanelSurface(int a)
+        public GSurface GetPanelSurface(int panelNumber)
         {
             RobotGeoPoint3D P = new RobotGeoPoint3D();
             SNode A = new SNode();
             SNode C = new SNode();
             SNode D = new SNode();
-            RobotObjObject obj = (RobotObjObject)structure.Objects.Get(a);
+            RobotObjObject obj = (RobotObjObject)structure.Objects.Get(panelNumber);
             RobotGeoContour contour = (RobotGeoContour)obj.Main.GetGeometry();
             RobotGeoSegmentCollection kolekcjaSegmentow = (RobotGeoSegmentCollection)contour.Segments;
             RobotGeoPoint3DCollection points = obj.Main.DefPoints;
@@ -43,80 +43,80 @@ namespace RoboTools.RobotApi
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void ProjectNodeOnSurface(int a, double plateLevelZ, GSurface result)
+        public void ProjectNodeOnSurface(int nodeNumber, double tolerance, GSurface plane)
         {
-            RobotNode C2 = (RobotNode)nodeServer.Get(a);
-            SNode c21 = new SNode();
-            c21.X=C2.X;
-            c21.Y=C2.Y;
-            c21.Z=C2.Z;
-            double p = result.DlPointFromSurface(c21);
-            // The node is changed only when the surface value at it is below plateLevelZ.
-            if(p < plateLevelZ)
+            RobotNode robotNode = (RobotNode)nodeServer.Get(nodeNumber);
+            SNode node = new SNode();
+            node.X=robotNode.X;
+            node.Y=robotNode.Y;
+            node.Z=robotNode.Z;
+            double distance = plane.DlPointFromSurface(node);
+            // The node is changed only when its distance from the plane is below tolerance.
+            if(distance < tolerance)
             {
-                SNode c22 = new SNode();
-                c22 = result.ParallelPointOnSurface(c21);
+                SNode projected = new SNode();
+                projected = plane.ParallelPointOnSurface(node);
                 //przepisanie
-                C2.X=c22.X;
-                C2.Y=c22.Y;
-                C2.Z=c22.Z ;
+                robotNode.X=projected.X;
+                robotNode.Y=projected.Y;
+                robotNode.Z=projected.Z ;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void ProjectContourOnSurface(int a, double plateLevelZ, GSurface result)
+        public void ProjectContourOnSurface(int objectNumber, double tolerance, GSurface plane)
         {
             RobotGeoPoint3D P = new RobotGeoPoint3D();
             RobotGeoPoint3D P1;
             RobotGeoSegment segment;
-            SNode A = new SNode();
-            SNode c112 = new SNode();
-            SNode c113 = new SNode();
-            RobotObjObject r = (RobotObjObject)structure.Objects.Get(a);
-            RobotGeoContour contour = (RobotGeoContour)r.Main.GetGeometry();
+            SNode first = new SNode();
+            SNode second = new SNode();
+            SNode last = new SNode();
+            RobotObjObject robotObject = (RobotObjObject)structure.Objects.Get(objectNumber);
+            RobotGeoContour contour = (RobotGeoContour)robotObject.Main.GetGeometry();
             RobotGeoSegmentCollection kolekcjaSegmentow = (RobotGeoSegmentCollection)contour.Segments;
             int ostatni = kolekcjaSegmentow.Count;
             segment = (RobotGeoSegment)kolekcjaSegmentow.Get(1);
             P = segment.P1;
-            A.X=P.X ; A.Y=P.Y ; A.Z=P.Z ;
+            first.X=P.X ; first.Y=P.Y ; first.Z=P.Z ;
             segment = (RobotGeoSegment)kolekcjaSegmentow.Get(2);
             P = segment.P1;
-            c112.X=P.X ; c112.Y=P.Y ; c112.Z=P.Z ;
+            second.X=P.X ; second.Y=P.Y ; second.Z=P.Z ;
             segment = (RobotGeoSegment)kolekcjaSegmentow.Get(ostatni);
             P = segment.P1;
-            c113.X=P.X ; c113.Y=P.Y ; c113.Z=P.Z ;
-            GSurface surface = new GSurface(A, c112, c113);
+            last.X=P.X ; last.Y=P.Y ; last.Z=P.Z ;
+            GSurface surface = new GSurface(first, second, last);
             if (Math.Abs(surface.C) < 0.001)
                 surface.C = 0;
-            double p1 = result.DlPointFromSurface(A);
-            SNode c114 = new SNode();
+            double distance = plane.DlPointFromSurface(first);
+            SNode node = new SNode();
             for(int j = 1; j <= ostatni; j++)
             {
                 segment = (RobotGeoSegment)kolekcjaSegmentow.Get(j);
                 P1 = segment.P1;
-                c114.X=P1.X ; c114.Y=P1.Y ; c114.Z=P1.Z ;
-                p1 = result.DlPointFromSurface(c114);
-                // Only points below plateLevelZ are dropped onto the surface; points at or above
-                // it stay where they are.
-                if(p1 < plateLevelZ)
+                node.X=P1.X ; node.Y=P1.Y ; node.Z=P1.Z ;
+                distance = plane.DlPointFromSurface(node);
+                // Only points nearer the plane than tolerance are dropped onto it; points at or
+                // farther than tolerance stay where they are.
+                if(distance < tolerance)
                 {
-                    SNode szyja = new SNode();
-                    szyja = result.ParallelPointOnSurface(c114);
-                    if (szyja != null)
-                        segment.P1.Set(szyja.X, szyja.Y, szyja.Z);
+                    SNode projected = new SNode();
+                    projected = plane.ParallelPointOnSurface(node);
+                    if (projected != null)
+                        segment.P1.Set(projected.X, projected.Y, projected.Z);
                 }
             }
             // Points are changed in place on the segments, and the object is initialized and
             // updated so that the new geometry is applied.
-            r.Initialize();
-            r.Update();
+            robotObject.Initialize();
+            robotObject.Update();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SnapNodeToSurface(int a, double overZ, ref GSurface result)
+        public void SnapNodeToSurface(int nodeNumber, double overZ, ref GSurface plane)
         {
-            RobotNode C2 = (RobotNode)nodeServer.Get(a);
-            double minZ = result.ZCoordsPointOnSurface(C2.X, C2.Y);
+            RobotNode robotNode = (RobotNode)nodeServer.Get(nodeNumber);
+            double minZ = plane.ZCoordsPointOnSurface(robotNode.X, robotNode.Y);
                 
             // A value of -1000 from the surface is treated as having no level at this X, Y, and
             // the node is left as it is.
@@ -124,26 +124,26 @@ namespace RoboTools.RobotApi
                 return;
             // The node is moved onto the surface only when it lies within overZ of it. For
             // example, with overZ 0.05, Z 3.02 and a surface level of 3.00, Z becomes 3.00.
-            if (Math.Abs(C2.Z - minZ) < overZ)
+            if (Math.Abs(robotNode.Z - minZ) < overZ)
             {
-                C2.Z = minZ;
+                robotNode.Z = minZ;
             }
             
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void GetNodesOfBars(ref List<int> barNrs, ref List<int> pointNrs)
+        public void GetNodesOfBars(ref List<int> nodeNrs, ref List<int> barNrs)
         {
-            foreach (int barNr in pointNrs)
+            foreach (int barNr in barNrs)
             {
                 GBar bar = new GBar(barNr, ref barServer);
-                barNrs.Add(bar.BarStartNode.nr);
+                nodeNrs.Add(bar.BarStartNode.nr);
 
-                barNrs.Add(bar.BarEndNode.nr);
+                nodeNrs.Add(bar.BarEndNode.nr);
 
                 // Runs after every bar, so the list is sorted and free of repeats after each pass,
                 // and not only at the end.
-                RemoveRepeatedNodes(ref barNrs);
+                RemoveRepeatedNodes(ref nodeNrs);
             }
         }
 

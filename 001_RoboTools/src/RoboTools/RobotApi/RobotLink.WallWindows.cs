@@ -38,18 +38,18 @@ namespace RoboTools.RobotApi
 
         public void setBarLabel(int barNumber, int targetBarNumber)
         {
-            string szna40 = "";
+            string sectionName = "";
             RobotSelection pNewSelection = default(RobotSelection);
             sourceBar = (IRobotBar)barServer.Get(barNumber);
             sourceLabel = sourceBar.GetLabel(IRobotLabelType.I_LT_BAR_SECTION);
-            szna40 = sourceLabel.Name;
+            sectionName = sourceLabel.Name;
             // A one-bar selection is needed because SetLabel applies the label to a selection.
             pNewSelection = structure.Selections.Create(IRobotObjectType.I_OT_BAR);
             pNewSelection.AddOne(targetBarNumber);
-            barServer.SetLabel(pNewSelection, IRobotLabelType.I_LT_BAR_SECTION, szna40);
+            barServer.SetLabel(pNewSelection, IRobotLabelType.I_LT_BAR_SECTION, sectionName);
         }
 
-        public void getNode(ref SNode node)
+        public void createNode(ref SNode node)
         {
             // The first free node number is taken and written back into the caller's node.
             int nr = nodeServer.FreeNumber;
@@ -139,18 +139,18 @@ namespace RoboTools.RobotApi
             robotObjObject.Update();
         }
 
-        private bool isEven(int A_0)
+        private bool isEven(int number)
         {
-            return A_0 % 2 == 0;
+            return number % 2 == 0;
         }
 
-        public void createWindowBarsBetweenNodes(double barWidth, double barHeight, string szna40, int windowColumnNr)
+        public void createWindowBarsBetweenNodes(double barWidth, double barHeight, string sectionName, int windowColumnNr)
         {
             List<int> listOfBarNumbers = new List<int>();
             foreach (SNode node in Nodes)
             {
-                createNodes(node, barWidth, barHeight);
-                listOfBarNumbers.Add(createWindowBar(node, barWidth, barHeight, szna40));
+                createBarOutline(node, barWidth, barHeight);
+                listOfBarNumbers.Add(createWindowBar(node, barWidth, barHeight, sectionName));
             }
             // Bar numbers are collected in node order and are only used when windowColumnNr is
             // positive.
@@ -164,7 +164,7 @@ namespace RoboTools.RobotApi
         /// This creates no model nodes. It draws a horizontal rectangle centred on the node at its
         /// Z. For example, barWidth 0.4 spans X from node.X - 0.2 to node.X + 0.2.
         /// </summary>
-        public void createNodes(SNode node, double barWidth, double barHeight)
+        public void createBarOutline(SNode node, double barWidth, double barHeight)
         {
             RobotPointsArray p = (RobotPointsArray)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
             p.SetSize(4);
@@ -180,16 +180,16 @@ namespace RoboTools.RobotApi
         }
 
         /// <summary>
-        /// Creates a bar of section szna40 from the node up by barHeight and returns its number.
+        /// Creates a bar with the section named sectionName from the node up by barHeight and returns its number.
         /// </summary>
-        private int createWindowBar(SNode node, double barWidth, double barHeight, string szna40)
+        private int createWindowBar(SNode node, double barWidth, double barHeight, string sectionName)
         {
             SNode top = new SNode(node.X, node.Y, node.Z + barHeight);
-            getNode(ref top);
+            createNode(ref top);
             int barNumber = createBarBetweenNodes(node.nr, top.nr);
             RobotSelection selection = structure.Selections.Create(IRobotObjectType.I_OT_BAR);
             selection.AddOne(barNumber);
-            barServer.SetLabel(selection, IRobotLabelType.I_LT_BAR_SECTION, szna40);
+            barServer.SetLabel(selection, IRobotLabelType.I_LT_BAR_SECTION, sectionName);
             return barNumber;
         }
 
