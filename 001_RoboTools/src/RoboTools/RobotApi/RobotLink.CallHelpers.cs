@@ -71,7 +71,7 @@ namespace RoboTools.RobotApi
 			BeforeInit();
 			this.Nodes = new ArrayList();
 			this.windows = new ArrayList();
-			// Default numeric setting of 0.02 used by the rest of the class.
+			// Default tolerance of 0.02 used by the rest of the class.
 			this.Tolerance = 0.02;
 			this.CHJBFNMJAPCECBFKJNDLFPFCMBMNEAKOJNKD = true;
 			this.CopyPanelLoads = true;

@@ -94,15 +94,15 @@ namespace RoboTools.RobotApi
 			structure.Objects.Delete(startPlateId);
 		}
 		
-		public double CalcThickness(SNode sn, int PlId)
+		public double GetNodeDistanceToPanel(SNode node, int panelId)
 		{
 			SNode startPoint = new SNode();
 			SNode endPoint = new SNode();
 			SNode nextPoint = new SNode();
 
-			RobotObjObject ob = (RobotObjObject)structure.Objects.Get(PlId);
-			int count = ob.Main.DefPoints.Count;
-			RobotGeoPoint3DCollection points = ob.Main.DefPoints;
+			RobotObjObject panel = (RobotObjObject)structure.Objects.Get(panelId);
+			int count = panel.Main.DefPoints.Count;
+			RobotGeoPoint3DCollection points = panel.Main.DefPoints;
 
 			startPoint.X = ((RobotGeoPoint3D)points.Get(1)).X;
 			startPoint.Y = ((RobotGeoPoint3D)points.Get(1)).Y;
@@ -117,7 +117,7 @@ namespace RoboTools.RobotApi
 			nextPoint.Z = ((RobotGeoPoint3D)points.Get(count)).Z;
 			// The plane comes from the first, second and last outline points, so the plate needs
 			// at least three of them and they must not lie on one line.
-			return new GSurface(startPoint, endPoint, nextPoint).DlPointFromSurface(sn);
+			return new GSurface(startPoint, endPoint, nextPoint).DlPointFromSurface(node);
 		}
 	}
 }

@@ -49,11 +49,11 @@ namespace RoboTools.RobotApi
                 return false;
             }
             // Both nodes must lie within 0.01 of the panel.
-            if (CalcThickness(firstNode, panelId) > tolerance)
+            if (GetNodeDistanceToPanel(firstNode, panelId) > tolerance)
             {
                 return false;
             }
-            if (CalcThickness(secondNode, panelId) > tolerance)
+            if (GetNodeDistanceToPanel(secondNode, panelId) > tolerance)
             {
                 return false;
             }

@@ -13,10 +13,10 @@ namespace RoboTools.RobotApi
         /// Both numbers are stored as the bar numbers of Bar1 and Bar2. Each bar then reads its end
         /// nodes and their coordinates before CalcAB runs.
         /// </summary>
-        public void createBarsBetweenNodes(ref IntersectionLine wayLine, int nodeStrartNr, int nodeEndNr)
+        public void readWayLineBars(ref IntersectionLine wayLine, int firstBarNr, int secondBarNr)
         {
-            wayLine.Bar1.nr = nodeStrartNr;
-            wayLine.Bar2.nr = nodeEndNr;
+            wayLine.Bar1.nr = firstBarNr;
+            wayLine.Bar2.nr = secondBarNr;
             wayLine.Bar1.GetBarNodes(ref barServer);
             wayLine.Bar2.GetBarNodes(ref barServer);
             wayLine.Bar1.BarStartNode.GetCoords(ref nodeServer);
@@ -27,7 +27,7 @@ namespace RoboTools.RobotApi
             wayLine.Bar2.CalcAB();
         }
 
-        public void createBar(ref GBar bar, int barNumber)
+        public void readBar(ref GBar bar, int barNumber)
         {
             bar.nr = barNumber;
             bar.GetBarNodes(ref barServer);
@@ -68,7 +68,7 @@ namespace RoboTools.RobotApi
         /// Nodes are paired in list order, the first with the second, the third with the fourth and
         /// so on. There must be at least two and an even count, or it returns false.
         /// </summary>
-        public bool createWallWindow(double width, double height)
+        public bool createWallWindow(double level, double height)
         {
             if (Nodes.Count < 2)
             {
@@ -101,7 +101,7 @@ namespace RoboTools.RobotApi
                     {
                         return false;
                     }
-                    WallWindow ww = new WallWindow(startNode, endNode, width, height);
+                    WallWindow ww = new WallWindow(startNode, endNode, level, height);
                     windows.Add(ww);
                     hasStartNode = false;
                 }
