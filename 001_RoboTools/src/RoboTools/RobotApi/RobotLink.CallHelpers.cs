@@ -117,11 +117,11 @@ namespace RoboTools.RobotApi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object JoinStrings(object obj, object obj2, object result)
+		internal static object JoinStrings(object obj, object obj2, object obj3)
 		{
 			// Joins three strings; a null part counts as empty, and an argument that is not a
 			// string throws on the cast.
-			return (string)obj + (string)obj2 + (string)result;
+			return (string)obj + (string)obj2 + (string)obj3;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

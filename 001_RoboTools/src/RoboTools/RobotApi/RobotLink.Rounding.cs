@@ -22,7 +22,7 @@ namespace RoboTools.RobotApi
             obj = (RobotOM.RobotObjObject)structure.Objects.Get(objectNumber);
             // Arc segments are only read here, and the DefPoints loop below also changes no
             // values.
-            if (((RobotGeoObject)obj.Main.GetGeometry()).Type == RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR)
+            if (obj.Main.GetGeometry().Type == RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR)
             {
                 segments = (RobotOM.RobotGeoSegmentCollection)((RobotOM.RobotGeoContour)obj.Main.GetGeometry()).Segments;
                 for (s = 1; s <= segments.Count; s++)
@@ -107,9 +107,7 @@ namespace RoboTools.RobotApi
         {
             RobotObjObject obj;
             obj = (RobotOM.RobotObjObject)(structure.Objects.Get(objectNumber));
-            object geometry;
-            geometry = obj.Main.GetGeometry();
-            if (((RobotGeoObject)geometry).Type == RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR)
+            if (obj.Main.GetGeometry().Type == RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR)
             {
                 RobotGeoContour contour = (RobotOM.RobotGeoContour)obj.Main.GetGeometry();
                 RobotGeoSegmentCollection segments = (RobotOM.RobotGeoSegmentCollection)contour.Segments;
@@ -137,7 +135,7 @@ namespace RoboTools.RobotApi
 
             }
             //ищем окружность
-            if (((RobotGeoObject)(obj.Main.Geometry)).Type == RobotOM.IRobotGeoObjectType.I_GOT_CIRCLE)
+            if (obj.Main.Geometry.Type == RobotOM.IRobotGeoObjectType.I_GOT_CIRCLE)
             {
                 // A circle is defined by its three points P1, P2 and P3. Each point is rounded and
                 // written back with Set.
