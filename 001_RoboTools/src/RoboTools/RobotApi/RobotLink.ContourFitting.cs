@@ -10,17 +10,17 @@ namespace RoboTools.RobotApi
         /// <summary> 墙-出现节点重合
         /// 墙-墙 出现节点重合
         /// </summary>
-        /// <param name="selectObj"></param>
-        /// <param name="selectNode"></param>
+        /// <param name="nodeNumber"></param>
+        /// <param name="panelNumbers"></param>
         /// <param name="effctiveDistance"></param>
-        public void FiberContourNodeY(int selectObj, ref List<int> selectNode, double effctiveDistance)
+        public void FiberContourNodeY(int nodeNumber, ref List<int> panelNumbers, double effctiveDistance)
         {
             RobotNode pRobotNode = default(RobotNode);
             RobotGeoPoint3D pGeoPoint3D = null;
             // The node is moved in place for every corner within tolerance, so the last matching
             // corner wins, and later distance checks measure from the already moved node.
-            pRobotNode = (RobotNode)this.nodeServer.Get(selectObj);
-            foreach (int objectNumber in selectNode)
+            pRobotNode = (RobotNode)this.nodeServer.Get(nodeNumber);
+            foreach (int objectNumber in panelNumbers)
             {
                 RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(objectNumber);
                 RobotGeoContour profile = (RobotGeoContour)robotObjObject.Main.GetGeometry();
@@ -47,9 +47,9 @@ namespace RoboTools.RobotApi
         /// 墙-墙 搜索最近节点
         /// </summary>
         /// <param name="selectObj"></param>
-        /// <param name="selectNode"></param>
+        /// <param name="panelNumbers"></param>
         /// <param name="effctiveDistance"></param>
-        public void FiberContourNodeNNearX(int selectObj, ref List<int> selectNode, double effctiveDistance)
+        public void FiberContourNodeNNearX(int selectObj, ref List<int> panelNumbers, double effctiveDistance)
         {
             SNode firstPoint = new SNode();
             SNode secondPoint = new SNode();
@@ -90,7 +90,7 @@ namespace RoboTools.RobotApi
                 gSurface.C = 0.0;
             }
 
-            foreach (int otherNumber in selectNode)
+            foreach (int otherNumber in panelNumbers)
             {
                 RobotObjObject robotObjObject2 = (RobotObjObject)this.structure.Objects.Get(otherNumber);
                 RobotGeoContour robotGeoContour2 = (RobotGeoContour)robotObjObject2.Main.GetGeometry();

@@ -82,9 +82,9 @@ namespace RoboTools.RobotApi
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void ReadPanel(int positionNumber, ref GPanel panel)
+        public void ReadPanel(int panelNumber, ref GPanel panel)
         {
-            RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(positionNumber);
+            RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(panelNumber);
             IRobotLabel iRobotLabel = robotObjObject.GetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS);
 
             // Panels that are not a single contour are left unread, so the caller's panel keeps no
