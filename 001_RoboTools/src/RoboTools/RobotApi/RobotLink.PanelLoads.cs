@@ -53,8 +53,8 @@ namespace RoboTools.RobotApi
             robotPointsArray.Set(1, gPanel.Start.X, gPanel.Start.Y, gPanel.Start.Z);
             robotPointsArray.Set(2, gPanel.End.X, gPanel.End.Y, gPanel.End.Z);
 
-            // The panel is passed to this call before the free object number is read, so any
-            // change it makes to the model comes first.
+            // The panel is deleted before the free object number is read, so the new polyline
+            // may take the panel's number.
             DeleteObject(panelNumber);
 
             // FreeNumber is read right before creation, so the returned number is the new
