@@ -85,7 +85,7 @@ namespace RoboTools.Tests
             Assert.False(controller.worker.CancellationPending);
             controller.CollectPunchData();
             controller.bars_to_update.Add(2);
-            controller.MeetBarsWithSurface(link.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(slab));
+            controller.MeetBarsWithSurface(link.GetPanelSurface(slab));
 
             var meeting = (RobotNode)S.Nodes.Get(6);
             Assert.Equal(new[] { 2, 2, 3.0 }, new[] { meeting.X, meeting.Y, meeting.Z });
@@ -107,7 +107,7 @@ namespace RoboTools.Tests
             controller.ResetData();
             controller.CollectPunchData();
             Assert.True(link.GetObjectNumbers(controller.SurfPanel, ref controller.bars_to_update));
-            var plane = link.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(controller.bars_to_update.Single());
+            var plane = link.GetPanelSurface(controller.bars_to_update.Single());
             controller.bars_to_update.Clear();
             controller.bars_to_update.Add(bar);
             controller.MeetBarsWithSurface(plane);

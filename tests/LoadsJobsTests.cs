@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO;
+using RoboTools.RobotApi;
 using RobotHost;
 using RobotOM;
 using RoboTools.Languages;
@@ -101,7 +101,7 @@ namespace RoboTools.Tests
     // weight 25, the flight rising 3 m in steps of 0.25 by 0.5 m (a 6 m run) on a 0.2 m slab.
     public class StairLoadsTests : StandInModel
     {
-        public StairLoadsTests() : base(new MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA())
+        public StairLoadsTests() : base(new RobotLink())
         {
             Thickness("TH20", 0.2, "C30", 25);
             Contour(1, 0, 0, 0, 2, 0, 0, 2, 8, 0, 0, 8, 0);

@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO;
+using RoboTools.RobotApi;
 using RobotHost;
 using RobotOM;
 using RoboTools.Model;
@@ -13,7 +13,7 @@ namespace RoboTools.Tests
     // The Robot link (class MPOG) on the Robot host stand-in, one test per operation a job uses.
     public class RobotLinkTests : StandInModel
     {
-        public RobotLinkTests() : base(new MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA()) { }
+        public RobotLinkTests() : base(new RobotLink()) { }
 
         [Fact]
         public void SelectionTextIsReadAndTurnedIntoNumbers()
@@ -48,14 +48,14 @@ namespace RoboTools.Tests
             var nrs = new List<int> { 2, 1, 3 };
             link.SetNodes(ref nrs);
             link.ReadNodeCoordinates();
-            Assert.Equal(4.0, ((SNode)link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0]).Y);
+            Assert.Equal(4.0, ((SNode)link.Nodes[0]).Y);
             Assert.Contains("x1=3 y1=4 z1=0", link.GetFirstNodeText());
-            Assert.EndsWith("X=" + 5.0.ToString("F2"), link.LMEDLKAFEGFLLIBFNMPGFFACOHLKKMIJENMC());
+            Assert.EndsWith("X=" + 5.0.ToString("F2"), link.GetDistanceText());
             string area = "", perimeter = "";
-            link.COIDJMIAMFPPHINBCNLBCJNMAPHCPKHNGNJD(ref area, ref perimeter);
+            link.GetAreaAndPerimeter(ref area, ref perimeter);
             Assert.Equal(12.0.ToString("F2"), perimeter);
             Assert.Equal(6.0.ToString("F2"), area);
-            Assert.Equal(5.0, link.FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(1, 2), 9);
+            Assert.Equal(5.0, link.GetDistance(1, 2), 9);
         }
 
         [Fact]
@@ -64,10 +64,10 @@ namespace RoboTools.Tests
             int low = Contour(1, 0, 0, 0, 5, 0, 0, 5, 5, 0, 0, 5, 0);
             int high = Contour(1, 0, 0, 3, 5, 0, 3, 5, 5, 3, 0, 5, 3);
             int wall = Contour(1, 0, 0, 0, 5, 0, 0, 5, 0, 3, 0, 0, 3);
-            Assert.Equal(3.0, link.DBDIALNHHIDJGJJJLBEKGGBAFJHBPMIAGHDP(low, high), 9);
-            Assert.Equal(-1.0, link.DBDIALNHHIDJGJJJLBEKGGBAFJHBPMIAGHDP(low, wall));
-            Assert.Equal(2.0, link.CalcThickness(new SNode(1, 1, 2), low), 9);
-            Assert.Equal($"Xmin:{0.0:F2}\r\nYmin:{0.0:F2}\r\nZmin:{3.0:F2}\r\nXmax:{5.0:F2}", link.MKGCFMPAFLIMCGGIJIHBCIFIPGNDOCFOLKHM(high));
+            Assert.Equal(3.0, link.GetPanelDistance(low, high), 9);
+            Assert.Equal(-1.0, link.GetPanelDistance(low, wall));
+            Assert.Equal(2.0, link.GetNodeDistanceToPanel(new SNode(1, 1, 2), low), 9);
+            Assert.Equal($"Xmin:{0.0:F2}\r\nYmin:{0.0:F2}\r\nZmin:{3.0:F2}\r\nXmax:{5.0:F2}", link.GetExtentsText(high));
         }
 
         [Fact]
@@ -102,17 +102,17 @@ namespace RoboTools.Tests
             Case(2);
             ((RobotCaseServerClass)S.Cases).CreateCombination(3, "ULS");
             var cases = new ObservableCollection<LoadCase>();
-            link.MCPOBDDHPJIAGIMNAKPAAEKEJLPCIDFCBBAO(ref cases, false);
+            link.GetLoadCases(ref cases, false);
             Assert.Equal(new[] { 1, 2 }, cases.Select(c => c.Nr));
             cases.Clear();
-            link.MCPOBDDHPJIAGIMNAKPAAEKEJLPCIDFCBBAO(ref cases, true);
+            link.GetLoadCases(ref cases, true);
             Assert.True(cases[2].sgn);
             Assert.Equal("ULS", cases[2].Name);
             Assert.True(link.CaseExists(3));
             Assert.False(link.CaseExists(4));
-            Assert.True(link.CGKKAMMAMOJKJLBJPNOBHGMKKOBNGCJMHFDE("1 2"));
-            Assert.False(link.CGKKAMMAMOJKJLBJPNOBHGMKKOBNGCJMHFDE("1to3"));
-            Assert.False(link.CGKKAMMAMOJKJLBJPNOBHGMKKOBNGCJMHFDE("9"));
+            Assert.True(link.AreSimpleCases("1 2"));
+            Assert.False(link.AreSimpleCases("1to3"));
+            Assert.False(link.AreSimpleCases("9"));
             Assert.Equal(2, link.GetCaseNumber("C2"));
             Assert.Equal(4, link.CreateCase("NEW"));
         }
@@ -135,7 +135,7 @@ namespace RoboTools.Tests
             Assert.False(link.CheckLicence());
 
             // Only node forces while that option is set; all cases.
-            link.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN = true;
+            link.CopyNodeLoads = true;
             targets = new List<int> { 9 };
             link.AddTargetsToLoadRecordsOfSource(1, ref targets);
             Assert.Equal("1 6 7 9", Record(1, 1).Objects.ToText());
@@ -166,9 +166,9 @@ namespace RoboTools.Tests
             int wall = Contour(1, 0, 0, 0, 4, 0, 0, 4, 0, 3, 0, 0, 3);
             Obj(wall).SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, "TH20");
             Case(1).Records.Create(IRobotLoadRecordType.I_LRT_LINEAR_ON_EDGES).Objects.AddOne(wall);
-            link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(new SNode(1, 0, 0));
-            link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(new SNode(2, 0, 0));
-            Assert.True(link.JGCDMINAPFNOFJJMDINMCPKOIDOLBIKJCMEC(2.1, wall));
+            link.Nodes.Add(new SNode(1, 0, 0));
+            link.Nodes.Add(new SNode(2, 0, 0));
+            Assert.True(link.CreateProjectedPanelStep(2.1, wall));
             Assert.Null(S.Objects.Get(wall));
             Assert.Equal(new[] { 0, 0, 0, 1, 0, 0, 1, 0, 2.1, 2, 0, 2.1, 2, 0, 0, 4, 0, 0, 4, 0, 3, 0, 0, 3 }, Points(2));
             Assert.Equal("TH20", Obj(2).GetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS).Name);
@@ -177,11 +177,11 @@ namespace RoboTools.Tests
             // A pick from a corner that two bottom edges share steps the edge that holds both
             // nodes; the unused step builder does the same.
             var stepped = new double[] { 0, 0, 0, 1, 0, 0, 1, 0, 1, 2, 0, 1, 2, 0, 0, 2, 0, 0, 4, 0, 0, 4, 0, 3, 0, 0, 3 };
-            link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0] = new SNode(2, 0, 0);
-            link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1] = new SNode(1, 0, 0);
+            link.Nodes[0] = new SNode(2, 0, 0);
+            link.Nodes[1] = new SNode(1, 0, 0);
             int split = Contour(1, 0, 0, 0, 2, 0, 0, 4, 0, 0, 4, 0, 3, 0, 0, 3);
             Obj(split).SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, "TH20");
-            Assert.True(link.JGCDMINAPFNOFJJMDINMCPKOIDOLBIKJCMEC(1, split));
+            Assert.True(link.CreateProjectedPanelStep(1, split));
             Assert.Equal(stepped, Points(split + 1));
             split = Contour(1, 0, 0, 0, 2, 0, 0, 4, 0, 0, 4, 0, 3, 0, 0, 3);
             Obj(split).SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, "TH20");
@@ -189,9 +189,9 @@ namespace RoboTools.Tests
             Assert.Equal(stepped, Points(split + 1));
 
             // A pick beyond the wall's bottom edges is refused.
-            link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0] = new SNode(5, 0, 0);
-            link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1] = new SNode(6, 0, 0);
-            Assert.False(link.JGCDMINAPFNOFJJMDINMCPKOIDOLBIKJCMEC(2.1, 2));
+            link.Nodes[0] = new SNode(5, 0, 0);
+            link.Nodes[1] = new SNode(6, 0, 0);
+            Assert.False(link.CreateProjectedPanelStep(2.1, 2));
         }
 
         [Fact]
@@ -228,7 +228,7 @@ namespace RoboTools.Tests
             Assert.Equal(new double[] { 0, 0, 0, 5, 0, 0, 5, 0, 3, 0, 0, 3 }, Points(wall));
 
             // The slab runs clockwise: its plane still gives its level.
-            Assert.Equal(3.0, link.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(slab).ZCoordsPointOnSurface(1, 1), 9);
+            Assert.Equal(3.0, link.GetPanelSurface(slab).ZCoordsPointOnSurface(1, 1), 9);
         }
 
         [Fact]
@@ -238,10 +238,10 @@ namespace RoboTools.Tests
             S.Nodes.Create(1, 3, 1, 0);
             int panel = Contour(1, 3, 0, 0, 7, 0, 0, 7, 2, 0);
             ObservableCollection<string> xs = new ObservableCollection<string>(), ys = new ObservableCollection<string>(), zs = new ObservableCollection<string>();
-            link.IDKMAHNOMJPBLINJAHCDGHDCINEAAMOABLNA(0);
-            Assert.True(link.HEOFNLHKANKBFFMOMAACLCKGCHCLPAHKGGHM(ref xs, ref ys, ref zs));
+            link.SelectGrid(0);
+            Assert.True(link.GetGridAxes(ref xs, ref ys, ref zs));
             Assert.Equal(3, xs.Count);
-            link.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = 1;
+            link.AxisIndex = 1;
             Assert.Equal(3.0, link.GetAxisPosition());
             Assert.True(link.MoveAxis(3, 8));
             Assert.Equal(new[] { 0.0, 8, 7 }, Enumerable.Range(1, 3).Select(i => { grid.X.GetAxis(i, out _, out double p, out _); return p; }));
@@ -255,8 +255,8 @@ namespace RoboTools.Tests
         public void CoordinatesAreRounded()
         {
             int panel = Contour(1, 0.123456, 1.987654, 0, 2.0049, 0, 0, 0, 2.0051, 0);
-            Assert.False(link.CMLIAMLGGFBDGPFPNLECJIIMGMLLKDKNBMHM(false, 2, false));
-            Assert.True(link.CMLIAMLGGFBDGPFPNLECJIIMGMLLKDKNBMHM(true, 2, false));
+            Assert.False(link.RoundObjects(false, 2, false));
+            Assert.True(link.RoundObjects(true, 2, false));
             Assert.Equal(new[] { 0.12, 1.99, 0, 2.0, 0, 0, 0, 2.01, 0 }, Points(panel));
             S.Nodes.Create(1, 1.26, 0, 0);
             Assert.True(link.RoundNodes(true, 1));
@@ -270,8 +270,8 @@ namespace RoboTools.Tests
             ((RobotResultsClass)S.Results).Set(4, 1, 1.0, 100);
             ((RobotResultsClass)S.Results).Set(5, 1, 1.0, 50);
             var bars = new ArrayList { 4, 5 };
-            link.NAKCONKEOIALGABDILLBENIEDAKMHKJNKFJK(ref bars, 1, 0.01);
-            Assert.Equal(150.0, link.JCNEJMAGBCGMNOIANABNICIOEAEPKFNIJFBH);
+            link.AddStabilityLoads(ref bars, 1, 0.01);
+            Assert.Equal(150.0, link.TotalForce);
             Assert.Equal(new[] { 1, 2, 3 }, ((RobotCaseServerClass)S.Cases).Items.Keys);
             Assert.Equal(new[] { 1.0, 1.0, 1.0 }, new short[] { 0, 6, 13 }.Select(v => Record(2, 1).Values[v]));
             Assert.Equal(-1.0, Record(3, 2).Values[1], 9);
@@ -281,9 +281,9 @@ namespace RoboTools.Tests
         [Fact]
         public void WindowOpeningsBetweenPickedNodes()
         {
-            link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(new SNode(0, 0, 0));
+            link.Nodes.Add(new SNode(0, 0, 0));
             Assert.False(link.createWallWindow(0.9, 1.2));
-            link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(new SNode(2, 0, 0));
+            link.Nodes.Add(new SNode(2, 0, 0));
             Assert.True(link.createWallWindow(0.9, 1.2));
             link.createWindowGuide();
             Assert.Equal(new[] { 0, 0, 0.9, 0, 0, 2.1, 2, 0, 2.1, 2, 0, 0.9 }, Points(1));
@@ -300,10 +300,10 @@ namespace RoboTools.Tests
             var loads = new List<GWLoad> { load };
             link.CreateLoadBars(ref loads);
             Assert.Equal(new double[] { 0, 0, 3, 4, 0, 3 }, Points(load.elementNr));
-            link.BENHNLHLGKGKCANFDOFOCABGPFGAFMFMOIJP(ref loads);
+            link.CreateLineLoads(ref loads);
             var edges = Record(1, 1);
             Assert.Equal(new[] { -1500.0, 200, 100 }, new short[] { 2, 3, 1 }.Select(v => edges.Values[v]));
-            link.AIKBPMJDEGNABCIBGONNCHDNFHNJFCHGNPNE(ref loads);
+            link.CreateMidpointNodeLoads(ref loads);
             var node = (RobotNode)S.Nodes.Get(1);
             Assert.Equal(new[] { 2.0, 0, 3 }, new[] { node.X, node.Y, node.Z });
             Assert.Equal(new[] { -6000.0, 0, 400, -800, 0 }, new short[] { 2, 0, 1, 3, 4 }.Select(v => Record(1, 2).Values[v]), new Tol());

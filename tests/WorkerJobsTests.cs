@@ -16,7 +16,7 @@ namespace RoboTools.Tests
     {
         void Again()
         {
-            link.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO = app;
+            link.RobotApp = app;
             Assert.True(link.Connect());
         }
 
@@ -29,7 +29,7 @@ namespace RoboTools.Tests
             int panel = Contour(1, 0, 0, 0, 4, 0, 0, 4, 2, 0, 0, 2, 0);
             Obj(panel).SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, "TH20");
             Case(1).Records.Create(IRobotLoadRecordType.I_LRT_UNIFORM).Objects.AddOne(panel);
-            foreach (double x in new[] { 1, 3, 9 }) link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(new SNode(x, 1, 0));
+            foreach (double x in new[] { 1, 3, 9 }) link.Nodes.Add(new SNode(x, 1, 0));
             controller.bDivideX = true;
             Pick(panel);
 
@@ -50,7 +50,7 @@ namespace RoboTools.Tests
         public void CancelStopsTheJobBeforeItsFirstItemAndSaysSo()
         {
             int panel = Contour(1, 0, 0, 0, 4, 0, 0, 4, 2, 0);
-            link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(new SNode(2, 0, 0));
+            link.Nodes.Add(new SNode(2, 0, 0));
             Pick(panel);
             Assert.Null(Run(GCommand.divide, percent => controller.CancelCommand.Execute(null)));
             Assert.Equal(Lang.sOperationCancelled, controller.StatusLeft);
@@ -64,7 +64,7 @@ namespace RoboTools.Tests
             Thickness("G40", 0.4, "C30", 25);
             Thickness("S60", 0.6, "C30", 25);
             int slab = Contour(1, 0, 0, 4, 9, 0, 4, 9, 9, 4);
-            link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(new SNode(2, 3, 0));
+            link.Nodes.Add(new SNode(2, 3, 0));
             controller.dropCapsPanelNumber = slab;
             controller.bGrzybek = controller.bColumn = true;
             controller.sGrzw = "2";
@@ -170,7 +170,7 @@ namespace RoboTools.Tests
             Pick(bars.ToArray());
 
             Assert.Null(Run(GCommand.stab));
-            Assert.Equal(150.0, link.JCNEJMAGBCGMNOIANABNICIOEAEPKFNIJFBH);
+            Assert.Equal(150.0, link.TotalForce);
             Assert.Equal(new[] { 1.0, -0.5 }, new[] { Record(2, 1).Values[0], Record(2, 4).Values[0] });
             Assert.Equal("5", Record(3, 4).Objects.ToText());
         }

@@ -110,17 +110,17 @@ namespace RoboTools.ViewModel
                 switch (_VMSelectedTabIndex)
                 {
                     case 0:
-                        robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.X;
-                        robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeXIndex;
+                        robotLink.Direction = direction.X;
+                        robotLink.AxisIndex = _SelectedAxeXIndex;
                         break;
-                    case 1: robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Y;
-                        robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeYIndex;
+                    case 1: robotLink.Direction = direction.Y;
+                        robotLink.AxisIndex = _SelectedAxeYIndex;
                         break;
-                    case 2: robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Z;
-                        robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeZIndex;
+                    case 2: robotLink.Direction = direction.Z;
+                        robotLink.AxisIndex = _SelectedAxeZIndex;
                         break;
-                    default: robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.X;
-                        robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeXIndex;
+                    default: robotLink.Direction = direction.X;
+                        robotLink.AxisIndex = _SelectedAxeXIndex;
                         break;
                 }
 
@@ -154,8 +154,8 @@ namespace RoboTools.ViewModel
 
                 // Selecting an X item always switches the model to X with the stored X index,
                 // whatever tab is active.
-                robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.X;
-                robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeXIndex;
+                robotLink.Direction = direction.X;
+                robotLink.AxisIndex = _SelectedAxeXIndex;
                 oldAxisPosition = robotLink.GetAxisPosition();
                 NewAxe = robotLink.GetAxisPosition().ToString("F2");
             }
@@ -179,8 +179,8 @@ namespace RoboTools.ViewModel
                 }
 
                 // Same sequence as the X combo, using Y and the stored Y index.
-                robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Y;
-                robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeYIndex;
+                robotLink.Direction = direction.Y;
+                robotLink.AxisIndex = _SelectedAxeYIndex;
                 oldAxisPosition = robotLink.GetAxisPosition();
                 NewAxe = robotLink.GetAxisPosition().ToString("F2");
             }
@@ -204,8 +204,8 @@ namespace RoboTools.ViewModel
                 }
 
                 // Same sequence as the X combo, using Z and the stored Z index.
-                robotLink.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH = direction.Z;
-                robotLink.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB = _SelectedAxeZIndex;
+                robotLink.Direction = direction.Z;
+                robotLink.AxisIndex = _SelectedAxeZIndex;
                 oldAxisPosition = robotLink.GetAxisPosition();
                 NewAxe = robotLink.GetAxisPosition().ToString("F2");
             }

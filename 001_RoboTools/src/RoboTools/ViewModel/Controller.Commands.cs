@@ -4,7 +4,7 @@ using RoboTools.Model;
 using RoboTools.View;
 using System;
 using System.Windows;
-using PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO;
+using RoboTools.RobotApi;
 
 namespace RoboTools.ViewModel
 {
@@ -440,7 +440,7 @@ namespace RoboTools.ViewModel
         }
 
         // Meets the picked bars with the plane, then hands the host back.
-        private void ExecutePunch(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link)
+        private void ExecutePunch(RobotLink link)
         {
             MeetPickedBarsWithSurface();
             ShowApplication(link);

@@ -172,7 +172,7 @@ namespace RoboTools.ViewModel
                     node.X = coordinate;
                     node.Y = coordinate;
                     node.Z = coordinate;
-                    robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(node);
+                    robotLink.Nodes.Add(node);
                 }
 
                 if (!robotLink.GetSelection(ref _PanelsToDivide, roboSelectionMode.panele)

@@ -145,7 +145,7 @@ namespace RoboTools.ViewModel
                     // This flag chooses whether source and targets are read through the node-style
                     // reader or through the element-style reader. Both readers are used the same
                     // way in each branch.
-                    if (robotLink.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN)
+                    if (robotLink.CopyNodeLoads)
                     {
                         if (!robotLink.GetNodeNumbers(_CopySource, ref nodeNumbers))
                         { //Info

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using RoboTools.Languages;
 using RoboTools.Model;
 using System.Windows;
-using PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO;
+using RoboTools.RobotApi;
 
 namespace RoboTools.ViewModel
 {
@@ -47,7 +47,7 @@ namespace RoboTools.ViewModel
                 robotLink.SetNodes(ref number_konturow);
                 robotLink.ReadNodeCoordinates();
                 // Needs at least three loaded nodes; only the first three define the plane.
-                surface = new RoboTools.Model.GSurface((SNode)robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0], (SNode)robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1], (SNode)robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[2]);
+                surface = new RoboTools.Model.GSurface((SNode)robotLink.Nodes[0], (SNode)robotLink.Nodes[1], (SNode)robotLink.Nodes[2]);
             }
             else
             {
@@ -70,7 +70,7 @@ namespace RoboTools.ViewModel
                     StatusLeft = "";
                     return;
                 }
-                surface = robotLink.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(bars_to_update[0]);
+                surface = robotLink.GetPanelSurface(bars_to_update[0]);
             }
             // The list is reused for the bars, so the contour number must be cleared first.
             bars_to_update.Clear();
@@ -100,7 +100,7 @@ namespace RoboTools.ViewModel
             foreach (int bar_nr in bars_to_update)
             {
                 RoboTools.Model.GBar newBar = new RoboTools.Model.GBar();
-                robotLink.createBar(ref newBar, bar_nr);
+                robotLink.readBar(ref newBar, bar_nr);
                 SNode node = surface.PointOnSurface(newBar);
                 // A null node means the bar has no meeting point with the plane; it is reported
                 // and skipped.
@@ -110,7 +110,7 @@ namespace RoboTools.ViewModel
                     continue;
                 }
                 // Gives the meeting node a number in the model, which the new bar needs below.
-                robotLink.getNode(ref node);
+                robotLink.createNode(ref node);
 
                 if (rebuildBars)
                 {
@@ -125,7 +125,7 @@ namespace RoboTools.ViewModel
                     else
                         new_bar_nr = robotLink.createBarBetweenNodes(newBar.BarStartNode.nr, node.nr);
                     robotLink.setBarLabel(bar_nr, new_bar_nr);
-                    robotLink.BKMJOGLIGKAMGFJBCKHGNNJAIIEBIGFLBJKG(bar_nr);
+                    robotLink.DeleteBar(bar_nr);
                 }
 
                 StatusLeft = "" + node.nr.ToString() + "" + node.X.ToString("") + "" + node.Y.ToString("") + "" + node.Z.ToString("");
@@ -185,7 +185,7 @@ namespace RoboTools.ViewModel
         /// </summary>
         private void FitGeometry(BackgroundWorker bw, DoWorkEventArgs e)
         {
-            MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link = robotLink;
+            RobotLink link = robotLink;
             List<int> bases = new List<int>(number_konturow);
             List<int> panels = new List<int>(objectNumbers);
             List<int> nodes = new List<int>(nodeNumbers);
@@ -195,9 +195,9 @@ namespace RoboTools.ViewModel
             Action<int> fitNode = node => { };
             if (workerCommand == GCommand.fitS)
             {
-                GSurface plane = link.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(bases[0]);
-                fitPanel = panel => { if (plane.C == 0) link.DPKKMGDJCECFFKNMLKFBFNDGJCHFKKBNFOKL(panel, tolerance, plane); else link.ProjectPanelOnSurface(panel, tolerance, plane); };
-                fitNode = node => { if (plane.C == 0) link.OENLJMOLCDHLCPOBBNGAHJLLANOCCODNHPBN(node, tolerance, plane); else link.PBKEEMDGNGKAAOOCBJBCMBPMDOOHKBIBKFOE(node, tolerance, ref plane); };
+                GSurface plane = link.GetPanelSurface(bases[0]);
+                fitPanel = panel => { if (plane.C == 0) link.ProjectContourOnSurface(panel, tolerance, plane); else link.ProjectPanelOnSurface(panel, tolerance, plane); };
+                fitNode = node => { if (plane.C == 0) link.ProjectNodeOnSurface(node, tolerance, plane); else link.SnapNodeToSurface(node, tolerance, ref plane); };
             }
             else if (workerCommand == GCommand.fitL)
             {

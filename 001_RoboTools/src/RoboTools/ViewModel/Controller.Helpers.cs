@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO;
+using RoboTools.RobotApi;
 using RoboTools.Model;
 using RoboTools.Languages;
 using System.Windows;
@@ -15,29 +15,29 @@ namespace RoboTools.ViewModel
 	public partial class Controller : ObservableObject
 	{
 		// The Robot link.
-		private bool IsRobotAvailable(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { return link.Connect(); }
-		private static void ShowApplication(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { link.ShowApplication(); }
-		private static void ReadNodeCoordinates(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { link.ReadNodeCoordinates(); }
-		private static void ResetModel(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { link.ClearData(); }
+		private bool IsRobotAvailable(RobotLink link) { return link.Connect(); }
+		private static void ShowApplication(RobotLink link) { link.ShowApplication(); }
+		private static void ReadNodeCoordinates(RobotLink link) { link.ReadNodeCoordinates(); }
+		private static void ResetModel(RobotLink link) { link.ClearData(); }
 		private void ClearData() { robotLink.ClearData(); nodeNumbers.Clear(); objectNumbers.Clear(); }
-		private static string GetDescription(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { return link.GetDescription(); }
-		private static string GetFirstNodeText(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { return link.GetFirstNodeText(); }
-		private static string GetTwoNodesText(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { return link.LMEDLKAFEGFLLIBFNMPGFFACOHLKKMIJENMC(); }
-		private static string GetObjectExtentsText(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link, int objectNumber) { return link.MKGCFMPAFLIMCGGIJIHBCIFIPGNDOCFOLKHM(objectNumber); }
-		private static double GetPanelDistance(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link, int first, int second) { return link.DBDIALNHHIDJGJJJLBEKGGBAFJHBPMIAGHDP(first, second); }
-		private static void CreateWindowGuide(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { link.createWindowGuide(); }
-		private static void DeleteNodes(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { link.ABHMANJOHKPLMFMBJEFOHGJNKKJGMGJCJGLF(); }
-		private static void ReadLowestPoints(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link, int id) { link.KIOPJOOLPFFJBNPEPEEIDCCNFAMPGAEBNPHA(id); }
-		private static void DeleteObject(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link, int id) { link.EKNIHNHFJLHGCHEOBODCMAHHMCODNHHHMNFN(id); }
-		private static bool CaseExists(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link, int caseNumber) { return link.CaseExists(caseNumber); }
-		private static void SelectAxisGrid(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link, int gridIndex) { link.IDKMAHNOMJPBLINJAHCDGHDCINEAAMOABLNA(gridIndex); }
-		private static double GetAxisPosition(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { return link.GetAxisPosition(); }
-		private static string GetSimpleCasesText(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link) { return link.CNFMOIPJOOIOIDNMIJHMJEKHGBOPIAMOKKPE(); }
-		private static bool AreSimpleCases(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link, string cases) { return link.CGKKAMMAMOJKJLBJPNOBHGMKKOBNGCJMHFDE(cases); }
-		private static bool CreateWallWindow(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link, double level, double height) { return link.createWallWindow(level, height); }
-		private static bool CreateDoor(MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link, double height, int panel) { return link.JGCDMINAPFNOFJJMDINMCPKOIDOLBIKJCMEC(height, panel); }
-		private bool AlwaysTrue() { return MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA.DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM(); }
-		private bool AlwaysFalse() { return MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA.HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL(); }
+		private static string GetDescription(RobotLink link) { return link.GetDescription(); }
+		private static string GetFirstNodeText(RobotLink link) { return link.GetFirstNodeText(); }
+		private static string GetTwoNodesText(RobotLink link) { return link.GetDistanceText(); }
+		private static string GetObjectExtentsText(RobotLink link, int objectNumber) { return link.GetExtentsText(objectNumber); }
+		private static double GetPanelDistance(RobotLink link, int first, int second) { return link.GetPanelDistance(first, second); }
+		private static void CreateWindowGuide(RobotLink link) { link.createWindowGuide(); }
+		private static void DeleteNodes(RobotLink link) { link.DeleteCollectedNodes(); }
+		private static void ReadLowestPoints(RobotLink link, int id) { link.CollectBottomPoints(id); }
+		private static void DeleteObject(RobotLink link, int id) { link.DeleteObject(id); }
+		private static bool CaseExists(RobotLink link, int caseNumber) { return link.CaseExists(caseNumber); }
+		private static void SelectAxisGrid(RobotLink link, int gridIndex) { link.SelectGrid(gridIndex); }
+		private static double GetAxisPosition(RobotLink link) { return link.GetAxisPosition(); }
+		private static string GetSimpleCasesText(RobotLink link) { return link.GetSimpleCasesText(); }
+		private static bool AreSimpleCases(RobotLink link, string cases) { return link.AreSimpleCases(cases); }
+		private static bool CreateWallWindow(RobotLink link, double level, double height) { return link.createWallWindow(level, height); }
+		private static bool CreateDoor(RobotLink link, double height, int panel) { return link.CreateProjectedPanelStep(height, panel); }
+		private bool AlwaysTrue() { return RobotLink.AlwaysTrue(); }
+		private bool AlwaysFalse() { return RobotLink.AlwaysFalse(); }
 
 		// The worker and the window.
 		private static void StartWorker(BackgroundWorker backgroundWorker) { backgroundWorker.RunWorkerAsync(); }

@@ -78,14 +78,14 @@ namespace RoboTools.ViewModel {
                         MessageBox.Show(PanelListErrorText(), "RoboTools ...", MessageBoxButton.OK, MessageBoxImage.Error);
                         return;
                     }
-                    int nodeCount = robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count;
+                    int nodeCount = robotLink.Nodes.Count;
                     // A single node with a single contour reports the node's distance to that
                     // contour with two decimals, e.g. 3.14159 shows as "3.14".
                     if (nodeCount == 1 && objectNumbers.Count == 1)
                     {
                         int panel = objectNumbers[0];
-                        SNode node = (SNode)robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
-                        double distance = robotLink.CalcThickness(node, panel);
+                        SNode node = (SNode)robotLink.Nodes[0];
+                        double distance = robotLink.GetNodeDistanceToPanel(node, panel);
                         InfoNote = NodePanelDistanceText() + distance.ToString("F2");
                     }
                     else if (nodeCount == 0 && objectNumbers.Count == 2)
@@ -117,7 +117,7 @@ namespace RoboTools.ViewModel {
                 // With no contours, the report depends on how many items the list holds: one, two
                 // and three each get their own text, and any other count, including zero, gets the
                 // generic note.
-                switch (robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count)
+                switch (robotLink.Nodes.Count)
                 {
                     case 1:
                         InfoNote = GetFirstNodeText(robotLink) + " " + vr();
@@ -128,7 +128,7 @@ namespace RoboTools.ViewModel {
                     case 3:
                         string area = "";
                         string perimeter = "";
-                        robotLink.COIDJMIAMFPPHINBCNLBCJNMAPHCPKHNGNJD(ref area, ref perimeter);
+                        robotLink.GetAreaAndPerimeter(ref area, ref perimeter);
                         InfoNote = string.Concat(PerimeterText(), perimeter, " ", AreaText(), area);
                         break;
                     default:

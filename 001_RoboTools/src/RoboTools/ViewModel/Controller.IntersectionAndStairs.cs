@@ -51,7 +51,7 @@ namespace RoboTools.ViewModel
                 firstBarNumber = objectNumbers[0];
                 secondBarNumber = objectNumbers[1];
                 intersectionLine = new IntersectionLine();
-                robotLink.createBarsBetweenNodes(ref intersectionLine, firstBarNumber, secondBarNumber);
+                robotLink.readWayLineBars(ref intersectionLine, firstBarNumber, secondBarNumber);
                 // The direction must be set before CalculateIntersection, which runs on the next
                 // line.
                 intersectionLine.dir = _Direction;
@@ -63,13 +63,13 @@ namespace RoboTools.ViewModel
                 {
                     // Both nodes are lifted before the distance check, so the distance and the
                     // reported coordinates refer to the lifted nodes.
-                    robotLink.getNode(ref intersectionLine.nodeOnBar1);
-                    robotLink.getNode(ref intersectionLine.nodeOnBar2);
+                    robotLink.createNode(ref intersectionLine.nodeOnBar1);
+                    robotLink.createNode(ref intersectionLine.nodeOnBar2);
                     // A line is added only when the flag is set and the nodes are more than 0.01
                     // apart, so coincident nodes never get a zero-length line. With no line added,
                     // LineNr keeps whatever value it already had.
                     if (_BCreateBar
-                        && robotLink.FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(intersectionLine.nodeOnBar1.nr, intersectionLine.nodeOnBar2.nr) > 0.01)
+                        && robotLink.GetDistance(intersectionLine.nodeOnBar1.nr, intersectionLine.nodeOnBar2.nr) > 0.01)
                     {
                         intersectionLine.LineNr = robotLink.createBarBetweenNodes(intersectionLine.nodeOnBar1.nr, intersectionLine.nodeOnBar2.nr);
                     }
@@ -112,10 +112,10 @@ namespace RoboTools.ViewModel
                 // restored.
                 if (intersectionLine.LineNr > 0)
                 {
-                    robotLink.BKMJOGLIGKAMGFJBCKHGNNJAIIEBIGFLBJKG(intersectionLine.LineNr);
+                    robotLink.DeleteBar(intersectionLine.LineNr);
                 }
-                robotLink.MKFDHPOPOGFALLBJACOEEKMIGGFJHFGIDFGN(intersectionLine.nodeOnBar1.nr);
-                robotLink.MKFDHPOPOGFALLBJACOEEKMIGGFJHFGIDFGN(intersectionLine.nodeOnBar2.nr);
+                robotLink.DeleteNode(intersectionLine.nodeOnBar1.nr);
+                robotLink.DeleteNode(intersectionLine.nodeOnBar2.nr);
                 robotLink.ShowApplication();
             }
             catch (Exception e)

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
-using PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO;
+using RoboTools.RobotApi;
 using RoboTools.Languages;
 using RoboTools.Model;
 
@@ -84,7 +84,7 @@ namespace RoboTools.ViewModel
         /// </summary>
         private void ElementsToLoads(BackgroundWorker bw, DoWorkEventArgs e)
         {
-            MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA link = robotLink;
+            RobotLink link = robotLink;
             List<int> walls = new List<int>(), columns = new List<int>(), nodes = new List<int>(), contours = new List<int>(), cases = new List<int>();
             link.GetObjectNumbers(FloorWallsToLoad, ref walls);
             link.GetObjectNumbers(FloorColumnsToLoad, ref columns);
@@ -95,7 +95,7 @@ namespace RoboTools.ViewModel
             List<double> levels = new List<double>();
             link.SetNodes(ref nodes);
             link.ReadNodeCoordinates();
-            foreach (SNode node in link.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ)
+            foreach (SNode node in link.Nodes)
             {
                 levels.Add(node.Z);
             }
@@ -128,7 +128,7 @@ namespace RoboTools.ViewModel
             e.Result = wallLoads.Count + columnLoads.Count > 0;
             // The walls' loads go on bars along their edges as line loads.
             link.CreateLoadBars(ref wallLoads);
-            link.BENHNLHLGKGKCANFDOFOCABGPFGAFMFMOIJP(ref wallLoads);
+            link.CreateLineLoads(ref wallLoads);
             link.CreateNodeLoads(ref columnLoads);
         }
 
@@ -144,7 +144,7 @@ namespace RoboTools.ViewModel
             try
             {
                 _Thickness.Clear();
-                if (!robotLink.AJDFLGCOLHFMKPPBMJIPFMPCCHBAHFCEJAAO(ref _Thickness))
+                if (!robotLink.GetThicknessLabels(ref _Thickness))
                 {
                     MessageBox.Show(ThicknessListErrorText(), "Beamwise Studio" + "\n" + Lang.sWarn, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
@@ -172,7 +172,7 @@ namespace RoboTools.ViewModel
             {
                 int index = _SelectedAxeGridIndex;
                 _AxeGrids.Clear();
-                robotLink.NKAEPOABGOLIFACOKELABJIPAFJAOMAGBFPB(ref _AxeGrids);
+                robotLink.GetGridNames(ref _AxeGrids);
                 // The index is read before Clear and the refill, so the grid selection keeps its
                 // position; if the refilled list is shorter, the indexer throws and the empty
                 // catch leaves the old selection.
@@ -200,7 +200,7 @@ namespace RoboTools.ViewModel
                 _AxesX.Clear();
                 _AxesY.Clear();
                 _AxesZ.Clear();
-                if (!robotLink.HEOFNLHKANKBFFMOMAACLCKGCHCLPAHKGGHM(ref _AxesX, ref _AxesY, ref _AxesZ))
+                if (!robotLink.GetGridAxes(ref _AxesX, ref _AxesY, ref _AxesZ))
                 {
                     MessageBox.Show(Lang.sErr, "Beamwise Studio" + "\n" + Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
@@ -239,7 +239,7 @@ namespace RoboTools.ViewModel
                 // earlier run; the true and false arguments fill two separate lists with the same
                 // call.
                 _Loads.Clear();
-                if (!robotLink.MCPOBDDHPJIAGIMNAKPAAEKEJLPCIDFCBBAO(ref _Loads, true))
+                if (!robotLink.GetLoadCases(ref _Loads, true))
                 {
                     MessageBox.Show(LoadCasesErrorText(), "Beamwise Studio" + "\n" + Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
@@ -248,7 +248,7 @@ namespace RoboTools.ViewModel
                 SelectedLoadsIndex = Languages.Lang.CharLang;
 
                 _SimpleLoads.Clear();
-                if (!robotLink.MCPOBDDHPJIAGIMNAKPAAEKEJLPCIDFCBBAO(ref _SimpleLoads, false))
+                if (!robotLink.GetLoadCases(ref _SimpleLoads, false))
                 {
                     MessageBox.Show(LoadCasesErrorText(), "Beamwise Studio" + "\n" + Lang.sErr, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }

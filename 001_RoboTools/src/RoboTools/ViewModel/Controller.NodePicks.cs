@@ -53,7 +53,7 @@ namespace RoboTools.ViewModel
                 // The node list is reused between calls, so it is cleared before the bar-to-node call
                 // fills it; otherwise nodes from an earlier read would be appended again.
                 nodeNumbers.Clear();
-                robotLink.IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref nodeNumbers, ref barNumbers);
+                robotLink.GetNodesOfBars(ref nodeNumbers, ref barNumbers);
                 foreach (int node in nodeNumbers)
                 {
                     // Each bar node is appended after a separator, so the nodes of a bar also
@@ -152,7 +152,7 @@ namespace RoboTools.ViewModel
             if (bars.Length > 0 && robotLink.GetObjectNumbers(bars, ref barNumbers))
             {
                 nodeNumbers.Clear();
-                robotLink.IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref nodeNumbers, ref barNumbers);
+                robotLink.GetNodesOfBars(ref nodeNumbers, ref barNumbers);
                 foreach (int node in nodeNumbers)
                 {
                     _CoordNodes = _CoordNodes + Strings.Get(42946) + node;

@@ -189,11 +189,11 @@ namespace RoboTools.ViewModel
 			{
 				// The load-copy options live on a separate object rather than in this class. That
 				// object must exist before any of these properties is read or bound.
-				return robotLink.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN;
+				return robotLink.CopyNodeLoads;
 			}
 			set
 			{
-				robotLink.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN = value;
+				robotLink.CopyNodeLoads = value;
 				RaisePropertyChangedEvent("bCopyLoadsNode");
 			}
 		}
@@ -202,11 +202,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return robotLink.HDADHECLICKAELOKAHMIKPGPPEOMABAAJNMA;
+				return robotLink.CopyBarLoads;
 			}
 			set
 			{
-				robotLink.HDADHECLICKAELOKAHMIKPGPPEOMABAAJNMA = value;
+				robotLink.CopyBarLoads = value;
 				RaisePropertyChangedEvent("bCopyLoadsBar");
 			}
 		}
@@ -215,11 +215,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return robotLink.CHHFBDLBEMNKFNKDPONMDOJLGCHEGDBDGHHJ;
+				return robotLink.CopyPanelLoads;
 			}
 			set
 			{
-				robotLink.CHHFBDLBEMNKFNKDPONMDOJLGCHEGDBDGHHJ = value;
+				robotLink.CopyPanelLoads = value;
 				RaisePropertyChangedEvent("bCopyLoadsPanel");
 			}
 		}
@@ -228,11 +228,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return robotLink.MMEKIEPJPFCIALJBIJIKPBGLNAPMOKIEKFPM;
+				return robotLink.OnlyVerticalLoads;
 			}
 			set
 			{
-				robotLink.MMEKIEPJPFCIALJBIJIKPBGLNAPMOKIEKFPM = value;
+				robotLink.OnlyVerticalLoads = value;
 				RaisePropertyChangedEvent("bOnlyVertLoads");
 			}
 		}
@@ -255,11 +255,11 @@ namespace RoboTools.ViewModel
 			
 			get
 			{
-				return robotLink.KJJNFMBMCDBMBNICFNJJDKCCLNHEFINEGOAP;
+				return robotLink.OnlyCompressiveLoads;
 			}
 			set
 			{
-				robotLink.KJJNFMBMCDBMBNICFNJJDKCCLNHEFINEGOAP = value;
+				robotLink.OnlyCompressiveLoads = value;
 				RaisePropertyChangedEvent("bOnlyCompLoads");
 			}
 		}

@@ -69,15 +69,15 @@ namespace RoboTools.ViewModel
             // last true flag wins, so nodes take precedence over bars and bars over outlines.
             roboSelectionMode selectionMode = roboSelectionMode.kontury;
 
-            if (robotLink.CHHFBDLBEMNKFNKDPONMDOJLGCHEGDBDGHHJ)
+            if (robotLink.CopyPanelLoads)
             {
                 selectionMode = roboSelectionMode.kontury;
             }
-            if (robotLink.HDADHECLICKAELOKAHMIKPGPPEOMABAAJNMA)
+            if (robotLink.CopyBarLoads)
             {
                 selectionMode = roboSelectionMode.prety;
             }
-            if (robotLink.BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN)
+            if (robotLink.CopyNodeLoads)
             {
                 selectionMode = roboSelectionMode.wezly;
             }

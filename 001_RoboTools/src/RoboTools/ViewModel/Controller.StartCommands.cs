@@ -35,7 +35,7 @@ namespace RoboTools.ViewModel
             // else branch rebuilds both lists from the current model selection.
             if (_BAxeAllElements)
             {
-                robotLink.NEHCMPPKNIMPKGOCLILAMFADDHFOPIDELKIB(ref objectNumbers, ref nodeNumbers);
+                robotLink.GetAllPanelsAndNodes(ref objectNumbers, ref nodeNumbers);
             }
             else
             {
@@ -61,7 +61,7 @@ namespace RoboTools.ViewModel
                 {
                     // The node list is passed to ResetIds before the bar-to-node call refills it.
                     ResetIds(nodeNumbers);
-                    robotLink.IPIIJODJGDDFIBEDNADKFPEOAOKGJKKPOECI(ref nodeNumbers, ref barNumbers);
+                    robotLink.GetNodesOfBars(ref nodeNumbers, ref barNumbers);
                     // Each node from the selected bars is appended to the node text with the same
                     // separator string. With two nodes this adds two entries, so the node text
                     // grows by two pieces.
@@ -236,7 +236,7 @@ namespace RoboTools.ViewModel
 
                 if (_BAxeAllElements)
                 {
-                    robotLink.NEHCMPPKNIMPKGOCLILAMFADDHFOPIDELKIB(ref objectNumbers, ref nodeNumbers);
+                    robotLink.GetAllPanelsAndNodes(ref objectNumbers, ref nodeNumbers);
                 }
                 else if (_BAxeSelectedElements)
                 {

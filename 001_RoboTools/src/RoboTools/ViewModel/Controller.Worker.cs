@@ -82,7 +82,7 @@ namespace RoboTools.ViewModel
             for (int i = 0; i < panels.Count && Step(bw, e, i, panels.Count); i++)
             {
                 List<int> parts = new List<int> { panels[i] };
-                foreach (SNode node in robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ)
+                foreach (SNode node in robotLink.Nodes)
                 {
                     double at = _Direction == direction.X ? node.X : _Direction == direction.Y ? node.Y : node.Z;
                     parts = parts.SelectMany(part => robotLink.DividePanel(part, _Direction, at)).ToList();
@@ -94,8 +94,8 @@ namespace RoboTools.ViewModel
         // and the column part, each of its own size and section.
         private void DropCaps(BackgroundWorker bw, DoWorkEventArgs e)
         {
-            ArrayList nodes = new ArrayList(robotLink.IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ);
-            GSurface slab = dropCapsPanelNumber > 0 ? robotLink.KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(dropCapsPanelNumber) : null;
+            ArrayList nodes = new ArrayList(robotLink.Nodes);
+            GSurface slab = dropCapsPanelNumber > 0 ? robotLink.GetPanelSurface(dropCapsPanelNumber) : null;
             for (int i = 0; i < nodes.Count && Step(bw, e, i, nodes.Count); i++)
             {
                 SNode node = (SNode)nodes[i];
@@ -161,10 +161,10 @@ namespace RoboTools.ViewModel
         private void StabilityForces(BackgroundWorker bw, DoWorkEventArgs e)
         {
             List<int> bars = new List<int>(objectNumbers);
-            robotLink.PBKDPDADFKCPKFEDLIKEKFMCMGLEKOOKPNHA(GetCaseNumber(_Loads[SelectedLoadsComboBoxIndex]), Factor1d);
+            robotLink.CreateStabilityCases(GetCaseNumber(_Loads[SelectedLoadsComboBoxIndex]), Factor1d);
             for (int i = 0; i < bars.Count && Step(bw, e, i, bars.Count); i++)
             {
-                robotLink.JCNEJMAGBCGMNOIANABNICIOEAEPKFNIJFBH += robotLink.NAKCONKEOIALGABDILLBENIEDAKMHKJNKFJK(bars[i]);
+                robotLink.TotalForce += robotLink.AddStabilityLoads(bars[i]);
             }
         }
 

@@ -5,7 +5,7 @@ using RoboTools.Model;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Threading;
-using PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO;
+using RoboTools.RobotApi;
 using RoboTools.Properties;
 
 using MiscMethods = Obfuscator.StringTable;

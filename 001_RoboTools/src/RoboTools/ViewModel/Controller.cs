@@ -12,7 +12,7 @@ using System.Collections.Generic;
 using System.Dynamic;
 using static System.Windows.MessageBoxResult;
 using System.Collections.ObjectModel;
-using PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO;
+using RoboTools.RobotApi;
 
 
 namespace RoboTools.ViewModel
@@ -224,7 +224,7 @@ namespace RoboTools.ViewModel
         /// <summary>
         /// The Robot link; it reaches the host only through its own connect method.
         /// </summary>
-        internal MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA robotLink;
+        internal RobotLink robotLink;
 
         internal List<int> nodeNumbers;
         internal List<int> objectNumbers;
@@ -364,7 +364,7 @@ namespace RoboTools.ViewModel
         /// </summary>
         public Controller()
         {
-            robotLink = new MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA();
+            robotLink = new RobotLink();
             nodeNumbers = new List<int>();
             objectNumbers = new List<int>();
             barNumbers = new List<int>();
@@ -395,7 +395,7 @@ namespace RoboTools.ViewModel
             levelContours = levelNodes = punchNodes = punchPanel = punchBars = "";
             // Two decimals; the correction rounds to the length of this text less two.
             _CorrectionPrecision = "0.01";
-            _Tolerance = robotLink.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
+            _Tolerance = robotLink.Tolerance;
             bIsTip = Settings.Default.ToolTips;
             bIsOnTop = Settings.Default.OnTop;
             IsOpacity = Settings.Default.Opacity;

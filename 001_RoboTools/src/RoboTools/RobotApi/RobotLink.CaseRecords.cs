@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-	internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+	internal partial class RobotLink
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void AddTargetsToCaseRecords(Int32 sourceNr, ref List<Int32> targetNrs, Int32 caseNr)
@@ -19,7 +19,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 			RobotOM.IRobotLoadRecordType recordType;
 			RobotOM.RobotSelection selection;
 			numbers=new List<Int32>();
-			caseServer=KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
+			caseServer=structure.Cases;
 			cases=caseServer.GetAll();
 			caseCount=cases.Count;
 			// RobotOM collections are 1-based, so both loops run from 1 to Count inclusive.
@@ -53,7 +53,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 					if(!numbers.Exists(delegate(Int32 number){return number == sourceNr;}))continue;
 					// When the flag is set, only node-force records receive the targets. Otherwise
 					// every record that lists the source does.
-					if(BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN==false || recordType == RobotOM.IRobotLoadRecordType.I_LRT_NODE_FORCE)
+					if(CopyNodeLoads==false || recordType == RobotOM.IRobotLoadRecordType.I_LRT_NODE_FORCE)
 					{
 						foreach (Int32 target in targetNrs)
 						{
@@ -71,7 +71,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 			RobotOM.IRobotCaseServer caseServer;
 			RobotOM.IRobotSimpleCase simpleCase;
 			RobotOM.IRobotLoadRecord2 record;
-			caseServer=KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
+			caseServer=structure.Cases;
 			simpleCase=(RobotOM.IRobotSimpleCase)caseServer.Get(caseNr);
 			// Only the first record is inspected. The case must be a simple case with at least one
 			// record.
@@ -84,11 +84,9 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private bool ContainsNumber(Int32 number, ref List<Int32> numbers)
 		{
-			Int32 current;
 			foreach (Int32 item in numbers)
 			{
-				current=item;
-				if (current == number) 
+				if (item == number) 
 				{
 					return true;
 				}
@@ -108,7 +106,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 			segment=null;
 			notFlat=false;
 			hasArc=false;
-			robotObject=(RobotOM.RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(objectNr);
+			robotObject=(RobotOM.RobotObjObject)structure.Objects.Get(objectNr);
 			if(robotObject.Main.GetGeometry().Type != RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR) 
 			{
 				return true;
@@ -147,8 +145,8 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 		public void RefreshSurface(Int32 objectNr)
 		{
 			RoboTools.Model.GSurface surface;
-			surface =  KGHEMFEEIKCMPNPMDLNCLALBAGPKLLPMKNBH(objectNr);
-			DPKKMGDJCECFFKNMLKFBFNDGJCHFKKBNFOKL(objectNr,1.0,surface);
+			surface =  GetPanelSurface(objectNr);
+			ProjectContourOnSurface(objectNr,1.0,surface);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void SnapContourPoints(Int32 objectNr, ref List<Int32> otherObjectNrs, Double tolerance)
@@ -159,13 +157,13 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 			RobotOM.RobotGeoContour contour;
 			RobotOM.RobotGeoSegmentCollection segments;
 			RobotOM.RobotGeoSegment segment;
-			Int32 segmentCount,segmentIndex,otherNr;
+			Int32 segmentCount,segmentIndex;
 			RobotOM.RobotObjObject otherObject;
 			RobotOM.RobotGeoContour otherContour;
 			RobotOM.RobotGeoSegmentCollection otherSegments;
 			RobotOM.RobotGeoSegment otherSegment;
 			Int32 otherCount,otherIndex;
-			robotObject=(RobotOM.RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(objectNr);
+			robotObject=(RobotOM.RobotObjObject)structure.Objects.Get(objectNr);
 			contour = (RobotOM.RobotGeoContour)robotObject.Main.GetGeometry();
 			segments=(RobotOM.RobotGeoSegmentCollection)contour.Segments;
 			segmentCount=segments.Count;
@@ -174,12 +172,11 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 				segment=(RobotOM.RobotGeoSegment)segments.Get(segmentIndex);
 				// Only the start point of each segment is compared and moved.
 				point = segment.P1;
-				foreach (Int32 item in otherObjectNrs)
+				foreach (Int32 otherNr in otherObjectNrs)
 				{
-					otherNr=item;
 					// Skipping the object itself keeps it from snapping onto its own vertices.
 					if(otherNr == objectNr)continue;
-					otherObject=(RobotOM.RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(otherNr);
+					otherObject=(RobotOM.RobotObjObject)structure.Objects.Get(otherNr);
 					otherContour = (RobotOM.RobotGeoContour)otherObject.Main.GetGeometry();
 					otherSegments=(RobotOM.RobotGeoSegmentCollection)otherContour.Segments;
 					otherCount=otherSegments.Count;
@@ -189,7 +186,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 						otherPoint = otherSegment.P1;
 						// The test is strictly below the tolerance. Every match overwrites the
 						// point, so the last matching vertex scanned wins.
-						if (FIJFAMNMMICJFLJOLCLPONNFMMMCFNKBAMGI(point, otherPoint) < tolerance)
+						if (GetDistance(point, otherPoint) < tolerance)
 						{
 							segment.P1.Set(otherPoint.X, otherPoint.Y, otherPoint.Z);
 						}

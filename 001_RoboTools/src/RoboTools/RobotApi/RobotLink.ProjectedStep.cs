@@ -4,23 +4,23 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-	internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+	internal partial class RobotLink
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public bool JGCDMINAPFNOFJJMDINMCPKOIDOLBIKJCMEC(double height, int panelNumber)
+		public bool CreateProjectedPanelStep(double height, int panelNumber)
 		{
-			bool flag = false;
+			bool edgeFound = false;
 			double tolerance = 0.01;
 			// Exactly two selected nodes define the step; any other count leaves the model
 			// untouched.
-			if (IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Count != 2)
+			if (Nodes.Count != 2)
 			{
 				return false;
 			}
-			SNode startNode = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[0];
-			SNode endNode = (SNode)IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ[1];
+			SNode startNode = (SNode)Nodes[0];
+			SNode endNode = (SNode)Nodes[1];
 			oDL delta = new oDL(startNode, endNode);
 			// Rejects segments whose X and Y extents sum below the tolerance, so a vertical or
 			// zero-length selection is refused.
@@ -29,12 +29,12 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 				return false;
 			}
 			GBar gBar = new GBar();
-			RobotOM.RobotObjObject panel = (RobotOM.RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(panelNumber);
+			RobotOM.RobotObjObject panel = (RobotOM.RobotObjObject)structure.Objects.Get(panelNumber);
 			RobotOM.RobotGeoPoint3D point = new RobotOM.RobotGeoPoint3D();
 			RobotOM.RobotGeoPoint3D nextPoint = new RobotOM.RobotGeoPoint3D();
 			int pointCount = panel.Main.DefPoints.Count;
-			RobotOM.RobotGeoPoint3DCollection points = (RobotOM.RobotGeoPoint3DCollection)panel.Main.DefPoints;
-			RobotOM.RobotPointsArray contour = (RobotOM.RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(RobotOM.IRobotComponentType.I_CT_POINTS_ARRAY);
+			RobotOM.RobotGeoPoint3DCollection points = panel.Main.DefPoints;
+			RobotOM.RobotPointsArray contour = (RobotOM.RobotPointsArray)RobotApp.CmpntFactory.Create(RobotOM.IRobotComponentType.I_CT_POINTS_ARRAY);
 			int extraPoints = 4;
 			contour.SetSize(pointCount + extraPoints);
 			int offset = 0;
@@ -57,8 +57,8 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 			// The plane is taken from the first, second and last outline points, which assumes
 			// they are not collinear.
 			GSurface gSurface = new GSurface(firstNode, secondNode, lastNode);
-			startNode = (SNode)ado(gSurface, startNode);
-			endNode = (SNode)ado(gSurface, endNode);
+			startNode = (SNode)GetPointOnSurface(gSurface, startNode);
+			endNode = (SNode)GetPointOnSurface(gSurface, endNode);
 
 			double maxZ = point.Z;
 			double minZ = point.Z;
@@ -140,7 +140,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 				{
 					continue;
 				}
-				flag = true;
+				edgeFound = true;
 				double dxStart = Math.Sqrt(Math.Pow(startNode.X - point.X, 2.0));
 				double dyStart = Math.Sqrt(Math.Pow(startNode.Y - point.Y, 2.0));
 				double dxEnd = Math.Sqrt(Math.Pow(endNode.X - point.X, 2.0));
@@ -167,16 +167,16 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 				offset = extraPoints;
 			}
 
-			if (!flag)
+			if (!edgeFound)
 			{
 				return false;
 			}
 			// The thickness label and structural type are copied before the old panel is deleted.
 			RobotOM.IRobotLabel label = panel.GetLabel(RobotOM.IRobotLabelType.I_LT_PANEL_THICKNESS);
 			string name = label.Name;
-			int newNumber = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-			KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(newNumber, contour);
-			RobotOM.RobotObjObject newPanel = (RobotOM.RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(newNumber);
+			int newNumber = structure.Objects.FreeNumber;
+			structure.Objects.CreateContour(newNumber, contour);
+			RobotOM.RobotObjObject newPanel = (RobotOM.RobotObjObject)structure.Objects.Get(newNumber);
 			newPanel.Main.Attribs.Meshed = 1;
 			newPanel.SetLabel(RobotOM.IRobotLabelType.I_LT_PANEL_THICKNESS, name);
 			newPanel.StructuralType = panel.StructuralType;
@@ -185,7 +185,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 			list.Add(newNumber);
 			// Data must move to the new panel before the original number is removed.
 			AddTargetsToLoadRecordsContaining(panelNumber, ref list);
-			KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Delete(panelNumber);
+			structure.Objects.Delete(panelNumber);
 			RefreshView();
 			return true;
 		}

@@ -14,21 +14,21 @@ using RobotOM;
 using Microsoft.CSharp;
 using System.Xaml;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
     /// <summary>
     /// Менеджер коммуникации с программой фермы Robot Structural Analysis
     /// </summary>
-    partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    partial class RobotLink
     {
         /// <summary>
         /// Собирает нижние точки прямоугольника
         /// </summary>
         /// <param name="id">Номер панели</param>
         /// <returns></returns>
-        public void KIOPJOOLPFFJBNPEPEEIDCCNFAMPGAEBNPHA(int id)
+        public void CollectBottomPoints(int id)
         {
-            RobotObjObject rectangle = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(id);
+            RobotObjObject rectangle = (RobotObjObject)structure.Objects.Get(id);
             RobotGeoPoint3D defPoint;
             double minZ;
             double tolerance = 0.01;
@@ -38,20 +38,20 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 
             // The list is replaced on every call. Points gathered for an earlier panel are dropped
             // and not merged.
-            IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ = new ArrayList();
+            Nodes = new ArrayList();
 
             pointNumber = rectangle.Main.DefPoints.Count;
             points = rectangle.Main.DefPoints;
             defPoint = (RobotGeoPoint3D)points.Get(1);
-            minZ = (double)defPoint.Z;
+            minZ = defPoint.Z;
             // Robot collections are 1-based, so the loops run from 1 to Count inclusive.
             for (int i = 1; i <= pointNumber; i++)
             {
                 defPoint = (RobotGeoPoint3D)points.Get(i);
                 // minZ becomes the lowest Z of all points.
-                if ((double)defPoint.Z < minZ)
+                if (defPoint.Z < minZ)
                 {
-                    minZ = (double)defPoint.Z;
+                    minZ = defPoint.Z;
                 }
             }
 
@@ -60,15 +60,15 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             for (int i = 1; i <= pointNumber; i++)
             {
                 defPoint = (RobotGeoPoint3D)points.Get(i);
-                if ((double)defPoint.Z <= minZ + tolerance)
+                if (defPoint.Z <= minZ + tolerance)
                 {
                     node = new SNode();
                     // Rounding to 6 decimals keeps tiny floating noise out of the coordinates. For
                     // example, 1.23456789 becomes 1.234568.
-                    node.X = Math.Round((double)defPoint.X, 6);
-                    node.Y = Math.Round((double)defPoint.Y, 6);
-                    node.Z = Math.Round((double)defPoint.Z, 6);
-                    IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ.Add(node);
+                    node.X = Math.Round(defPoint.X, 6);
+                    node.Y = Math.Round(defPoint.Y, 6);
+                    node.Z = Math.Round(defPoint.Z, 6);
+                    Nodes.Add(node);
                 }
             }
         }
@@ -77,13 +77,13 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         /// Удаляет узлы на прямоугольнике
         /// </summary>
         /// <returns></returns>
-        public void ABHMANJOHKPLMFMBJEFOHGJNKKJGMGJCJGLF()
+        public void DeleteCollectedNodes()
         {
             // This works only on the list filled by the gathering method. It removes each node by
             // its nr, and an empty list deletes nothing.
-            foreach (SNode node in IFOHMDKMOOHANHLLPGGKODMDJHGEBMLJPGLJ)
+            foreach (SNode node in Nodes)
             {
-                DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Delete(node.nr);
+                nodeServer.Delete(node.nr);
             }
         }
 
@@ -92,9 +92,9 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         /// </summary>
         /// <param name="id">Номер узла</param>
         /// <returns></returns>
-        public void MKFDHPOPOGFALLBJACOEEKMIGGFJHFGIDFGN(int id)
+        public void DeleteNode(int id)
         {
-            DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Delete(id);
+            nodeServer.Delete(id);
         }
 
         /// <summary>
@@ -102,9 +102,9 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         /// </summary>
         /// <param name="id">Номер стержня</param>
         /// <returns></returns>
-        public void BKMJOGLIGKAMGFJBCKHGNNJAIIEBIGFLBJKG(int id)
+        public void DeleteBar(int id)
         {
-            LGBABDLCPPOOBFLBLKJAEHPMJPPBHAOOOHKA.Delete(id);
+            barServer.Delete(id);
         }
 
         /// <summary>
@@ -112,9 +112,9 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         /// </summary>
         /// <param name="id">Номер вырезки</param>
         /// <returns></returns>
-        public void EKNIHNHFJLHGCHEOBODCMAHHMCODNHHHMNFN(int id)
+        public void DeleteObject(int id)
         {
-            KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Delete(id);
+            structure.Objects.Delete(id);
         }
 
 
@@ -122,11 +122,11 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         /// Проверяет, что объект приложения не инициирован
         /// </summary>
         /// <returns></returns>
-        public bool AOOPHHFCHFELCIGPMHMJGJEHJMJKKNDNNBBJ()
+        public bool IsApplicationMissing()
         {
             // True means the application object is missing, so callers should not use the other
             // members.
-            return OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO == null;
+            return RobotApp == null;
         }
 
         /// <summary>
@@ -134,13 +134,13 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         /// </summary>
         /// <param name="labels">Список для пополнения</param>
         /// <returns></returns>
-        public bool AJDFLGCOLHFMKPPBMJIPFMPCCHBAHFCEJAAO(ref ObservableCollection<string> labels)
+        public bool GetThicknessLabels(ref ObservableCollection<string> labels)
         {
             IRobotNamesArray availableThicknesses;
             int thicknessNumber;
 
             // Only names the model reports as available for panel thickness labels are read.
-            availableThicknesses = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Labels.GetAvailableNames(IRobotLabelType.I_LT_PANEL_THICKNESS);
+            availableThicknesses = structure.Labels.GetAvailableNames(IRobotLabelType.I_LT_PANEL_THICKNESS);
             for (thicknessNumber = 1; thicknessNumber <= availableThicknesses.Count; thicknessNumber++)
             {
                 // Names are appended to the caller's collection, and existing entries stay in
@@ -158,20 +158,20 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         /// <param name="loadCases">Список для пополнения</param>
         /// <param name="addCombinations">Опция на добавление комбинаций нагружений</param>
         /// <returns></returns>
-        public bool MCPOBDDHPJIAGIMNAKPAAEKEJLPCIDFCBBAO(ref ObservableCollection<LoadCase> loadCases, bool addCombinations)
+        public bool GetLoadCases(ref ObservableCollection<LoadCase> loadCases, bool addCombinations)
         {
-            IRobotCaseServer project;
+            IRobotCaseServer caseServer;
             IRobotCaseCollection loadCasesR;
             int loadCasesNumber;
             int i;
             IRobotCase lCase;
             LoadCase loadCase;
             IRobotSimpleCase simpleLoadCase;
-            IRobotCaseCombination constantLoadCase;
+            IRobotCaseCombination combination;
 
 
-            project = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
-            loadCasesR = project.GetAll();
+            caseServer = structure.Cases;
+            loadCasesR = caseServer.GetAll();
             loadCasesNumber = loadCasesR.Count;
             for (i = 1; i <= loadCasesNumber; i++)
             {
@@ -195,9 +195,9 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
                     // added unmarked.
                     if (!addCombinations)
                         continue;
-                    constantLoadCase = (IRobotCaseCombination)lCase;
-                    loadCase.Nr = constantLoadCase.Number;
-                    loadCase.Name = constantLoadCase.Name;
+                    combination = (IRobotCaseCombination)lCase;
+                    loadCase.Nr = combination.Number;
+                    loadCase.Name = combination.Name;
                     // IsSimple is not set here, so it keeps the LoadCase default.
                     loadCase.sgn = true;
                     loadCases.Add(loadCase);

@@ -5,26 +5,26 @@ using System.Runtime.CompilerServices;
 using RoboTools;
 using RoboTools.Model;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    internal partial class RobotLink
     {
         // Whether an axis grid stands at the chosen index, and whether it is the cartesian kind that
         // GetAxisPosition and MoveAxis read.
-        public bool HasSelection() { return OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO != null && GEFPNHAMOBMOJLLAOKNMHKAMLPMIINBJIMCF < OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.AxisMngr.Count; }
-        public bool IsSelectionValid { get { return OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.AxisMngr.Get(GEFPNHAMOBMOJLLAOKNMHKAMLPMIINBJIMCF + 1) is RobotOM.IRobotStructuralAxisGridCartesian; } }
+        public bool HasSelection() { return RobotApp != null && selectedGridIndex < RobotApp.Project.AxisMngr.Count; }
+        public bool IsSelectionValid { get { return RobotApp.Project.AxisMngr.Get(selectedGridIndex + 1) is RobotOM.IRobotStructuralAxisGridCartesian; } }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double GetAxisPosition()
         {
             double result = 0.0;
-            RobotOM.IRobotStructuralAxisGridMngr axisMngr = this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.AxisMngr;
+            RobotOM.IRobotStructuralAxisGridMngr axisMngr = this.RobotApp.Project.AxisMngr;
             // Grid and axis indices are stored zero-based here, while the Robot collections start
             // at 1.
-            RobotOM.IRobotStructuralAxisGrid axisGrid = axisMngr.Get(this.GEFPNHAMOBMOJLLAOKNMHKAMLPMIINBJIMCF + 1);
+            RobotOM.IRobotStructuralAxisGrid axisGrid = axisMngr.Get(this.selectedGridIndex + 1);
             RobotOM.IRobotStructuralAxisGridCartesian axisGridCartesian = (RobotOM.IRobotStructuralAxisGridCartesian)axisGrid;
             RobotOM.IRobotStructuralAxisSequenceList sequenceList;
-            direction direction = this.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH;
+            direction direction = this.Direction;
             string text;
             // Any direction other than X, Y or Z falls back to the X sequence, as in MoveAxis.
             if (direction == direction.X)
@@ -48,7 +48,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             }
             // If GetAxis reports failure, the method returns 0.0, which cannot be told apart from
             // an axis really at 0.
-            if (sequenceList.GetAxis(this.KICOAAFAGDIPFKHICEKDCBNHLFFGBFJCJMCB + 1, out text, out result, out bool flag))
+            if (sequenceList.GetAxis(this.AxisIndex + 1, out text, out result, out bool flag))
             {
                 return result;
             }
@@ -58,11 +58,11 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool MoveAxis(double oldPosition, double newPosition)
         {
-            RobotOM.IRobotStructuralAxisGridMngr axisMngr = this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.AxisMngr;
-            RobotOM.IRobotStructuralAxisGrid axisGrid = axisMngr.Get(this.GEFPNHAMOBMOJLLAOKNMHKAMLPMIINBJIMCF + 1);
+            RobotOM.IRobotStructuralAxisGridMngr axisMngr = this.RobotApp.Project.AxisMngr;
+            RobotOM.IRobotStructuralAxisGrid axisGrid = axisMngr.Get(this.selectedGridIndex + 1);
             RobotOM.IRobotStructuralAxisGridCartesian axisGridCartesian = (RobotOM.IRobotStructuralAxisGridCartesian)axisGrid;
             RobotOM.IRobotStructuralAxisSequenceList sequenceList;
-            switch (this.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH)
+            switch (this.Direction)
             {
                 case direction.X:
                     sequenceList = axisGridCartesian.X;
@@ -126,12 +126,11 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void MoveContourPoints(double x, double coord, int ObjNum)
+        public void MoveContourPoints(double oldPosition, double newPosition, int objectNumber)
         {
             // Only contour objects are edited. Any other geometry type returns without changes.
-            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(ObjNum);
-            bool flag = aci(robotObjObject.Main.GetGeometry()) == RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR;
-            if (!flag)
+            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.structure.Objects.Get(objectNumber);
+            if (GetGeometryType(robotObjObject.Main.GetGeometry()) != RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR)
             {
                 return;
             }
@@ -144,80 +143,75 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
                 // Only the start point P1 of each segment is checked. A closed contour's other
                 // endpoints are the P1 of the next segment.
                 RobotOM.RobotGeoPoint3D point = robotGeoSegment.P1;
-                switch (this.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH)
+                switch (this.Direction)
                 {
                     case direction.Y:
                         // The point moves only when it lies within the tolerance field of the old
                         // coordinate along the current direction. The other two coordinates are
                         // kept.
-                        if (Math.Abs(point.Y - x) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+                        if (Math.Abs(point.Y - oldPosition) < this.Tolerance)
                         {
-                            robotGeoSegment.P1.Set(point.X, coord, point.Z);
+                            robotGeoSegment.P1.Set(point.X, newPosition, point.Z);
                         }
                         break;
                     case direction.Z:
-                        if (Math.Abs(point.Z - x) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+                        if (Math.Abs(point.Z - oldPosition) < this.Tolerance)
                         {
-                            robotGeoSegment.P1.Set(point.X, point.Y, coord);
+                            robotGeoSegment.P1.Set(point.X, point.Y, newPosition);
                         }
                         break;
                     case direction.X:
                     default:
-                        if (Math.Abs(point.X - x) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+                        if (Math.Abs(point.X - oldPosition) < this.Tolerance)
                         {
-                            robotGeoSegment.P1.Set(coord, point.Y, point.Z);
+                            robotGeoSegment.P1.Set(newPosition, point.Y, point.Z);
                         }
                         break;
                 }
             }
             // The geometry changes are applied to the object only after every segment has been
             // visited.
-            abn(robotObjObject);
-            aca(robotObjObject);
+            InitializeObject(robotObjObject);
+            UpdateObject(robotObjObject);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void MoveNode(double y, double pos, int NodNum)
+        public void MoveNode(double oldPosition, double newPosition, int nodeNumber)
         {
             // The node changes only when its coordinate along the current direction is within
-            // tolerance of y. Otherwise it stays as it is.
-            RobotOM.RobotNode robotNode = (RobotOM.RobotNode)this.DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Get(NodNum);
-            direction direction = this.DDGLMNDJHINBLCIKIKOBMJBANIPDLBCKMBCH;
-            switch (direction)
+            // tolerance of oldPosition. Otherwise it stays as it is.
+            RobotOM.RobotNode robotNode = (RobotOM.RobotNode)this.nodeServer.Get(nodeNumber);
+            switch (this.Direction)
             {
                 case direction.X:
                     {
-                        bool flag = Math.Abs(robotNode.X - y) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
-                        if (flag)
+                        if (Math.Abs(robotNode.X - oldPosition) < this.Tolerance)
                         {
-                            robotNode.X = pos;
+                            robotNode.X = newPosition;
                         }
                         break;
                     }
                 case direction.Y:
                     {
-                        bool flag3 = Math.Abs(robotNode.Y - y) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
-                        if (flag3)
+                        if (Math.Abs(robotNode.Y - oldPosition) < this.Tolerance)
                         {
-                            robotNode.Y = pos;
+                            robotNode.Y = newPosition;
                         }
                         break;
                     }
                 case direction.Z:
                     {
-                        bool flag5 = Math.Abs(robotNode.Z - y) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
-                        if (flag5)
+                        if (Math.Abs(robotNode.Z - oldPosition) < this.Tolerance)
                         {
-                            robotNode.Z = pos;
+                            robotNode.Z = newPosition;
                         }
                         break;
                     }
                 default:
                     {
-                        bool flag7 = Math.Abs(robotNode.X - y) < this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO;
-                        if (flag7)
+                        if (Math.Abs(robotNode.X - oldPosition) < this.Tolerance)
                         {
-                            robotNode.X = pos;
+                            robotNode.X = newPosition;
                         }
                         break;
                     }
@@ -225,14 +219,14 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void GetContourPoints(int PoligonNum, List<SNode> Points)
+        public void GetContourPoints(int objectNumber, List<SNode> points)
         {
-            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(PoligonNum);
+            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.structure.Objects.Get(objectNumber);
             RobotOM.RobotGeoPoint3D robotGeoPoint3D = new RobotOM.RobotGeoPoint3D();
             int count = robotObjObject.Main.DefPoints.Count;
-            RobotOM.RobotGeoPoint3DCollection pointCollection = (RobotOM.RobotGeoPoint3DCollection)robotObjObject.Main.DefPoints;
+            RobotOM.RobotGeoPoint3DCollection pointCollection = robotObjObject.Main.DefPoints;
             // Definition points are numbered from 1. Results are appended, so anything already in
-            // Points is kept.
+            // points is kept.
             for (int i = 1; i <= count; i++)
             {
                 robotGeoPoint3D = (RobotOM.RobotGeoPoint3D)pointCollection.Get(i);
@@ -242,27 +236,27 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
                     Y = robotGeoPoint3D.Y,
                     Z = robotGeoPoint3D.Z
                 };
-                Points.Add(item);
+                points.Add(item);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void CreateHoleContour(List<SNode> KroskHolePoints)
+        public void CreateHoleContour(List<SNode> holePoints)
         {
-            RobotOM.RobotPointsArray robotPointsArray = (RobotOM.RobotPointsArray)this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(RobotOM.IRobotComponentType.I_CT_POINTS_ARRAY);
+            RobotOM.RobotPointsArray robotPointsArray = (RobotOM.RobotPointsArray)this.RobotApp.CmpntFactory.Create(RobotOM.IRobotComponentType.I_CT_POINTS_ARRAY);
             // Robot points arrays are indexed from 1, so num starts at 1 and ends at Count.
-            robotPointsArray.SetSize(KroskHolePoints.Count());
+            robotPointsArray.SetSize(holePoints.Count());
             int num = 1;
-            foreach (SNode sNode in KroskHolePoints)
+            foreach (SNode sNode in holePoints)
             {
                 robotPointsArray.Set(num, sNode.X, sNode.Y, sNode.Z);
                 num++;
             }
             // Takes the next unused object number so the new contour does not overwrite an
             // existing object.
-            int freeNumber = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-            this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(freeNumber, robotPointsArray);
-            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(freeNumber);
+            int freeNumber = this.structure.Objects.FreeNumber;
+            this.structure.Objects.CreateContour(freeNumber, robotPointsArray);
+            RobotOM.RobotObjObject robotObjObject = (RobotOM.RobotObjObject)this.structure.Objects.Get(freeNumber);
             // Setting Meshed to 0 leaves the contour unmeshed. Initialize then applies the
             // attribute change to the object.
             robotObjObject.Main.Attribs.Meshed = 0;

@@ -3,9 +3,9 @@ using RobotOM;
 using System.Windows.Forms;
 using System.IO;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-	partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+	partial class RobotLink
 	{
 		/// <summary>
 		/// Builds one meshed panel whose contour starts with a segment from (0,1,0), then an arc
@@ -15,7 +15,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 		{
 
 
-			int eeCaseNum;
+			int eeObjectNum;
 			RobotGeoContour CurrEEContour;
 			RobotObjObject CurrEEObject;
 			RobotGeoSegment EESegLine, EESegLine1, EESegLine2;
@@ -28,22 +28,22 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 
 			// FreeNumber supplies an object number not yet in use, so Create makes a new object
 			// rather than replacing an existing one.
-			eeCaseNum = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
+			eeObjectNum = structure.Objects.FreeNumber;
 
 			CurrEEContour = new RobotGeoContour();
 
-			CurrEEObject = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Create(eeCaseNum);
+			CurrEEObject = structure.Objects.Create(eeObjectNum);
 
-			EESegLine = (RobotGeoSegment)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT);
-			EESegLine1 = (RobotGeoSegment)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT);
-			EESegLine2 = (RobotGeoSegment)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT);
-			EESegArc = (RobotGeoSegmentArc)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT_ARC);
+			EESegLine = (RobotGeoSegment)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT);
+			EESegLine1 = (RobotGeoSegment)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT);
+			EESegLine2 = (RobotGeoSegment)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT);
+			EESegArc = (RobotGeoSegmentArc)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_SEGMENT_ARC);
 
-			EEStartPoint = (RobotGeoPoint3D)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
-			EEEndPoint = (RobotGeoPoint3D)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
-			EEArcPointStart = (RobotGeoPoint3D)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
-			EEArcPointEnd = (RobotGeoPoint3D)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
-			EEArcPointMiddle = (RobotGeoPoint3D)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
+			EEStartPoint = (RobotGeoPoint3D)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
+			EEEndPoint = (RobotGeoPoint3D)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
+			EEArcPointStart = (RobotGeoPoint3D)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
+			EEArcPointEnd = (RobotGeoPoint3D)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
+			EEArcPointMiddle = (RobotGeoPoint3D)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_GEO_POINT_3D);
 
 			EEStartPoint.Set(0, 1, 0);
 			EEEndPoint.Set(1, 1, 0);

@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using RobotOM;
 using CommunicationComponents;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    internal partial class RobotLink
     {
         public void InspectObjectGeometry(int objectNumber)
         {
@@ -19,10 +19,10 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             int s;
             int count;
             int u;
-            obj = (RobotOM.RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(objectNumber);
+            obj = (RobotOM.RobotObjObject)structure.Objects.Get(objectNumber);
             // Arc segments are only read here, and the DefPoints loop below also changes no
             // values.
-            if (((RobotGeoObject)obj.Main.GetGeometry()).Type == RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR)
+            if (obj.Main.GetGeometry().Type == RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR)
             {
                 segments = (RobotOM.RobotGeoSegmentCollection)((RobotOM.RobotGeoContour)obj.Main.GetGeometry()).Segments;
                 for (s = 1; s <= segments.Count; s++)
@@ -34,7 +34,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
                     }
                 }
             }
-            points = (RobotOM.RobotGeoPoint3DCollection)obj.Main.DefPoints;
+            points = obj.Main.DefPoints;
             count = points.Count;
             point = new RobotGeoPoint3D();
             for (u = 1; u <= count; u++)
@@ -55,7 +55,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             RobotSelectionFactory factory;
             RobotNode node;
             int i;
-            factory = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Selections;
+            factory = structure.Selections;
 
 
             // By default the nodes currently selected in the model are used; when allNodes is
@@ -69,7 +69,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
                 return (false);
 
 
-            nodes = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Nodes.GetMany(selection);
+            nodes = structure.Nodes.GetMany(selection);
             // Robot collections are 1-based, so the loop runs from 1 to Count inclusive.
             for (i = 1; i <= nodes.Count; i++)
             {
@@ -91,7 +91,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         public bool RoundNode(int nodeNumber, int decimals)
         {
             RobotNode node;
-            node = (RobotOM.RobotNode)(DLNFJJJBJAJKNJONKIFANEBKGEOBGEEPIJBP.Get(nodeNumber));
+            node = (RobotOM.RobotNode)(nodeServer.Get(nodeNumber));
             node.X = System.Math.Round(node.X, decimals);
             node.Y = System.Math.Round(node.Y, decimals);
             node.Z = System.Math.Round(node.Z, decimals);
@@ -106,10 +106,8 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         public bool RoundObjectGeometry(int objectNumber, int decimals)
         {
             RobotObjObject obj;
-            obj = (RobotOM.RobotObjObject)(KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(objectNumber));
-            object geometry;
-            geometry = obj.Main.GetGeometry();
-            if (((RobotGeoObject)geometry).Type == RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR)
+            obj = (RobotOM.RobotObjObject)(structure.Objects.Get(objectNumber));
+            if (obj.Main.GetGeometry().Type == RobotOM.IRobotGeoObjectType.I_GOT_CONTOUR)
             {
                 RobotGeoContour contour = (RobotOM.RobotGeoContour)obj.Main.GetGeometry();
                 RobotGeoSegmentCollection segments = (RobotOM.RobotGeoSegmentCollection)contour.Segments;
@@ -137,7 +135,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 
             }
             //ищем окружность
-            if (((RobotGeoObject)(obj.Main.Geometry)).Type == RobotOM.IRobotGeoObjectType.I_GOT_CIRCLE)
+            if (obj.Main.Geometry.Type == RobotOM.IRobotGeoObjectType.I_GOT_CIRCLE)
             {
                 // A circle is defined by its three points P1, P2 and P3. Each point is rounded and
                 // written back with Set.

@@ -2,31 +2,31 @@ using RobotOM;
 using RoboTools;
 using RoboTools.Model;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
 	/// <summary>
 	/// Summary description for FemMkContour.
 	/// </summary>
-	partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+	partial class RobotLink
 	{
 		public int CreatePlateContour(SNode point, double dx, double dy, string thick)
 		{
 			// create contour
-			RobotPointsArray p = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+			RobotPointsArray p = (RobotPointsArray)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
 			p.SetSize(4);
 
 			// The next free object number is used as the new object number, so it must be read
 			// before the contour is created.
-			int num = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
+			int num = structure.Objects.FreeNumber;
 			// set points coordinates
 			p.Set(1, point.X - 0.5 * dx, point.Y - 0.5 * dy, point.Z);
 			p.Set(2, point.X - 0.5 * dx, point.Y + 0.5 * dy, point.Z);
 			p.Set(3, point.X + 0.5 * dx, point.Y + 0.5 * dy, point.Z);
 			p.Set(4, point.X + 0.5 * dx, point.Y - 0.5 * dy, point.Z);
 
-			KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(num, p);
+			structure.Objects.CreateContour(num, p);
 
-			RobotObjObject obj = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(num);
+			RobotObjObject obj = (RobotObjObject)structure.Objects.Get(num);
 			obj.Main.Attribs.Meshed=1;
 
 			// set plate thickness
@@ -45,17 +45,17 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 		/// </summary>
 		public void CreateMatchingContour(int startPlateId, int targetPlateId)
 		{
-			RobotObjObject source = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(startPlateId);
+			RobotObjObject source = (RobotObjObject)structure.Objects.Get(startPlateId);
 			int numSourceCountour = source.Main.DefPoints.Count;
 
-			RobotObjObject target = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(targetPlateId);
+			RobotObjObject target = (RobotObjObject)structure.Objects.Get(targetPlateId);
 			int numTargetContour = target.Main.DefPoints.Count;
 
-			RobotGeoPoint3DCollection points = (RobotGeoPoint3DCollection)source.Main.DefPoints;
-			RobotGeoPoint3DCollection targetPoints = (RobotGeoPoint3DCollection)target.Main.DefPoints;
+			RobotGeoPoint3DCollection points = source.Main.DefPoints;
+			RobotGeoPoint3DCollection targetPoints = target.Main.DefPoints;
 
 			// points collection
-			RobotPointsArray p = (RobotPointsArray)OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+			RobotPointsArray p = (RobotPointsArray)RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
 			p.SetSize(numSourceCountour + numTargetContour);
 
 			// update points of source contour
@@ -81,28 +81,28 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 			string name = label.Name;
 
 			// create the contour
-			int num = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-			KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(num, p);
+			int num = structure.Objects.FreeNumber;
+			structure.Objects.CreateContour(num, p);
 
 			// set label of the source
-			RobotObjObject newPlate = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(num);
+			RobotObjObject newPlate = (RobotObjObject)structure.Objects.Get(num);
 			newPlate.Main.Attribs.Meshed=1;
 			newPlate.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, name);
 			newPlate.Initialize();
 
 			// delete source
-			KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Delete(startPlateId);
+			structure.Objects.Delete(startPlateId);
 		}
 		
-		public double CalcThickness(SNode sn, int PlId)
+		public double GetNodeDistanceToPanel(SNode node, int panelId)
 		{
 			SNode startPoint = new SNode();
 			SNode endPoint = new SNode();
 			SNode nextPoint = new SNode();
 
-			RobotObjObject ob = (RobotObjObject)KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(PlId);
-			int count = ob.Main.DefPoints.Count;
-			RobotGeoPoint3DCollection points = (RobotGeoPoint3DCollection)ob.Main.DefPoints;
+			RobotObjObject panel = (RobotObjObject)structure.Objects.Get(panelId);
+			int count = panel.Main.DefPoints.Count;
+			RobotGeoPoint3DCollection points = panel.Main.DefPoints;
 
 			startPoint.X = ((RobotGeoPoint3D)points.Get(1)).X;
 			startPoint.Y = ((RobotGeoPoint3D)points.Get(1)).Y;
@@ -117,7 +117,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
 			nextPoint.Z = ((RobotGeoPoint3D)points.Get(count)).Z;
 			// The plane comes from the first, second and last outline points, so the plate needs
 			// at least three of them and they must not lie on one line.
-			return new GSurface(startPoint, endPoint, nextPoint).DlPointFromSurface(sn);
+			return new GSurface(startPoint, endPoint, nextPoint).DlPointFromSurface(node);
 		}
 	}
 }

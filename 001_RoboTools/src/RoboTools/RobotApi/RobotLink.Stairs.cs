@@ -5,9 +5,9 @@ using RoboTools.Languages;
 using RoboTools.Model;
 using RobotOM;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-    internal partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    internal partial class RobotLink
     {
         /// <summary>
         /// Writes, in a new case, the loads of a straight stair standing on the picked contour: the
@@ -23,20 +23,20 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         {
             List<SNode> points = new List<SNode>();
             GetContourPoints(contour, points);
-            RobotObjObject robotObjObject = (RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(contour);
+            RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(contour);
             if (points.Count < 3 || stepHeight <= 0.0 || stepDepth <= 0.0 || robotObjObject.GetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS) == null)
             {
                 return false;
             }
-            double depth = adw(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(points[2].X - points[1].X, 2.0) + AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(points[2].Y - points[1].Y, 2.0));
+            double depth = Sqrt(Pow(points[2].X - points[1].X, 2.0) + Pow(points[2].Y - points[1].Y, 2.0));
             double run = height * stepDepth / stepHeight;
-            if (run + landingLength > depth + this.HMHAMFDMAFMJKDHLJEBLOFCLJAMFNHIBFGIO)
+            if (run + landingLength > depth + this.Tolerance)
             {
                 return false;
             }
             GPanel gPanel = new GPanel();
             ReadPanel(contour, ref gPanel);
-            double flight = gPanel.density * (slabThickness * adw(1.0 + AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(stepHeight / stepDepth, 2.0)) + 0.5 * stepHeight);
+            double flight = gPanel.density * (slabThickness * Sqrt(1.0 + Pow(stepHeight / stepDepth, 2.0)) + 0.5 * stepHeight);
             int caseNumber = CreateCase(Lang.detailsOnCommand);
             CreateContourPartLoad(contour, caseNumber, points, 0.0, run / depth, flight);
             if (landingLength > 0.0)
@@ -57,7 +57,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             double dx = points[2].X - b.X;
             double dy = points[2].Y - b.Y;
             double dz = points[2].Z - b.Z;
-            IRobotSimpleCase iRobotSimpleCase = (IRobotSimpleCase)this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.Project.Structure.Cases.Get(caseNumber);
+            IRobotSimpleCase iRobotSimpleCase = (IRobotSimpleCase)this.RobotApp.Project.Structure.Cases.Get(caseNumber);
             IRobotLoadRecordInContour robotLoadRecord = (IRobotLoadRecordInContour)iRobotSimpleCase.Records.Create(IRobotLoadRecordType.I_LRT_IN_CONTOUR);
             robotLoadRecord.SetContourPoint(1, a.X + from * dx, a.Y + from * dy, a.Z + from * dz);
             robotLoadRecord.SetContourPoint(2, b.X + from * dx, b.Y + from * dy, b.Z + from * dz);
@@ -73,9 +73,9 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         /// edge sits at b's Y and Z. For example, a=(0,0,0) and b=(5,0,3) give (0,0,0), (5,0,0),
         /// (5,0,3), (0,0,3), a vertical wall.
         /// </summary>
-        private int CreatePanelAlongX(SNode a, SNode b, string c)
+        private int CreatePanelAlongX(SNode a, SNode b, string thicknessLabel)
         {
-            RobotPointsArray robotPointsArray = (RobotPointsArray)this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+            RobotPointsArray robotPointsArray = (RobotPointsArray)this.RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
             robotPointsArray.SetSize(4);
             robotPointsArray.Set(1, a.X, a.Y, a.Z);
             robotPointsArray.Set(2, b.X, a.Y, a.Z);
@@ -83,19 +83,19 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             robotPointsArray.Set(4, a.X, b.Y, b.Z);
             // The free number is read before the contour is created, so the same number can fetch
             // the object and be returned.
-            int num = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-            this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(num, robotPointsArray);
-            RobotObjObject robotObjObject = (RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(num);
+            int num = this.structure.Objects.FreeNumber;
+            this.structure.Objects.CreateContour(num, robotPointsArray);
+            RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(num);
             robotObjObject.Main.Attribs.Meshed = 1;
-            robotObjObject.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, c);
+            robotObjObject.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, thicknessLabel);
             // Runs after the meshing flag and thickness label are set.
             robotObjObject.Initialize();
             return num;
         }
 
-        private int CreatePanelAlongY(SNode a, SNode b, string c)
+        private int CreatePanelAlongY(SNode a, SNode b, string thicknessLabel)
         {
-            RobotPointsArray robotPointsArray = (RobotPointsArray)this.OEPDOHLCBAHLGBPDFJOLNAFEMDGIFBPNIEFO.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
+            RobotPointsArray robotPointsArray = (RobotPointsArray)this.RobotApp.CmpntFactory.Create(IRobotComponentType.I_CT_POINTS_ARRAY);
             robotPointsArray.SetSize(4);
             robotPointsArray.Set(1, a.X, a.Y, a.Z);
             // The first edge runs along Y here, so the corners wind the opposite way to
@@ -103,11 +103,11 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
             robotPointsArray.Set(2, a.X, b.Y, a.Z);
             robotPointsArray.Set(3, b.X, b.Y, b.Z);
             robotPointsArray.Set(4, b.X, a.Y, b.Z);
-            int num = this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.FreeNumber;
-            this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.CreateContour(num, robotPointsArray);
-            RobotObjObject robotObjObject = (RobotObjObject)this.KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Objects.Get(num);
+            int num = this.structure.Objects.FreeNumber;
+            this.structure.Objects.CreateContour(num, robotPointsArray);
+            RobotObjObject robotObjObject = (RobotObjObject)this.structure.Objects.Get(num);
             robotObjObject.Main.Attribs.Meshed = 1;
-            robotObjObject.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, c);
+            robotObjObject.SetLabel(IRobotLabelType.I_LT_PANEL_THICKNESS, thicknessLabel);
             robotObjObject.Initialize();
             return num;
         }

@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using RobotOM;
 
-namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
+namespace RoboTools.RobotApi
 {
-    partial class MPOGKIGLOCKHPMNDHACEPAGLFAHDDLKCCNIA
+    partial class RobotLink
     {
         /// <summary>
         /// Returns true on the first case whose number matches, and false when no case matches or
@@ -13,14 +13,14 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool CaseExists(int caseNumber)
         {
-            IRobotCaseServer caseServer = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
+            IRobotCaseServer caseServer = structure.Cases;
             IRobotCaseCollection cases = caseServer.GetAll();
-            int caseCount = abr(cases);
+            int caseCount = GetCaseCount(cases);
             // Case collections are indexed from 1 to the count inclusive.
             for (int caseIndex = 1; caseIndex <= caseCount; caseIndex++)
             {
                 IRobotCase robotCase = (IRobotCase)cases.Get(caseIndex);
-                if (acb(robotCase) == caseNumber)
+                if (GetNumberOfCase(robotCase) == caseNumber)
                 {
                     return true;
                 }
@@ -32,25 +32,25 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         public void AddTargetsToLoadRecordsOfSource(int sourceNr, ref List<int> targets)
         {
             List<int> recordObjects = new List<int>();
-            IRobotCaseServer caseServer = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
+            IRobotCaseServer caseServer = structure.Cases;
             IRobotCaseCollection cases = caseServer.GetAll();
-            int caseCount = abr(cases);
+            int caseCount = GetCaseCount(cases);
             for (int caseIndex = 1; caseIndex <= caseCount; caseIndex++)
             {
                 IRobotCase robotCase = (IRobotCase)cases.Get(caseIndex);
                 // Only simple cases hold load records; other case types are passed over.
-                if (abs(robotCase) == IRobotCaseType.I_CT_SIMPLE)
+                if (GetCaseType(robotCase) == IRobotCaseType.I_CT_SIMPLE)
                 {
                     IRobotSimpleCase simpleCase = (IRobotSimpleCase)cases.Get(caseIndex);
-                    int recordCount = acc(simpleCase.Records);
+                    int recordCount = GetRecordCount(simpleCase.Records);
                     for (int recordIndex = 1; recordIndex <= recordCount; recordIndex++)
                     {
                         // The list is reused across records, so it is cleared first; otherwise
                         // numbers from an earlier record would still match the source.
-                        acd(recordObjects);
+                        ClearNumbers(recordObjects);
                         IRobotLoadRecord record = simpleCase.Records.Get(recordIndex);
                         RobotSelection selection = record.Objects;
-                        IRobotLoadRecordType recordType = ace(record);
+                        IRobotLoadRecordType recordType = GetRecordType(record);
                         // Node force selections are parsed by a different routine than all other
                         // record types, so the two kinds of selection text are read each their own
                         // way.
@@ -71,7 +71,7 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
                         }
                         // While this flag is set, only node force records are extended; every
                         // other record type is left unchanged even when it holds the source.
-                        if (BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN && recordType != IRobotLoadRecordType.I_LRT_NODE_FORCE)
+                        if (CopyNodeLoads && recordType != IRobotLoadRecordType.I_LRT_NODE_FORCE)
                         {
                             continue;
                         }
@@ -89,28 +89,28 @@ namespace PIGHGDOKPMPPMAHDJHKMGNANADKBKIOACLMO
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddTargetsToLoadRecordsContaining(int objectNumber, ref List<int> targets)
         {
-            IRobotCaseServer caseServer = KEFGGBJBEIMJJGIBLHPDBHOKMDAIEBABOPDB.Cases;
+            IRobotCaseServer caseServer = structure.Cases;
             IRobotCaseCollection cases = caseServer.GetAll();
-            int caseCount = abr(cases);
+            int caseCount = GetCaseCount(cases);
             for (int caseIndex = 1; caseIndex <= caseCount; caseIndex++)
             {
                 IRobotCase robotCase = (IRobotCase)cases.Get(caseIndex);
-                if (abs(robotCase) == IRobotCaseType.I_CT_SIMPLE)
+                if (GetCaseType(robotCase) == IRobotCaseType.I_CT_SIMPLE)
                 {
                     IRobotSimpleCase simpleCase = (IRobotSimpleCase)cases.Get(caseIndex);
-                    int recordCount = acc(simpleCase.Records);
+                    int recordCount = GetRecordCount(simpleCase.Records);
                     for (int recordIndex = 1; recordIndex <= recordCount; recordIndex++)
                     {
                         IRobotLoadRecord record = simpleCase.Records.Get(recordIndex);
                         RobotSelection selection = record.Objects;
-                        IRobotLoadRecordType recordType = ace(record);
+                        IRobotLoadRecordType recordType = GetRecordType(record);
                         // This tests the live selection directly instead of parsing its text, so
                         // no list of numbers is built here.
                         if (!selection.Contains(objectNumber))
                         {
                             continue;
                         }
-                        if (BMFJDPCHDPDPBPEEBOLPCMIENHMCNOEELFBN && recordType != IRobotLoadRecordType.I_LRT_NODE_FORCE)
+                        if (CopyNodeLoads && recordType != IRobotLoadRecordType.I_LRT_NODE_FORCE)
                         {
                             continue;
                         }
