@@ -10,7 +10,7 @@ using Xunit;
 
 namespace RoboTools.Tests
 {
-    // The Robot link (class MPOG) on the Robot host stand-in, one test per operation a job uses.
+    // The Robot link (class RobotLink) on the Robot host stand-in, one test per operation a job uses.
     public class RobotLinkTests : StandInModel
     {
         public RobotLinkTests() : base(new RobotLink()) { }
